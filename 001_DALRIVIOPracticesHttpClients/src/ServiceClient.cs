@@ -1,0 +1,36 @@
+using System.Net.Http;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+
+namespace DALRIVIO.Practices.HttpClients
+{
+    public class ServiceClient : ServiceClientBase
+    {
+        /// <summary>
+        /// This stays null unless a subclass assigns it. Newtonsoft then serialises with its
+        /// default settings.
+        /// </summary>
+        protected JsonSerializerSettings customSerialiserSettings;
+
+        protected internal ServiceClient(string remoteServiceName, ClientConfiguration configuration)
+            : base(remoteServiceName, configuration)
+        {
+        }
+
+        internal override HttpContent SerialiseBody<T>(T body)
+        {
+            var payload = JsonConvert.SerializeObject(body, customSerialiserSettings);
+            // The request carries the Content-Type "application/json; charset=utf-8".
+            var content = new StringContent(payload, System.Text.Encoding.UTF8, "application/json");
+            return content;
+        }
+
+        internal override async Task<T?> RawDeserialise<T>(HttpContent content) where T : default
+        {
+            // The whole body is buffered as one string before parsing starts.
+            var contentText = await content.ReadAsStringAsync();
+            T? payload = JsonConvert.DeserializeObject<T>(contentText);
+            return payload;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using QuasaTo.Framework.Enums;
+
+namespace ObdaZo.Messages;
+
+public record PaymentMessage
+{
+    #region Define Variables
+    public TripMessage Job { get; init; } 
+    public string Message { get; init; } 
+    public string Note { get; init; } 
+    public string Remark { get; init; } 
+    public PaymentStatus Status { get; init; } 
+    public PaymentResult Result { get; init; } 
+    #endregion
+
+    #region Constructors and Destructors
+    /// <summary>Initializes a new instance of the <see cref="PaymentMessage" /> class.</summary>
+    public PaymentMessage()
+    {
+        // Job and the three strings start non-null. Status and Result stay at their enum default,
+        // underlying value zero.
+        Job = new TripMessage();
+        Message = "";
+        Note = "";
+        Remark = "";
+    }
+    #endregion
+}

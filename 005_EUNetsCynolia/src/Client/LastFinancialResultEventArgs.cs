@@ -1,0 +1,69 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace EU.Nets.Cynolia.Client
+{
+	[global::Android.Runtime.Register ("eu/nets/cynolia/client/LastFinancialResultEventArgs", DoNotGenerateAcw=true)]
+	public partial class LastFinancialResultEventArgs : global::EU.Nets.Cynolia.Client.TransactionEventArgs
+	{
+		/// <summary>
+		/// Managed peer of the Java last-financial-result event. It adds no members to
+		/// TransactionEventArgs. The JNI name must match the Register attribute.
+		/// </summary>
+		static readonly JniPeerMembers _members = new XAPeerMembers ("eu/nets/cynolia/client/LastFinancialResultEventArgs", typeof (LastFinancialResultEventArgs));
+
+		internal new static nint class_ref {
+			get {
+				return _members.JniPeerType.PeerReference.Handle;
+			}
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override nint ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		[global::System.Diagnostics.DebuggerBrowsable (global::System.Diagnostics.DebuggerBrowsableState.Never)]
+		[global::System.ComponentModel.EditorBrowsable (global::System.ComponentModel.EditorBrowsableState.Never)]
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		/// <summary>
+		/// The runtime uses this to wrap a Java reference it receives.
+		/// </summary>
+		protected LastFinancialResultEventArgs (nint javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
+		[Register (".ctor", "(Ljava/lang/Object;)V", "")]
+		public unsafe LastFinancialResultEventArgs (global::Java.Lang.Object? source)
+			: base ((global::System.IntPtr) 0, JniHandleOwnership.DoNotTransfer)
+		{
+			// Creation is skipped when the runtime is wrapping a Java object that already exists.
+			if (Handle != IntPtr.Zero)
+				return;
+
+			try {
+				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
+				__args [0] = new JniArgumentValue (source == null ? IntPtr.Zero : ((global::Java.Lang.Object) source).Handle);
+				var __r = _members.InstanceMethods.StartCreateInstance ("(Ljava/lang/Object;)V", GetType (), __args);
+				// The handle is attached before Finish so that callbacks made during the Java
+				// constructor find this peer.
+				SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
+				_members.InstanceMethods.FinishCreateInstance ("(Ljava/lang/Object;)V", this, __args);
+			} finally {
+				// Only the raw handle of source went to Java, so source stays reachable until the
+				// call returns.
+				global::System.GC.KeepAlive (source);
+			}
+		}
+
+	}
+}

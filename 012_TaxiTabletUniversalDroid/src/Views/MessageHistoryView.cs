@@ -1,0 +1,37 @@
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using MvvmCross.Droid.Support.V4;
+using MvvmCross.Platforms.Android.Binding.Views;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.ResourceLibrary;
+
+namespace TaxiTabletUniversal.Droid.Views
+{
+    /// <summary>
+    /// Shown in the main view's popup frame and kept off the back stack, so Back skips this message
+    /// history.
+    /// </summary>
+    [MvxFragmentPresentation(
+    typeof(MainViewModel),
+    Resource.Id.content_popup_frame,
+    addToBackStack: false
+   )]
+    public class MessageHistoryView : BaseFragmentView<MessageHistoryViewModel>
+    {
+        /// <summary>
+        /// Inflates message_history_fragment_view. The base class binds it to
+        /// MessageHistoryViewModel.
+        /// </summary>
+        public MessageHistoryView() : base(Resource.Layout.message_history_fragment_view)
+        {
+        }
+        public override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+        }
+    }
+}

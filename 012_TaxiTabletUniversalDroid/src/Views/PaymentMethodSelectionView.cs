@@ -1,0 +1,25 @@
+using Android.OS;
+
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+
+using TaxiTabletUniversal.Core.ViewModels;
+
+namespace TaxiTabletUniversal.Droid.Views
+{
+    /// <summary>
+    /// Shown in the main content frame and not added to the back stack, so Back does not return
+    /// here.
+    /// </summary>
+    [MvxFragmentPresentationAttribute(typeof(MainViewModel), Resource.Id.MainContentFrame, addToBackStack: false)]
+    public class PaymentMethodSelectionView : BaseFragmentView<PaymentMethodSelectionViewModel>
+    {
+        public PaymentMethodSelectionView() : base(Resource.Layout.PaymentMethodSelectionView)
+        {
+        }
+
+        public override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+        }
+    }
+}

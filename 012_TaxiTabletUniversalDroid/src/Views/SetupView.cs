@@ -1,0 +1,36 @@
+using Android.Content;
+using Android.Graphics;
+using Android.Media;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using MvvmCross.Droid.Support.V4;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using TaxiTabletUniversal.Core.ViewModels;
+
+namespace TaxiTabletUniversal.Droid.Views
+{
+    /// <summary>
+    /// Shown in the main view's popup frame, with no back-stack entry, so Back does not reopen
+    /// setup.
+    /// </summary>
+    [MvxFragmentPresentation(
+        typeof(MainViewModel),
+        Resource.Id.content_popup_frame,
+        addToBackStack: false
+     )]
+    public class SetupView : BaseFragmentView<SetupViewModel>
+    {
+        /// <summary>
+        /// Inflates setup_fragment_view. The base class binds it to SetupViewModel.
+        /// </summary>
+        public SetupView() : base(Resource.Layout.setup_fragment_view)
+        {
+        }
+        public override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+
+        }
+    }
+}

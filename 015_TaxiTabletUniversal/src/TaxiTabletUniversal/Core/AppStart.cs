@@ -1,0 +1,36 @@
+using System.Threading.Tasks;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Shared;
+
+namespace TaxiTabletUniversal.Core;
+
+public class AppStart : MvxAppStart
+{ 
+    public AppStart(IMvxApplication app, IMvxNavigationService mvxNavigationService) : base(app, mvxNavigationService)
+    {
+    }
+
+    protected override Task<object?> ApplicationStartup(object? hint = null)
+    {
+        return base.ApplicationStartup(hint);
+    }
+
+    /// <summary>
+    /// Store builds open the loading screen; other builds wait one second and then go home through
+    /// AppState.PageNav.
+    /// </summary>
+    protected override async Task NavigateToFirstViewModel(object? hint = null)
+    {
+        if (GlobalState.IsStoreApp)
+            await NavigationService.Navigate<LoadingViewModel>();
+        else
+        {
+            // Fixed one-second pause before home navigation; shortening it changes start-up timing
+            // for non-store builds.
+            await Task.Delay(1000);
+            await AppState.PageNav.GoHomeAsync();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
+{
+    #region JobStatusType
+    /// <summary>
+    /// The integer values are sent on the wire, so their order must not change.
+    /// </summary>
+    public enum JobStatusType : int
+    {
+        OnOffer = 0,
+        Accepted = 1,
+        Rejected = 2,
+        PickedUp = 3,
+        Completed = 4,
+        NoJob = 5,
+        Recalled = 6,
+        Cancelled = 7,
+        Unknown = 8,
+        NullFare = 9,
+        NoJobCharge = 10
+    };
+    #endregion
+}

@@ -1,0 +1,11 @@
+namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls
+{
+    /// <summary>
+    /// A month and a day, with no year.
+    /// </summary>
+    public struct DayOfMonth
+    {
+        public int Month;
+        public int Day;
+    }
+}

@@ -1,0 +1,16 @@
+namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums
+{
+    /// <summary>
+    /// ResponseResult
+    ///Provides an indication as to the status of the response: Success, Failed, Error
+    /// </summary>
+    public enum ResponseResult
+    {
+        /// <summary>
+        /// Error is 9, not 2. Compare against the named values, not ranges.
+        /// </summary>
+        Success =0,
+        Failed=1,
+        Error=9
+    }
+}

@@ -1,0 +1,8 @@
+namespace TaxiTabletUniversal.Core.Enums
+{
+    public enum MeterExtendedExtraType
+    {
+        Distance,
+        Time
+    }
+}

@@ -1,0 +1,4 @@
+namespace TaxiTabletUniversal.Core.EventHandlers
+{
+    public delegate void AreaChangedEventHandler(object sender, AreaChangedEventArgs e);
+}

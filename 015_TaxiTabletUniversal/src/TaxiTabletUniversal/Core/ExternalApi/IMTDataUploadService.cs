@@ -1,0 +1,18 @@
+using System.Threading.Tasks;
+using TaxiTabletUniversal.Models.UploadImages;
+using TaxiTabletUniversal.Shared.EntitiesJonathan;
+using TaxiTabletUniversal.Support.Models;
+
+namespace TaxiTabletUniversal.Core.ExternalApi;
+
+/// <summary>
+/// Both uploads take the driver ID and the current position along with the image.
+/// </summary>
+public interface IMTDataUploadService
+{
+   Task<APIResultData<UploadCameraImageResult>> UploadCameraImageAsync(string driverID, ImageFile uploadFileImage, LocationDetails currentPosition);
+   Task<APIResultData<UploadImageSignatureResult>> UploadSignatureAsync(string driverID, ImageFile uploadFileImage, LocationDetails currentPosition);
+
+   
+   
+}

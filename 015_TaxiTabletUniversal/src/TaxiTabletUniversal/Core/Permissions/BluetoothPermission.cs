@@ -1,0 +1,21 @@
+using static Microsoft.Maui.ApplicationModel.Permissions;
+using TaxiTabletUniversal.Plugins;
+
+namespace TaxiTabletUniversal.Core.Permissions
+{
+    /// <summary>
+    /// Bluetooth permission supplied by a platform plugin; unavailable when none is registered.
+    /// </summary>
+    public class BluetoothPermission : Permission
+    {
+        protected override bool TryInitializeImplementation(out BasePermission? implementation)
+        {
+            if (AppState.TryResolveIoCProvider<IBluetoothPermission>(out var result))
+                implementation = result as BasePermission;
+            else
+                implementation = null;
+            // False when no plugin is registered or it does not derive from BasePermission.
+            return (implementation != null);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace TaxiTabletUniversal.Core {
+	/// <summary>
+	/// Standard is the default value.
+	/// </summary>
+	public enum PriceBreakdownMethod
+	{
+		Standard,
+		BreadkoutWaitingTime,
+		MergeFareAndFlagfall
+	}
+}

@@ -1,0 +1,11 @@
+using TaxiTabletUniversal.Core.Cultures;
+
+namespace TaxiTabletUniversal.Core.ViewModels
+{
+    public enum CoverViewDisplayType
+    {
+        CoverList,
+        CoverMap,
+        AdvanceBooking,
+    }
+}

@@ -1,0 +1,32 @@
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using TaxiTabletUniversal.Core.ViewModels;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using Xamarin.Controls;
+
+namespace TaxiTabletUniversal.Droid.Views
+{
+    /// <summary>
+    /// Presented in the main content frame and kept off the back stack.
+    /// </summary>
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.fragment_main_content_frame, false)]
+    public class AccountView : BaseFragmentView<AccountViewModel>
+    {
+        public AccountView() : base(Resource.Layout.FragmentAccount)
+        {
+        }
+
+        /// <summary>
+        /// Must call the base so the keyboard-close subscription is made.
+        /// </summary>
+        public override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using Android.Content;
+using Android.Graphics;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Java.IO;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using TaxiTabletUniversal.Core.Models;
+using TaxiTabletUniversal.Core.Utilities;
+using TaxiTabletUniversal.Core.ViewModels;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using TaxiTabletUniversal.Plugins.Devices;
+using TaxiTabletUniversal.Shared;
+
+using Android.Graphics.Drawables;
+using Android.Widget;
+using Google.Android.Material.FloatingActionButton;
+using Microsoft.Extensions.Logging;
+using static Google.Android.Material.Badge.BadgeDrawable;
+
+
+namespace TaxiTabletUniversal.Droid.Views
+{
+    /// <summary>
+    /// Presented in MainViewModel's content frame; Back will not return here.
+    /// </summary>
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.fragment_main_content_frame, false)]
+    public class MobileSupervisorView : BaseFragmentView<MobileSupervisorViewModel>
+    {
+        public MobileSupervisorView() : base(Resource.Layout.FragmentMobileSupervisor)
+        {
+        }
+
+        /// <summary>
+        /// Calling the base subscribes the soft keyboard close request for page view models.
+        /// </summary>
+        public override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.OS;
+using Android.Runtime;
+using Android.Text;
+using Android.Text.Style;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+using Java.Lang;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
+using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.Models;
+using TaxiTabletUniversal.Core.Utilities;
+using TaxiTabletUniversal.Core.ViewModels;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using Xamarin.Controls;
+
+namespace TaxiTabletUniversal.Droid.Views
+{
+    /// <summary>
+    /// Presented in the main content frame; Back does not return here.
+    /// </summary>
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.fragment_main_content_frame, false)]
+    public class PaymentVerificationView : BaseFragmentView<PaymentVerificationViewModel>
+    {
+        public PaymentVerificationView() : base(Resource.Layout.FragmentPaymentVerification)
+        {
+
+        }
+        /// <summary>
+        /// The base call attaches the keyboard-close handler.
+        /// </summary>
+        public override void OnCreate(Bundle bundle)
+        {
+            base.OnCreate(bundle);
+        }
+    }
+}

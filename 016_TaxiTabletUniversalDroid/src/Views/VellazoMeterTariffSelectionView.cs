@@ -1,0 +1,40 @@
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Gms.Maps;
+using Android.Gms.Maps.Model;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using Google.Android.Material.FloatingActionButton;
+using MvvmCross.Plugin.Visibility;
+using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.Models;
+using TaxiTabletUniversal.Core.Utilities;
+using TaxiTabletUniversal.Core.ViewModels;
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using TaxiTabletUniversal.Plugins.Devices;
+using TaxiTabletUniversal.Shared;
+using static Android.Gms.Maps.GoogleMap;
+using static Android.Views.View;
+
+namespace TaxiTabletUniversal.Droid.Views
+{
+    /// <summary>
+    /// Presented inside MainViewModel's main content frame; the false flag means this fragment is
+    /// not added to the back stack, so Back does not return to it.
+    /// </summary>
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.fragment_main_content_frame, false)]
+    public class VellazoMeterTariffSelectionView : BaseFragmentView<VellazoMeterTariffSelectionViewModel>
+    {
+        /// <summary>
+        /// All binding and keyboard handling comes from the base; this view only supplies its
+        /// layout resource.
+        /// </summary>
+        public VellazoMeterTariffSelectionView() : base(Resource.Layout.FragmentVellazoMeterTariffSelection)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace TaxiTabletUniversal.Plugins;
+
+/// <summary>
+/// Exposes the 3-rd party navigation type to use.
+/// </summary>
+public enum NavigationType
+{
+    /// <summary>
+    /// Selects the kind of Google Maps URL built for navigation.
+    /// </summary>
+    Geo,
+
+    Nav
+}

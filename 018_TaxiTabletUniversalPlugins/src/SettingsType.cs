@@ -1,0 +1,15 @@
+namespace TaxiTabletUniversal.Plugins;
+
+/// <summary>
+/// Exposes the kind of program settings.
+/// </summary>
+public enum SettingsType
+{
+    /// <summary>
+    /// Generic is the default for ShowSystemSettings.
+    /// </summary>
+    Generic,
+    Bluetooth,
+    AppSettings,
+    Privacy
+}

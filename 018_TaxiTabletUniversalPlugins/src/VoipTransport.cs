@@ -1,0 +1,11 @@
+namespace TaxiTabletUniversal.Plugins;
+
+/// <summary>
+/// Transport used for VoIP signalling.
+/// </summary>
+public enum VoipTransport
+{
+    UDP,
+    TCP,
+    TLS
+}

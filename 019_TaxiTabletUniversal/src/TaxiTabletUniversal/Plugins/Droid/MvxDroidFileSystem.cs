@@ -1,0 +1,539 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.IO;
+using System.Text;
+using System.Threading.Tasks;
+using TaxiTabletUniversal.Core;
+using AndroidX.Core.Content;
+
+namespace TaxiTabletUniversal.Plugins.Droid
+{
+    /// <summary>
+    /// Functions for accessing the application file system.
+    /// </summary>
+    public class MvxDroidFileSystem : IFileSystem
+    {
+        private string _AppVersion = null;
+        public string AppVersion
+        {
+            get
+            {
+                if (_AppVersion == null)
+                {
+                    _AppVersion = Android.App.Application.Context.PackageManager.GetPackageInfo(Android.App.Application.Context.PackageName, 0).VersionName;
+                }
+                return _AppVersion;
+            }
+        }
+
+        private readonly string _LogFilePath;
+        private readonly string _LogFileDirectory;
+        private readonly string _APKFilePath;
+        private readonly string _LinuxFilePath;
+        private readonly string _BootstrapFilePath;
+        private readonly string MDM_PACKAGE_NAME = "com.sds.emm.sers";
+
+        private readonly Android.Content.Context _Context = Android.App.Application.Context;
+
+        /// <summary>
+        /// Lock object for writing log files concurrently.
+        /// </summary>
+        private readonly object _WriteLock = new object();
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        public MvxDroidFileSystem()
+        {
+            Java.IO.File rootLogFile;
+            if ((int)Android.OS.Build.VERSION.SdkInt >= 19)
+            {
+                rootLogFile = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDocuments);
+            }
+            else
+            {
+                rootLogFile = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads);
+            }
+            rootLogFile.Mkdirs();
+            _LogFileDirectory = rootLogFile.AbsolutePath;
+            _LogFilePath = Path.Combine(rootLogFile.AbsolutePath, "{0}_{1}.txt");
+
+            DeleteOldLogfiles();
+
+            #region APK and Firmware Path
+            Java.IO.File rootDownloadFile = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads);
+            rootDownloadFile.Mkdirs();
+            _APKFilePath = Path.Combine(rootDownloadFile.AbsolutePath, "{0}.apk");
+            _LinuxFilePath = Path.Combine(rootDownloadFile.AbsolutePath, "LinuxFileDownload.tar.gz");
+
+            #endregion
+
+            #region Bootstrap Path
+            _BootstrapFilePath = Path.Combine(rootDownloadFile.AbsolutePath, "bootstrap.txt");
+            #endregion
+        }
+
+        /// <summary>
+        /// Logs a string to a file under a specific category.
+        /// </summary>
+        public void Log(string fileNamePrefix, string info)
+        {
+            try
+            {
+                DateTime currentTime = DateTime.Now;
+                string filePath = string.Format(_LogFilePath, fileNamePrefix, currentTime.ToString("yyyy.MM.dd"));
+                lock (_WriteLock)
+                {
+                    File.AppendAllText(filePath, $"{currentTime.ToString("HH:mm:ss.fff")} - {info}{Environment.NewLine}");
+                }
+            }
+            catch (Exception) { }
+        }
+
+        /// <summary>
+        /// Gets all available logs.
+        /// </summary>
+        public List<KeyValuePair<string, string>> GetLogs()
+        {
+            List<KeyValuePair<string, string>> returnDictionary = new List<KeyValuePair<string, string>>();
+            try
+            {
+                string[] allFiles = Directory.GetFiles(_LogFileDirectory);
+
+                foreach (string currentFile in allFiles)
+                {
+                    string currentFileName = Path.GetFileName(currentFile);
+                    using (StreamReader sr = new StreamReader(currentFile))
+                    {
+                        returnDictionary.Add(new KeyValuePair<string, string>(currentFileName, sr.ReadToEnd()));
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                returnDictionary.Add(new KeyValuePair<string, string>("Error_Retrieving_Logs", ex.Message));
+            }
+
+            return returnDictionary;
+        }
+
+        /// <summary>
+        /// Downloads an APK at a url to the file system, returns success or failure.
+        /// </summary>
+        public async Task<bool> TryDownloadApkAsync(string appVersion, string url, string userAgent = "")
+        {
+            try
+            {
+                string filePath = string.Format(_APKFilePath, appVersion);
+
+                WebClient newClient = new WebClient();
+
+                if (!string.IsNullOrWhiteSpace(userAgent))
+                {
+                    newClient.Headers.Add("user-agent", userAgent);
+                }
+
+                await newClient.DownloadFileTaskAsync(new Uri(url), filePath);
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log("APK_Download_Error", ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Returns the filestream handler to the APK.
+        /// </summary>
+        public Stream GetApkStream(string appVersion)
+        {
+            if (IsApkDownloaded(appVersion))
+            {
+                string filePath = string.Format(_APKFilePath, appVersion);
+                return File.OpenRead(filePath);
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Deletes the APK on the file system.
+        /// </summary>
+        public void DeleteApk(string appVersion)
+        {
+            if (IsApkDownloaded(appVersion))
+            {
+                string filePath = string.Format(_APKFilePath, appVersion);
+                File.Delete(filePath);
+            }
+        }
+
+        /// <summary>
+        /// Checks that the APK exists.
+        /// </summary>
+        public bool IsApkDownloaded(string appVersion)
+        {
+            string filePath = string.Format(_APKFilePath, appVersion);
+            return File.Exists(filePath);
+        }
+
+        /// <summary>
+        /// Called after the APK is downloaded.
+        /// </summary>
+        public bool TryExecuteApkInstall(string appVersion)
+        {
+            try
+            {
+                string filePath = string.Format(_APKFilePath, appVersion);
+
+                Android.Content.Intent installIntent = new Android.Content.Intent();
+                installIntent.SetFlags(Android.Content.ActivityFlags.NewTask);
+                installIntent.SetAction(Android.Content.Intent.ActionView);
+
+                Java.IO.File file = new Java.IO.File(filePath);
+
+                if ((int)Android.OS.Build.VERSION.SdkInt >= 24)
+                {
+                    Android.Net.Uri fileUri = FileProvider.GetUriForFile(_Context, _Context.ApplicationContext.PackageName + ".provider", file);
+                    installIntent.SetDataAndType(fileUri, "application/vnd.android.package-archive");
+                    installIntent.AddFlags(Android.Content.ActivityFlags.GrantReadUriPermission);
+                }
+                else
+                {
+                    installIntent.SetDataAndType(Android.Net.Uri.FromFile(file), "application/vnd.android.package-archive");
+                }
+
+                _Context.StartActivity(installIntent);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log("APK_Install_Error", ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Downloads the linux firmware file from a URL to the file system, returns success or failure.
+        /// </summary>
+        public async Task<bool> DownloadLinuxAsync(string url)
+        {
+            try
+            {
+                WebClient newClient = new WebClient();
+                await newClient.DownloadFileTaskAsync(new Uri(url), _LinuxFilePath);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log("Linux_Download_Error", ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Returns true if we've downloaded the linux file.
+        /// </summary>
+        public bool IsLinuxDownloaded()
+        {
+            Java.IO.File downloadedFile = new Java.IO.File(_LinuxFilePath);
+            return ((downloadedFile != null) && downloadedFile.Exists());
+        }
+
+        /// <summary>
+        /// Returns the downloaded linux firmware file data
+        /// </summary>
+        public byte[] GetLinuxData()
+        {
+            byte[] returnData = new byte[1];
+
+            if (IsLinuxDownloaded())
+            {
+                returnData = File.ReadAllBytes(_LinuxFilePath);
+            }
+
+            return returnData;
+        }
+
+        /// <summary>
+        /// Deletes the linux firmware file off the file system.
+        /// </summary>
+        public bool DeleteLinuxDownload()
+        {
+            bool isDeleted = false;
+            if (IsLinuxDownloaded())
+            {
+                File.Delete(_LinuxFilePath);
+                isDeleted = true;
+            }
+            return isDeleted;
+        }
+
+        /// <summary>
+        /// Redirects to the specified system settings. Default is the Android system settings (SettingsType.AndroidSystemSettings).
+        /// </summary>
+        public void ShowSystemSettings(SettingsType settings = SettingsType.AndroidSystemSettings)
+        {
+            Android.Content.Intent settingsIntent = new Android.Content.Intent();
+
+            switch (settings)
+            {
+                case SettingsType.AndroidSystemSettings:
+                    settingsIntent.SetAction(Android.Provider.Settings.ActionSettings);
+                    break;
+
+                case SettingsType.BluetoothSettings:
+                    settingsIntent.SetAction(Android.Provider.Settings.ActionBluetoothSettings);
+                    break;
+
+                case SettingsType.AppSettings:
+                    settingsIntent = new Android.Content.Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Android.Net.Uri.Parse("package:" + _Context.PackageName));
+                    break;
+
+                case SettingsType.SecuritySettings:
+                    settingsIntent = new Android.Content.Intent(Android.Provider.Settings.ActionSecuritySettings, Android.Net.Uri.Parse("package:" + _Context.PackageName));
+                    break;
+            }
+
+            settingsIntent.SetFlags(Android.Content.ActivityFlags.NewTask);
+            _Context.StartActivity(settingsIntent);
+        }
+
+        /// <summary>
+        /// Opens an external navigation app, Google Maps if NavigationAppType.None (default).
+        /// </summary>
+        public void LaunchNavigationApp(NavigationAppType navigationAppType, double originLat, double originLon, double destinationLat, double destinationLon,
+            string originDescription = "", string destinationDescription = "")
+        {
+            string packageName;
+            string uriString;
+
+            switch (navigationAppType)
+            {
+                case NavigationAppType.GoogleMaps:
+                default:
+                    packageName = "com.google.android.apps.maps";
+
+                    if (originLat == 0 && originLon == 0 && destinationLat == 0 && destinationLon == 0)
+                    {
+                        uriString = "http://maps.google.com/maps";
+                    }
+                    else
+                    {
+                        uriString = "http://maps.google.com/maps" +
+                            "?saddr=" + originLat.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + originLon.ToString(System.Globalization.CultureInfo.InvariantCulture) +
+                            "&daddr=" + destinationLat.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + destinationLon.ToString(System.Globalization.CultureInfo.InvariantCulture) +
+                            "&mode=driving";
+                    }
+                    break;
+
+                case NavigationAppType.Waze:
+                    packageName = "com.waze";
+                    uriString = string.Format("waze://?ll={0},{1}&navigate=yes,",
+                        destinationLat.ToString(System.Globalization.CultureInfo.InvariantCulture), destinationLon.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    break;
+
+                case NavigationAppType.NDriveGlobal:
+                    packageName = "com.ndrive.nlifeukirltb";
+                    uriString = "geo:" + destinationLat.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + destinationLon.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    break;
+
+                case NavigationAppType.NDriveKorea:
+                    packageName = "com.ndrive.nlife";
+                    uriString = "geo:" + destinationLat.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + destinationLon.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    break;
+            }
+
+            Android.Content.Intent launchIntent = _Context.PackageManager.GetLaunchIntentForPackage(packageName);
+            launchIntent.SetAction(Android.Content.Intent.ActionView);
+            launchIntent.SetFlags(Android.Content.ActivityFlags.NewTask);
+            launchIntent.SetData(Android.Net.Uri.Parse(uriString));
+            _Context.StartActivity(launchIntent);
+        }
+
+        /// <summary>
+        /// Returns true if a 3rd party remote app is installed to take control of the tablet remotely.
+        /// </summary>
+        public bool SupportsMDMRemoteApp()
+        {
+            return IsAppInstalled(MDM_PACKAGE_NAME);
+        }
+
+        /// <summary>
+        /// Starts the 3rd party remote app that takes control of the tablet.
+        /// </summary>
+        public void StartMDMRemoteApp()
+        {
+            if (IsAppInstalled(MDM_PACKAGE_NAME))
+            {
+                Android.Content.Intent launchIntent = _Context.PackageManager.GetLaunchIntentForPackage(MDM_PACKAGE_NAME);
+                launchIntent.SetAction(Android.Content.Intent.ActionView);
+                launchIntent.SetFlags(Android.Content.ActivityFlags.NewTask);
+                _Context.StartActivity(launchIntent);
+            }
+        }
+
+        /// <summary>
+        /// Retrieves the bootstrap settings file from the file system, or returns an empty string if it doesn't exist.
+        /// Deletes the bootstrap file after retrieving it.
+        /// </summary>
+        public string RetrieveBootstrapSettingsFile()
+        {
+            string fileContents = "";
+            try
+            {
+                if (File.Exists(_BootstrapFilePath))
+                {
+                    //protect against a file too large that consumes memory
+                    FileInfo info = new FileInfo(_BootstrapFilePath);
+                    if (info.Length < 5000)
+                    {
+                        fileContents = File.ReadAllText(_BootstrapFilePath);
+                    }
+                    File.Delete(_BootstrapFilePath);
+                }
+            }
+            catch (Exception) { }
+            return fileContents;
+        }
+
+        /// <summary>
+        /// Writes a bootstrap settings file to the file system if none exists yet.
+        /// </summary>
+        public bool WriteBootstrapSettingsFile(string dispatchServerUri, ushort dispatchServerPort, uint assetID)
+        {
+            bool success = false;
+            try
+            {
+                if (!File.Exists(_BootstrapFilePath))
+                {
+                    //The file content must be in the following format: "10.1.1.10|8300|2020|"
+                    string fileContents = string.Format("{0}|{1}|{2}|", dispatchServerUri, dispatchServerPort, assetID);
+
+                    File.WriteAllText(_BootstrapFilePath, fileContents);
+
+                    success = true;
+                }
+            }
+            catch (Exception) { }
+
+            return success;
+        }
+
+        /// <summary>
+        /// Deletes log files older than 31 days on the file system.
+        /// </summary>
+        public bool DeleteOldLogfiles()
+        {
+            bool logFileDeleted = false;
+            try
+            {
+                DirectoryInfo di = new DirectoryInfo(_LogFileDirectory);
+
+                var files = di.GetFiles("*_*.txt");
+                foreach (var file in files)
+                {
+                    if ((DateTime.UtcNow - file.CreationTimeUtc) > TimeSpan.FromDays(31))
+                    {
+                        File.Delete(file.FullName);
+                        logFileDeleted = true;
+                    }
+                }
+            }
+            catch (Exception) { }
+
+            return logFileDeleted;
+        }
+
+        /// <summary>
+        /// Returns true if there is a package installed matching the package name.
+        /// </summary>
+        private bool IsAppInstalled(string packageName)
+        {
+            try
+            {
+                _Context.PackageManager.GetPackageInfo(packageName, Android.Content.PM.PackageInfoFlags.Activities);
+                return true;
+            }
+            catch (Android.Content.PM.PackageManager.NameNotFoundException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Determines if the user has unlocked the screen or not (e.g. pressed on the lock screen and potentially entered a password or other unlock gesture/method).
+        /// </summary>
+        public bool IsScreenUnlocked()
+        {
+            Android.App.KeyguardManager keyguardManager = (Android.App.KeyguardManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.KeyguardService);
+
+            return (!keyguardManager.IsKeyguardLocked);
+        }
+
+        /// <summary>
+        /// Determines from the package name whether the program is running as a phone version.
+        /// </summary>
+        public bool IsPhone()
+        {
+            return _Context.ApplicationContext.PackageName.ToLowerInvariant().Contains("phone");
+        }
+
+        /// <summary>
+        /// Retrieves the base path to the storage device (e.g. in Android the sdcard, may be emulated).
+        /// </summary>
+        public string GetStoragePath()
+        {
+            return Android.OS.Environment.ExternalStorageDirectory.AbsolutePath;
+        }
+
+        /// <summary>
+        /// Gets all reasons for when the application was previously exited, with a max number of returned rows.
+        /// </summary>
+        public string GetLastApplicationExitReasons(int maxNum, bool includeSystemInitiatedExitsOnly)
+        {
+            string returnString = string.Empty;
+
+            if ((int)Android.OS.Build.VERSION.SdkInt > 29)
+            {
+                Android.App.ActivityManager activityManager = (Android.App.ActivityManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.ActivityService);
+                var exitInfos = activityManager.GetHistoricalProcessExitReasons(null, 0, maxNum);
+
+                StringBuilder sb = new StringBuilder();
+                foreach (var info in exitInfos)
+                {
+                    if ((!includeSystemInitiatedExitsOnly)
+                        || (info.Reason == (int)Android.App.ApplicationExitInfoReason.LowMemory
+                            || info.Reason == (int)Android.App.ApplicationExitInfoReason.Crash
+                            || info.Reason == (int)Android.App.ApplicationExitInfoReason.CrashNative
+                            || info.Reason == (int)Android.App.ApplicationExitInfoReason.Anr
+                            || info.Reason == (int)Android.App.ApplicationExitInfoReason.InitializationFailure
+                            || info.Reason == (int)Android.App.ApplicationExitInfoReason.PermissionChange
+                            || info.Reason == (int)Android.App.ApplicationExitInfoReason.ExcessiveResourceUsage
+                            || info.Reason == (int)Android.App.ApplicationExitInfoReason.DependencyDied))
+                    {
+                        DateTime epochDate = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+                        DateTime currentDate = epochDate.Add(new TimeSpan(info.Timestamp * TimeSpan.TicksPerMillisecond));
+
+                        string reasonString = Enum.IsDefined(typeof(Android.App.ApplicationExitInfoReason), info.Reason)
+                            ? ((Android.App.ApplicationExitInfoReason)info.Reason).ToString()
+                            : info.Reason.ToString();
+
+                        sb.AppendLine($"UTC Time: {currentDate.ToString("yyyy-MM-dd HH:mm:ss")}, Reason: {reasonString}, Status: {info.Status}, Description: {info.Description}");
+                    }
+                }
+
+                returnString = sb.ToString();
+            }
+
+            return returnString;
+        }
+    }
+}
+
+#pragma warning restore 1591

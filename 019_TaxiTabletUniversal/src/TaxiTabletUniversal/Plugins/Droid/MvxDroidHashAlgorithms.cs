@@ -1,0 +1,33 @@
+using System.Security.Cryptography;
+using Android.AccessibilityServices;
+using Android.Content;
+using Android.Media;
+using Android.Net;
+using Android.OS;
+using Android.Speech.Tts;
+using Android.Views.Accessibility;
+
+namespace TaxiTabletUniversal.Plugins.Droid
+{
+    public class MvxDroidHashAlgorithms : IHashAlgorithms
+    {
+        public MvxDroidHashAlgorithms()
+        {
+        }
+
+        /// <summary>
+        /// Hashes from the stream's current position to its end. A null stream gives an empty
+        /// array, not null.
+        /// </summary>
+        public byte[] ComputeSHA1Hash(System.IO.Stream stream)
+        {
+            if (stream != null)
+            {
+                SHA1 sha1 = new SHA1Managed();
+                return sha1.ComputeHash(stream);
+            }
+
+            return new byte[0];
+        }
+    }
+}

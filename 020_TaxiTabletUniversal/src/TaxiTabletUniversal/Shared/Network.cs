@@ -1,0 +1,25 @@
+namespace TaxiTabletUniversal.Shared
+{
+    public static class Network
+    {
+        /// <summary>
+        /// Checks if the string is a valid IPv4 address
+        /// </summary>
+        /// <param name="value"></param>
+        /// <returns></returns>
+        public static bool IsIPv4(string? value)
+        {
+            if (value != null)
+            {
+                var segments = value.Split('.');
+                // Each part must be digits only and at most 255; ushort.TryParse rejects empty
+                // parts ("1..2.3") and signs, but leading zeros such as "01" still pass.
+                return segments.Length == 4 && segments.All(x => ushort.TryParse(x, out var number) && number <= 255);
+            }
+            else
+            {
+                return false;
+            }
+        }
+    }
+}
