@@ -136,6 +136,11 @@ namespace MelbeMex.Taxi.WebAPI.Internal.Model.Mobile
 		Receipt_FailedToUpload = 2700,
 		Receipt_FailureSendingToReceiptServiceAPI,
 		Receipt_FailedToSend,
+
+		// The names the app's code uses for the same codes.
+		NoError = Success,
+		InvalidDiscountOrPromotionCode = Booking_PromotionCode_Invalid,
+		PromotionRequiresUserEmail = Booking_PromotionCode_Invalid_RequiresEmail,
 	}
 
 	#endregion
@@ -294,7 +299,13 @@ namespace MelbeMex.Taxi.WebAPI.Internal.Model.Mobile
 		VerificationSMSSent = 1,
 		NoPhoneOrEmailToResend = 2,
 		DeviceNotCreated = 3,
-		AlreadyVerified = 4
+		AlreadyVerified = 4,
+
+		// The names the app's code uses for the same results.
+		Success = VerificationEmailSent,
+		Failure = VerificationSMSSent,
+		NoContactDetails = NoPhoneOrEmailToResend,
+		Error = DeviceNotCreated
 	}
 
 	public enum VerificationMethod
@@ -304,7 +315,8 @@ namespace MelbeMex.Taxi.WebAPI.Internal.Model.Mobile
 		/// </summary>
 		Any =0,
 		SMS =1,
-		Email =2
+		Email =2,
+		Sms = SMS
 	}
 
 	#endregion
