@@ -303,7 +303,7 @@ public sealed class DispatchUdpAPI
         CheckBaseConnectivityAsync();
     }
 
-    public (byte[] IV, byte[] Key) GenerateNewAESKeys() => AESCypher.GenerateNewKeys(AESKeySize.Bits256);
+    public (byte[] Iv, byte[] Key) GenerateNewAESKeys() => AESCypher.GenerateNewKeys(AESKeySize.Bits256);
 
     public bool TryCommitAESKeys(byte[] key, byte[] iv)
     {
