@@ -1762,7 +1762,7 @@ public sealed class DispatchUdpAPI
                     {
                         _LastLogonAttemptWithOfflineCredentials = DateTime.UtcNow;
 
-                        await AppState.Vehicle.InitiateLogonAsync(AppState.Vehicle.DriverNumber, AppState.Vehicle.DriverPIN);
+                        await AppState.Vehicle.InitiateLogonAsync(AppState.Vehicle.DriverNumber, AppState.Vehicle.DriverPIN, true);
                     }
                 }
             }

@@ -82,6 +82,11 @@ namespace TaxiTabletUniversal.Core.State
         public short PlottedAreaRankNumber { get; set; }
         public bool IsRankPlotted { get; set; }
         public PlotData.PlotTypeEnum PlotType { get; set; }
+        public string DriverNumber { get; set; }
+        public bool IsDisclaimerAccepted { get; set; }
+        public bool IsTermsAndConditionsAccepted { get; set; }
+        public bool IsPreShiftReportCompleted { get; set; }
+        public DateTime LogonExpiryTime_UTC { get; set; }
     }
 
     /// <summary>

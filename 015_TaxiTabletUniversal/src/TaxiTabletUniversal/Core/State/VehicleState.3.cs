@@ -259,14 +259,7 @@ namespace TaxiTabletUniversal.Core.State
                     }
                     else
                     {
-                        await AppState.CommsUdp.SendLogonRequestAsync(driverNumber,
-                            driverPIN,
-                            registrationNumber,
-                            deviceType,
-                            RuntimeInformation.OSVersion,
-                            Devices.IMEI,
-                            Devices.SerialNumber,
-                            mobileDeviceProfileType);
+                        AppState.CommsUdp.SendLogonRequest(driverNumber, driverPIN, ResendPriority.None);
                     }
                 }
             });
@@ -309,7 +302,7 @@ namespace TaxiTabletUniversal.Core.State
         }
 
         // This function can be called by the LogonResponseHandler
-        public async Task HandleBaseLogonConfirmAsync(LoginResponseData logonResponse, DateTime logonResponseReceiveTime_UTC, int? pin, bool isRecoveryLogon)
+        public async Task HandleBaseLogonConfirmAsync(LoginResponseData logonResponse, DateTime logonResponseReceiveTime_UTC, int? pin, bool isRecoveryLogon = false)
         {
             await _LoginSemaphore.ExecuteAsync(async () =>
             {

@@ -431,7 +431,7 @@ namespace TaxiTabletUniversal.Core.State
                                 }
                                 catch (Exception ex)
                                 {
-                                    DefaultLogger.Loggers?.ExLog(null, "", ex);
+                                    Logger.LogException(EventName, ex);
                                 }
                             });
                         }

@@ -144,9 +144,8 @@ namespace TaxiTabletUniversal.Core.State
                         AppState.CommsUdp.TryCommitAESKeys( saveKeys.Key, saveKeys.Iv );
 
                         await this.HandleBaseLogonConfirmAsync( logonResult.LoginResponseData,
-                            receivedTime_UTC: DateTime.UtcNow,
-                            driverPIN: driverPIN,
-                            isPinRequiredInLogonConfirm: false
+                            logonResponseReceiveTime_UTC: DateTime.UtcNow,
+                            pin: driverPIN
                             );
                         break;
 

@@ -112,7 +112,7 @@ namespace TaxiTabletUniversal.Core.State
                 // rolled back.
                 try
                 {
-                    var storedLogonResponse = JsonSerializer.Deserialize<MtLogonResponse>(
+                    var storedLogonResponse = JsonSerializer.Deserialize<LoginResponseData>(
                         LocalStorage.DecryptString(
                             AppState.CityFleetSettings.LogonMessageResponseEncryptionKey,
                             AppState.Storage.StoredResponseLogonEncryption,
@@ -128,7 +128,7 @@ namespace TaxiTabletUniversal.Core.State
 
                     // The stored response is passed through the normal confirm path, flagged as a
                     // cache logon and timed as received now.
-                    await HandleBaseLogonConfirmAsync(storedLogonResponse, receivedTime_UTC: DateTime.UtcNow, isCacheLogon: true);
+                    await HandleBaseLogonConfirmAsync(storedLogonResponse, logonResponseReceiveTime_UTC: DateTime.UtcNow, pin: null, isRecoveryLogon: true);
 
                     // The server is only told about an existing plot after the logon has been
                     // replayed, so the plot request follows a confirmed logon.

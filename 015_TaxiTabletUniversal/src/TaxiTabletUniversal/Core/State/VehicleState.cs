@@ -535,7 +535,7 @@ public sealed partial class VehicleState
 
                 // When no alarm of any kind remains, every device's triggered marker is cleared so
                 // the next alarm can record its source afresh.
-                if (AlarmStatus == AlarmStatuses.None)
+                if (AlarmStatus == AlarmStatuses.Off)
                 {
                     foreach (var device in AppState.Devices.IODevices.Values)
                     {
@@ -567,7 +567,7 @@ public sealed partial class VehicleState
                     VehicleStatus &= ~VehicleStatusFlag.GPS_ALARM;
                 }
 
-                if (AlarmStatus == AlarmStatuses.None)
+                if (AlarmStatus == AlarmStatuses.Off)
                 {
                     foreach (var device in AppState.Devices.IODevices.Values)
                     {
