@@ -61,9 +61,9 @@ namespace TaxiTabletUniversal
                 return value.ToString("C", cultureInfo);
             }
 
-            // This path formats with the current culture, not cultureInfo, so the decimal
-            // separator can differ from the symbol form.
-            return value.ToString("0." + new string('0', cultureInfo.NumberFormat.CurrencyDecimalDigits));
+            // This path formats with cultureInfo too, so the decimal separator matches the symbol
+            // form.
+            return value.ToString("0." + new string('0', cultureInfo.NumberFormat.CurrencyDecimalDigits), cultureInfo);
         }
         /// <summary>
         /// Returns string representation of cents passed in, formatted in the given culture

@@ -41,5 +41,22 @@ namespace TaxiTabletUniversal.Shared
         /// Defaults to 0 until startup code sets it.
         /// </summary>
         public static int SupportedIODeviceCount { get; set; } = 0;
+        /// <summary>
+        /// The same count as SupportedIODeviceCount.
+        /// </summary>
+        public static int SupportedDeviceCount => SupportedIODeviceCount;
+
+        /// <summary>
+        /// The same flag as IsiOS.
+        /// </summary>
+        public static bool IsIos => IsiOS;
+
+        /// <summary>
+        /// Writes a formatted line to the debug output (seen only under a debugger).
+        /// </summary>
+        public static void DebugWriteLine(string format, params object?[] args)
+        {
+            System.Diagnostics.Debug.WriteLine(format, args);
+        }
     }
 }

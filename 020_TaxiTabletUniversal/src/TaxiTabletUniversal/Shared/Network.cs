@@ -12,9 +12,10 @@ namespace TaxiTabletUniversal.Shared
             if (value != null)
             {
                 var segments = value.Split('.');
-                // Each part must be digits only and at most 255; ushort.TryParse rejects empty
-                // parts ("1..2.3") and signs, but leading zeros such as "01" still pass.
-                return segments.Length == 4 && segments.All(x => ushort.TryParse(x, out var number) && number <= 255);
+                // Each part must be digits only and at most 255; ushort.TryParse with
+                // NumberStyles.None rejects empty parts ("1..2.3"), signs and spaces, but leading
+                // zeros such as "01" still pass.
+                return segments.Length == 4 && segments.All(x => ushort.TryParse(x, System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out var number) && number <= 255);
             }
             else
             {

@@ -1,0 +1,7 @@
+namespace TaxiTabletUniversal.Shared
+{
+    /// <summary>
+    /// Raised by a link when it connects or disconnects.
+    /// </summary>
+    public delegate void IOConnectionHandler(ITxRx serialIO, bool isConnected);
+}
