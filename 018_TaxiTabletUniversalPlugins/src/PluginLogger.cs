@@ -15,10 +15,10 @@ namespace TaxiTabletUniversal.Plugins
     {
         /// <summary>
         /// Tuple fields, in order: type, message, event name, short level letter, priority,
-        /// exception, extra data, and caller location. Subscribers depend on this order, so keep it
-        /// stable.
+        /// exception, extra data, and the caller's file, member and line as three flat fields, as
+        /// Logger's handler takes them. Subscribers depend on this order, so keep it stable.
         /// </summary>
-        public static event EventHandler<(LogType logType, string message, string eventName, string eventLevel, LogPriority logPriority, Exception? exception, Dictionary<string, object>? data, (string callerFilePath, string callerMemberName, int callerLineNumber))>? OnLogRequest;
+        public static event EventHandler<(LogType logType, string message, string eventName, string eventLevel, LogPriority logPriority, Exception? exception, Dictionary<string, object>? data, string callerFilePath, string callerMemberName, int callerLineNumber)>? OnLogRequest;
 
         /// <summary>
         /// The Caller* parameters are filled by the compiler, so callers should not pass them
@@ -26,7 +26,7 @@ namespace TaxiTabletUniversal.Plugins
         /// </summary>
         public static void Log(LogType logType, string message, LogPriority logPriority = LogPriority.Normal, string eventName = "", string eventLevel = "", [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (logType, message, eventName, eventLevel, logPriority, null, null, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (logType, message, eventName, eventLevel, logPriority, null, null, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace TaxiTabletUniversal.Plugins
         /// </summary>
         public static void Log(LogType logType, string message, Dictionary<string, object> data, string eventName = "", string eventLevel = "", [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (logType, message, eventName, eventLevel, LogPriority.Normal, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (logType, message, eventName, eventLevel, LogPriority.Normal, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         /// <summary>
@@ -42,12 +42,12 @@ namespace TaxiTabletUniversal.Plugins
         /// </summary>
         public static void LogInformation(string eventName, string message, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.EventInformation, message, eventName, "i", LogPriority.Normal, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.EventInformation, message, eventName, "i", LogPriority.Normal, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         public static void LogInformation(string eventName, string message, LogPriority logPriority, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.EventInformation, message, eventName, "i", logPriority, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.EventInformation, message, eventName, "i", logPriority, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         /// <summary>
@@ -55,12 +55,12 @@ namespace TaxiTabletUniversal.Plugins
         /// </summary>
         public static void LogDebug(string eventName, string message, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.Debug, message, eventName, "d", LogPriority.Normal, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.Debug, message, eventName, "d", LogPriority.Normal, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
         
         public static void LogDebug(string eventName, string message, LogPriority logPriority, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.Debug, message, eventName, "d", logPriority, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.Debug, message, eventName, "d", logPriority, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         /// <summary>
@@ -68,30 +68,30 @@ namespace TaxiTabletUniversal.Plugins
         /// </summary>
         public static void LogError(string eventName, string message, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.EventError, message, eventName, "e", LogPriority.Normal, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.EventError, message, eventName, "e", LogPriority.Normal, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         public static void LogError(string eventName, string message, LogPriority logPriority, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.EventError, message, eventName, "e", logPriority, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.EventError, message, eventName, "e", logPriority, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         // LogException(EventName, Exception)
         public static void LogException(string eventName, Exception exception, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.Exception, string.Empty, eventName, "e", LogPriority.Normal, exception, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.Exception, string.Empty, eventName, "e", LogPriority.Normal, exception, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         // LogException(EventName, Message, Exception)
         public static void LogException(string eventName, string message, Exception exception, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.Exception, message, eventName, "e", LogPriority.Normal, exception, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.Exception, message, eventName, "e", LogPriority.Normal, exception, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         // LogException(EventName, Message, LogPriority, Exception)
         public static void LogException(string eventName, string message, LogPriority logPriority, Exception exception, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.EventError, message, eventName, "e", logPriority, exception, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.EventError, message, eventName, "e", logPriority, exception, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         /// <summary>
@@ -99,12 +99,12 @@ namespace TaxiTabletUniversal.Plugins
         /// </summary>
         public static void LogWarning(string eventName, string message, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.EventWarning, message, eventName, "w", LogPriority.Normal, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.EventWarning, message, eventName, "w", LogPriority.Normal, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         public static void LogWarning(string eventName, string message, LogPriority logPriority, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.EventWarning, message, eventName, "w", logPriority, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.EventWarning, message, eventName, "w", logPriority, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace TaxiTabletUniversal.Plugins
         /// </summary>
         public static void LogTrace(string eventName, string message, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            OnLogRequest?.Invoke(callerMemberName, (LogType.DetailedDebug, message, eventName, "i", LogPriority.Normal, null, data, (callerFilePath, callerMemberName, callerLineNumber)));
+            OnLogRequest?.Invoke(callerMemberName, (LogType.DetailedDebug, message, eventName, "i", LogPriority.Normal, null, data, callerFilePath, callerMemberName, callerLineNumber));
         }
     }
 }

@@ -22,7 +22,32 @@ public enum VoipState
     /// <summary>
     /// The audio paths have connected and phone call is active.
     /// </summary>
-    Connected
+    Connected,
+
+    // The states the VoIP client steps through, by the names it uses.
+    NotInitialized,
+    LoggedIn,
+    SetRegistration,
+    RegistrationPending,
+    Registratered,
+    RegistrationPendingUnregister,
+    CallDialing,
+    CallDisconnected,
+    CallIdle,
+
+    // The names the app's screens use for the same states.
+    InCall = Connected,
+    OffHook = CallDialing,
+    ci_Offline = NotInitialized,
+    ci_Initialised = LoggedIn,
+    ci_StartRegistering = SetRegistration,
+    ci_Registering = RegistrationPending,
+    ci_Registered = Registratered,
+    ci_Deregistering = RegistrationPendingUnregister,
+    ci_Call = CallDialing,
+    ci_Connected = Connected,
+    ci_Disconnected = CallDisconnected,
+    ci_Idle = CallIdle
 }
 
 /// <summary>

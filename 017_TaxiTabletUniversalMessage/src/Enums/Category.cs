@@ -7,6 +7,10 @@ namespace TaxiTabletUniversal.Message.Enums
     {
         Penalty,
         SamsungKnox,
-        System
+        System,
+        /// <summary>
+        /// The name the app's core uses for SamsungKnox.
+        /// </summary>
+        Platform = SamsungKnox
     }
 }

@@ -12,6 +12,10 @@ namespace TaxiTabletUniversal.Message.Enums
         NetworkAccess,
         OnboardGps,
         SimCard,
-        Wifi
+        Wifi,
+        /// <summary>
+        /// The name the app's core uses for SimCard.
+        /// </summary>
+        Sim = SimCard
     }
 }
