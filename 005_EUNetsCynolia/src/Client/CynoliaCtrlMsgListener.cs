@@ -220,7 +220,7 @@ namespace EU.Nets.Cynolia.Client {
 #pragma warning restore 0169
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='eu.nets.cynolia.client']/class[@name='CynoliaCtrlMsgListener']/method[@name='getCynolia' and count(parameter)=0]"
-		protected virtual global::EU.Nets.Cynolia.Client.CynoliaCtrl Cynolia {
+		protected virtual unsafe global::EU.Nets.Cynolia.Client.CynoliaCtrl Cynolia {
 			// The third argument names the handler factory above. It is what lets a managed
 			// override of this getter answer calls made from Java.
 			[global::Android.Runtime.Register ("getCynolia", "()Leu/nets/cynolia/client/CynoliaCtrl;", "GetGetCynoliaHandler")]
@@ -237,7 +237,7 @@ namespace EU.Nets.Cynolia.Client {
 		}
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='eu.nets.cynolia.client']/class[@name='CynoliaCtrlMsgListener']/method[@name='getDispatcher' and count(parameter)=0]"
-		protected virtual global::EU.Nets.Cynolia.Client.CynoliaCtrlEventDispatcher Dispatcher {
+		protected virtual unsafe global::EU.Nets.Cynolia.Client.CynoliaCtrlEventDispatcher Dispatcher {
 			[global::Android.Runtime.Register ("getDispatcher", "()Leu/nets/cynolia/client/CynoliaCtrlEventDispatcher;", "GetGetDispatcherHandler")]
 			get {
 				const string __id = "getDispatcher.()Leu/nets/cynolia/client/CynoliaCtrlEventDispatcher;";
@@ -271,7 +271,7 @@ namespace EU.Nets.Cynolia.Client {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='eu.nets.cynolia.client']/class[@name='CynoliaCtrlMsgListener']/method[@name='msgLoop' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("msgLoop", "()V", "GetMsgLoopHandler")]
-		protected virtual void MsgLoop ()
+		protected virtual unsafe void MsgLoop ()
 		{
 			const string __id = "msgLoop.()V";
 			try {
@@ -284,7 +284,7 @@ namespace EU.Nets.Cynolia.Client {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='eu.nets.cynolia.client']/class[@name='CynoliaCtrlMsgListener']/method[@name='stopThread' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("stopThread", "()V", "GetStopThreadHandler")]
-		public virtual void StopThread ()
+		public virtual unsafe void StopThread ()
 		{
 			const string __id = "stopThread.()V";
 			try {

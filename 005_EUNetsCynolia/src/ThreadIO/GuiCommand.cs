@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using Android.Runtime;
-using Android.Views;
-using Android.Widget;
 using Android.OS;
 using Java.Interop;
 namespace EU.Nets.Cynolia.ThreadIO

@@ -1,0 +1,28 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Android.OS
+{
+	[Register ("android/os/Handler", DoNotGenerateAcw = true)]
+	public partial class Handler : Java.Lang.Object
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("android/os/Handler", typeof (Handler));
+
+		public override JniPeerMembers JniPeerMembers => _members;
+
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected override Type ThresholdType => _members.ManagedPeerType;
+
+		protected Handler (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
+		{
+		}
+
+		public Handler ()
+		{
+		}
+	}
+}

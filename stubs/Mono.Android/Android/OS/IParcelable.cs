@@ -1,0 +1,12 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Android.OS
+{
+	[Register ("android/os/Parcelable", "", "")]
+	public interface IParcelable : IJavaObject, IJavaPeerable
+	{
+	}
+}

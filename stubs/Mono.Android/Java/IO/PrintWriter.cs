@@ -1,0 +1,28 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.IO
+{
+	[Register ("java/io/PrintWriter", DoNotGenerateAcw = true)]
+	public partial class PrintWriter : Writer
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/io/PrintWriter", typeof (PrintWriter));
+
+		public override JniPeerMembers JniPeerMembers => _members;
+
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected override Type ThresholdType => _members.ManagedPeerType;
+
+		protected PrintWriter (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
+		{
+		}
+
+		public PrintWriter ()
+		{
+		}
+	}
+}

@@ -1,0 +1,28 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.IO
+{
+	[Register ("java/io/Reader", DoNotGenerateAcw = true)]
+	public abstract partial class Reader : Java.Lang.Object
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/io/Reader", typeof (Reader));
+
+		public override JniPeerMembers JniPeerMembers => _members;
+
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected override Type ThresholdType => _members.ManagedPeerType;
+
+		protected Reader (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
+		{
+		}
+
+		public Reader ()
+		{
+		}
+	}
+}

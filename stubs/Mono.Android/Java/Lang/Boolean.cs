@@ -1,0 +1,36 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.Lang
+{
+	/// <summary>A boxed Java bool; with no Java VM the value is kept in the peer.</summary>
+	[Register ("java/lang/Boolean", DoNotGenerateAcw = true)]
+	public partial class Boolean : Object, IComparable
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Boolean", typeof (Boolean));
+
+		public override JniPeerMembers JniPeerMembers => _members;
+
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected override Type ThresholdType => _members.ManagedPeerType;
+
+		protected Boolean (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
+		{
+		}
+
+		readonly bool value;
+
+		public Boolean (bool value)
+		{
+			this.value = value;
+		}
+
+		public bool BooleanValue () => value;
+
+		public override string ToString () => value.ToString ();
+	}
+}

@@ -1,0 +1,36 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.Lang
+{
+	/// <summary>A boxed Java int; with no Java VM the value is kept in the peer.</summary>
+	[Register ("java/lang/Integer", DoNotGenerateAcw = true)]
+	public partial class Integer : Number, IComparable
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Integer", typeof (Integer));
+
+		public override JniPeerMembers JniPeerMembers => _members;
+
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected override Type ThresholdType => _members.ManagedPeerType;
+
+		protected Integer (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
+		{
+		}
+
+		readonly int value;
+
+		public Integer (int value)
+		{
+			this.value = value;
+		}
+
+		public int IntValue () => value;
+
+		public override string ToString () => value.ToString ();
+	}
+}

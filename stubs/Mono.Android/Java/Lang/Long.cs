@@ -1,0 +1,36 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.Lang
+{
+	/// <summary>A boxed Java long; with no Java VM the value is kept in the peer.</summary>
+	[Register ("java/lang/Long", DoNotGenerateAcw = true)]
+	public partial class Long : Number, IComparable
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Long", typeof (Long));
+
+		public override JniPeerMembers JniPeerMembers => _members;
+
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected override Type ThresholdType => _members.ManagedPeerType;
+
+		protected Long (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
+		{
+		}
+
+		readonly long value;
+
+		public Long (long value)
+		{
+			this.value = value;
+		}
+
+		public long LongValue () => value;
+
+		public override string ToString () => value.ToString ();
+	}
+}

@@ -1,0 +1,28 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.Util.Prefs
+{
+	[Register ("java/util/prefs/Preferences", DoNotGenerateAcw = true)]
+	public partial class Preferences : Java.Lang.Object
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/util/prefs/Preferences", typeof (Preferences));
+
+		public override JniPeerMembers JniPeerMembers => _members;
+
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected override Type ThresholdType => _members.ManagedPeerType;
+
+		protected Preferences (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
+		{
+		}
+
+		public Preferences ()
+		{
+		}
+	}
+}
