@@ -3,7 +3,6 @@ using Android.Runtime;
 using System;
 using Com.Sybeno.Pclservice;
 using Java.Interop;
-using Org.Json;
 
 namespace Com.Sybeno.Pclservice;
 

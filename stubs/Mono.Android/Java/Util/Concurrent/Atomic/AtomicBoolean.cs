@@ -1,0 +1,24 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+using Java.Interop;
+
+namespace Java.Util.Concurrent.Atomic
+{
+	[Register ("java/util/concurrent/atomic/AtomicBoolean", DoNotGenerateAcw = true)]
+	public partial class AtomicBoolean : Java.Lang.Object, Java.IO.ISerializable
+	{
+		static readonly JniPeerMembers _members = new XAPeerMembers ("java/util/concurrent/atomic/AtomicBoolean", typeof (AtomicBoolean));
+
+		public override JniPeerMembers JniPeerMembers => _members;
+
+		protected override IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+		protected override Type ThresholdType => _members.ManagedPeerType;
+
+		protected AtomicBoolean (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
+		{
+		}
+	}
+}
