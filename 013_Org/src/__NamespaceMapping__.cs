@@ -19,3 +19,6 @@ internal delegate void _JniMarshal_PPJZLI_V (IntPtr jnienv, IntPtr klass, long p
 internal delegate void _JniMarshal_PPLIIIJ_V (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1, int p2, int p3, long p4);
 internal delegate int _JniMarshal_PPLIIZ_I (IntPtr jnienv, IntPtr klass, IntPtr p0, int p1, int p2, bool p3);
 internal delegate IntPtr _JniMarshal_PPSJ_L (IntPtr jnienv, IntPtr klass, short p0, long p1);
+internal delegate bool _JniMarshal_PPL_Z (IntPtr jnienv, IntPtr klass, IntPtr p0);
+internal delegate int _JniMarshal_PP_I (IntPtr jnienv, IntPtr klass);
+internal delegate IntPtr _JniMarshal_PP_L (IntPtr jnienv, IntPtr klass);

@@ -8,5 +8,6 @@ namespace Java.Lang.Annotation
 	[Register ("java/lang/annotation/Annotation", "", "")]
 	public interface IAnnotation : IJavaObject, IJavaPeerable
 	{
+		Java.Lang.Class? AnnotationType ();
 	}
 }
