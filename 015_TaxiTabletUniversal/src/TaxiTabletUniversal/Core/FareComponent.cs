@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using TaxiTabletUniversal.Core.Analytics.Extensions;
-using TaxiTabletUniversal.Core.ClientProtocol.SoftMeter;
-using TaxiTabletUniversal.Shared.Logging;
 
 namespace TaxiTabletUniversal.Core
 {

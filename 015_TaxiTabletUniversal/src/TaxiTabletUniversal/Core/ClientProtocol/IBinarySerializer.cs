@@ -1,6 +1,4 @@
 using System.IO;
-using TaxiTabletUniversal.Shared.Collections;
-using TaxiTabletUniversal.Shared.Configuration;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol {
     #region Configuration related types

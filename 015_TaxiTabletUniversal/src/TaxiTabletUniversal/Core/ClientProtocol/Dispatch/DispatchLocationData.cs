@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using TaxiTabletUniversal.Core.ClientProtocol.Common;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Dispatch
 {

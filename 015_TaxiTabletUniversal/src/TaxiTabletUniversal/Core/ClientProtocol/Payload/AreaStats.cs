@@ -7,7 +7,6 @@ using System.Text;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.Extensions;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 {

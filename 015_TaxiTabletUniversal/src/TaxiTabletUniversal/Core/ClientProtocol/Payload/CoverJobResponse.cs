@@ -5,8 +5,6 @@ using System.Linq.Expressions;
 using System.Text;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
-using TaxiTabletUniversal.Core.Presenters;
-using TaxiTabletUniversal.Core.Presenters.Interfaces;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using MelbeMex.Taxi.Tablet.Shared;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Shared;

@@ -1,9 +1,7 @@
-using MelbeMex.Taxi.WebAPI.Core.Std;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.Enum;
 
 using CoverResponseFlags = TaxiTabletUniversal.Core.ClientProtocol.Payload.GPSCoverRingResponse.FieldsPresent;
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 
-using TaxiTabletUniversal.Shared.ClientProtocol.Payload;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 {

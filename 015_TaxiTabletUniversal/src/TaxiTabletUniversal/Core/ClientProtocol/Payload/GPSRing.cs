@@ -1,6 +1,5 @@
 using System;
 
-using TaxiTabletUniversal.Core.ClientProtocol.ScaledMIF;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 
 using TaxiTabletUniversal.Shared;

@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using MelbeMex.Mobile.ClientProtocolUDP;
-using MelbeMex.Mobile.ClientProtocolUDP.Payload;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using System.Linq;
 using Newtonsoft.Json;
@@ -10,7 +8,6 @@ using TaxiTabletUniversal.Core.ClientProtocol.Dispatch;
 using System.Collections.Concurrent;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.TabletInterface;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 {

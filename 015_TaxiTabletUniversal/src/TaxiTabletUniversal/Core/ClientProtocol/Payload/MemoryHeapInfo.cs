@@ -1,7 +1,6 @@
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload;
 
 using System.IO;
-using MelbeMex.Utility.String;
 
 /// <summary>
 /// Wire layout of a packet that reports one memory heap: its name, then its free percentage as a

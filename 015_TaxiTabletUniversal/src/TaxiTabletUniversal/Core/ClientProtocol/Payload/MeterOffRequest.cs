@@ -3,7 +3,6 @@ using System.Text.Json;
 
 using TaxiTabletUniversal.Core.ClientProtocol.CardSwipe;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
-using TaxiTabletUniversal.Shared.Application;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 {

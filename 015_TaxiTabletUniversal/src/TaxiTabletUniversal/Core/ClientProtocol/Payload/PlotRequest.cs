@@ -65,8 +65,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
                 if (MeterOffPlot) _PlotFlags = Utility.Bit.SetOn(_PlotFlags, METER_OFF_PLOT);
                 if (PlotReConfirm) _PlotFlags = Utility.Bit.SetOn(_PlotFlags, PLOT_RE_CONFIRM);
                 if (PriorityPlot) _PlotFlags = Utility.Bit.SetOn(_PlotFlags, PRIORITY_PLOT);
-                if (WideOnApproach) _PlotFlags = Utility.Bit.SetOn(_PlotFlags, PLOTTED_ON_APPROACH);
-                if (PlottedOnApproach) _PlotFlags = Utility.Bit.SetOn(_PlotFlags, WIDE_ON_APPROACH);
+                if (WideOnApproach) _PlotFlags = Utility.Bit.SetOn(_PlotFlags, WIDE_ON_APPROACH);
+                if (PlottedOnApproach) _PlotFlags = Utility.Bit.SetOn(_PlotFlags, PLOTTED_ON_APPROACH);
 
                 _PlotFlags |= (((uint) SpecialPlotType) << 8);
 

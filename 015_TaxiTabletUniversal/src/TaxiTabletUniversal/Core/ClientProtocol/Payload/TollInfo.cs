@@ -1,4 +1,3 @@
-using MelbeMex.Messages.NullTermText;
 using System;
 using System.IO;
 using System.Runtime.Serialization;
