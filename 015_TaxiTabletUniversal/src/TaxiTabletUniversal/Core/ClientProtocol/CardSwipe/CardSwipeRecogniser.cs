@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Linq;
-using TaxiTabletUniversal.Core.Hmi.Printing;
 using TaxiTabletUniversal.Core.Logging;
-using TaxiTabletUniversal.Core.PassengerPayment.Help;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.CardSwipe
 {	

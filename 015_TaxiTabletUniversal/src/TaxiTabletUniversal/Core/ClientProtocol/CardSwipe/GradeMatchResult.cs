@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using TaxiTabletUniversal.Core.Logging;
-using TaxiTabletUniversal.Core.Hmi.Printing;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.CardSwipe
 {

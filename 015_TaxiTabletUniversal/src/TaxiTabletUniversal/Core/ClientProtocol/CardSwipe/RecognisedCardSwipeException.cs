@@ -1,6 +1,5 @@
 using System;
 
-using TaxiTabletUniversal.Core.ClientProtocol.Messages;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.CardSwipe

@@ -1,7 +1,7 @@
 using System.Windows.Input;
 using MvvmCross.Commands;
 using Newtonsoft.Json;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Plugins;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Runtime.Serialization;
-using TaxiTabletUniversal.Core.ClientProtocol.TLV;
 using TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls.Interfaces;
 

@@ -1,5 +1,4 @@
 using System;
-using TaxiTabletUniversal.Core.ClientProtocol.TLV;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls.Interfaces;
 using TaxiTabletUniversal.Shared;
 using System.Runtime.Serialization;

@@ -53,7 +53,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls
         /// NumActivations has exceeded it (or reached it)
         /// </summary>
         public bool IsMaxActivationsBreached => MaxActivations > 0 && NumActivations >= MaxActivations;
-        public (ushort PreTriggerGantryID, ushort triggerGantryID) Triggers => (PreTriggerGantryID, TriggerGantryID);
+        public (ushort Pre, ushort Trigger) Triggers => (PreTriggerGantryID, TriggerGantryID);
 
         public TollTrigger() { }
 

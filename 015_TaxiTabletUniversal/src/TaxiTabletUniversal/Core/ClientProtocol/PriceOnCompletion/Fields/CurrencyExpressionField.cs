@@ -1,6 +1,4 @@
 using System;
-using TaxiTabletUniversal.Core.ClientProtocol.EditInterface;
-using TaxiTabletUniversal.Core.ClientProtocol.EditInterface.Function;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
 {

@@ -1,10 +1,5 @@
 using System.Linq.Expressions;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
-using TaxiTabletUniversal.Core.ClientProtocol.EditInterface;
-using TaxiTabletUniversal.Core.ClientProtocol.EditInterface.Function;
-using TaxiTabletUniversal.Core.ClientProtocol.EditInterface.String;
-using TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Events;
-using TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Events.Fields;
 using TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields

@@ -2,7 +2,6 @@ using System.Globalization;
 using System.Xml.Linq;
 
 using CommunityToolkit.Mvvm.ComponentModel;
-using TaxiTabletUniversal.Core.ClientProtocol.Primitives;
 
 
 

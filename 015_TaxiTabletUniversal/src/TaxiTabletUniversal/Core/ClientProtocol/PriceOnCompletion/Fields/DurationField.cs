@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using TaxiTabletUniversal.Core.ClientProtocol.Primitives;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
 {

@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using TaxiTabletUniversal.Core.ClientProtocol.Expression;
-using TaxiTabletUniversal.Shared.ClientProtocol.PriceCalc;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
 {

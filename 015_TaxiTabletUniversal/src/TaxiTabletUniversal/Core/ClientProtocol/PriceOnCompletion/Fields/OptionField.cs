@@ -29,6 +29,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
         protected TaxiTabletUniversal.Core.ClientProtocol.Expression.IExpression _optionExpression;
         protected int _maximumCheckable = int.MaxValue;
 
+        public List<Option> Options { get; } = new List<Option>();
+
         public abstract OptionField.Option CreateOption();
 
         public override object this[string variableName]
