@@ -1,4 +1,3 @@
-using Utility;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using CoreGpsPositioning;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration.Interfaces;
 using TaxiTabletUniversal.Shared;
 

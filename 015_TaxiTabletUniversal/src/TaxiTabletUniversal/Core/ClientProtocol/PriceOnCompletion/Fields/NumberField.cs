@@ -1,10 +1,8 @@
-using MvvmCross.Plugin.Messenger;
 using System;
 using System.Globalization;
 using System.Linq.Expressions;
 using System.Text;
 using System.Xml.Linq;
-using TaxiTabletUniversal.Messages;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
 {

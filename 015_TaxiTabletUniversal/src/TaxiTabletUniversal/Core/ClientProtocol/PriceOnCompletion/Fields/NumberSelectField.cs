@@ -1,5 +1,3 @@
-using MvvmCross.Plugin.Messenger;
-using TaxiTabletUniversal.Messages;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
 {

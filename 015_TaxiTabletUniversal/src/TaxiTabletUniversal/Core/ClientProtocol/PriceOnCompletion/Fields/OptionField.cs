@@ -6,7 +6,6 @@ using System.Text;
 using System.Xml.Linq;
 using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core.ClientProtocol.Expression;
-using TaxiTabletUniversal.Messages;
 using System.Linq.Expressions;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
