@@ -1,5 +1,5 @@
 using Sybeno.RBA.SDK.Message;
-using Sybeno.RBA.SDK.Message.x24_FormEntry;
+using static Sybeno.RBA.SDK.Message.x24_FormEntry;
 
 namespace Sybeno.RBA.SDK.Workflow
 {

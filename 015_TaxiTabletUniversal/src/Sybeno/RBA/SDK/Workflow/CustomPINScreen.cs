@@ -1,5 +1,5 @@
 using Sybeno.RBA.SDK.Message;
-using Sybeno.RBA.SDK.Message.x04_SetPaymentType;
+using static Sybeno.RBA.SDK.Message.x04_SetPaymentType;
 
 namespace Sybeno.RBA.SDK.Workflow
 {

@@ -1,5 +1,4 @@
 using Sybeno.RBA.SDK.Message;
-using Sybeno.RBA.SDK.Utility;
 
 namespace Sybeno.RBA.SDK.Workflow
 {

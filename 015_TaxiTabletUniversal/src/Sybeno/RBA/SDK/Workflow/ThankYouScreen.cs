@@ -1,4 +1,3 @@
-using MelbeMex.Taxi.TabletAPI;
 using static Sybeno.RBA.SDK.Message.x24_FormEntry;
 
 namespace Sybeno.RBA.SDK.Workflow

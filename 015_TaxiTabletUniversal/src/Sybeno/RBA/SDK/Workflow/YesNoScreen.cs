@@ -1,5 +1,4 @@
 using System;
-using MelbeMex.Taxi.TabletAPI;
 using static Sybeno.RBA.SDK.Message.x24_FormEntry;
 
 namespace Sybeno.RBA.SDK.Workflow
