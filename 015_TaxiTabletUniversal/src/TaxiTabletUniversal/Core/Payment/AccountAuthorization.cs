@@ -1,7 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using System.Linq;
-using MelbeMex.Transport.Application.Wire.Security.CCH;
 
 namespace TaxiTabletUniversal.Core.Payment
 {
