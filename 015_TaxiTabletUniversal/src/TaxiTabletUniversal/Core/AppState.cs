@@ -11,7 +11,6 @@ using TaxiTabletUniversal.Core.SettlementServices;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Core.State.Service;
 using TaxiTabletUniversal.Message.Interfaces;
-using TaxiTabletUniversal.Message.PersistenceService;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
 

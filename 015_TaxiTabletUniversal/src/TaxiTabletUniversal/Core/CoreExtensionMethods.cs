@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MelbeMex.Transact.Abstractions.Models;
 
 	
 namespace TaxiTabletUniversal.Core

@@ -16,8 +16,7 @@ namespace TaxiTabletUniversal.Core
     using System.Windows.Input;
     using TaxiTabletUniversal.Core.ClientProtocol.CardSwipe;
     using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-    using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
-    using TaxiTabletUniversal.Core.Framework;
+    using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
     using TaxiTabletUniversal.Core.Payment;
     using TaxiTabletUniversal.Core.ViewModels;
 

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using Newtonsoft.Json;
 using DataMeshGroup.Fusion;
-using ExtensionMethods;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.CardSwipe;

@@ -14,7 +14,6 @@ using TaxiTabletUniversal.Core.ClientProtocol.CardSwipe;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion;
 using TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields;
-using TaxiTabletUniversal.Core.ClientProtocol.SpecialPayments;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
 using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.State;

@@ -9,7 +9,6 @@ using System.Xml.Linq;
 using TaxiTabletUniversal.Core.ClientProtocol.CardSwipe;
 using TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.Serialization;
 using TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
 using TaxiTabletUniversal.Core.Devices;

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq.Expressions;
 using TaxiTabletUniversal.Core.ClientProtocol;
-using TaxiTabletUniversal.Core.ClientProtocol.Configuration.ListManager;
+using static TaxiTabletUniversal.Core.ClientProtocol.Configuration.ListManager;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Commands;

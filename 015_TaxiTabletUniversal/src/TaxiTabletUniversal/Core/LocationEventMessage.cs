@@ -1,7 +1,7 @@
 using TaxiTabletUniversal.Core.ClientProtocol;
-using TaxiTabletUniversal.Core.ClientProtocol.Configuration.ListManager;
+using static TaxiTabletUniversal.Core.ClientProtocol.Configuration.ListManager;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using System.Windows.Input;
 using MvvmCross.Commands;
 using Newtonsoft.Json;

@@ -1,4 +1,4 @@
-using TaxiTabletUniversal.Core.ClientProtocol.Configuration.ListManager;
+using static TaxiTabletUniversal.Core.ClientProtocol.Configuration.ListManager;
 using MvvmCross.ViewModels;
 
 namespace TaxiTabletUniversal.Core;

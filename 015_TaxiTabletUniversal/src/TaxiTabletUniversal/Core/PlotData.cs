@@ -3,7 +3,6 @@ using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Shared;
-using TaxiTabletUniversal.Shared.Logging;
 
 namespace TaxiTabletUniversal.Core
 {

@@ -1,7 +1,4 @@
 using System.Threading.Tasks;
-using TaxiTabletUniversal.Models.UploadImages;
-using TaxiTabletUniversal.Shared.EntitiesJonathan;
-using TaxiTabletUniversal.Support.Models;
 
 namespace TaxiTabletUniversal.Core.ExternalApi;
 

@@ -1,7 +1,6 @@
 using DALRIVIO.Practices;
 using DALRIVIO.Practices.Resolver;
 using TaxiTabletUniversal.Core.Logging.Common;
-using TaxiTabletUniversal.Interfaces;
 
 namespace TaxiTabletUniversal.Core.Logging
 {

@@ -1,13 +1,6 @@
 using System;
 using System.Text;
-using MelbeMex.Transport.Service.Contract;
-using TaxiTabletUniversal.Core.ActionCore;
-using TaxiTabletUniversal.Core.Configuration;
-using TaxiTabletUniversal.Core.ViewModel;
 using TaxiTabletUniversal.Shared;
-using TaxiTabletUniversal.Shared.Dependency;
-using TaxiTabletUniversal.Shared.Logging;
-using TaxiTabletUniversal.Shared.Payments;
 
 namespace TaxiTabletUniversal.Core.State
 {

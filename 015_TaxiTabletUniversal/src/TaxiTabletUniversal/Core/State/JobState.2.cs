@@ -10,10 +10,7 @@ using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls.Interfaces;
-using TaxiTabletUniversal.Core.Extensions;
 using TaxiTabletUniversal.Core.ViewModels;
-using TaxiTabletUniversal.Messages;
-using VehicleLocationReporting.ApiContracts;
 
 namespace TaxiTabletUniversal.Core.State;
 

@@ -5,21 +5,16 @@ using System.Linq;
 using System.Threading.Tasks;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.Devices;
-using TaxiTabletUniversal.Core.Entities.Interfaces;
 using TaxiTabletUniversal.Core.SettlementServices.Extensions;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payment.Interfaces;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls.Interfaces;
-using DALRIVIOTaxi.Payment.Interface;
 using TaxiTabletUniversal.Core.Entities;
 using TaxiTabletUniversal.Core.Enums;
 using Timer = System.Timers.Timer;
-using XR.Common;
 
 namespace TaxiTabletUniversal.Core.State
 {

@@ -1,4 +1,3 @@
-using MelbeMex.Taxi.WebAPI.Internal.Mobile.Std;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -7,10 +6,7 @@ using System.Threading.Tasks;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.Comms;
 using TaxiTabletUniversal.Core.Payment;
-using TaxiTabletUniversal.Core.State.Jobs;
-using TaxiTabletUniversal.Core.VehicleConsole;
 using TaxiTabletUniversal.Shared;
 
 #nullable enable

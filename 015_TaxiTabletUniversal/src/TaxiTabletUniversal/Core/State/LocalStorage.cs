@@ -12,16 +12,12 @@ using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities.SamsungKnox;
-using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.JobBridge;
-using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities.BP;
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.ExternalApi.UploadService;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Providers;
 using TaxiTabletUniversal.Core.SettlementServices.Models;
 using TaxiTabletUniversal.Plugins;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.Payment;
-using VehicleLocationReporting.ApiContracts;
 
 namespace TaxiTabletUniversal.Core.State;
 

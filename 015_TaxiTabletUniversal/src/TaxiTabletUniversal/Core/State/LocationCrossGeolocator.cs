@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
-using MelbeMex.Transport.Service;
 
 namespace TaxiTabletUniversal.Core.State
 {

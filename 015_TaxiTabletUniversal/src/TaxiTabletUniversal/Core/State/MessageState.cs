@@ -9,10 +9,8 @@ namespace TaxiTabletUniversal.Core.State
     using System.Linq;
     using System.Text.RegularExpressions;
 
-    using TaxiTabletUniversal.Core.AlertSound;
     using TaxiTabletUniversal.Core.Analytics.Enums;
     using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-    using TaxiTabletUniversal.Core.Jobs;
     using TaxiTabletUniversal.Core.ViewModels;
 
     using MessageResponse = TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket.MessageResponse;

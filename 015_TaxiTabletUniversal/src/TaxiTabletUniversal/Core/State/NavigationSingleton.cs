@@ -1,20 +1,12 @@
 using System.Collections.Concurrent;
 using System.Diagnostics.CodeAnalysis;
-using AddressChoice;
-using FareScheduling;
-using MelbeMex.Transport.Application.GlobalVariables;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using MelbeMex.Transport.Application.Messages;
 using Microsoft.VisualStudio.Threading;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Core.ViewModels.DALRIVIO;
 using TaxiTabletUniversal.Core.ViewModels.BELBENIA;
 using TaxiTabletUniversal.Shared;
-using MTD.ObdaZo.Messages.Messages;
-using MIRALIO.Taxi.CSA.Messages.Messages.Support;
-using MIRALIO.Taxi.CSA.Messages.Messages.Vehicle;
-using TaxiTabletUniversal.Core.Extensions;
 
 namespace TaxiTabletUniversal.Core.State
 {

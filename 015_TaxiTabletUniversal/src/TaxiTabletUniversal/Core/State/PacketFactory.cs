@@ -1,7 +1,4 @@
-using AddressChoice;
-using MelbeMex.Transport.Application.GlobalVariables;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
-using TaxiTabletUniversal.Core.ClientProtocol.Model;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 
 namespace TaxiTabletUniversal.Core.State

@@ -1,8 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using MelbeMex.Transport.Application.GlobalVariables;
-using MelbeMex.Utility;
-using TaxiTabletUniversal.Core.Messages;
-using TaxiTabletUniversal.Core.Messages.DataChange;
 
 namespace TaxiTabletUniversal.Core.State
 {

@@ -11,7 +11,7 @@ using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.Analytics.Extensions;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls.Interfaces;
 using TaxiTabletUniversal.Core.Devices;

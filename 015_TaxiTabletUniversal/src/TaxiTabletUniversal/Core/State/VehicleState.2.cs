@@ -2,20 +2,12 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Text.Json.Serialization;
-using MelbeMex.Taxi.Messaging.Std;
 using MvvmCross;
 using MvvmCross.Plugin.Messenger;
 using Serilog;
 using TaxiTabletUniversal.Core.Analytics.Enums;
-using TaxiTabletUniversal.Core.Analytics.Models;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
-using TaxiTabletUniversal.Core.Model;
-using TaxiTabletUniversal.Core.Ordering.Enums;
-using TaxiTabletUniversal.Core.Platforms.Accessibility;
-using TaxiTabletUniversal.Core.Settings;
-using TaxiTabletUniversal.Core.Shared;
-using TaxiTabletUniversal.Core.StreetHail.Model;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.State

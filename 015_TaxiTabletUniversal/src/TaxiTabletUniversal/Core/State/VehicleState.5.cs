@@ -1,4 +1,3 @@
-using MelbeMex.Taxi.WebAPI.Core.Std;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using System;
 using System.Collections.Concurrent;
@@ -10,11 +9,7 @@ using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration.VehicleModules;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.FleetEvents;
-using TaxiTabletUniversal.Core.Debuggers;
 using TaxiTabletUniversal.Core.Devices;
-using TaxiTabletUniversal.Core.Performance;
-using TaxiTabletUniversal.Core.Shared.Object;
 using TaxiTabletUniversal.Core.ViewModels;
 using static System.Net.Mime.MediaTypeNames;
 

@@ -1,34 +1,14 @@
 using System;
 using System.Collections.Concurrent;
 using Microsoft.Maui.Devices;
-using MelbeMex.Taxi.WebAPI.Internal.Mobile.Shared;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
-using TaxiTabletUniversal.Core.ClientProtocol.JobWork.Configuration;
-using TaxiTabletUniversal.Core.ClientProtocol.JobWork.Messages.Request;
-using TaxiTabletUniversal.Core.ClientProtocol.JobWork.Messages.Response;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.CodingScheme;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.Inhibits;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePackets;
-using TaxiTabletUniversal.Core.Framework;
-using TaxiTabletUniversal.Core.InterProcessMessaging;
-using TaxiTabletUniversal.Core.Modules;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.ViewModels;
-using TaxiTabletUniversal.Message.JobWork.Details;
-using TaxiTabletUniversal.Message.JobWork.Header;
-using TaxiTabletUniversal.Message.SaleAndPrint.Details;
-using TaxiTabletUniversal.Message.SaleAndPrint.Header;
-using TaxiTabletUniversal.Message.VehicleData;
 using TaxiTabletUniversal.Shared;
-using TaxiTabletUniversal.Shared.CallingBookOn;
-using TaxiTabletUniversal.Shared.Devices.GPS;
-using TaxiTabletUniversal.Shared.SaleAndPrint;
-using VehicleLocationReporting.Common;
-using VehicleLocationReporting.Payloads;
 
 namespace TaxiTabletUniversal.Core.State;
 

@@ -3,19 +3,9 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using DispatchWebAPI;
-using DMG.Taxi.TabletUniversal.Fusion;
-using MelbeMex.Taxi.WebAPI.Internal.Messages.Exceptions;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.Analytics.Enums;
-using TaxiTabletUniversal.Core.Communication;
-using TaxiTabletUniversal.Core.Storage;
-using TaxiTabletUniversal.Core.Storage.Models;
 using TaxiTabletUniversal.Core.ViewModels;
-using TaxiTabletUniversal.Shared.CommandLine;
-using TaxiTabletUniversal.Shared.Messaging;
-using TaxiTabletUniversal.Shared.Models;
-using TaxiTabletUniversal.Shared.VoIP;
 using VehicleLocationReporting;
 
 namespace TaxiTabletUniversal.Core.State

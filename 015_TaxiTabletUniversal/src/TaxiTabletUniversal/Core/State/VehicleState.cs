@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.Input;
-using MelbeMex.Taxi.WebAPI.Core.Std.Model;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using Serilog;
 using System;
@@ -8,13 +7,10 @@ using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.Resources;
 using TaxiTabletUniversal.Core.Devices;
-using TaxiTabletUniversal.Core.ModelProxy;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
-using VehicleLocationReporting.ApiContracts;
 using CallJobDetails = TaxiTabletUniversal.Plugins.CallJobDetails;
 
 namespace TaxiTabletUniversal.Core.State;

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
-using TaxiTabletUniversal.Core.ExternalApi.UploadService;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.ViewModels;
 
 namespace TaxiTabletUniversal.Core.ExternalApi.FlatFileApi
