@@ -19,6 +19,7 @@ using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.Analytics.Extensions;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.Logging;
+using TaxiTabletUniversal.Core.Logging.Enricher;
 using TaxiTabletUniversal.Plugins;
 
 namespace TaxiTabletUniversal.Core
