@@ -33,5 +33,17 @@ public enum Link2500POSStatus
     /// <summary>
     /// Payment sent to the POS.
     /// </summary>
-    paymentSent
+    paymentSent,
+
+    /// <summary>
+    /// Payment cancelled on the POS.
+    /// </summary>
+    Cancelled,
+
+    // The names the app's core uses for the states above.
+    Ready = connected,
+    Disconnected = disconnected,
+    Decline = paymentFailed,
+    Approve = PaymentSuccess,
+    ActiveTransaction = paymentSent
 }

@@ -10,5 +10,9 @@ public enum NavigationType
     /// </summary>
     Geo,
 
-    Nav
+    Nav,
+
+    // The names the app's core uses: a point to drive to, or a destination with waypoints.
+    GPSLocation = Geo,
+    Destination = Nav
 }

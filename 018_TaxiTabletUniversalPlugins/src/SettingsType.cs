@@ -11,5 +11,9 @@ public enum SettingsType
     Generic,
     Bluetooth,
     AppSettings,
-    Privacy
+    Privacy,
+
+    // The names the app's core uses for the same pages.
+    Root = Generic,
+    ManageApps = AppSettings
 }

@@ -48,5 +48,28 @@ public enum TransportLayerProtocolType
     /// <summary>
     /// Communication (network) protocol using MQTT and any JSON messages.
     /// </summary>
-    MQTT
+    MQTT,
+
+    // Further links the app's device classes name.
+    BluetoothLE,
+    NordicPrecise,
+    NordicSmartMicrosFhv,
+    FIT,
+    WirelessSerial,
+    USB,
+    UsbUart,
+    SerialOverUSB,
+    Serial,
+    SerialCable,
+    SerialDatabusSLIPLrcBcc,
+    PortProtocol,
+    External,
+
+    // The names the app's device classes use for the protocols above.
+    Nil = NONE,
+    Bluetooth = RFCOMM,
+    SingleChannelSerialPort = BLE_LORRIRIA8035,
+    Ble = BLE_DIGITAX_F4,
+    BleDevice = BLE_FLIC2_ALARM,
+    NetworkPeerToPeer = TCP
 }
