@@ -44,11 +44,11 @@ public record FareMessage
     /// total throw.
     /// </summary>
     public FareMessage(
-        TariffMessage tariffMessage, 
+        TariffMessage tariff, 
         decimal flagFallAndFare, 
         List<ItemisedMessage> extras)
     {
-        Tariff = tariffMessage;
+        Tariff = tariff;
         FlagFallAndFare = flagFallAndFare;
         Extras = extras;
     }
