@@ -15,6 +15,11 @@ namespace Java.Interop
 			}
 		}
 
+		public static void RegisterPackages (string [] packageNames, Func<string, Type?> [] lookup)
+		{
+			RegisterPackages (packageNames, Array.ConvertAll (lookup, f => new Converter<string, Type?> (f)));
+		}
+
 		/// <summary>The managed type registered for a Java class name such as "org/x/Y", or null.</summary>
 		public static Type? GetJavaToManagedType (string javaType)
 		{
