@@ -5,6 +5,7 @@ using System.Collections.Immutable;
 using System.Linq;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.State;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
 {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.State;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
 {
