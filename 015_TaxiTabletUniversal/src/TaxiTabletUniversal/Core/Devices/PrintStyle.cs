@@ -1,0 +1,11 @@
+using System;
+
+namespace TaxiTabletUniversal.Core.Devices
+{
+    [Flags]
+    public enum PrintStyle
+    {
+        None = 0,
+        Bold = 1
+    }
+}
