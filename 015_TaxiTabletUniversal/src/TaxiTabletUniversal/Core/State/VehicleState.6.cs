@@ -1,27 +1,12 @@
 using QRCoder;
 using System;
 using System.Linq;
-using TaxiTabletUniversal.Core.Agents;
-using TaxiTabletUniversal.Core.AreasRanks.Data;
 using TaxiTabletUniversal.Core.Analytics.Enums;
-using TaxiTabletUniversal.Core.Analytics.Interfaces;
-using TaxiTabletUniversal.Core.AreasRanks.Extensions;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
-using TaxiTabletUniversal.Core.ClientProtocol.Configuration.AwardSchemes;
-using TaxiTabletUniversal.Core.ClientProtocol.Configuration.AwardSchemes.DriverAlerts;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.Voice;
-using TaxiTabletUniversal.Core.ClientProtocol.StateData;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
-using TaxiTabletUniversal.Core.Common;
-using TaxiTabletUniversal.Core.Devices.SmartcardDevices;
-using TaxiTabletUniversal.Core.Extensions;
-using TaxiTabletUniversal.Core.Peripherals;
-using TaxiTabletUniversal.Core.SmartCard.ServiceSpecificHandling;
-using TaxiTabletUniversal.Core.State.Eta;
-using TaxiTabletUniversal.Core.Tasks;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
@@ -431,7 +416,7 @@ namespace TaxiTabletUniversal.Core.State
                                 }
                                 catch (Exception ex)
                                 {
-                                    DefaultLogger.Loggers?.ExLog(null, "", ex);
+                                    Logger.LogException(EventName, ex);
                                 }
                             });
                         }
