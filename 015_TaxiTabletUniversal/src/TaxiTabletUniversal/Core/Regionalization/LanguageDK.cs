@@ -1351,6 +1351,21 @@ namespace TaxiTabletUniversal.Core.Regionalization
 		public virtual string TripPin { get { return "Trip Pin"; } }
 		public virtual string JobBridgeNoBaseConnectivity { get { return "Ingen baseforbindelse, prøv igen senere"; } }
 		public virtual string Submit { get { return "Indsend"; } }
+		public virtual string Payment_Sending_Fare { get { return string.Empty; } }
+		public virtual string Payment_Terminal_Ready { get { return string.Empty; } }
+		public virtual string Payment_Received { get { return string.Empty; } }
+		public virtual string Ending_Trip { get { return string.Empty; } }
+		public virtual string Accounts_CoPayment_Trip { get { return string.Empty; } }
+		public virtual string Continue_Trip { get { return string.Empty; } }
+		public virtual string Starting_Trip { get { return string.Empty; } }
+		public string Payment_Process_In_Progress { get { return "IN PROGRESS"; } }
+		public string Payment_Portion_Completed { get { return "PARTIAL PAYMENT RECEIVED"; } }
+		public string Remainder_Payment_Sending_Fare { get { return "SENDING REMAINDER FARE TO PAYMENT TERMINAL"; } }
+		string ILanguage.Charge_Account_Portion { get { return "CHARGING ACCOUNT PORTION"; } }
+		string ILanguage.Account_Portion_Charged { get { return "ACCOUNT PORTION CHARGED"; } }
+		string ILanguage.Charging_Account { get { return "CHARGING ACCOUNT"; } }
+		string ILanguage.Account_Charged { get { return "ACCOUNT CHARGED"; } }
+		string ILanguage.Cash_Payment_Received { get { return "CASH PAYMENT RECEIVED"; } }
 		/// <summary>
 		/// Created once when the object is constructed and then shared. It fixes the culture for
 		/// da-DK, for example a decimal comma and Danish month and day names, for callers that
