@@ -6,7 +6,6 @@ using System.Text;
 using System.Xml.Linq;
 using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core.ClientProtocol.Expression;
-using TaxiTabletUniversal.Messages;
 using System.Linq.Expressions;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
@@ -28,6 +27,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
         protected string _optionExpressionText;
         protected TaxiTabletUniversal.Core.ClientProtocol.Expression.IExpression _optionExpression;
         protected int _maximumCheckable = int.MaxValue;
+
+        public List<Option> Options { get; } = new List<Option>();
 
         public abstract OptionField.Option CreateOption();
 
