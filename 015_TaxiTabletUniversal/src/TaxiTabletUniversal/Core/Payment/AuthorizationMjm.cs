@@ -3,7 +3,6 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Threading.Tasks;
 using Microsoft.Maui.ApplicationModel;
-using Microsoft.Maui.Devices;
 using System.Text.RegularExpressions;
 
 namespace TaxiTabletUniversal.Core.Payment

@@ -1,7 +1,5 @@
 using System;
 using TaxiTabletUniversal.Core.Analytics.Enums;
-using TaxiTabletUniversal.Core.Messages.Apple;
-using TaxiTabletUniversal.Core.Models;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Message;
 using TaxiTabletUniversal.Plugins;

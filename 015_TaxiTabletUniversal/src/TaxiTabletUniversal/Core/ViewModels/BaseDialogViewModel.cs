@@ -1,8 +1,5 @@
 using TaxiTabletUniversal.Core.Analytics.Enums;
-using TaxiTabletUniversal.Core.Messages;
-using TaxiTabletUniversal.Core.Navigation;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Format;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -1,18 +1,14 @@
 using System.Drawing;
 using System.Windows.Input;
-using AppState;
 using CommunityToolkit.Mvvm.Messaging;
 using MvvmCross.Commands;
-using TaxiTabletUniversal.Core.App;
-using TaxiTabletUniversal.Core.AppServices.Messages;
+using static TaxiTabletUniversal.Core.App;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Message.Dispatch;
-using LocationData = AppState.LocationData;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

@@ -3,7 +3,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
     using System;
     using System.Windows.Input;
     using MvvmCross.Commands;
-    using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+    using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
     using TaxiTabletUniversal.Plugins;
     using TaxiTabletUniversal.Shared;
 

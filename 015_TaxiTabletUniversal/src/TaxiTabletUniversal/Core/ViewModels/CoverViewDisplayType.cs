@@ -1,4 +1,3 @@
-using TaxiTabletUniversal.Core.Cultures;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

@@ -526,7 +526,7 @@ public class CoverViewModel : BasePageViewModel<CoverViewDisplayType>
         });
     }
 
-    public override void VehicleState_SwipeDetected(object sender, TaxiTabletUniversal.Core.ClientProtocol.TouchScreenSwipeDirection direction)
+    public override void VehicleState_SwipeDetected(object sender, TaxiTabletUniversal.Core.TouchScreenSwipeDirection direction)
     {
         switch (direction)
         {

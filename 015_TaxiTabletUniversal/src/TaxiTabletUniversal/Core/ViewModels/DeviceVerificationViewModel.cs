@@ -5,8 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using MvvmCross.Commands;
-using MvvmCross.Plugin.Messenger;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Plugins;
 using MvvmCross.ViewModels;
 

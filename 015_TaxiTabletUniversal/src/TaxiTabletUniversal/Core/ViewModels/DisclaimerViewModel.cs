@@ -3,7 +3,6 @@ using System.Windows.Input;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using MvvmCross.Commands;
 using MvvmCross.UI;
-using TaxiTabletUniversal.Core.Modules;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Input;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Settings;
 using TaxiTabletUniversal.Core.ViewModels.Elements;
 using TaxiTabletUniversal.Shared;
 

@@ -1,7 +1,7 @@
 using System.Windows.Input;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
 
 namespace TaxiTabletUniversal.Core.ViewModels;
 

@@ -8,9 +8,8 @@ using ObdaZo.Messages;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.ExternalApi.FlatFileApi;
-using TaxiTabletUniversal.Core.ExternalApi.UploadService;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

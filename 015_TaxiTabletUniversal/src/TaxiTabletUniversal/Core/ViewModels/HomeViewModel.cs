@@ -6,7 +6,6 @@ using MvvmCross.UI;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.Permissions;
-using TaxiTabletUniversal.Core.Settings;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -8,7 +8,6 @@ using System.Windows.Input;
 
 using CommunityToolkit.Mvvm.Input;
 
-using MelbeMex.Transport.Shared.WebAPI;
 
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
@@ -17,7 +16,6 @@ using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.Payments;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
@@ -27,7 +25,6 @@ using JobState = TaxiTabletUniversal.Core.State.JobState;
 using Timer = TaxiTabletUniversal.Shared.PCLTimer;
 using Color = TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket.Color;
 using MessageResponse = TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket.MessageResponse;
-using Dalrivio.Business.Fare;
 
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -2,7 +2,7 @@ using MvvmCross.Commands;
 using System.Windows.Input;
 using System;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using System.Diagnostics.CodeAnalysis;
 using TaxiTabletUniversal.Shared;
 

@@ -4,12 +4,11 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using MvvmCross.Commands;
-using TaxiTabletUniversal.Core.ClientProtocol.Packet;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.Entities;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Core.State.SoftMeter;
+using static TaxiTabletUniversal.Core.State.SoftMeter;
 using Newtonsoft.Json;
 using System.Timers;
 using System.Windows.Input;
@@ -19,9 +18,7 @@ using TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces;
 using TaxiTabletUniversal.Plugins;
 using System.Drawing;
 using TaxiTabletUniversal.Core.ClientProtocol;
-using TaxiTabletUniversal.Core.Settings;
 
-using VehicleLocationReporting.ApiContracts;
 
 #nullable enable
 

@@ -7,8 +7,8 @@ using System.Linq;
 using System.Windows.Input;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
-using TaxiTabletUniversal.Core.State.JobState;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.State.JobState;
 using TaxiTabletUniversal.Plugins;
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -1,7 +1,8 @@
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using System.Diagnostics.CodeAnalysis;
+using System.Windows.Input;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Core.State.SoftMeter;
-using TaxiTabletUniversal.Core.UIModels;
+using static TaxiTabletUniversal.Core.State.SoftMeter;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ViewModels

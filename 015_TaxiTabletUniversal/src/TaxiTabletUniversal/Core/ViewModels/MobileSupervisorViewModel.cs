@@ -1,7 +1,7 @@
+using System.Windows.Input;
 using System.Collections.ObjectModel;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
-using TaxiTabletUniversal.Core.UIModels;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

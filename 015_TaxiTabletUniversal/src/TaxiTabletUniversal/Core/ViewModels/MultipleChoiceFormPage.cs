@@ -1,3 +1,4 @@
+using TaxiTabletUniversal.Core.ExternalApi.FlatFileApi;
 using MvvmCross.Commands;
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -1,6 +1,8 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Windows.Input;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Plugins;
 
 namespace TaxiTabletUniversal.Core.ViewModels;

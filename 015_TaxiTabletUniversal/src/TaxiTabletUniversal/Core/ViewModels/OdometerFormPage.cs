@@ -1,6 +1,6 @@
+using TaxiTabletUniversal.Core.ExternalApi.FlatFileApi;
 using System;
 using MvvmCross.Commands;
-using TaxiTabletUniversal.Core.ExternalApi.UploadService;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -7,13 +7,8 @@ using System.Windows.Input;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.Setup;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Core.TouchScreen;
-using TaxiTabletUniversal.Core.UserMessaging;
 using TaxiTabletUniversal.Core.Devices;
-using TaxiTabletUniversal.Core.StateCommands;
-using TaxiTabletUniversal.Core.FriendlyIO;
 namespace TaxiTabletUniversal.Core.ViewModels
 {
     /// <summary>

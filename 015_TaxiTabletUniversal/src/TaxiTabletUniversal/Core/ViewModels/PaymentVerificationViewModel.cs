@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Windows.Input;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.State.JobState;
+using static TaxiTabletUniversal.Core.State.JobState;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

@@ -9,10 +9,9 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using MvvmCross.Commands;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.Payment;
-using TaxiTabletUniversal.Core.QueuedRequest.QueuedRequests;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Shared;
 

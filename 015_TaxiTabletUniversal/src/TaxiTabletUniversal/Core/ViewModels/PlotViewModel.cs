@@ -9,10 +9,8 @@ using MvvmCross.Commands;
 using TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Core.ClientProtocol;
-using TaxiTabletUniversal.Core.AreaModule;
-using TaxiTabletUniversal.Core.NavigationModule;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.ViewModels.Elements;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 

@@ -2,7 +2,6 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.Input;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields;
-using TaxiTabletUniversal.Core.Utility;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

@@ -8,7 +8,7 @@ using MvvmCross.ViewModels;
 using System.Windows.Input;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using TaxiTabletUniversal.Core.ClientProtocol.Entities;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.Services.Messages;
-using TaxiTabletUniversal.Core.Services.Messages.Navigation;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -6,7 +6,7 @@ using System.Windows.Input;
 using MvvmCross;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core.ClientProtocol;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Shared;

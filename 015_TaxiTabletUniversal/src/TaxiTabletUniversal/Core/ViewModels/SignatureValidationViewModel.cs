@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Input;
 using MvvmCross.Commands;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ViewModels

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.ExternalApi.UploadService;
 
 namespace TaxiTabletUniversal.Core.ViewModels;
 

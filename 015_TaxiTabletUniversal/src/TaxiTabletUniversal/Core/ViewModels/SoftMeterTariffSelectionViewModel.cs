@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.Meter;
 
 namespace TaxiTabletUniversal.Core.ViewModels;
 

@@ -7,15 +7,12 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using MvvmCross.Commands;
-using MelbeMex.Taxi.WebAPI.Shared.Std.Messaging;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Core.State.JobState;
+using static TaxiTabletUniversal.Core.State.JobState;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Shared;
-using TaxiTabletUniversal.Shared.TaxiMessaging;
-using AppState = TaxiTabletUniversal.Core.State.AppState;
 using MessageResponse = TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket.MessageResponse;
 
 namespace TaxiTabletUniversal.Core.ViewModels

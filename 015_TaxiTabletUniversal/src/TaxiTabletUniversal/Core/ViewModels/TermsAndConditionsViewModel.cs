@@ -2,9 +2,7 @@ using System;
 using System.Windows.Input;
 using MvvmCross.Commands;
 using MvvmCross.UI;
-using TaxiTabletUniversal.Core.Properties;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Shared.State;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

@@ -8,10 +8,7 @@ using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls.Interfaces;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
-using TaxiTabletUniversal.Core.Properties;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Core.Tolls;
-using TaxiTabletUniversal.Core.Tolls.TruckUK;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.ViewModels

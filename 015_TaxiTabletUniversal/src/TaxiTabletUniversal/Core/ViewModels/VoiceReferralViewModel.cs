@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Input;
 using MvvmCross.Commands;
-using TaxiTabletUniversal.Core.Properties;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Shared;
 

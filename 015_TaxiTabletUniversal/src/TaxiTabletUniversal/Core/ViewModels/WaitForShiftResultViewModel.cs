@@ -1,6 +1,5 @@
 using MvvmCross.Commands;
 using System.Windows.Input;
-using TaxiTabletUniversal.Core.Properties;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Shared;
 
