@@ -15,7 +15,7 @@ namespace TaxiTabletUniversal.Core.State
     /// Lazily created singleton that turns platform location fixes into odometer totals, GPS
     /// validity, movement, harsh-driving events and area-change notifications.
     /// </summary>
-    public sealed class LocationCrossGeolocator
+    public sealed class Location
     {
         #region Static Stuff
 
@@ -26,9 +26,9 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         const double _AbsoluteAccelerationTolerance_MetersPerSecondSquared = 6.0;
 
-        static readonly Lazy<LocationCrossGeolocator> _Instance = new Lazy<LocationCrossGeolocator>(() => new LocationCrossGeolocator());
+        static readonly Lazy<Location> _Instance = new Lazy<Location>(() => new Location());
 
-        public static LocationCrossGeolocator Instance { get { return _Instance.Value; } }
+        public static Location Instance { get { return _Instance.Value; } }
 
         /// <summary>
         /// Base period in seconds. The connectivity check runs every 5 s; GPS is marked invalid
@@ -84,7 +84,7 @@ namespace TaxiTabletUniversal.Core.State
 
         #region Constructor
 
-        private LocationCrossGeolocator()
+        private Location()
         {
             // The timer takes milliseconds, so 5 s becomes 5000.
             _GpsConnectivityTimer = new PCLTimer(CheckGpsConnectivity, (int)(_WatchdogSeconds * 1000.0));
@@ -276,6 +276,44 @@ namespace TaxiTabletUniversal.Core.State
 
         public bool IsConsideredToBeMoving { get; set; }
 
+        /// <summary>
+        /// Distance of the current shift, by what the vehicle was doing: plotted and available,
+        /// on the way to a job, engaged on a job, or otherwise not available.
+        /// </summary>
+        public double ShiftAvailablePlottedMeters { get; set; }
+        public double ShiftOnWayToJobMeters { get; set; }
+        public double ShiftTravelEngagedMeters { get; set; }
+        public double ShiftNotAvailableMeters { get; set; }
+
+        /// <summary>
+        /// The GPS odometer when the shift began: the shift's distance is counted since.
+        /// </summary>
+        public double ShiftStartGpsOdometer => OdometerMeters - ShiftAvailablePlottedMeters - ShiftOnWayToJobMeters - ShiftTravelEngagedMeters - ShiftNotAvailableMeters;
+
+        /// <summary>
+        /// The city's reference point, which the map coordinates are counted from.
+        /// </summary>
+        public LatLon CityCenter => new LatLon(RefLatLon.Y, RefLatLon.X);
+
+        private void AddShiftMeters(double meters)
+        {
+            if (AppState.Jobs.TryGetCurrentJob(out var job))
+            {
+                if (job.IsMeterRunning)
+                    ShiftTravelEngagedMeters += meters;
+                else
+                    ShiftOnWayToJobMeters += meters;
+            }
+            else if (AppState.Vehicle.IsPlotted)
+            {
+                ShiftAvailablePlottedMeters += meters;
+            }
+            else
+            {
+                ShiftNotAvailableMeters += meters;
+            }
+        }
+
 
 
         public void SetAdminFakeGPS(LatLon latLon)
@@ -424,6 +462,7 @@ namespace TaxiTabletUniversal.Core.State
                                     if (AppState.Vehicle.IsLoggedOn)
                                     {
                                         LifetimeShiftMeters += haveTravelledMeters;
+                                        AddShiftMeters(haveTravelledMeters);
                                     }
                                     gpsLocation.DeltaMeters = haveTravelledMeters;
                                 }
@@ -447,6 +486,7 @@ namespace TaxiTabletUniversal.Core.State
                                             if (AppState.Vehicle.IsLoggedOn)
                                             {
                                                 LifetimeShiftMeters += distanceTravelledMeters;
+                                                AddShiftMeters(distanceTravelledMeters);
                                             }
                                             gpsLocation.DeltaMeters = distanceTravelledMeters;
                                         }
