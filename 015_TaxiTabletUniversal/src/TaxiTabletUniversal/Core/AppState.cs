@@ -168,6 +168,18 @@ namespace TaxiTabletUniversal.Core
         public static LocalStorage Storage => LocalStorage.Instance;
 
         public static LocalStorageSecure StorageSecure => LocalStorageSecure.Instance;
+
+        public static PrebootLocalStorage PrebootStorage => PrebootLocalStorage.Instance;
+
+        /// <summary>
+        /// The customer's settings file, the city and fleet settings under the name the settings
+        /// screens use.
+        /// </summary>
+        public static CitySettings MidaFenSettings => CitySettings.Instance;
+
+        public static Logger Logger => Logger.Instance;
+
+        public static bool IsStoreApp => GlobalState.IsStoreApp;
         public static NativeSystem NativeSystem => NativeSystem.Instance;
 
         public static Location Location => Location.Instance;

@@ -393,6 +393,20 @@ namespace TaxiTabletUniversal.Core
         {
             Log(logType.ToString(), message, eventName, eventLevel, logPriority, exception, data, callerFilePath, callerMemberName, callerLineNumber);
         }
+        /// <summary>
+        /// The older logging calls made through AppState.Logger: the line goes to the server only
+        /// when alsoLogToServer is set, otherwise it is a debug line.
+        /// </summary>
+        public void Log(string logName, string message, bool alsoLogToServer = false, string eventName = "", bool logLocally = true, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
+        {
+            Log(logName, message, string.IsNullOrEmpty(eventName) ? logName : eventName, "", alsoLogToServer ? LogPriority.Normal : LogPriority.Low, null, null, callerFilePath, callerMemberName, callerLineNumber);
+        }
+
+        public void Log(LogType logType, string message, bool alsoLogToServer = false, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
+        {
+            Log(logType.ToString(), message, alsoLogToServer, "", true, callerFilePath, callerMemberName, callerLineNumber);
+        }
+
         private static void Log(string logName, string message, string eventName, string eventLevel, LogPriority logPriority = LogPriority.Normal, Exception? exception = null, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
             try

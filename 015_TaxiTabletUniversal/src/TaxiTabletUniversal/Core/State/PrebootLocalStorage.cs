@@ -10,7 +10,7 @@ using TaxiTabletUniversal.Plugins;
 
 namespace TaxiTabletUniversal.Core.State
 {
-    internal class PrebootLocalStorage : ILocalStorage
+    public class PrebootLocalStorage : ILocalStorage
     {
         /// <summary>
         /// Lazy gives one instance created on first use.
@@ -249,9 +249,9 @@ namespace TaxiTabletUniversal.Core.State
             }
         }
 
-        public ConcurrentBag<PrebootDeviceDetails> PrebootDevices
+        public ConcurrentBag<PreBootDeviceDetails> PrebootDevices
         {
-            get => _PreBootStore != null ? _PreBootStore.Devices : new ConcurrentBag<PrebootDeviceDetails>();
+            get => _PreBootStore != null ? _PreBootStore.Devices : new ConcurrentBag<PreBootDeviceDetails>();
             set
             {
                 if (_PreBootStore != null)
