@@ -40,7 +40,7 @@ public class ServiceBuilderTests
             .WithApiFormat().NoWrap_2022_06().WithSerialisation().LegacyNewtonsoft().Build().MakeClient("drivers");
         var found = await client.Get("7").AsData<Driver>();
         var notFound = await client.Get("8").AsData<Driver>();
-        await serving;
+        await serving.WaitAsync(TimeSpan.FromSeconds(10));
 
         Assert.True(found);
         Assert.Equal("Ann", found.Value.Name);

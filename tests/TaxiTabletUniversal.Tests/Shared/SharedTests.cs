@@ -9,7 +9,6 @@ public class SharedTests
     [Fact]
     public void Money_formats_with_the_culture_given_not_the_threads()
     {
-        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         var money = new Money(123456, new CultureInfo("de-DE"));
 
         Assert.Equal("1.234,56 €", money.ToString());
