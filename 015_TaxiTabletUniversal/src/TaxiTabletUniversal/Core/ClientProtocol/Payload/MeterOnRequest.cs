@@ -401,7 +401,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
                         if (SoftmeterTariffIdPresent)
                         {
-                            ReadBigEndian(sourceBytes, ref offset, out var softmeterTariffId);
+                            ReadBigEndian(sourceBytes, ref offset, out int softmeterTariffId);
                             // Assigning through the property recomputes the presence flag from the
                             // value read.
                             SoftmeterTariffId = softmeterTariffId;

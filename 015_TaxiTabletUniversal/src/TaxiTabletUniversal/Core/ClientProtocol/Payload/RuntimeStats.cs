@@ -23,7 +23,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         /// Each field is flagged present only through its setter, so unset values are left out of
         /// ToByte.
         /// </summary>
-        private ContentFlags _contentFlags = ContentFlags.None;
+        private ContentFlags _contentFlags = ContentFlags.Undefined;
 
 
         public bool TimeStampPresent
