@@ -1,0 +1,80 @@
+using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.ClientProtocol;
+using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
+using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+
+namespace TaxiTabletUniversal.Tests.ClientProtocol;
+
+public class ProtocolPacketTests
+{
+    [Fact]
+    public void Plot_request_read_back_from_its_bytes_keeps_area_and_each_flag()
+    {
+        var sent = new PlotRequest { AreaNumber = 0x0123, RankPlot = true, WideOnApproach = true };
+
+        var received = new PlotRequest();
+        received.Parse(sent.ToByte());
+
+        Assert.Equal(0x0123, received.AreaNumber);
+        Assert.True(received.RankPlot);
+        Assert.True(received.WideOnApproach);
+        Assert.False(received.PlottedOnApproach);
+        Assert.False(received.WidePlot);
+    }
+
+    [Fact]
+    public void Logoff_request_carries_driver_settings_and_reason_as_terminated_text()
+    {
+        var sent = new LogoffRequest { Jobs = 7, DriverSettings = "lang=fr;vol=3", Reason = "End of shift ✓" };
+        byte[] bytes = sent.ToByte();
+
+        var received = new LogoffRequest();
+        received.Parse(bytes);
+
+        Assert.Equal(7, received.Jobs);
+        Assert.Equal("lang=fr;vol=3", received.DriverSettings);
+        Assert.Equal("End of shift ✓", received.Reason);
+        Assert.Equal(0, bytes[^1]);
+    }
+
+    [Fact]
+    public void Text_cut_short_at_the_end_of_a_packet_is_read_to_the_end()
+    {
+        byte[] bytes = new LogoffRequest { Reason = "Breakdown" }.ToByte();
+
+        var received = new LogoffRequest();
+        received.Parse(bytes[..^3]);
+
+        Assert.Equal("Breakdo", received.Reason);
+    }
+
+    [Fact]
+    public void Gprs_frame_round_trips_and_a_bad_checksum_or_truncated_frame_is_refused()
+    {
+        var payload = new PlotRequest { AreaNumber = 5 }.ToByte();
+        byte[] frame = new GPRSPacket(GPRSPacket.StartOfHeader.SOH2, 0x1f10, 0, payload).ToBytes();
+
+        var parsed = new GPRSPacket();
+        Assert.True(parsed.TryParse(frame));
+        Assert.Equal(0x1f10, parsed.GprsSequenceNumber);
+        Assert.Equal(payload, parsed.Payload);
+
+        var corrupted = (byte[])frame.Clone();
+        corrupted[^1] ^= 0xFF;
+        Assert.False(new GPRSPacket().TryParse(corrupted));
+        Assert.False(new GPRSPacket().TryParse(frame[..1]));
+    }
+
+    [Fact]
+    public void Closed_polygon_finds_points_inside_and_outside_a_concave_outline()
+    {
+        // An L shape: the notch at the top right is outside.
+        var polygon = new ClosedPolygon([new(0, 0), new(100, 0), new(100, 50), new(50, 50), new(50, 100), new(0, 100)]);
+
+        Assert.True(polygon.IsInside(new PointI(25, 75)));
+        Assert.True(polygon.IsInside(new PointI(75, 25)));
+        Assert.False(polygon.IsInside(new PointI(75, 75)));
+        Assert.False(polygon.IsInside(new PointI(150, 25)));
+        Assert.Equal(new WorldRect(0, 0, 100, 100), polygon.Bounds);
+    }
+}
