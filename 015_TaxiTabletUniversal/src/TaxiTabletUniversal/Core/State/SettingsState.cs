@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
-using MelbeMex.Taxi.Interface;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Shared;
@@ -82,6 +81,11 @@ namespace TaxiTabletUniversal.Core.State
         public short PlottedAreaRankNumber { get; set; }
         public bool IsRankPlotted { get; set; }
         public PlotData.PlotTypeEnum PlotType { get; set; }
+        public string DriverNumber { get; set; }
+        public bool IsDisclaimerAccepted { get; set; }
+        public bool IsTermsAndConditionsAccepted { get; set; }
+        public bool IsPreShiftReportCompleted { get; set; }
+        public DateTime LogonExpiryTime_UTC { get; set; }
     }
 
     /// <summary>

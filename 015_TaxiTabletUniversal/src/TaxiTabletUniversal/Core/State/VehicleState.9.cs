@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using MvvmCross.Plugin.Messenger;
 using InternalShared = TaxiTabletUniversal.Shared;
-using TaxiTabletUniversal.Shared.Enums;
 using TaxiTabletUniversal.Core.ViewModels;
 using System.Collections.Concurrent;
 using System.Text.Encodings.Web;
@@ -10,25 +9,11 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using TaxiTabletUniversal.Core.Logging;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.Device.Meter;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.Analytics.Extensions;
-using TaxiTabletUniversal.Core.Device.DataCapture;
-using TaxiTabletUniversal.Core.Device.Screen;
-using TaxiTabletUniversal.Core.Device.Torch;
-using TaxiTabletUniversal.Core.Device.Lighting;
-using TaxiTabletUniversal.Core.Device.SoundNotification;
-using TaxiTabletUniversal.Core.Logging.Abstractions;
-using TaxiTabletUniversal.Core.Mvx.Settings;
-using TaxiTabletUniversal.Core.CommsUdp;
-using TaxiTabletUniversal.Core.Protocol.Payload;
-using TaxiTabletUniversal.Core.Mvx;
-using TaxiTabletUniversal.Core.SecureData;
 using ObdaZoLogon = ObdaZo.Messages.Logon;
-using TaxiTabletUniversal.Core.BookingTaximeterAdapter;
 using CommunityToolkit.Mvvm.ComponentModel;
 using VehicleLocationReporting.Client;
-using VehicleLocationReporting.ApiContracts;
 using ProtocolLocationData = TaxiTabletUniversal.Core.Protocol.Payload.LocationData;
 
 namespace TaxiTabletUniversal.Core.State
@@ -112,7 +97,7 @@ namespace TaxiTabletUniversal.Core.State
                 // rolled back.
                 try
                 {
-                    var storedLogonResponse = JsonSerializer.Deserialize<MtLogonResponse>(
+                    var storedLogonResponse = JsonSerializer.Deserialize<LoginResponseData>(
                         LocalStorage.DecryptString(
                             AppState.CityFleetSettings.LogonMessageResponseEncryptionKey,
                             AppState.Storage.StoredResponseLogonEncryption,
@@ -128,7 +113,7 @@ namespace TaxiTabletUniversal.Core.State
 
                     // The stored response is passed through the normal confirm path, flagged as a
                     // cache logon and timed as received now.
-                    await HandleBaseLogonConfirmAsync(storedLogonResponse, receivedTime_UTC: DateTime.UtcNow, isCacheLogon: true);
+                    await HandleBaseLogonConfirmAsync(storedLogonResponse, logonResponseReceiveTime_UTC: DateTime.UtcNow, pin: null, isRecoveryLogon: true);
 
                     // The server is only told about an existing plot after the logon has been
                     // replayed, so the plot request follows a confirmed logon.
