@@ -27,7 +27,6 @@ using Verifone.Vim.Api.Common.Receipt;
 using Verifone.Vim.Api.Common.SignatureCapture;
 using Verifone.Vim.Api.Common.TransactionTotals;
 using Verifone.Vim.Api.Configuration;
-using Verifone.Vim.Api.Converters.JsonNet;
 using Verifone.Vim.Api.DeviceRequests.Display;
 using Verifone.Vim.Api.DeviceRequests.Input;
 using Verifone.Vim.Api.DeviceRequests.Print;
