@@ -10,6 +10,10 @@ namespace TaxiTabletUniversal.Core.Entities
         /// </summary>
         Subsidy,
         TSS,
-        EFT
+        EFT,
+
+        // The names the job's payment code uses for the same methods.
+        TaxiVoucher = Subsidy,
+        Prepaid = TSS
     }
 }
