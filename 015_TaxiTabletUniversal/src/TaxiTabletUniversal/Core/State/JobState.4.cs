@@ -48,7 +48,7 @@ namespace TaxiTabletUniversal.Core.State
                                 PaymentStatusUpdated?.Invoke(this, (PaymentStatusTypes.BalanceInquiryStarted, null, null));
                                 // The inquiry is awaited while the payment lock is still held. Its
                                 // result decides whether the card is stored at all.
-                                var balanceInquiryResult = await ProcessBalanceInquiryThenReleaseLockAsync(jobData.JobNumber, jobData);
+                                var balanceInquiryResult = await ProcessBalanceInquiryThenReleaseLockAsync(jobData.JobNumber, jobData, creditCardPaymentDetails);
                                 if (balanceInquiryResult.IsAuthorized)
                                 {
                                     // IsPaymentPending is read again after the await because the
@@ -107,7 +107,7 @@ namespace TaxiTabletUniversal.Core.State
                             attemptPayment = false; //no immediate payment after payment selection
                             // No payment is pending here, so the card is only stored with its
                             // balance. It is charged later, when a payment is executed.
-                            var balanceInquiryResult = await ProcessBalanceInquiryThenReleaseLockAsync(jobData.JobNumber, jobData);
+                            var balanceInquiryResult = await ProcessBalanceInquiryThenReleaseLockAsync(jobData.JobNumber, jobData, creditCardPaymentDetails);
                             if (balanceInquiryResult.IsAuthorized)
                             {
                                 creditCardPaymentDetails.AvailableBalance = balanceInquiryResult.CardBalance;
@@ -144,7 +144,7 @@ namespace TaxiTabletUniversal.Core.State
 
                             // Job number 0 marks a balance check made before any job exists. No
                             // job data is passed.
-                            var balanceInquiryResult = await ProcessBalanceInquiryThenReleaseLockAsync(staticJobNumberForPreJobBalanceCheck, null);
+                            var balanceInquiryResult = await ProcessBalanceInquiryThenReleaseLockAsync(staticJobNumberForPreJobBalanceCheck, null, creditCardPaymentDetails);
                             if (balanceInquiryResult.IsAuthorized)
                             {
                                 creditCardPaymentDetails.AvailableBalance = balanceInquiryResult.CardBalance;
