@@ -198,6 +198,50 @@ public sealed class LocalStorage
     }
 
     /// <summary>
+    /// The last logon response, encrypted with the city's logon response key, and the encryption
+    /// value it was encrypted with; together they let a restart take the logon up again.
+    /// </summary>
+    public string StoredResponseLogon
+    {
+        get
+        {
+            TryReadText("StoredResponseLogon", out var data);
+            return data;
+        }
+        set
+        {
+            ThreadSafeWrite("StoredResponseLogon", value);
+        }
+    }
+
+    public string StoredResponseLogonEncryption
+    {
+        get
+        {
+            TryReadText("StoredResponseLogonEncryption", out var data);
+            return data;
+        }
+        set
+        {
+            ThreadSafeWrite("StoredResponseLogonEncryption", value);
+        }
+    }
+
+    /// <summary>
+    /// Whether a dispatch status was saved in the last session, and how many seconds before the
+    /// given time it was saved.
+    /// </summary>
+    public (bool valid, double timeSinceLastSavedStatus_s) GetActiveLogonTime(DateTime receivedTime_UTC)
+    {
+        var lastSave = LastSessionDispatchStatus;
+        if (lastSave.SaveTime_UTC == default)
+        {
+            return (false, 0);
+        }
+        return (true, (receivedTime_UTC - lastSave.SaveTime_UTC).TotalSeconds);
+    }
+
+    /// <summary>
     /// A stored version whose APK is no longer on the device is cleared on read, so callers see ""
     /// and the file is emptied.
     /// </summary>

@@ -90,10 +90,10 @@ namespace TaxiTabletUniversal.Core.State
             _GpsConnectivityTimer = new PCLTimer(CheckGpsConnectivity, (int)(_WatchdogSeconds * 1000.0));
 
             // Set reference data
-            var refLatLonX = AppState.Storage.RefLatLonX;
-            var refLatLonY = AppState.Storage.RefLatLonY;
-            var multLatLonX = AppState.Storage.MultLatLonX;
-            var multLatLonY = AppState.Storage.MultLatLonY;
+            var refLatLonX = AppState.StorageSecure.RefLatLonX;
+            var refLatLonY = AppState.StorageSecure.RefLatLonY;
+            var multLatLonX = AppState.StorageSecure.MultLatLonX;
+            var multLatLonY = AppState.StorageSecure.MultLatLonY;
             var refLatLon = new PointF(refLatLonX, refLatLonY);
             var mult_latlon = new PointI(multLatLonX, multLatLonY);
             _Current = new LocationData(refLatLon, mult_latlon);
@@ -164,10 +164,10 @@ namespace TaxiTabletUniversal.Core.State
         public void ReloadReferenceData()
         {
             // Set reference data
-            var refLatLonX = AppState.Storage.RefLatLonX;
-            var refLatLonY = AppState.Storage.RefLatLonY;
-            var multLatLonX = AppState.Storage.MultLatLonX;
-            var multLatLonY = AppState.Storage.MultLatLonY;
+            var refLatLonX = AppState.StorageSecure.RefLatLonX;
+            var refLatLonY = AppState.StorageSecure.RefLatLonY;
+            var multLatLonX = AppState.StorageSecure.MultLatLonX;
+            var multLatLonY = AppState.StorageSecure.MultLatLonY;
             var refLatLon = new PointF(refLatLonX, refLatLonY);
             var mult_latlon = new PointI(multLatLonX, multLatLonY);
             _Current = new LocationData(refLatLon, mult_latlon);
