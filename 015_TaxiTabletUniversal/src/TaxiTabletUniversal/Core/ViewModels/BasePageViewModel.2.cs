@@ -534,7 +534,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             }
         }
 
-        protected virtual void JobState_PaymentStatusUpdated(object sender, (JobState.PaymentStatusTypes PaymentStatus, PaymentDetails PaymentDetails, string ResultErrorMessage) e)
+        protected virtual void JobState_PaymentStatusUpdated(object sender, (JobState.PaymentStatusTypes Status, PaymentDetails VisiblePayment, string AdditionalInfo) e)
         {
             RaiseAllPropertiesChanged();
         }

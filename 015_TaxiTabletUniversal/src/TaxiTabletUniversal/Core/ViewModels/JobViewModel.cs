@@ -23,7 +23,6 @@ using TaxiTabletUniversal.Shared;
 using JobState = TaxiTabletUniversal.Core.State.JobState;
 
 using Timer = TaxiTabletUniversal.Shared.PCLTimer;
-using Color = TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket.Color;
 using MessageResponse = TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket.MessageResponse;
 
 

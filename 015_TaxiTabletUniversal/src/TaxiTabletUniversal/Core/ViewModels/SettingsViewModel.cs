@@ -1039,9 +1039,9 @@ namespace TaxiTabletUniversal.Core.ViewModels
             CheckDiagnosticsTimer();
         }
 
-        protected override void MidaFenSettings_AdminAuthenticationChanged(object sender, bool isAdmin)
+        protected override void CityFleetSettings_AdminAuthenticationChanged(object sender, bool isAdmin)
         {
-            base.MidaFenSettings_AdminAuthenticationChanged(sender, isAdmin);
+            base.CityFleetSettings_AdminAuthenticationChanged(sender, isAdmin);
             CheckDiagnosticsTimer();
         }
 

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Input;
 
 using TaxiTabletUniversal.Core.Entities;
+using TaxiTabletUniversal.Core.State;
 
 namespace TaxiTabletUniversal.Core.ViewModels;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
 
