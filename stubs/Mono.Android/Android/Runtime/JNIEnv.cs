@@ -15,7 +15,12 @@ namespace Android.Runtime
 
 		public static bool IsInstanceOf (IntPtr obj, IntPtr clazz) => true;
 
-		public static string GetClassNameFromInstance (IntPtr jobject) => "java.lang.Object";
+		/// <summary>The Java class name of the peer registered for a handle, "java.lang.Object" when there is none.</summary>
+		public static string GetClassNameFromInstance (IntPtr jobject)
+		{
+			var peer = Java.Lang.Object.GetObject (jobject, JniHandleOwnership.DoNotTransfer);
+			return (peer == null ? "java/lang/Object" : GetJniName (peer.GetType ())).Replace ('/', '.');
+		}
 
 		/// <summary>The JNI name of a type that carries a Register attribute, "java/lang/Object" otherwise.</summary>
 		public static string GetJniName (Type type)
@@ -42,7 +47,7 @@ namespace Android.Runtime
 
 		public static IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID) => IntPtr.Zero;
 
-		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod)
+		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod)
 		{
 		}
 
@@ -50,15 +55,13 @@ namespace Android.Runtime
 		{
 		}
 
-		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) => false;
-
 		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => false;
 
-		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod) => 0;
+		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod) => 0;
 
 		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => 0;
 
-		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) => IntPtr.Zero;
+		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) => IntPtr.Zero;
 
 		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => IntPtr.Zero;
 
@@ -71,8 +74,6 @@ namespace Android.Runtime
 		public static IntPtr NewArray<T> (T []? array) => IntPtr.Zero;
 
 		public static Array? GetArray (IntPtr array_ptr, JniHandleOwnership transfer, Type? element_type) => null;
-
-		public static T []? GetArray<T> (IntPtr array_ptr) => null;
 
 		/// <summary>Copies a Java array into a managed one; a null Java array leaves the managed one as it is.</summary>
 		public static void CopyArray<T> (IntPtr src, T [] dest)

@@ -20,14 +20,5 @@ namespace Java.IO
 			: base (javaReference, transfer)
 		{
 		}
-
-		public IOException ()
-		{
-		}
-
-		public IOException (string? message)
-			: base (message)
-		{
-		}
 	}
 }

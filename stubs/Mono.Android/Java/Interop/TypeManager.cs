@@ -2,7 +2,7 @@
 
 namespace Java.Interop
 {
-	/// <summary>Maps Java class names to managed types through the packages each binding registers.</summary>
+	/// <summary>Holds the package lookups each binding registers and reads their mapping tables.</summary>
 	public static class TypeManager
 	{
 		static readonly Dictionary<string, Converter<string, Type?>> packages = new Dictionary<string, Converter<string, Type?>> ();
@@ -18,19 +18,6 @@ namespace Java.Interop
 		public static void RegisterPackages (string [] packageNames, Func<string, Type?> [] lookup)
 		{
 			RegisterPackages (packageNames, Array.ConvertAll (lookup, f => new Converter<string, Type?> (f)));
-		}
-
-		/// <summary>The managed type registered for a Java class name such as "org/x/Y", or null.</summary>
-		public static Type? GetJavaToManagedType (string javaType)
-		{
-			int slash = javaType.LastIndexOf ('/');
-			string package = slash < 0 ? "" : javaType.Substring (0, slash);
-			Converter<string, Type?>? lookup;
-			lock (packages) {
-				if (!packages.TryGetValue (package, out lookup))
-					return null;
-			}
-			return lookup (javaType);
 		}
 
 		/// <summary>Entries read "java/Name:Managed.Name" in ordinal order of their Java names.</summary>

@@ -5,7 +5,6 @@ using Java.Interop;
 
 namespace Java.Lang
 {
-	/// <summary>A boxed Java bool; with no Java VM the value is kept in the peer.</summary>
 	[Register ("java/lang/Boolean", DoNotGenerateAcw = true)]
 	public partial class Boolean : Object, IComparable
 	{
@@ -21,16 +20,5 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
-
-		readonly bool value;
-
-		public Boolean (bool value)
-		{
-			this.value = value;
-		}
-
-		public bool BooleanValue () => value;
-
-		public override string ToString () => value.ToString ();
 	}
 }

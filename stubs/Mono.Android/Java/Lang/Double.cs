@@ -5,7 +5,6 @@ using Java.Interop;
 
 namespace Java.Lang
 {
-	/// <summary>A boxed Java double; with no Java VM the value is kept in the peer.</summary>
 	[Register ("java/lang/Double", DoNotGenerateAcw = true)]
 	public partial class Double : Number, IComparable
 	{
@@ -21,16 +20,5 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
-
-		readonly double value;
-
-		public Double (double value)
-		{
-			this.value = value;
-		}
-
-		public double DoubleValue () => value;
-
-		public override string ToString () => value.ToString ();
 	}
 }

@@ -20,14 +20,5 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
-
-		public Exception ()
-		{
-		}
-
-		public Exception (string? message)
-			: base (message)
-		{
-		}
 	}
 }

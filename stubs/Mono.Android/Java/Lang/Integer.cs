@@ -5,7 +5,6 @@ using Java.Interop;
 
 namespace Java.Lang
 {
-	/// <summary>A boxed Java int; with no Java VM the value is kept in the peer.</summary>
 	[Register ("java/lang/Integer", DoNotGenerateAcw = true)]
 	public partial class Integer : Number, IComparable
 	{
@@ -21,16 +20,5 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
-
-		readonly int value;
-
-		public Integer (int value)
-		{
-			this.value = value;
-		}
-
-		public int IntValue () => value;
-
-		public override string ToString () => value.ToString ();
 	}
 }

@@ -20,9 +20,5 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
-
-		public InterruptedException ()
-		{
-		}
 	}
 }

@@ -5,7 +5,6 @@ using Java.Interop;
 
 namespace Java.Lang
 {
-	/// <summary>A boxed Java long; with no Java VM the value is kept in the peer.</summary>
 	[Register ("java/lang/Long", DoNotGenerateAcw = true)]
 	public partial class Long : Number, IComparable
 	{
@@ -21,16 +20,5 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
-
-		readonly long value;
-
-		public Long (long value)
-		{
-			this.value = value;
-		}
-
-		public long LongValue () => value;
-
-		public override string ToString () => value.ToString ();
 	}
 }

@@ -20,14 +20,5 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
-
-		public RuntimeException ()
-		{
-		}
-
-		public RuntimeException (string? message)
-			: base (message)
-		{
-		}
 	}
 }

@@ -5,7 +5,6 @@ using Java.Interop;
 
 namespace Java.Lang
 {
-	/// <summary>A Java thread; with no Java VM, Start runs Run on a .NET thread.</summary>
 	[Register ("java/lang/Thread", DoNotGenerateAcw = true)]
 	public partial class Thread : Object, IRunnable
 	{
@@ -22,22 +21,8 @@ namespace Java.Lang
 		{
 		}
 
-		System.Threading.Thread? thread;
-
-		public Thread ()
-		{
-		}
-
 		public virtual void Run ()
 		{
 		}
-
-		public virtual void Start ()
-		{
-			thread = new System.Threading.Thread (Run) { IsBackground = true };
-			thread.Start ();
-		}
-
-		public virtual bool IsAlive => thread != null && thread.IsAlive;
 	}
 }

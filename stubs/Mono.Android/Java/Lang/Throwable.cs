@@ -17,16 +17,6 @@ namespace Java.Lang
 		{
 		}
 
-		public Throwable (string? message)
-			: base (message)
-		{
-		}
-
-		public Throwable (string? message, Throwable? cause)
-			: base (message, cause)
-		{
-		}
-
 		public Throwable (IntPtr javaReference, JniHandleOwnership transfer)
 		{
 			SetHandle (javaReference, transfer);

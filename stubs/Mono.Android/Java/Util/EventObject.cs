@@ -5,7 +5,6 @@ using Java.Interop;
 
 namespace Java.Util
 {
-	/// <summary>A Java event; with no Java VM the source is kept in the peer.</summary>
 	[Register ("java/util/EventObject", DoNotGenerateAcw = true)]
 	public partial class EventObject : Java.Lang.Object, Java.IO.ISerializable
 	{
@@ -21,14 +20,5 @@ namespace Java.Util
 			: base (javaReference, transfer)
 		{
 		}
-
-		readonly Java.Lang.Object? source;
-
-		public EventObject (Java.Lang.Object? source)
-		{
-			this.source = source;
-		}
-
-		public virtual Java.Lang.Object? Source => source;
 	}
 }
