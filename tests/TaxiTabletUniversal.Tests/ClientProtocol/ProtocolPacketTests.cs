@@ -23,6 +23,34 @@ public class ProtocolPacketTests
     }
 
     [Fact]
+    public void Logon_confirm_read_from_the_bytes_the_base_side_writes()
+    {
+        var sent = new LogonResponse
+        {
+            Result = LogonResponse.LogonResponseType.LogonSuccessful,
+            VehicleID = 220,
+            CarNumber = "T123",
+            DriverName = "Alice",
+            DriverSettings = "lang=fr",
+            Control2FlagPresent = true,
+            MobileSessionToken = "tok-42",
+            DriverFirstName = "Alice",
+            DriverLastName = "Ng",
+        };
+
+        var received = new LogonResponse();
+        received.Parse(sent.ToByte());
+
+        Assert.True(received.IsLogonSuccessful);
+        Assert.Equal(220, received.VehicleID);
+        Assert.Equal("T123", received.CarNumber);
+        Assert.Equal("Alice", received.DriverName);
+        Assert.Equal("lang=fr", received.DriverSettings);
+        Assert.Equal("tok-42", received.MobileSessionToken);
+        Assert.Equal("Ng", received.DriverLastName);
+    }
+
+    [Fact]
     public void Logoff_request_carries_driver_settings_and_reason_as_terminated_text()
     {
         var sent = new LogoffRequest { Jobs = 7, DriverSettings = "lang=fr;vol=3", Reason = "End of shift ✓" };
