@@ -54,11 +54,11 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.CardSwipe
 
 		public void ToStream(Stream stream)
 		{
-			this.WriteBigEndian<ushort>(stream, this._JobIndex);
-			this.WriteBigEndian<byte>(stream, this._SwipeSequenceNumber);
+			this.WriteBigEndian(stream, this._JobIndex);
+			this.WriteBigEndian(stream, this._SwipeSequenceNumber);
 			// At most four tracks are sent; further tracks are dropped.
 			CardSwipeValidate.EncodeCardSwipeRecord(this, stream, this.CardSwipeRecord, 4);
-			this.WriteBigEndian<ulong>(stream, this._JobNumber);
+			this.WriteBigEndian(stream, this._JobNumber);
 		}
 
 		/// <summary>
@@ -69,7 +69,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.CardSwipe
 		{
 			int num = 0;
 			int num2 = Math.Min(maxTrack, cardSwipeRecord.Count);
-			num += packet.WriteBigEndian<byte>(stream, (byte)num2);
+			num += packet.WriteBigEndian(stream, (byte)num2);
 			for (int i = 0; i < num2; i++)
 			{
 				CardSwipeRecord.Track track = cardSwipeRecord[i];
@@ -77,7 +77,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.CardSwipe
 				{
 					// The count byte includes null segments, which are then not written, so the
 					// receiver would expect more strings than are present.
-					num += packet.WriteBigEndian<byte>(stream, (byte)track.Count);
+					num += packet.WriteBigEndian(stream, (byte)track.Count);
 					foreach (string text in track)
 					{
 						if (text != null)

@@ -125,15 +125,15 @@ public class RecognisedCardSwipe : IEnumerable, Expression.IVariableProvider {
             // Only fields flagged Returned are written, each as an "F" element whose "n" attribute
             // holds its id, under a single "F" wrapper. The wrapper is created only when the first
             // such field is met.
-            foreach (Field field in this) {
-                if (field.Returned) {
+            foreach (Field @field in this) {
+                if (@field.Returned) {
                     if (extractNode == null) {
                         extractNode = new XElement("F");
                         xdoc.Document.Add(extractNode);
                     }
                     var node = new XElement("F");
-                    node.Value = field.Value;
-                    node.SetAttributeValue("n", field.Id);
+                    node.Value = @field.Value;
+                    node.SetAttributeValue("n", @field.Id);
                     extractNode.Add(node);
                 }
             }

@@ -80,7 +80,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
                 {
                     if (sr.Binrange.Contains(bin))
                     {
-                        if (sr.Type == SurchargeType.Percentage)
+                        if (sr.Type == SurchargeType.percentage)
                         {
                             return inAmount * sr.Charge;
                         }

@@ -1,4 +1,4 @@
-namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls
+namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls.Interfaces
 {
     /// <summary>
     /// Bit flags with Sunday as bit 0, but the enum has no Flags attribute. The values do not match
