@@ -1,5 +1,4 @@
 using System;
-using TaxiTabletUniversal.Core.Devices.CardReader.Vopay;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
 

@@ -115,7 +115,7 @@ namespace TaxiTabletUniversal.Core.Devices
         /// Returns whether a heartbeat is lost, a second flag that is always false here, a title
         /// and a message.
         /// </summary>
-        public virtual (bool, bool, string, string) CheckStartMeterHeartbeat()
+        public virtual (bool StartMeterHeartbeatLost, bool AllowStartWithoutHeartbeat, string ErrorMessageTitle, string ErrorMessageContent) CheckStartMeterHeartbeat()
         {
             if (StartMeterHeartbeatLost)
             {
@@ -124,7 +124,7 @@ namespace TaxiTabletUniversal.Core.Devices
             return (false, false, "", "");
         }
 
-        public virtual (bool, bool, string, string) CheckDisconnectedNotification()
+        public virtual (bool shouldNotify, bool isError, string title, string message) CheckDisconnectedNotification()
         {
             return (false, false, "", "");
         }

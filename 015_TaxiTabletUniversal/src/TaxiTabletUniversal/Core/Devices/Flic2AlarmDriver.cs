@@ -1,4 +1,3 @@
-using TaxiTabletUniversal.Message.DeviceMessaging;
 
 namespace TaxiTabletUniversal.Core.Devices
 {

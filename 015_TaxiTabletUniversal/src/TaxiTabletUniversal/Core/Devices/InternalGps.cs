@@ -1,4 +1,3 @@
-using TaxiTabletUniversal.Core.Services.Location;
 using TaxiTabletUniversal.Plugins;
 
 namespace TaxiTabletUniversal.Core.Devices;

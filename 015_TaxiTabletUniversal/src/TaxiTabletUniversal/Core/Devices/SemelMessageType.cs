@@ -1,4 +1,3 @@
-using TaxiTabletUniversal.Interfaces;
 
 namespace TaxiTabletUniversal.Core.Devices
 {

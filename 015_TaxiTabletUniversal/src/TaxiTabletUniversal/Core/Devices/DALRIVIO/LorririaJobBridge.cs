@@ -11,7 +11,6 @@ using System.Threading.Tasks;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces;
-using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.JobBridge;
 using TaxiTabletUniversal.Message.Enums;
 using TaxiTabletUniversal.Plugins;
 

@@ -1,4 +1,3 @@
-using TaxiTabletUniversal.Plugins.Config.Qn1;
 
 namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums;
 

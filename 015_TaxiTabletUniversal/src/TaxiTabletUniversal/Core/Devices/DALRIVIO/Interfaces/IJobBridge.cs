@@ -87,7 +87,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces
         /// If more than one job is fetched, the extra jobs will be added to the user profile prebooked list.
         /// returns bool success, string message, string[] jobOrderNumbers
         /// </summary>
-        Task<(bool,string, string[])> RequestJobAsync(int pin);
+        Task<(bool isSuccess, string message, string[] errors)> RequestJobAsync(int pin);
 
         /// <summary>
         /// Optional validation of job.

@@ -16,7 +16,7 @@ public class StringObjectDictionaryConverter : JsonConverter
 
 	public override bool CanRead => true;
 
-	public override object ReadJson(JsonReader reader, Type objectType, object? existingValue, JsonSerializer serializer)
+	public override object ReadJson(JsonReader reader, Type objectType, object? existingValue, Newtonsoft.Json.JsonSerializer serializer)
 	{
 		return ReadValue(reader);
 	}
@@ -107,7 +107,7 @@ public class StringObjectDictionaryConverter : JsonConverter
 		return obj;
 	}
 
-	public override void WriteJson(JsonWriter writer, object? value, JsonSerializer serializer)
+	public override void WriteJson(JsonWriter writer, object? value, Newtonsoft.Json.JsonSerializer serializer)
 	{
 		WriteValue(writer, value);
 	}
