@@ -6,13 +6,11 @@ using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.CardSwipe;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.LoadManagement;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MeterTripDetails;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.LoadManagement;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls;
 using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces;
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.ExternalApi.GMapV2Direction;
 using TaxiTabletUniversal.Core.Regionalization;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.VisualStudio.Threading;
@@ -1762,7 +1760,7 @@ public sealed class DispatchUdpAPI
                     {
                         _LastLogonAttemptWithOfflineCredentials = DateTime.UtcNow;
 
-                        await AppState.Vehicle.InitiateLogonAsync(AppState.Vehicle.DriverNumber, AppState.Vehicle.DriverPIN);
+                        await AppState.Vehicle.InitiateLogonAsync(AppState.Vehicle.DriverNumber, AppState.Vehicle.DriverPIN, true);
                     }
                 }
             }

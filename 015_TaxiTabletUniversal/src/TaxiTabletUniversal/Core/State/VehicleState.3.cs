@@ -7,19 +7,13 @@ using Microsoft.VisualStudio.Threading;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.ClientProtocol;
-using TaxiTabletUniversal.Core.ClientProtocol.Communication.WebAPI;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.SystemConfiguration;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.SystemConfiguration.Other;
-using TaxiTabletUniversal.Core.Comms.Udp;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
 using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces;
 using TaxiTabletUniversal.Core.Encryption;
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.Location;
-using TaxiTabletUniversal.Core.Utils;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Shared;
 
@@ -259,14 +253,7 @@ namespace TaxiTabletUniversal.Core.State
                     }
                     else
                     {
-                        await AppState.CommsUdp.SendLogonRequestAsync(driverNumber,
-                            driverPIN,
-                            registrationNumber,
-                            deviceType,
-                            RuntimeInformation.OSVersion,
-                            Devices.IMEI,
-                            Devices.SerialNumber,
-                            mobileDeviceProfileType);
+                        AppState.CommsUdp.SendLogonRequest(driverNumber, driverPIN, ResendPriority.None);
                     }
                 }
             });
@@ -309,7 +296,7 @@ namespace TaxiTabletUniversal.Core.State
         }
 
         // This function can be called by the LogonResponseHandler
-        public async Task HandleBaseLogonConfirmAsync(LoginResponseData logonResponse, DateTime logonResponseReceiveTime_UTC, int? pin, bool isRecoveryLogon)
+        public async Task HandleBaseLogonConfirmAsync(LoginResponseData logonResponse, DateTime logonResponseReceiveTime_UTC, int? pin, bool isRecoveryLogon = false)
         {
             await _LoginSemaphore.ExecuteAsync(async () =>
             {

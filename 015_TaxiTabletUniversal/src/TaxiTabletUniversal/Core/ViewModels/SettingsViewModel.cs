@@ -6,7 +6,7 @@ using System.Windows.Input;
 using MvvmCross;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core.ClientProtocol;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Shared;
@@ -1039,9 +1039,9 @@ namespace TaxiTabletUniversal.Core.ViewModels
             CheckDiagnosticsTimer();
         }
 
-        protected override void MidaFenSettings_AdminAuthenticationChanged(object sender, bool isAdmin)
+        protected override void CityFleetSettings_AdminAuthenticationChanged(object sender, bool isAdmin)
         {
-            base.MidaFenSettings_AdminAuthenticationChanged(sender, isAdmin);
+            base.CityFleetSettings_AdminAuthenticationChanged(sender, isAdmin);
             CheckDiagnosticsTimer();
         }
 
