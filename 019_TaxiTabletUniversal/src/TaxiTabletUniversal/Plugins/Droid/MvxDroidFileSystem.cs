@@ -14,6 +14,8 @@ namespace TaxiTabletUniversal.Plugins.Droid
     /// </summary>
     public class MvxDroidFileSystem : IFileSystem
     {
+        public string AppPackageName => _Context.PackageName;
+
         private string _AppVersion = null;
         public string AppVersion
         {
@@ -275,19 +277,19 @@ namespace TaxiTabletUniversal.Plugins.Droid
         }
 
         /// <summary>
-        /// Redirects to the specified system settings. Default is the Android system settings (SettingsType.AndroidSystemSettings).
+        /// Redirects to the specified system settings. Default is the Android system settings (SettingsType.Generic).
         /// </summary>
-        public void ShowSystemSettings(SettingsType settings = SettingsType.AndroidSystemSettings)
+        public void ShowSystemSettings(SettingsType settings = SettingsType.Generic)
         {
             Android.Content.Intent settingsIntent = new Android.Content.Intent();
 
             switch (settings)
             {
-                case SettingsType.AndroidSystemSettings:
+                case SettingsType.Generic:
                     settingsIntent.SetAction(Android.Provider.Settings.ActionSettings);
                     break;
 
-                case SettingsType.BluetoothSettings:
+                case SettingsType.Bluetooth:
                     settingsIntent.SetAction(Android.Provider.Settings.ActionBluetoothSettings);
                     break;
 
@@ -295,13 +297,87 @@ namespace TaxiTabletUniversal.Plugins.Droid
                     settingsIntent = new Android.Content.Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, Android.Net.Uri.Parse("package:" + _Context.PackageName));
                     break;
 
-                case SettingsType.SecuritySettings:
+                case SettingsType.Privacy:
                     settingsIntent = new Android.Content.Intent(Android.Provider.Settings.ActionSecuritySettings, Android.Net.Uri.Parse("package:" + _Context.PackageName));
                     break;
             }
 
             settingsIntent.SetFlags(Android.Content.ActivityFlags.NewTask);
             _Context.StartActivity(settingsIntent);
+        }
+
+        /// <summary>
+        /// Opens the navigation app at the destination (for NavigationType.GPSLocation, the place the tablet is at).
+        /// The URIs below take one place to drive to, so the waypoints are not passed on.
+        /// </summary>
+        public void LaunchNavigationApp(NavigationAppType navigationAppType, NavigationType navigationType, Shared.LatLon? destination, IList<Shared.LatLon> waypoints)
+        {
+            LaunchNavigationApp(navigationAppType, destination?.Lat ?? 0, destination?.Lon ?? 0, destination?.Lat ?? 0, destination?.Lon ?? 0);
+        }
+
+        /// <summary>
+        /// Whether the navigation app is installed.
+        /// </summary>
+        public bool IsAppInstalled(NavigationAppType navigationAppType)
+        {
+            return IsAppInstalled(navigationAppType switch
+            {
+                NavigationAppType.Waze => "com.waze",
+                NavigationAppType.NDriveUK => "com.ndrive.nlifeukirltb",
+                NavigationAppType.NDrive => "com.ndrive.nlife",
+                _ => "com.google.android.apps.maps",
+            });
+        }
+
+        /// <summary>
+        /// Opens another app for the action on the data URI; the request code is kept by an activity's
+        /// StartActivityForResult only, so a context start does without it.
+        /// </summary>
+        public bool LaunchApp(string action, int requestCode, string data)
+        {
+            try
+            {
+                Android.Content.Intent launchIntent = new Android.Content.Intent(action, Android.Net.Uri.Parse(data));
+                launchIntent.SetFlags(Android.Content.ActivityFlags.NewTask);
+                _Context.StartActivity(launchIntent);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log("Launch_App_Error", ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Package names of the installed apps.
+        /// </summary>
+        public List<string> GetInstalledAppPackageNames()
+        {
+            return _Context.PackageManager.GetInstalledPackages(0).Select(p => p.PackageName).ToList();
+        }
+
+        /// <summary>
+        /// Deletes the files in the app's cache folder.
+        /// </summary>
+        public void ClearApplicationCache()
+        {
+            try
+            {
+                foreach (var entry in new DirectoryInfo(_Context.CacheDir.AbsolutePath).EnumerateFileSystemInfos())
+                {
+                    if (entry is DirectoryInfo dir) dir.Delete(true); else entry.Delete();
+                }
+            }
+            catch (Exception) { }
+        }
+
+        /// <summary>
+        /// The secrets of the older app lie in its own package's key store, which this package cannot open: nothing is migrated.
+        /// </summary>
+        public bool TryMigrateLegacySecureStorage()
+        {
+            return false;
         }
 
         /// <summary>
@@ -315,7 +391,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
             switch (navigationAppType)
             {
-                case NavigationAppType.GoogleMaps:
+                case NavigationAppType.Google:
                 default:
                     packageName = "com.google.android.apps.maps";
 
@@ -338,12 +414,12 @@ namespace TaxiTabletUniversal.Plugins.Droid
                         destinationLat.ToString(System.Globalization.CultureInfo.InvariantCulture), destinationLon.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     break;
 
-                case NavigationAppType.NDriveGlobal:
+                case NavigationAppType.NDriveUK:
                     packageName = "com.ndrive.nlifeukirltb";
                     uriString = "geo:" + destinationLat.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + destinationLon.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     break;
 
-                case NavigationAppType.NDriveKorea:
+                case NavigationAppType.NDrive:
                     packageName = "com.ndrive.nlife";
                     uriString = "geo:" + destinationLat.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + destinationLon.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     break;
@@ -359,15 +435,12 @@ namespace TaxiTabletUniversal.Plugins.Droid
         /// <summary>
         /// Returns true if a 3rd party remote app is installed to take control of the tablet remotely.
         /// </summary>
-        public bool SupportsMDMRemoteApp()
-        {
-            return IsAppInstalled(MDM_PACKAGE_NAME);
-        }
+        public bool SupportsMdmRemoteApp => IsAppInstalled(MDM_PACKAGE_NAME);
 
         /// <summary>
         /// Starts the 3rd party remote app that takes control of the tablet.
         /// </summary>
-        public void StartMDMRemoteApp()
+        public void StartMdmRemoteApp()
         {
             if (IsAppInstalled(MDM_PACKAGE_NAME))
             {
@@ -495,16 +568,29 @@ namespace TaxiTabletUniversal.Plugins.Droid
         /// <summary>
         /// Gets all reasons for when the application was previously exited, with a max number of returned rows.
         /// </summary>
-        public string GetLastApplicationExitReasons(int maxNum, bool includeSystemInitiatedExitsOnly)
+        public List<(DateTime exitTime_Utc, string exitReason)> GetLastApplicationExitReasons(int maxNum)
         {
-            string returnString = string.Empty;
+            return GetLastApplicationExitReasons(maxNum, true);
+        }
+
+        /// <summary>
+        /// Gets the last reason the application exited (with a signaled exit, any reason; else a system-initiated one).
+        /// </summary>
+        public bool TryGetLastApplicationExitReason(bool includeSignaledReason, out string exitReason, out DateTime exitTime_Utc)
+        {
+            (exitTime_Utc, exitReason) = GetLastApplicationExitReasons(1, !includeSignaledReason).FirstOrDefault();
+            return exitReason != null;
+        }
+
+        private List<(DateTime exitTime_Utc, string exitReason)> GetLastApplicationExitReasons(int maxNum, bool includeSystemInitiatedExitsOnly)
+        {
+            var returnList = new List<(DateTime exitTime_Utc, string exitReason)>();
 
             if ((int)Android.OS.Build.VERSION.SdkInt > 29)
             {
                 Android.App.ActivityManager activityManager = (Android.App.ActivityManager)Android.App.Application.Context.GetSystemService(Android.Content.Context.ActivityService);
                 var exitInfos = activityManager.GetHistoricalProcessExitReasons(null, 0, maxNum);
 
-                StringBuilder sb = new StringBuilder();
                 foreach (var info in exitInfos)
                 {
                     if ((!includeSystemInitiatedExitsOnly)
@@ -524,14 +610,13 @@ namespace TaxiTabletUniversal.Plugins.Droid
                             ? ((Android.App.ApplicationExitInfoReason)info.Reason).ToString()
                             : info.Reason.ToString();
 
-                        sb.AppendLine($"UTC Time: {currentDate.ToString("yyyy-MM-dd HH:mm:ss")}, Reason: {reasonString}, Status: {info.Status}, Description: {info.Description}");
+                        returnList.Add((currentDate, $"UTC Time: {currentDate.ToString("yyyy-MM-dd HH:mm:ss")}, Reason: {reasonString}, Status: {info.Status}, Description: {info.Description}"));
                     }
                 }
 
-                returnString = sb.ToString();
             }
 
-            return returnString;
+            return returnList;
         }
     }
 }

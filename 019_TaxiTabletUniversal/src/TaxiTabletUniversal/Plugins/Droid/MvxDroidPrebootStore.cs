@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.OS;
 using Android.Util;
-using Android.Preferences;
-using Android.Net.Wifi;
 using Java.IO;
 
 namespace TaxiTabletUniversal.Plugins.Droid
@@ -315,10 +313,10 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 mPrefsEditor.Commit();
             }
         }
-        public ConcurrentBag<PrebootDeviceDetails> Devices
+        public ConcurrentBag<PreBootDeviceDetails> Devices
         {
             get {
-                ConcurrentBag<PrebootDeviceDetails> preBootDevicesList = new ConcurrentBag<PrebootDeviceDetails>();
+                ConcurrentBag<PreBootDeviceDetails> preBootDevicesList = new ConcurrentBag<PreBootDeviceDetails>();
                 Log.WriteLine(LogPriority.Debug, "DriverAppBootReceiver", "a");
                 
                 
@@ -332,7 +330,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                     Log.Warn("DriverAppBootReceiver", "v: " + str);
                     
                     // Each entry is deserialized independently. An empty set yields an empty bag.
-                    PrebootDeviceDetails pdd = PrebootDeviceDetails.Deserialize(str);
+                    PreBootDeviceDetails pdd = PreBootDeviceDetails.Deserialize(str);
                     preBootDevicesList.Add(pdd);
                 }
 
@@ -345,9 +343,9 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 // A HashSet drops duplicates, so two devices that serialize to the same string are
                 // stored once.
                 var strList = new HashSet<string>();
-                foreach (PrebootDeviceDetails pdd in value)
+                foreach (PreBootDeviceDetails pdd in value)
                 {
-                    string str = PrebootDeviceDetails.Serialize(pdd);
+                    string str = PreBootDeviceDetails.Serialize(pdd);
                     strList.Add(str);
                     Log.WriteLine(LogPriority.Debug, "DriverAppBootReceiver", "writing " + pdd.DeviceType);
                 }

@@ -1,0 +1,63 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Content.PM;
+
+namespace Android.Content
+{
+	/// <summary>
+	/// The host's side of a context: the package is the running program, its data folder lies under
+	/// the user's local application data, and system services answer from memory.
+	/// </summary>
+	public abstract partial class Context
+	{
+		public const string ActivityService = "activity";
+		public const string KeyguardService = "keyguard";
+
+		static readonly Dictionary<string, object> services = new ();
+
+		public virtual string PackageName => (System.Reflection.Assembly.GetEntryAssembly ()?.GetName ().Name ?? "app").ToLowerInvariant ();
+
+		public virtual Context ApplicationContext => Android.App.Application.Context;
+
+		public virtual PackageManager PackageManager => new PackageManager (this);
+
+		/// <summary>The app's data folder.</summary>
+		public virtual Java.IO.File DataDir => new Java.IO.File (Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), PackageName));
+
+		public virtual Java.IO.File FilesDir => new Java.IO.File (DataDir, "files");
+
+		public virtual Java.IO.File CacheDir => new Java.IO.File (DataDir, "cache");
+
+		public virtual object? GetSystemService (string name)
+		{
+			lock (services) {
+				if (!services.TryGetValue (name, out var service)) {
+					service = name switch {
+						ActivityService => new Android.App.ActivityManager (),
+						KeyguardService => new Android.App.KeyguardManager (),
+						_ => null,
+					};
+					if (service != null)
+						services [name] = service;
+				}
+				return service;
+			}
+		}
+
+		/// <summary>Activities started are kept, in order, for the host to run.</summary>
+		public static List<Intent> StartedActivities { get; } = new ();
+
+		public virtual void StartActivity (Intent intent)
+		{
+			lock (StartedActivities)
+				StartedActivities.Add (intent);
+		}
+
+		public virtual Context CreateDeviceProtectedStorageContext () => this;
+
+		public virtual bool MoveSharedPreferencesFrom (Context sourceContext, string name) => true;
+
+		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode) =>
+			SharedPreferences.Open (Path.Combine (DataDir.AbsolutePath, "shared_prefs", name + ".json"));
+	}
+}

@@ -1,0 +1,37 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.Content.PM
+{
+	/// <summary>
+	/// The packages installed on the host: the running program alone.
+	/// </summary>
+	public partial class PackageManager : Java.Lang.Object
+	{
+		readonly Context context;
+
+		public PackageManager (Context context)
+		{
+			this.context = context;
+		}
+
+		PackageInfo Own => new PackageInfo {
+			PackageName = context.PackageName,
+			VersionName = System.Reflection.Assembly.GetEntryAssembly ()?.GetName ().Version?.ToString () ?? "1.0",
+		};
+
+		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) =>
+			packageName == context.PackageName ? Own : throw new NameNotFoundException (packageName);
+
+		public virtual Intent? GetLaunchIntentForPackage (string packageName) =>
+			packageName == context.PackageName ? new Intent (Intent.ActionMain) { Package = packageName } : null;
+
+		public virtual IList<PackageInfo> GetInstalledPackages (PackageInfoFlags flags) => new List<PackageInfo> { Own };
+
+		public class NameNotFoundException : Android.Util.AndroidException
+		{
+			public NameNotFoundException (string message) : base (message)
+			{
+			}
+		}
+	}
+}

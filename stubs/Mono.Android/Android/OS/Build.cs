@@ -1,0 +1,19 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.OS
+{
+	public partial class Build : Java.Lang.Object
+	{
+		public static string? Manufacturer => "Host";
+
+		public static string? Model => System.Environment.MachineName;
+
+		public partial class VERSION : Java.Lang.Object
+		{
+			/// <summary>The host answers as Android 13.</summary>
+			public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
+
+			public static string? Release => "13";
+		}
+	}
+}

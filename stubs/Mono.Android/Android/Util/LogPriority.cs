@@ -1,0 +1,14 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.Util
+{
+	public enum LogPriority
+	{
+		Verbose = 2,
+		Debug = 3,
+		Info = 4,
+		Warn = 5,
+		Error = 6,
+		Assert = 7,
+	}
+}

@@ -1,0 +1,54 @@
+using System.Net;
+using System.Net.Sockets;
+using TaxiTabletUniversal.Plugins;
+using TaxiTabletUniversal.Plugins.Droid;
+
+namespace TaxiTabletUniversal.Tests.PluginsDroid;
+
+public class PluginsDroidTests
+{
+    [Fact]
+    public async Task UdpSocket_sends_to_the_server_and_raises_what_it_answers()
+    {
+        using var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        using var socket = new MvxDroidUdpSocket();
+        var answered = new TaskCompletionSource<byte[]>();
+        socket.DataReceived += (_, data) => answered.TrySetResult(data);
+
+        Assert.True(await socket.TryConnect("127.0.0.1", ((IPEndPoint)server.Client.LocalEndPoint!).Port));
+        Assert.True(await socket.SendUdpData([1, 2, 3]));
+        var received = await server.ReceiveAsync().WaitAsync(TimeSpan.FromSeconds(5));
+        Assert.Equal([1, 2, 3], received.Buffer);
+
+        await server.SendAsync(new byte[] { 4, 5 }, received.RemoteEndPoint);
+        Assert.Equal([4, 5], await answered.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+    }
+
+    [Fact]
+    public void FileSystem_stores_the_bootstrap_file_and_reads_it_once()
+    {
+        var fileSystem = new MvxDroidFileSystem();
+        fileSystem.RetrieveBootstrapSettingsFile();
+
+        Assert.True(fileSystem.WriteBootstrapSettingsFile("127.0.0.1", 8300, 2020));
+        Assert.False(fileSystem.WriteBootstrapSettingsFile("127.0.0.2", 8301, 2021));
+
+        Assert.Equal("127.0.0.1|8300|2020|", fileSystem.RetrieveBootstrapSettingsFile());
+        Assert.Equal("", fileSystem.RetrieveBootstrapSettingsFile());
+    }
+
+    [Fact]
+    public void PrebootStore_keeps_values_for_the_next_instance()
+    {
+        var store = new MvxDroidPrebootStore();
+        store.AssetId = 3000000000;
+        store.AutoRestart = true;
+        store.Devices = new([new PreBootDeviceDetails { DeviceType = "Meter", DeviceAddress = "AA:BB", WasConnected = true }]);
+
+        var next = new MvxDroidPrebootStore();
+        Assert.Equal(3000000000u, next.AssetId);
+        Assert.True(next.AutoRestart);
+        var device = Assert.Single(next.Devices);
+        Assert.Equal(("Meter", "AA:BB", true), (device.DeviceType, device.DeviceAddress, device.WasConnected));
+    }
+}
