@@ -15,8 +15,6 @@ using System.Text.Json.Nodes;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Commands;
 using System.Windows.Input;
-using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Logging.Abstractions;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Providers;
 using TaxiTabletUniversal.Shared;
 using VehicleLocationReporting.Messages;

@@ -1,7 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
-using DataMeshGroup.Fusion.Entities.Common;
 using DataMeshGroup.Fusion.Model;
-using DataMeshGroup.Fusion.Service;
 using Microsoft.VisualStudio.Threading;
 using Newtonsoft.Json;
 using QRCoder;
@@ -30,9 +28,6 @@ using TaxiTabletUniversal.Shared;
 using VehicleLocationReporting.Client;
 using VehicleLocationReporting.Messages;
 using Verifone.Vim.Api;
-using Verifone.Vim.Api.StateModel;
-using Verifone.Vim.ApiProvider;
-using Verifone.Vim.ApiProvider.Message;
 using Microsoft.Maui.Storage;
 using Microsoft.Maui.ApplicationModel;
 using System.Text.Json.Serialization.Metadata;

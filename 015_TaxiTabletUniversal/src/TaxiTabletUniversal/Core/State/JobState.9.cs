@@ -11,8 +11,6 @@ namespace TaxiTabletUniversal.Core.State
     /// </summary>
     public sealed partial class JobState
     {
-        public static JobState Instance { get; } = new JobState();
-
         private JobState()
         {
             _JobAndMessageQueueTimer = new PCLTimer(() => _ = CheckJobAndMessageQueuesAsync(), 10000);

@@ -81,7 +81,18 @@ namespace TaxiTabletUniversal.Core.State
         public short PlottedAreaRankNumber { get; set; }
         public bool IsRankPlotted { get; set; }
         public PlotData.PlotTypeEnum PlotType { get; set; }
-        public string DriverNumber { get; set; }
+        public int DriverNumber { get; set; }
+        public TimeSpan UpTime { get; set; }
+        public TimeSpan LoggedOnTimeSpan { get; set; }
+        public string AppVersion { get; set; }
+        public VehicleStatusFlag VehicleStatus { get; set; }
+        public int BatteryLevel { get; set; }
+        public string MemoryUsage { get; set; }
+        public string SystemMemory { get; set; }
+        public string ConnectedDevices { get; set; }
+        public DateTime SoonToClearExpiry_UTC { get; set; }
+        public DateTime UnrestrictiveForwardPlotExpiry_UTC { get; set; }
+        public DateTime ShortJobRewardExpiry_UTC { get; set; }
         public bool IsDisclaimerAccepted { get; set; }
         public bool IsTermsAndConditionsAccepted { get; set; }
         public bool IsPreShiftReportCompleted { get; set; }

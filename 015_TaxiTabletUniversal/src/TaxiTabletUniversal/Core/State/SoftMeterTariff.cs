@@ -76,7 +76,7 @@ namespace TaxiTabletUniversal.Core.State
         }
 
         #region serialization
-        public override byte[] ToByte()
+        public byte[] ToByte()
         {
             using (var outStream = new MemoryStream())
             {
@@ -85,7 +85,7 @@ namespace TaxiTabletUniversal.Core.State
             }
         }
 
-        public override void Parse(byte[] payload)
+        public void Parse(byte[] payload)
         {
             int byteIndex = 0;
             this.Parse(payload, ref byteIndex);

@@ -401,32 +401,6 @@ namespace TaxiTabletUniversal.Core.State
         }
 
         /// <summary>
-        /// Keeps the dispatch state of a logged on driver, so a restart can recover the logon and plot.
-        /// </summary>
-        private void SaveDispatchStatus()
-        {
-            if (!IsLoggedOn)
-            {
-                return;
-            }
-
-            TryGetCurrentPlot(out var plot);
-            AppState.Storage.SaveDispatchStatus(new DispatchStatus
-            {
-                SaveTime_UTC = DateTime.UtcNow,
-                DriverNumber = DriverNumber.ToString(),
-                IsGpsAvailable = IsGpsWorkAvailable,
-                PlottedAreaRankNumber = plot?.AreaRankNumber ?? 0,
-                IsRankPlotted = plot?.IsRank ?? false,
-                PlotType = plot?.PlotType ?? default,
-                IsDisclaimerAccepted = IsDisclaimerAccepted,
-                IsTermsAndConditionsAccepted = IsTermsAndConditionsAccepted,
-                IsPreShiftReportCompleted = IsPreShiftReportCompleted,
-                LogonExpiryTime_UTC = DateTime.UtcNow.AddMinutes(WorkingMinutesLeft),
-            });
-        }
-
-        /// <summary>
         /// Picks the logon up again after a restart from the dispatch status saved last.
         /// </summary>
         private async Task ConfirmRecoveryAsync(DispatchStatus lastSave)

@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Text.Json.Serialization;
 using MvvmCross;
-using MvvmCross.Plugin.Messenger;
 using Serilog;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.ClientProtocol;

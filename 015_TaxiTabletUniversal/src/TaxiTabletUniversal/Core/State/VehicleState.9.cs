@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using MvvmCross.Plugin.Messenger;
 using InternalShared = TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core.ViewModels;
 using System.Collections.Concurrent;
@@ -85,7 +84,7 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         public async Task PerformCacheLogon(DispatchStatus dispatchStatus)
         {
-            if (!string.IsNullOrEmpty(dispatchStatus.DriverNumber)
+            if (dispatchStatus.DriverNumber > 0
                 && dispatchStatus.LogonExpiryTime_UTC > DateTime.UtcNow
                 && !string.IsNullOrEmpty(AppState.CityFleetSettings.LogonMessageResponseEncryptionKey)
                 && !string.IsNullOrEmpty(AppState.Storage.StoredResponseLogonEncryption)
