@@ -1,5 +1,4 @@
 using CommunityToolkit.Mvvm.Input;
-using MelbeMex.Taxi.WebAPI.Core.Std.Model;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using Serilog;
 using System;
@@ -8,13 +7,10 @@ using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.Resources;
 using TaxiTabletUniversal.Core.Devices;
-using TaxiTabletUniversal.Core.ModelProxy;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
-using VehicleLocationReporting.ApiContracts;
 using CallJobDetails = TaxiTabletUniversal.Plugins.CallJobDetails;
 
 namespace TaxiTabletUniversal.Core.State;
@@ -535,7 +531,7 @@ public sealed partial class VehicleState
 
                 // When no alarm of any kind remains, every device's triggered marker is cleared so
                 // the next alarm can record its source afresh.
-                if (AlarmStatus == AlarmStatuses.None)
+                if (AlarmStatus == AlarmStatuses.Off)
                 {
                     foreach (var device in AppState.Devices.IODevices.Values)
                     {
@@ -567,7 +563,7 @@ public sealed partial class VehicleState
                     VehicleStatus &= ~VehicleStatusFlag.GPS_ALARM;
                 }
 
-                if (AlarmStatus == AlarmStatuses.None)
+                if (AlarmStatus == AlarmStatuses.Off)
                 {
                     foreach (var device in AppState.Devices.IODevices.Values)
                     {
