@@ -16,6 +16,15 @@ namespace Java.Lang
 
 		protected override Type ThresholdType => _members.ManagedPeerType;
 
+		public Exception ()
+		{
+		}
+
+		public Exception (string? message)
+			: base (message)
+		{
+		}
+
 		protected Exception (IntPtr javaReference, JniHandleOwnership transfer)
 			: base (javaReference, transfer)
 		{

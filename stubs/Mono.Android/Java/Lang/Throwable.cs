@@ -17,6 +17,11 @@ namespace Java.Lang
 		{
 		}
 
+		public Throwable (string? message)
+			: base (message)
+		{
+		}
+
 		public Throwable (IntPtr javaReference, JniHandleOwnership transfer)
 		{
 			SetHandle (javaReference, transfer);
