@@ -29,10 +29,5 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
-
-		public Exception (string? message)
-			: base (message)
-		{
-		}
 	}
 }
