@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using TaxiTabletUniversal.Core.Analytics.Extensions;
+using TaxiTabletUniversal.Core.State;
 
 namespace TaxiTabletUniversal.Core
 {
