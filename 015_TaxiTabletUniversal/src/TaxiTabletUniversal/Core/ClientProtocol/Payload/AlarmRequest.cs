@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using DataMeshGroup.Fusion.Messages.Common;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
