@@ -1034,7 +1034,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
             }
         }
 
-        public void AddPriceOnCompletion(PriceOnCompletion.Template? pocTemplate, decimal newfare = 0)
+        public void AddPriceOnCompletion(ClientProtocol.PriceOnCompletion.Template? pocTemplate, decimal newfare = 0)
         {
             if (pocTemplate == null)
             {

@@ -56,9 +56,9 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         /// The same fleet sequence number and extended-stats flag are applied to every area in the
         /// list.
         /// </summary>
-        public List<Entities.AreaStats> ConvertAreaStats(bool isExtendedStatsInfoPresent)
+        public List<AreaStats> ConvertAreaStats(bool isExtendedStatsInfoPresent)
         {
-            return AreaStats.Select(x => new Entities.AreaStats(isExtendedStatsInfoPresent,
+            return AreaStats.Select(x => new AreaStats(isExtendedStatsInfoPresent,
                 FleetSequenceNumber, x.AreaNumber, x.AreaStatistics, x.GetPlottedCars(),
                 x.GetConditionalProspects(), x.GetConditionalJobsHolding()
                 )).ToList();
