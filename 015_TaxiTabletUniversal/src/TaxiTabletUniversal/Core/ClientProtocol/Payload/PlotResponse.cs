@@ -292,7 +292,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
                         int carIDorVZ = sourceBytes[byteIndex++] << 8;
                         carIDorVZ |= sourceBytes[byteIndex++];
 
-                        var conds = new Conditions(0UL, null);
+                        var conds = new Conditions(0UL, (string?)null);
 
                         // The car number stays at its default when the lookup fails; the entry is
                         // added either way.
