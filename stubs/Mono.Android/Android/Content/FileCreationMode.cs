@@ -1,11 +1,13 @@
 // Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
 
-namespace Android.OS
+namespace Android.Content
 {
 	[Flags]
-	public enum ParcelableWriteFlags
+	public enum FileCreationMode
 	{
-		None = 0,
-		ReturnValue = 1,
+		Private = 0,
+		WorldReadable = 1,
+		WorldWriteable = 2,
+		Append = 32768,
 	}
 }
