@@ -110,7 +110,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Services
                             if (!double.TryParse(values[4]?.Trim(), out double longitude))
                                 continue;
 
-                            _suburbs.Add(new SuburbItem(postcode: values[1].Trim(), states: values[2].Trim(), title: values[0].Trim(), latitude: longitude, longtitude: latitude));
+                            _suburbs.Add(new SuburbItem(postcode: values[1].Trim(), states: values[2].Trim(), title: values[0].Trim(), latitude: latitude, longtitude: longitude));
                         }
 
                         if (_suburbs.Count == 0)
