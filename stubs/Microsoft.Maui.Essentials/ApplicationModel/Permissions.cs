@@ -32,6 +32,10 @@ public static partial class Permissions
     {
     }
 
+    public class LocationAlways : BasePlatformPermission
+    {
+    }
+
     public class Microphone : BasePlatformPermission
     {
     }

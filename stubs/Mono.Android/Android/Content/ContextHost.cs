@@ -11,7 +11,9 @@ namespace Android.Content
 	public abstract partial class Context
 	{
 		public const string ActivityService = "activity";
+		public const string AppOpsService = "appops";
 		public const string KeyguardService = "keyguard";
+		public const string TelephonyService = "phone";
 
 		static readonly Dictionary<string, object> services = new ();
 
@@ -35,6 +37,8 @@ namespace Android.Content
 					service = name switch {
 						ActivityService => new Android.App.ActivityManager (),
 						KeyguardService => new Android.App.KeyguardManager (),
+						AppOpsService => new Android.App.AppOpsManager (),
+						TelephonyService => new Android.Telephony.TelephonyManager (),
 						_ => null,
 					};
 					if (service != null)

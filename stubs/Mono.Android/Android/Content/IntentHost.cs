@@ -4,6 +4,7 @@ namespace Android.Content
 {
 	public partial class Intent
 	{
+		public const string ActionDial = "android.intent.action.DIAL";
 		public const string ActionMain = "android.intent.action.MAIN";
 		public const string ActionView = "android.intent.action.VIEW";
 

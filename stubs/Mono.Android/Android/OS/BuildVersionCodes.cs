@@ -8,6 +8,7 @@ namespace Android.OS
 		Lollipop = 21,
 		M = 23,
 		N = 24,
+		NMr1 = 25,
 		O = 26,
 		P = 28,
 		Q = 29,

@@ -1,10 +1,10 @@
 using System.Threading.Tasks;
-using Xamarin.Essentials;
-using static Xamarin.Essentials.Permissions;
+using Microsoft.Maui.ApplicationModel;
+using static Microsoft.Maui.ApplicationModel.Permissions;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
-    public class BackgroundLocationPermissionAndroid10 : Xamarin.Essentials.Permissions.BasePermission, TaxiTabletUniversal.Core.IBackgroundLocationPermission
+    public class BackgroundLocationPermissionAndroid10 : Permissions.BasePermission, IBackgroundLocationPermission
     {
         public override Task<PermissionStatus> CheckStatusAsync() => CheckStatusAsync<LocationAlways>();
 

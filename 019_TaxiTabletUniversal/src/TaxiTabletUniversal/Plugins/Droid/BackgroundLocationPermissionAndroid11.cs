@@ -1,12 +1,13 @@
 using System.Threading.Tasks;
 using Android;
 using Android.OS;
-using Xamarin.Essentials;
-using static Xamarin.Essentials.Permissions;
+using Microsoft.Maui.ApplicationModel;
+using Microsoft.Maui.Storage;
+using static Microsoft.Maui.ApplicationModel.Permissions;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
-    public class BackgroundLocationPermissionAndroid11 : Xamarin.Essentials.Permissions.BasePermission, TaxiTabletUniversal.Core.IBackgroundLocationPermission
+    public class BackgroundLocationPermissionAndroid11 : Permissions.BasePermission, IBackgroundLocationPermission
     {
         private const string PERMISSION_PREF_NAME = "asked-for-bg-location";
 

@@ -4,8 +4,8 @@ using System.Threading.Tasks;
 using Android.Content;
 using Android.Net;
 using Android.OS;
-using Xamarin.Essentials;
-using static Xamarin.Essentials.Permissions;
+using Microsoft.Maui.ApplicationModel;
+using static Microsoft.Maui.ApplicationModel.Permissions;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
@@ -13,7 +13,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
     /// Special access (android.permission.REQUEST_INSTALL_PACKAGES)
     /// https://developer.android.com/reference/android/provider/Settings#ACTION_MANAGE_UNKNOWN_APP_SOURCES
     /// </summary>
-    public class InstallPackagesPermission : BasePlatformPermission, TaxiTabletUniversal.Core.IInstallPackagesPermission
+    public class InstallPackagesPermission : BasePlatformPermission, IInstallPackagesPermission
     {
         public override Task<PermissionStatus> CheckStatusAsync()
         {

@@ -1,11 +1,7 @@
 using System.Security.Cryptography;
-using Android.AccessibilityServices;
 using Android.Content;
-using Android.Media;
 using Android.Net;
 using Android.OS;
-using Android.Speech.Tts;
-using Android.Views.Accessibility;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {

@@ -50,7 +50,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             }
         }
 
-        public async Task<bool> UploadFile(byte[] payload, string uri, string filePath, Dictionary<string, string> fileMetaData)
+        public async Task<bool> UploadFile(byte[] payload, string uri, Dictionary<string, string> fileMetaData)
         {
             bool success = false;
 

@@ -7,7 +7,7 @@ using Android.OS;
 
 using TaxiTabletUniversal.Core;
 
-using Xamarin.Essentials;
+using Microsoft.Maui.ApplicationModel;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
@@ -36,7 +36,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             }
             else
             {
-                var intent = new Intent(Settings.ActionManageOverlayPermission, Uri.Parse("package:" + Platform.CurrentActivity.PackageName));
+                var intent = new Intent(Settings.ActionManageOverlayPermission, Android.Net.Uri.Parse("package:" + Platform.CurrentActivity.PackageName));
                 intent.SetFlags(ActivityFlags.NewTask);
                 Platform.CurrentActivity.StartActivityForResult(intent, 7300);
             }

@@ -25,6 +25,9 @@ namespace Android.Content.PM
 		public virtual Intent? GetLaunchIntentForPackage (string packageName) =>
 			packageName == context.PackageName ? new Intent (Intent.ActionMain) { Package = packageName } : null;
 
+		/// <summary>The host lets the app install packages.</summary>
+		public virtual bool CanRequestPackageInstalls () => true;
+
 		public virtual IList<PackageInfo> GetInstalledPackages (PackageInfoFlags flags) => new List<PackageInfo> { Own };
 
 		public class NameNotFoundException : Android.Util.AndroidException

@@ -1,0 +1,12 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android
+{
+	public sealed partial class Manifest : Java.Lang.Object
+	{
+		public sealed partial class Permission : Java.Lang.Object
+		{
+			public const string AccessBackgroundLocation = "android.permission.ACCESS_BACKGROUND_LOCATION";
+		}
+	}
+}

@@ -1,0 +1,10 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.Telephony
+{
+	/// <summary>The host is a tablet without a phone.</summary>
+	public partial class TelephonyManager : Java.Lang.Object
+	{
+		public virtual PhoneType PhoneType => PhoneType.None;
+	}
+}
