@@ -21,10 +21,6 @@ namespace Java.Lang
 		{
 		}
 
-		public Exception ()
-		{
-		}
-
 		public Exception (string? message)
 			: base (message)
 		{
