@@ -12,6 +12,11 @@ namespace Android.Content
 	{
 		public const string ActivityService = "activity";
 		public const string AppOpsService = "appops";
+		public const string AudioService = "audio";
+		public const string BatteryService = "batterymanager";
+		public const string ConnectivityService = "connectivity";
+		public const string NetworkStatsService = "netstats";
+		public const string PowerService = "power";
 		public const string KeyguardService = "keyguard";
 		public const string TelephonyService = "phone";
 
@@ -39,6 +44,11 @@ namespace Android.Content
 						KeyguardService => new Android.App.KeyguardManager (),
 						AppOpsService => new Android.App.AppOpsManager (),
 						TelephonyService => new Android.Telephony.TelephonyManager (),
+						AudioService => new Android.Media.AudioManager (),
+						BatteryService => new Android.OS.BatteryManager (),
+						ConnectivityService => new Android.Net.ConnectivityManager (),
+						NetworkStatsService => new Android.App.Usage.NetworkStatsManager (),
+						PowerService => new Android.OS.PowerManager (),
 						_ => null,
 					};
 					if (service != null)

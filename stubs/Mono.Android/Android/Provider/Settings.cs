@@ -9,6 +9,7 @@ namespace Android.Provider
 		public const string ActionManageOverlayPermission = "android.settings.action.MANAGE_OVERLAY_PERMISSION";
 		public const string ActionManageUnknownAppSources = "android.settings.MANAGE_UNKNOWN_APP_SOURCES";
 		public const string ActionUsageAccessSettings = "android.settings.USAGE_ACCESS_SETTINGS";
+		public const string ActionRequestIgnoreBatteryOptimizations = "android.settings.REQUEST_IGNORE_BATTERY_OPTIMIZATIONS";
 		public const string ActionSecuritySettings = "android.settings.SECURITY_SETTINGS";
 		public const string ActionSettings = "android.settings.SETTINGS";
 

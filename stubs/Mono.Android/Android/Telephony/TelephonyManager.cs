@@ -6,5 +6,10 @@ namespace Android.Telephony
 	public partial class TelephonyManager : Java.Lang.Object
 	{
 		public virtual PhoneType PhoneType => PhoneType.None;
+
+		public virtual SimState SimState => SimState.Absent;
+
+		/// <summary>The country the host is set to.</summary>
+		public virtual string? NetworkCountryIso => System.Globalization.RegionInfo.CurrentRegion.TwoLetterISORegionName.ToLowerInvariant ();
 	}
 }

@@ -22,6 +22,9 @@ namespace Android.Content.PM
 		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) =>
 			packageName == context.PackageName ? Own : throw new NameNotFoundException (packageName);
 
+		public virtual int GetPackageUid (string packageName, PackageInfoFlags flags) =>
+			packageName == context.PackageName ? Android.OS.Process.MyUid () : throw new NameNotFoundException (packageName);
+
 		public virtual Intent? GetLaunchIntentForPackage (string packageName) =>
 			packageName == context.PackageName ? new Intent (Intent.ActionMain) { Package = packageName } : null;
 
