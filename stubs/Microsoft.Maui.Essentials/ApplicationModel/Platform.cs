@@ -9,5 +9,7 @@ public static class Platform
 {
     public static Android.App.Activity? CurrentActivity { get; private set; }
 
+    public static Android.Content.Context AppContext => Android.App.Application.Context;
+
     public static void Init(Android.App.Activity activity, Android.OS.Bundle? bundle) => CurrentActivity = activity;
 }

@@ -6,6 +6,8 @@ namespace Android
 	{
 		public sealed partial class Permission : Java.Lang.Object
 		{
+			public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
+			public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
 			public const string AccessBackgroundLocation = "android.permission.ACCESS_BACKGROUND_LOCATION";
 		}
 	}

@@ -18,6 +18,7 @@ namespace Android.Content
 		public const string NetworkStatsService = "netstats";
 		public const string PowerService = "power";
 		public const string KeyguardService = "keyguard";
+		public const string LocationService = "location";
 		public const string TelephonyService = "phone";
 
 		static readonly Dictionary<string, object> services = new ();
@@ -45,6 +46,7 @@ namespace Android.Content
 						AppOpsService => new Android.App.AppOpsManager (),
 						TelephonyService => new Android.Telephony.TelephonyManager (),
 						AudioService => new Android.Media.AudioManager (),
+						LocationService => new Android.Locations.LocationManager (),
 						BatteryService => new Android.OS.BatteryManager (),
 						ConnectivityService => new Android.Net.ConnectivityManager (),
 						NetworkStatsService => new Android.App.Usage.NetworkStatsManager (),
@@ -66,6 +68,9 @@ namespace Android.Content
 			lock (StartedActivities)
 				StartedActivities.Add (intent);
 		}
+
+		/// <summary>Every permission is granted.</summary>
+		public virtual PM.Permission CheckSelfPermission (string permission) => PM.Permission.Granted;
 
 		public virtual Context CreateDeviceProtectedStorageContext () => this;
 

@@ -4,6 +4,7 @@ namespace Android.OS
 {
 	public enum BuildVersionCodes
 	{
+		JellyBeanMr2 = 18,
 		Kitkat = 19,
 		Lollipop = 21,
 		M = 23,

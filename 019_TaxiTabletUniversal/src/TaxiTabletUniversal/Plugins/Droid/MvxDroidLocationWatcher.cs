@@ -25,6 +25,11 @@ namespace TaxiTabletUniversal.Plugins.Droid
             _MockProviderDetectionSupported = Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr2;
         }
 
+        /// <summary>
+        /// Running from Start until Stop.
+        /// </summary>
+        public bool IsRunning => _LocationManager != null;
+
         public void Start(Action<GPSLocation> locationUpdateAction)
         {
             try
