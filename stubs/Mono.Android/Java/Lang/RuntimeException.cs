@@ -20,5 +20,10 @@ namespace Java.Lang
 			: base (javaReference, transfer)
 		{
 		}
+
+		public RuntimeException (string? message)
+			: base (message)
+		{
+		}
 	}
 }

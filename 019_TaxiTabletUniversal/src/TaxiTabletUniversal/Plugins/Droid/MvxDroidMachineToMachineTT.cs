@@ -10,7 +10,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
     {
         public event EventHandler Connected;
         public event EventHandler ConnectionLost;
-        public event EventHandler<(string topic, string message)> ReceivedFromServer;
+        public event EventHandler<(string topic, string originalJson)> ReceivedFromServer;
 
         private MqttClient _client;
 

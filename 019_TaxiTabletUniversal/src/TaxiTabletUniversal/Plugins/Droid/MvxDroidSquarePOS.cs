@@ -63,13 +63,13 @@ namespace TaxiTabletUniversal.Plugins.Droid
             }
         }
 
-        public (string clientTransactionId, string serverTransactionId, string metaData) ParseSuccessResponse(object data)
+        public (string transationNo, string serverTransationNo, string txResult) ParseSuccessResponse(object data)
         {
             var success = _PosClient.ParseChargeSuccess(data as Intent);
             return (success.ClientTransactionId, success.ServerTransactionId, success.RequestMetadata);
         }
 
-        public (string errorCode, string debugDescription, string metaData) ParseFailureResponse(object data)
+        public (string errorCode, string errorDomain, string errorDescription) ParseFailureResponse(object data)
         {
             var failure = _PosClient.ParseChargeError(data as Intent);
             return (failure.Code.ToString(), failure.DebugDescription, failure.RequestMetadata);
