@@ -133,7 +133,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             {
                 OnTerminalStatusChanged(this, new TerminalInfo()
                 {
-                    link2500POSStatus = Link2500POSStatus.ERROR,
+                    link2500POSStatus = Link2500POSStatus.terminalError,
                 });
             }
         }
@@ -142,7 +142,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
         {
             if (OnTerminalStatusChanged != null)
             {
-                OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.CONNECTED });
+                OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.Ready });
             }
         }
 
@@ -150,7 +150,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
         {
             if (OnTerminalStatusChanged != null)
             {
-                OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.DISCONNECTED });
+                OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.Disconnected });
             }
         }
 
@@ -183,7 +183,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
                     OnTerminalStatusChanged(this, new TerminalInfo()
                     {
-                        link2500POSStatus = Link2500POSStatus.TRANSACTION_COMPLETED,
+                        link2500POSStatus = Link2500POSStatus.Approve,
                         TerminalPayment = paymentDetail,
                         TerminalID = p0.TerminalID,
                         AcquirerMerchantID = p0.AcquirerMerchantID,
@@ -192,12 +192,12 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 }
                 else
                 {
-                    OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.TRANSACTION_FAILED });
+                    OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.Decline });
                 }
             }
             else
             {
-                OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.TRANSACTION_FAILED });
+                OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.Decline });
             }
         }
 
@@ -289,7 +289,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
                 OnTerminalStatusChanged(this, new TerminalInfo()
                 {
-                    link2500POSStatus = Link2500POSStatus.TRANSACTION_FAILED,
+                    link2500POSStatus = Link2500POSStatus.Decline,
                     RejectionCode = _cynoliaCtr?.MethodRejectCode,
                 });
 
@@ -298,7 +298,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 return;
             }
 
-            OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.TRANSACTION_STARTED });
+            OnTerminalStatusChanged(this, new TerminalInfo() { link2500POSStatus = Link2500POSStatus.ActiveTransaction });
         }
 
         public void CancelPayment(string operID)
