@@ -22,8 +22,14 @@ namespace Android.Content.PM
 		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) =>
 			packageName == context.PackageName ? Own : throw new NameNotFoundException (packageName);
 
+		public virtual int GetPackageUid (string packageName, PackageInfoFlags flags) =>
+			packageName == context.PackageName ? Android.OS.Process.MyUid () : throw new NameNotFoundException (packageName);
+
 		public virtual Intent? GetLaunchIntentForPackage (string packageName) =>
 			packageName == context.PackageName ? new Intent (Intent.ActionMain) { Package = packageName } : null;
+
+		/// <summary>The host lets the app install packages.</summary>
+		public virtual bool CanRequestPackageInstalls () => true;
 
 		public virtual IList<PackageInfo> GetInstalledPackages (PackageInfoFlags flags) => new List<PackageInfo> { Own };
 
