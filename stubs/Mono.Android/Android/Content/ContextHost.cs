@@ -11,7 +11,15 @@ namespace Android.Content
 	public abstract partial class Context
 	{
 		public const string ActivityService = "activity";
+		public const string AppOpsService = "appops";
+		public const string AudioService = "audio";
+		public const string BatteryService = "batterymanager";
+		public const string ConnectivityService = "connectivity";
+		public const string NetworkStatsService = "netstats";
+		public const string PowerService = "power";
 		public const string KeyguardService = "keyguard";
+		public const string LocationService = "location";
+		public const string TelephonyService = "phone";
 
 		static readonly Dictionary<string, object> services = new ();
 
@@ -35,6 +43,14 @@ namespace Android.Content
 					service = name switch {
 						ActivityService => new Android.App.ActivityManager (),
 						KeyguardService => new Android.App.KeyguardManager (),
+						AppOpsService => new Android.App.AppOpsManager (),
+						TelephonyService => new Android.Telephony.TelephonyManager (),
+						AudioService => new Android.Media.AudioManager (),
+						LocationService => new Android.Locations.LocationManager (),
+						BatteryService => new Android.OS.BatteryManager (),
+						ConnectivityService => new Android.Net.ConnectivityManager (),
+						NetworkStatsService => new Android.App.Usage.NetworkStatsManager (),
+						PowerService => new Android.OS.PowerManager (),
 						_ => null,
 					};
 					if (service != null)
@@ -52,6 +68,9 @@ namespace Android.Content
 			lock (StartedActivities)
 				StartedActivities.Add (intent);
 		}
+
+		/// <summary>Every permission is granted.</summary>
+		public virtual PM.Permission CheckSelfPermission (string permission) => PM.Permission.Granted;
 
 		public virtual Context CreateDeviceProtectedStorageContext () => this;
 

@@ -4,10 +4,12 @@ namespace Android.OS
 {
 	public enum BuildVersionCodes
 	{
+		JellyBeanMr2 = 18,
 		Kitkat = 19,
 		Lollipop = 21,
 		M = 23,
 		N = 24,
+		NMr1 = 25,
 		O = 26,
 		P = 28,
 		Q = 29,
