@@ -18,7 +18,6 @@ using System.Windows.Input;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Providers;
 using TaxiTabletUniversal.Shared;
 using VehicleLocationReporting.Messages;
-using ClientProtocol.Payload;
 
 namespace TaxiTabletUniversal.Core
 {

@@ -19,7 +19,6 @@ using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
 using System.Text;
-using Logger = TaxiTabletUniversal.Shared.Logger;
 using Newtonsoft.Json;
 
 namespace TaxiTabletUniversal.Core.State;

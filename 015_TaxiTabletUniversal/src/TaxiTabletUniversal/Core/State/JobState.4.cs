@@ -12,7 +12,6 @@ using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.Entities;
 using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Shared;
-using Logger = TaxiTabletUniversal.Shared.Logger;
 
 namespace TaxiTabletUniversal.Core.State
 {

@@ -18,6 +18,7 @@ using TaxiTabletUniversal.Core.SettlementServices.Models;
 using TaxiTabletUniversal.Plugins;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.Payment;
+using ShiftItem = TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities.ShiftItem;
 
 namespace TaxiTabletUniversal.Core.State;
 

@@ -18,7 +18,6 @@ using TaxiTabletUniversal.Core.SettlementServices;
 using TaxiTabletUniversal.Core.SettlementServices.Extensions;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Shared;
-using Timer = TaxiTabletUniversal.Core.Common.Timer;
 
 #nullable enable
 

@@ -10,10 +10,9 @@ using TaxiTabletUniversal.Core.Logging;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.Analytics.Extensions;
-using ObdaZoLogon = ObdaZo.Messages.Logon;
 using CommunityToolkit.Mvvm.ComponentModel;
 using VehicleLocationReporting.Client;
-using ProtocolLocationData = TaxiTabletUniversal.Core.Protocol.Payload.LocationData;
+using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 
 namespace TaxiTabletUniversal.Core.State
 {

@@ -14,6 +14,7 @@ using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Services;
 using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Core.SettlementServices.Models;
+using PaymentItem = TaxiTabletUniversal.Core.SettlementServices.Models.PaymentItem;
 
 namespace TaxiTabletUniversal.Core.SettlementServices.Extensions
 {
