@@ -18,7 +18,7 @@ namespace TaxiTabletUniversal.Core.State
             _SoftMeterStartOfFareAnnouncementTimer = new PCLTimer(null, PlaySoftMeterStartOfFareAnnouncement, 3000, 1);
             _JobArrivalTimeTimer = new PCLTimer(null, JobArrivalTimeHasCome, 60000, 1);
             // The meter-on beacon is advertised for the beacon duration and then stopped.
-            _MeterOnBeaconTimer = new PCLTimer(null, AppState.Devices.StopAdvertisingBeacon, 0, 1);
+            _MeterOnBeaconTimer = new PCLTimer(null, () => AppState.Devices.StopAdvertisingBeacon(), 0, 1);
 
             _JobAndMessageQueueTimer.Start(false, true);
         }
