@@ -180,6 +180,8 @@ namespace TaxiTabletUniversal.Core
         public static Logger Logger => Logger.Instance;
 
         public static bool IsStoreApp => GlobalState.IsStoreApp;
+
+        public static void Log(LogType logType, string message, bool alsoLogToServer = false) => Logger.Instance.Log(logType, message, alsoLogToServer);
         public static NativeSystem NativeSystem => NativeSystem.Instance;
 
         public static Location Location => Location.Instance;
