@@ -377,7 +377,7 @@ namespace Sybeno.RBA.SDK.Workflow
                             OnCardRemoved?.Invoke();
                         }
                     },
-                    disposeOnComplete: false
+                    onceOnly: false
                 ));
 
                 // EMV Transaction Initialization Handler (0x33.00) -- no-op handler so we don't log messages
@@ -386,7 +386,7 @@ namespace Sybeno.RBA.SDK.Workflow
                     {
                         // noop
                     },
-                    disposeOnComplete: true
+                    onceOnly: true
                 ));
 
             }
