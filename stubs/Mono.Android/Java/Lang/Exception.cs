@@ -16,17 +16,17 @@ namespace Java.Lang
 
 		protected override Type ThresholdType => _members.ManagedPeerType;
 
-		protected Exception (IntPtr javaReference, JniHandleOwnership transfer)
-			: base (javaReference, transfer)
-		{
-		}
-
 		public Exception ()
 		{
 		}
 
 		public Exception (string? message)
 			: base (message)
+		{
+		}
+
+		protected Exception (IntPtr javaReference, JniHandleOwnership transfer)
+			: base (javaReference, transfer)
 		{
 		}
 	}

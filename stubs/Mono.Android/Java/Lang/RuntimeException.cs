@@ -21,10 +21,6 @@ namespace Java.Lang
 		{
 		}
 
-		public RuntimeException ()
-		{
-		}
-
 		public RuntimeException (string? message)
 			: base (message)
 		{
