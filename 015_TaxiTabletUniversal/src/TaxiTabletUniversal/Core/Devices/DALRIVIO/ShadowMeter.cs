@@ -34,7 +34,8 @@ using TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums;
 using TaxiTabletUniversal.Core.SoftMeterService;
 using System.Linq;
 using MessageType = TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums.MessageType;
-using PaymentResult = TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums.PaymentResult;
+using PaymentResult = QuasaTo.Framework.Enums.PaymentResult;
+using PaymentStatus = QuasaTo.Framework.Enums.PaymentStatus;
 
 namespace TaxiTabletUniversal.Core.Devices.DALRIVIO;
 public class ShadowMeter : IODevice, IPrinter
