@@ -12,7 +12,6 @@ using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.Devices.Digitax;
 using TaxiTabletUniversal.Core.Devices.Digitax.Messages;
 using TaxiTabletUniversal.Core.Entities;
-using TaxiTabletUniversal.Core.Models;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;

@@ -1,17 +1,12 @@
-using MelbeMex.Taxi.WebAPI.Internal.Std;
-using MelbeMex.Taxi.WebAPI.Core.Std;
 using System.Linq;
 using DataMeshGroup.Fusion.Model;
-using TaxiTabletUniversal.Core.Utility;
 using System.Collections.Immutable;
 using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Threading.Tasks;
-using Verifone.Vim.Dal.Common;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Plugins;
-using MelbeMex.Taxi.WebAPI.Internal.Mobile.Std;
 using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.Devices;

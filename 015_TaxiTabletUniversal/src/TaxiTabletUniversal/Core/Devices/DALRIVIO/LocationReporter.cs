@@ -9,10 +9,9 @@ using VehicleLocationReporting.Client;
 using VehicleLocationReporting.Messages;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.General;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
-using TaxiTabletUniversal.Core.State.JobState;
+using static TaxiTabletUniversal.Core.State.JobState;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
 

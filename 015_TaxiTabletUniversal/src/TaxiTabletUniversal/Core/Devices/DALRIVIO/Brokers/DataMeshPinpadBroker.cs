@@ -10,7 +10,6 @@ using Microsoft.VisualStudio.Threading;
 using Newtonsoft.Json;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.Analytics.Extensions;
-using TaxiTabletUniversal.Core.Management.Settings;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Extensions;
 
