@@ -8,7 +8,7 @@ using System.Text;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using TaxiTabletUniversal.Core.ClientProtocol;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.Encryption;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Core.ViewModels;

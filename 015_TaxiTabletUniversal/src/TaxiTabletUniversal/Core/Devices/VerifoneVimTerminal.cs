@@ -1,13 +1,9 @@
 using DALRIVIO.Practices.Outcomes;
 using TaxiTabletUniversal.Message;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.DispatchRequest.AccountRequest;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.PaymentDataProcessor;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.PaymentDataProcessor.CreditCardMerchantResult;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Core.State.VehicleStateStuff;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Plugins;
