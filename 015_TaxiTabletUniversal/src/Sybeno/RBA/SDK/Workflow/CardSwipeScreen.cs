@@ -65,7 +65,7 @@ namespace Sybeno.RBA.SDK.Workflow
             // callers.
             Response = response;
 
-            if (response.ExitType == x23_CardRead.Response.ExitTypeEnum.OK)
+            if (response.ExitType == x23_CardRead.Response.ExitTypeEnum.GoodRead)
             {
                 switch (response.CardSource)
                 {
@@ -84,7 +84,7 @@ namespace Sybeno.RBA.SDK.Workflow
                         // EMV handshake in ProcessEMV.
                         RaiseComplete();
                         break;
-                    case x23_CardRead.Response.CardSourceEnum.Contactless:
+                    case x23_CardRead.Response.CardSourceEnum.MSRContactless:
                         _CardData.SwipeMode = SybenoCardData.SwipeModeTypes.TAP;
                         _CardData.Track1 = response.Track1;
                         _CardData.Track2 = response.Track2;
@@ -140,7 +140,7 @@ namespace Sybeno.RBA.SDK.Workflow
 
                         var cardFee = _PaymentData.CardFee;
 
-                        if (_CardData.CardType == CardTypes.Unknown || _CardData.CardType == CardTypes.MSRDebit)
+                        if (_CardData.CardType == CardTypes.Unspecified || _CardData.CardType == CardTypes.MSRDebit)
                         {
                             _CardData.CardType = cardType;
                         }
@@ -432,7 +432,7 @@ namespace Sybeno.RBA.SDK.Workflow
             if (authRequest.TagData.TryGetValue("D1000", out var responseCodeInternal))
             {
                 // 0 = chequing , non-zero = savings
-                _CardData.DebitAccountType = responseCodeInternal.RawData == "0" ? SybenoCardData.DebitAccountTypes.Chequing : SybenoCardData.DebitAccountTypes.Savings;
+                _CardData.DebitAccountType = responseCodeInternal.RawData == "0" ? SybenoCardData.DebitAccountTypes.Checking : SybenoCardData.DebitAccountTypes.Savings;
             }
             else
             {

@@ -71,7 +71,7 @@ namespace Sybeno.RBA.SDK.Workflow
         {
             // Only a Normal exit carries a key to act on; Timeout raises the timeout event and
             // every other exit type raises an error.
-            if (response.ExitType == SDK.Message.x24_FormEntry.Response.ExitTypeEnum.Normal)
+            if (response.ExitType == SDK.Message.x24_FormEntry.Response.ExitTypeEnum.Successful)
             {
                 CustomResponse(response);
             }

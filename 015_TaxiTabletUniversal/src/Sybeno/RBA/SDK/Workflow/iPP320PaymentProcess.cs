@@ -117,9 +117,9 @@ namespace Sybeno.RBA.SDK.Workflow
         public Task StartPaymentAsync(PaymentData paymentData, SybenoCardData cardData)
         {
             _Context = new PaymentContext(paymentData, cardData);
-            if (_TipType == TipType.None || paymentData.TipEntryForbidden)
+            if (_TipType == TipType.None || paymentData.IsTipEntryForbidden)
                 ConfirmTotal();
-            else if (_TipType == TipType.Manual || !paymentData.TipOptionAvailable)
+            else if (_TipType == TipType.Manual || !paymentData.IsAnyPresetTipOptionAvailable)
                 EnterManualTip();
             else
                 ChooseTip();
