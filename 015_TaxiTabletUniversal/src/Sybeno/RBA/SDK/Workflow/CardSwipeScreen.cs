@@ -135,7 +135,7 @@ namespace Sybeno.RBA.SDK.Workflow
                         // that the Sybeno device tells us it really is
                         CardTypes cardType;
                         // The card type comes from the chip's own tags. The operator's choice is
-                        // replaced only while it is Unknown or MSRDebit.
+                        // replaced only while it is Unspecified or MSRDebit.
                         cardType = IsInterac(track2EquivalentResponse.TagData) ? CardTypes.Interac : CardTypes.Credit;
 
                         var cardFee = _PaymentData.CardFee;
