@@ -84,7 +84,7 @@ public class DeviceManager
             if (IODevices.TryRemove(removed, out var device))
             {
                 device.ConnectionStatusChanged -= Device_ConnectionStatusChanged;
-                _ = device.DisconnectAsync();
+                _ = device.DisconnectAsync(false, false);
                 device.Dispose();
             }
         }
