@@ -65,7 +65,7 @@ namespace Sybeno.RBA.SDK.Workflow
             // callers.
             Response = response;
 
-            if (response.ExitType == x23_CardRead.Response.ExitTypeEnum.OK)
+            if (response.ExitType == x23_CardRead.Response.ExitTypeEnum.GoodRead)
             {
                 switch (response.CardSource)
                 {
@@ -84,7 +84,7 @@ namespace Sybeno.RBA.SDK.Workflow
                         // EMV handshake in ProcessEMV.
                         RaiseComplete();
                         break;
-                    case x23_CardRead.Response.CardSourceEnum.Contactless:
+                    case x23_CardRead.Response.CardSourceEnum.MSRContactless:
                         _CardData.SwipeMode = SybenoCardData.SwipeModeTypes.TAP;
                         _CardData.Track1 = response.Track1;
                         _CardData.Track2 = response.Track2;
@@ -135,12 +135,12 @@ namespace Sybeno.RBA.SDK.Workflow
                         // that the Sybeno device tells us it really is
                         CardTypes cardType;
                         // The card type comes from the chip's own tags. The operator's choice is
-                        // replaced only while it is Unknown or MSRDebit.
+                        // replaced only while it is Unspecified or MSRDebit.
                         cardType = IsInterac(track2EquivalentResponse.TagData) ? CardTypes.Interac : CardTypes.Credit;
 
                         var cardFee = _PaymentData.CardFee;
 
-                        if (_CardData.CardType == CardTypes.Unknown || _CardData.CardType == CardTypes.MSRDebit)
+                        if (_CardData.CardType == CardTypes.Unspecified || _CardData.CardType == CardTypes.MSRDebit)
                         {
                             _CardData.CardType = cardType;
                         }
@@ -377,7 +377,7 @@ namespace Sybeno.RBA.SDK.Workflow
                             OnCardRemoved?.Invoke();
                         }
                     },
-                    disposeOnComplete: false
+                    onceOnly: false
                 ));
 
                 // EMV Transaction Initialization Handler (0x33.00) -- no-op handler so we don't log messages
@@ -386,7 +386,7 @@ namespace Sybeno.RBA.SDK.Workflow
                     {
                         // noop
                     },
-                    disposeOnComplete: true
+                    onceOnly: true
                 ));
 
             }
@@ -432,7 +432,7 @@ namespace Sybeno.RBA.SDK.Workflow
             if (authRequest.TagData.TryGetValue("D1000", out var responseCodeInternal))
             {
                 // 0 = chequing , non-zero = savings
-                _CardData.DebitAccountType = responseCodeInternal.RawData == "0" ? SybenoCardData.DebitAccountTypes.Chequing : SybenoCardData.DebitAccountTypes.Savings;
+                _CardData.DebitAccountType = responseCodeInternal.RawData == "0" ? SybenoCardData.DebitAccountTypes.Checking : SybenoCardData.DebitAccountTypes.Savings;
             }
             else
             {
