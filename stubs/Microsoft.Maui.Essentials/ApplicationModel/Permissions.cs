@@ -36,6 +36,14 @@ public static partial class Permissions
     {
     }
 
+    public class StorageRead : BasePlatformPermission
+    {
+    }
+
+    public class StorageWrite : BasePlatformPermission
+    {
+    }
+
     public class Microphone : BasePlatformPermission
     {
     }

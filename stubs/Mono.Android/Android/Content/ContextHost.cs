@@ -29,6 +29,8 @@ namespace Android.Content
 
 		public virtual PackageManager PackageManager => new PackageManager (this);
 
+		public virtual ContentResolver ContentResolver { get; } = new ContentResolver ();
+
 		/// <summary>The app's data folder.</summary>
 		public virtual Java.IO.File DataDir => new Java.IO.File (Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), PackageName));
 

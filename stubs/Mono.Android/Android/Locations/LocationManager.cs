@@ -11,6 +11,7 @@ namespace Android.Locations
 		public const string GpsProvider = "gps";
 		public const string NetworkProvider = "network";
 		public const string PassiveProvider = "passive";
+		public const string ProvidersChangedAction = "android.location.PROVIDERS_CHANGED";
 
 		readonly List<(string Provider, ILocationListener Listener)> listeners = new ();
 

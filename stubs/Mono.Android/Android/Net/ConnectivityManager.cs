@@ -6,5 +6,9 @@ namespace Android.Net
 	public partial class ConnectivityManager : Java.Lang.Object
 	{
 		public virtual NetworkInfo? ActiveNetworkInfo => new NetworkInfo (ConnectivityType.Wifi, true);
+
+		public virtual Network? ActiveNetwork => new Network (TransportType.Wifi);
+
+		public virtual NetworkCapabilities? GetNetworkCapabilities (Network? network) => network == null ? null : new NetworkCapabilities (network.Transport);
 	}
 }

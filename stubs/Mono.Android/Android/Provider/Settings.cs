@@ -13,6 +13,14 @@ namespace Android.Provider
 		public const string ActionSecuritySettings = "android.settings.SECURITY_SETTINGS";
 		public const string ActionSettings = "android.settings.SETTINGS";
 
+		public sealed partial class Global : Java.Lang.Object
+		{
+			public const string AirplaneModeOn = "airplane_mode_on";
+
+			/// <summary>The host's global settings: all at their defaults.</summary>
+			public static int GetInt (Android.Content.ContentResolver? cr, string? name, int def) => def;
+		}
+
 		/// <summary>The host lets the app draw over other apps.</summary>
 		public static bool CanDrawOverlays (Android.Content.Context? context) => true;
 	}

@@ -9,6 +9,10 @@ namespace Android.Telephony
 
 		public virtual SimState SimState => SimState.Absent;
 
+		public virtual NetworkType DataNetworkType => NetworkType.Unknown;
+
+		public virtual SignalStrength? SignalStrength => null;
+
 		/// <summary>The country the host is set to.</summary>
 		public virtual string? NetworkCountryIso => System.Globalization.RegionInfo.CurrentRegion.TwoLetterISORegionName.ToLowerInvariant ();
 	}

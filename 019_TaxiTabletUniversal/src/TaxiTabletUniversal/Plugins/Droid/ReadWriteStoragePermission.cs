@@ -3,7 +3,6 @@ using Android.Content.PM;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using Android.Views;
 using Android.Widget;
 using Android.Content;
 using Android.Widget;
@@ -13,8 +12,6 @@ using System;
 using System.Dynamic;
 using System.Threading.Tasks;
 using Android.Content;
-using Android.Views;
-using Android.Views.InputMethods;
 using Microsoft.Maui.ApplicationModel;
 
 namespace TaxiTabletUniversal.Plugins.Droid

@@ -1,0 +1,30 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.Content
+{
+	public partial class Intent
+	{
+		public const string ActionAirplaneModeChanged = "android.intent.action.AIRPLANE_MODE";
+		public const string ActionBatteryChanged = "android.intent.action.BATTERY_CHANGED";
+
+		readonly Dictionary<string, object?> extras = new ();
+
+		public virtual Intent PutExtra (string name, bool value) => Put (name, value);
+
+		public virtual Intent PutExtra (string name, int value) => Put (name, value);
+
+		public virtual Intent PutExtra (string name, string? value) => Put (name, value);
+
+		Intent Put (string name, object? value)
+		{
+			extras [name] = value;
+			return this;
+		}
+
+		public virtual bool GetBooleanExtra (string name, bool defaultValue) => extras.TryGetValue (name, out var v) && v is bool b ? b : defaultValue;
+
+		public virtual int GetIntExtra (string name, int defaultValue) => extras.TryGetValue (name, out var v) && v is int i ? i : defaultValue;
+
+		public virtual string? GetStringExtra (string name) => extras.TryGetValue (name, out var v) ? v as string : null;
+	}
+}
