@@ -19,7 +19,7 @@ namespace TaxiTabletUniversal.Plugins
         string GetSimIssuerName();
         string GetSimSerialNumber();
         bool IsAccessibilityServiceEnabled();
-        (long totalMegabytes, long freeMegabytes) GetMemory();
-        (long totalMegabytes, long freeMegabytes) GetSystemMemory();
+        (long freeBytes, long totalBytes) GetMemory();
+        (long freeBytes, long totalBytes) GetSystemMemory();
     }
 }

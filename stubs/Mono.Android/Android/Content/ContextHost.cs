@@ -10,6 +10,7 @@ namespace Android.Content
 	/// </summary>
 	public abstract partial class Context
 	{
+		public const string AccessibilityService = "accessibility";
 		public const string ActivityService = "activity";
 		public const string AppOpsService = "appops";
 		public const string AudioService = "audio";
@@ -44,6 +45,7 @@ namespace Android.Content
 				if (!services.TryGetValue (name, out var service)) {
 					service = name switch {
 						ActivityService => new Android.App.ActivityManager (),
+						AccessibilityService => new Android.Views.Accessibility.AccessibilityManager (),
 						KeyguardService => new Android.App.KeyguardManager (),
 						AppOpsService => new Android.App.AppOpsManager (),
 						TelephonyService => new Android.Telephony.TelephonyManager (),

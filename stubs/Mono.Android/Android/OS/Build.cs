@@ -4,6 +4,8 @@ namespace Android.OS
 {
 	public partial class Build : Java.Lang.Object
 	{
+		public static string? Display => System.Runtime.InteropServices.RuntimeInformation.OSDescription;
+
 		public static string? Manufacturer => "Host";
 
 		public static string? Model => System.Environment.MachineName;
@@ -14,6 +16,8 @@ namespace Android.OS
 			public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
 
 			public static string? Release => "13";
+
+			public static string? Sdk => ((int) SdkInt).ToString ();
 		}
 	}
 }

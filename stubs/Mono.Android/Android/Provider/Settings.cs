@@ -13,6 +13,17 @@ namespace Android.Provider
 		public const string ActionSecuritySettings = "android.settings.SECURITY_SETTINGS";
 		public const string ActionSettings = "android.settings.SETTINGS";
 
+		public sealed partial class Secure : Java.Lang.Object
+		{
+			public const string AndroidId = "android_id";
+
+			/// <summary>The host's Android ID: derived from the machine name and user, 16 hex digits.</summary>
+			public static string? GetString (Android.Content.ContentResolver? resolver, string? name) =>
+				name == AndroidId
+					? Convert.ToHexString (System.Security.Cryptography.SHA256.HashData (System.Text.Encoding.UTF8.GetBytes (System.Environment.MachineName + "/" + System.Environment.UserName))) [..16].ToLowerInvariant ()
+					: null;
+		}
+
 		public sealed partial class Global : Java.Lang.Object
 		{
 			public const string AirplaneModeOn = "airplane_mode_on";

@@ -9,6 +9,15 @@ namespace Android.Telephony
 
 		public virtual SimState SimState => SimState.Absent;
 
+		/// <summary>No phone: no IMEI, operator or SIM.</summary>
+		public virtual string? Imei => null;
+
+		public virtual string? NetworkOperatorName => "";
+
+		public virtual string? SimOperatorName => "";
+
+		public virtual string? SimSerialNumber => null;
+
 		public virtual NetworkType DataNetworkType => NetworkType.Unknown;
 
 		public virtual SignalStrength? SignalStrength => null;

@@ -289,6 +289,47 @@ namespace TaxiTabletUniversal.Plugins.Droid
             return "";
         }
 
+        /// <summary>
+        /// The Google Services Framework ID, in hex, read from the framework's settings provider; empty
+        /// when the framework is not there.
+        /// </summary>
+        public string GetGoogleServiceFrameworkId()
+        {
+            try
+            {
+                using (var cursor = _Context.ContentResolver.Query(Android.Net.Uri.Parse("content://com.google.android.gsf.gservices"), null, null, new[] { "android_id" }, null))
+                {
+                    if (cursor != null && cursor.MoveToFirst() && cursor.ColumnCount >= 2)
+                    {
+                        return long.Parse(cursor.GetString(1)).ToString("x");
+                    }
+                }
+            }
+            catch
+            { }
+
+            return "";
+        }
+
+        /// <summary>
+        /// Free and total bytes of the app's memory.
+        /// </summary>
+        public (long freeBytes, long totalBytes) GetMemory()
+        {
+            long total = GC.GetGCMemoryInfo().TotalAvailableMemoryBytes;
+            return (total - GC.GetTotalMemory(false), total);
+        }
+
+        /// <summary>
+        /// Available and total bytes of the device's memory.
+        /// </summary>
+        public (long freeBytes, long totalBytes) GetSystemMemory()
+        {
+            var memoryInfo = new Android.App.ActivityManager.MemoryInfo();
+            ((Android.App.ActivityManager)_Context.GetSystemService(Context.ActivityService)).GetMemoryInfo(memoryInfo);
+            return (memoryInfo.AvailMem, memoryInfo.TotalMem);
+        }
+
         public bool IsAccessibilityServiceEnabled()
         {
             try
