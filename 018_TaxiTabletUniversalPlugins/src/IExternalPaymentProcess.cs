@@ -4,7 +4,7 @@ namespace TaxiTabletUniversal.Plugins
     /// <summary>
     /// Explicit value 1, so a default of 0 is not a valid process type.
     /// </summary>
-    public enum ExternalProcessType { Cynolia = 1, CynoliaHandler = Cynolia }
+    public enum ExternalProcessType { Cynolia = 1, CynoliaHandler = Cynolia, CynoliaMobile = Cynolia }
 
     public interface IExternalPaymentProcessResponseHandler
     {

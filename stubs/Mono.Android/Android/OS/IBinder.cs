@@ -8,5 +8,8 @@ namespace Android.OS
 	[Register ("android/os/IBinder", "", "")]
 	public interface IBinder : IJavaObject, IJavaPeerable
 	{
+		IInterface? QueryLocalInterface (string descriptor);
+
+		bool Transact (int code, Parcel data, Parcel? reply, TransactionFlags flags);
 	}
 }

@@ -13,6 +13,7 @@ using Java.Util;
 using MvvmCross;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Shared;
+using Microsoft.Maui.ApplicationModel;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
@@ -82,7 +83,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 _BluetoothAdapter.StartDiscovery();
         }
 
-        public void UpdateRssi(string address, short rssi)
+        public void UpdateRssi(string address, int rssi)
         {
             // Remove-then-Add replaces any existing entry, so a repeated address keeps only the
             // newest reading and never throws on a duplicate key.
@@ -90,7 +91,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             {
                 if (RssiList.ContainsKey(address))
                     RssiList.Remove(address);
-                RssiList.Add(address, rssi);
+                RssiList.Add(address, (short)rssi);
             }
         }
 
@@ -206,7 +207,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 {
                     switch (protocol)
                     {
-                        case TransportLayerProtocolType.RfComm:
+                        case TransportLayerProtocolType.RFCOMM:
                             _RfcommSocket = _BluetoothDevice.CreateRfcommSocketToServiceRecord(_RfComm_UUID);
                             if (_RfcommSocket != null)
                             {
@@ -242,7 +243,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
                             return (false, "Unable to create Bluetooth RFCOMM socket.");
 
-                        case TransportLayerProtocolType.Lorriria8035:
+                        case TransportLayerProtocolType.BLE_LORRIRIA8035:
                             // Each BLE case holds the semaphore while the GATT connection is
                             // created, so DisconnectAsync cannot close _BluetoothGatt halfway
                             // through. Success here only means the connect call was made; the link
@@ -259,7 +260,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                                 _DisconnectSemaphore.Release();
                             }
 
-                        case TransportLayerProtocolType.BleFlic2:
+                        case TransportLayerProtocolType.BLE_FLIC2_ALARM:
                             await _DisconnectSemaphore.WaitAsync();
                             try
                             {
@@ -276,7 +277,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                                 _DisconnectSemaphore.Release();
                             }
 
-                        case TransportLayerProtocolType.SerialOverBle:
+                        case TransportLayerProtocolType.BLE_DIGITAX_F4:
                             await _DisconnectSemaphore.WaitAsync();
                             try
                             {
@@ -456,6 +457,38 @@ namespace TaxiTabletUniversal.Plugins.Droid
             {
                 e.PrintStackTrace();
             }
+        }
+
+        /// <summary>
+        /// The tether state is read through the hidden BluetoothPan class, which not every Android build has.
+        /// </summary>
+        public bool CanCheckBluetoothTetherStatus
+        {
+            get
+            {
+                try
+                {
+                    return Java.Lang.Class.ForName("android.bluetooth.BluetoothPan") != null;
+                }
+                catch (Java.Lang.Exception)
+                {
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Switches tethering on; denied when the device has no Bluetooth adapter.
+        /// </summary>
+        public Task<PermissionStatus> TryRequestBluetoothTetherAsync()
+        {
+            if (_BluetoothAdapter == null)
+            {
+                return Task.FromResult(PermissionStatus.Denied);
+            }
+
+            SwitchOnTethering(true);
+            return Task.FromResult(PermissionStatus.Granted);
         }
 
         public async Task ResetAdapterAsync()

@@ -168,9 +168,9 @@ public class MvxDroidBluetoothDevice : IBluetoothDevice
 
                 switch (protocol)
                 {
-                    case TransportLayerProtocolType.Rfcomm_Classic:
-                    case TransportLayerProtocolType.Rfcomm_TaxiCharge:
-                        UUID serviceUUID = (protocol == TransportLayerProtocolType.Rfcomm_TaxiCharge) ? _RfComm_TaxiCharge_UUID : _RfComm_UUID;
+                    case TransportLayerProtocolType.RFCOMM:
+                    case TransportLayerProtocolType.RFCOMM_TaxiCharge:
+                        UUID serviceUUID = (protocol == TransportLayerProtocolType.RFCOMM_TaxiCharge) ? _RfComm_TaxiCharge_UUID : _RfComm_UUID;
                         BluetoothSocket rfcommSocket = _BluetoothDevice.CreateRfcommSocketToServiceRecord(serviceUUID);
                         if (rfcommSocket != null)
                         {
@@ -221,15 +221,15 @@ public class MvxDroidBluetoothDevice : IBluetoothDevice
                             returnValue = (false, "Unable to create Bluetooth RFCOMM socket.");
                         }
                         break;
-                    case TransportLayerProtocolType.GATT_8035:
+                    case TransportLayerProtocolType.BLE_LORRIRIA8035:
                         var txRx = new BleRxTx8035(_Lorriria8035_UUID, be, UpdateRssiAction);
                         returnValue = createGattConnection(txRx, () => ConnectAction?.Invoke(isManualAction));
                         break;
-                    case TransportLayerProtocolType.GATT_Flic2:
+                    case TransportLayerProtocolType.BLE_FLIC2_ALARM:
                         var txRxFlic2 = new BleRxTxFlic2(_FLIC2_UUID, _FLIC2_RX_UUID, _FLIC2_TX_UUID, UpdateRssiAction);
                         returnValue = createGattConnection(txRxFlic2, () => ConnectAction?.Invoke(isManualAction));
                         break;
-                    case TransportLayerProtocolType.GATT_Digitax_F4:
+                    case TransportLayerProtocolType.BLE_DIGITAX_F4:
                         var txRxSerial = new BleRxTxSerial(_Digitax_F4_DEVICE_UUID, _Digitax_F4_RX_UUID, _Digitax_F4_TX_UUID, UpdateRssiAction, 20);
                         returnValue = createGattConnection(txRxSerial, () => ConnectAction?.Invoke(isManualAction));
                         break;

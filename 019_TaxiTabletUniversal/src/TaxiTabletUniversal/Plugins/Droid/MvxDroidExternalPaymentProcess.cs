@@ -58,7 +58,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
             public override void TransactionStatusUpdate(string progress, int sourceId, int textId)
             {
-                AppState.Devices.RaiseCardReaderStatusChanged(progress, sourceId, textId);                
+                _Parent.OnTransactionStatusUpdate?.Invoke(_Parent, (progress, sourceId, textId));                
             }
 
             public override void PrintOutput(string receiptData)
@@ -67,6 +67,8 @@ namespace TaxiTabletUniversal.Plugins.Droid
             }
         }
         
+        public event EventHandler<(string transactionId, int terminalIndex, int statusCode)> OnTransactionStatusUpdate;
+
         private CynoliaServiceConnection cynoliaServiceConnection;
         private IExternalPaymentProcessResponseHandler paymentResponseHandler;
         private CynoliaCallbackHandler callBack;

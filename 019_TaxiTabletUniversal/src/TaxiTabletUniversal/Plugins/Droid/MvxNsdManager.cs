@@ -42,7 +42,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             }
             else
             {
-                Core.AppState.Logger.Log(Core.LogType.ERROR, $"can not create Network Discovery Listener", true);
+                Core.AppState.Logger.Log(LogType.ERROR, $"can not create Network Discovery Listener", true);
             }
         }
 
@@ -51,6 +51,12 @@ namespace TaxiTabletUniversal.Plugins.Droid
         /// synchronous and blocks the caller. The attach callbacks run outside the try, so
         /// exceptions from handlers reach the caller.
         /// </summary>
+        public (bool successfullyConnected, string errorDescription) TryInitiateConnection(NetworkAddressData networkDeviceAddress, TransportLayerProtocolType protocol, bool isManualAction)
+        {
+            // A new link always replaces the one before.
+            return TryInitiateConnection(networkDeviceAddress, protocol, isManualAction, true);
+        }
+
         public (bool, string) TryInitiateConnection(NetworkAddressData networkDeviceAddress, TransportLayerProtocolType protocol, bool isManualAction, bool disconnectFirst)
         {
             (bool, string) retval;
@@ -232,7 +238,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
         public void OnStartDiscoveryFailed(string serviceType, NsdFailure errorCode)
         {
-            Core.AppState.Logger.Log(Core.LogType.ERROR, "OnStartDiscoveryFailed " + serviceType + "Errorcode: " + errorCode.ToString(), true);
+            Core.AppState.Logger.Log(LogType.ERROR, "OnStartDiscoveryFailed " + serviceType + "Errorcode: " + errorCode.ToString(), true);
         }
 
         public void OnStopDiscoveryFailed(string serviceType, NsdFailure errorCode)

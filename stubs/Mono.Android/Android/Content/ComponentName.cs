@@ -1,0 +1,17 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.Content
+{
+	public sealed partial class ComponentName : Java.Lang.Object
+	{
+		public ComponentName (string pkg, string cls)
+		{
+			PackageName = pkg;
+			ClassName = cls;
+		}
+
+		public string PackageName { get; }
+
+		public string ClassName { get; }
+	}
+}
