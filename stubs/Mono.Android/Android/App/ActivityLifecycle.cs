@@ -1,0 +1,123 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Content;
+using Android.OS;
+using Android.Views;
+
+namespace Android.App
+{
+	/// <summary>
+	/// The activity's lifecycle methods, which the host calls (Android's part); its content view is a
+	/// frame the layout inflater fills.
+	/// </summary>
+	public partial class Activity : Android.Content.ContextWrapper
+	{
+		Android.Widget.FrameLayout? content;
+
+		public Activity ()
+		{
+		}
+
+		protected Activity (IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer)
+		{
+		}
+
+		/// <summary>The intent that started the activity; the host sets it.</summary>
+		public virtual Intent? Intent { get; set; }
+
+		public Application? Application => Android.App.Application.Context as Application;
+
+		public virtual LayoutInflater LayoutInflater => LayoutInflater.From (this);
+
+		public virtual Window? Window { get; } = new Window ();
+
+		public Android.Media.Stream VolumeControlStream { get; set; }
+
+		public bool IsFinishing { get; private set; }
+
+		Android.Widget.FrameLayout Content => content ??= new Android.Widget.FrameLayout (this);
+
+		protected virtual void OnCreate (Bundle? savedInstanceState)
+		{
+		}
+
+		public virtual void OnCreate (Bundle? savedInstanceState, PersistableBundle? persistentState)
+		{
+		}
+
+		protected virtual void OnStart ()
+		{
+		}
+
+		protected virtual void OnResume ()
+		{
+		}
+
+		protected virtual void OnPause ()
+		{
+		}
+
+		protected virtual void OnStop ()
+		{
+		}
+
+		protected virtual void OnDestroy ()
+		{
+		}
+
+		public virtual void OnAttachedToWindow ()
+		{
+		}
+
+		public virtual void OnLowMemory ()
+		{
+		}
+
+		public virtual void OnBackPressed ()
+		{
+			Finish ();
+		}
+
+		public virtual void Finish ()
+		{
+			IsFinishing = true;
+		}
+
+		public virtual void FinishAffinity ()
+		{
+			Finish ();
+		}
+
+		public virtual bool MoveTaskToBack (bool nonRoot) => true;
+
+		public bool RequestWindowFeature (WindowFeatures featureId) => true;
+
+		public virtual void SetContentView (int layoutResID)
+		{
+			Content.RemoveAllViews ();
+			LayoutInflater.Inflate (layoutResID, Content, true);
+		}
+
+		public virtual void SetContentView (View view)
+		{
+			Content.RemoveAllViews ();
+			Content.AddView (view);
+		}
+
+		public virtual void SetContentView (View view, ViewGroup.LayoutParams? @params)
+		{
+			Content.RemoveAllViews ();
+			if (@params != null)
+				Content.AddView (view, @params);
+			else
+				Content.AddView (view);
+		}
+
+		public View? FindViewById (int id) => Content.FindViewById (id);
+
+		public T? FindViewById<T> (int id) where T : View => Content.FindViewById<T> (id);
+
+		/// <summary>No UI thread here: the action runs on the caller's thread.</summary>
+		public void RunOnUiThread (Action action) => action ();
+	}
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.Content
+{
+	public abstract partial class Context
+	{
+		static readonly Android.Content.Res.Resources resources = new ();
+
+		public const string InputMethodService = "input_method";
+		public const string WindowService = "window";
+		public const string NotificationService = "notification";
+
+		public virtual Android.Content.Res.Resources Resources => resources;
+	}
+}

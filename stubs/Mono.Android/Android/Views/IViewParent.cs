@@ -1,0 +1,8 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.Views
+{
+	public interface IViewParent
+	{
+	}
+}

@@ -1,0 +1,15 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.Views
+{
+	public enum TextAlignment
+	{
+		Inherit = 0,
+		Gravity = 1,
+		TextStart = 2,
+		TextEnd = 3,
+		Center = 4,
+		ViewStart = 5,
+		ViewEnd = 6,
+	}
+}
