@@ -1404,6 +1404,129 @@ namespace TaxiTabletUniversal.Droid {
             public const int wrap_content = 2131232110;
             public const int YesButton = 2131231580;
             public const int zero_corner_chip = 2131232111;
+            public const int app_version = 2131232112;
+            public const int browser_webview = 2131232113;
+            public const int Content = 2131232114;
+            public const int content_popup_frame = 2131232115;
+            public const int FloatingMeterView_BackToMainApp = 2131232116;
+            public const int fragment_browser_web_view = 2131232117;
+            public const int fragment_container = 2131232118;
+            public const int fragment_main_content_frame = 2131232119;
+            public const int fragment_signature_view = 2131232120;
+            public const int list = 2131232121;
+            public const int location_job_list = 2131232122;
+            public const int MainContentFrame = 2131232123;
+            public const int NewMessageButton = 2131232124;
+            public const int SignaturePadView = 2131232125;
+            public const int SoftMeterLayout = 2131232126;
+        }
+        
+        public partial class Drawable {
+            public const int envelope = 2131165184;
+            public const int floating_button = 2131165185;
+            public const int icon = 2131165425;
+            public const int SignatureBackground = 2131165186;
+            public const int taxi_tablet = 2131165187;
+        }
+        
+        public partial class Layout {
+            public const int AirportPickupSignageView = 2131427328;
+            public const int BELBENIADropoffView = 2131427329;
+            public const int BELBENIASelectExtrasView = 2131427330;
+            public const int CallView = 2131427331;
+            public const int DevicesView = 2131427332;
+            public const int DisclaimerView = 2131427333;
+            public const int DispatchOfferRingView = 2131427334;
+            public const int DispatchRingLostView = 2131427335;
+            public const int DispatchRingOfferView = 2131427336;
+            public const int DriverFixedPriceView = 2131427337;
+            public const int FormsWizardView = 2131427338;
+            public const int FragmentAccount = 2131427339;
+            public const int FragmentAirportPickupSignage = 2131427340;
+            public const int FragmentBELBENIADropoff = 2131427341;
+            public const int FragmentBELBENIASelectExtras = 2131427342;
+            public const int FragmentBrowser = 2131427343;
+            public const int FragmentCall = 2131427344;
+            public const int FragmentCover = 2131427345;
+            public const int FragmentCreditCard = 2131427346;
+            public const int FragmentDevices = 2131427347;
+            public const int FragmentDisclaimer = 2131427348;
+            public const int FragmentDispatchRingLost = 2131427349;
+            public const int FragmentDriverFixedPrice = 2131427350;
+            public const int FragmentExternalAvailability = 2131427351;
+            public const int FragmentFormsWizard = 2131427352;
+            public const int FragmentHold = 2131427353;
+            public const int FragmentHome = 2131427354;
+            public const int FragmentLocationEventFareCollection = 2131427355;
+            public const int FragmentLocationEventMeterFinished = 2131427356;
+            public const int FragmentLocationEventNoJob = 2131427357;
+            public const int FragmentLocationEventPassengerPropertySelect = 2131427358;
+            public const int FragmentMobileSupervisor = 2131427359;
+            public const int FragmentNoJobLegQuery = 2131427360;
+            public const int FragmentPassengerTip = 2131427361;
+            public const int FragmentPassengerVerification = 2131427362;
+            public const int FragmentPaymentMethodSelection = 2131427363;
+            public const int FragmentPaymentVerification = 2131427364;
+            public const int FragmentPermissions = 2131427365;
+            public const int FragmentPrepayment = 2131427366;
+            public const int FragmentPromotion = 2131427367;
+            public const int FragmentReceipt = 2131427368;
+            public const int FragmentSignature = 2131427369;
+            public const int FragmentVellazoMeterTariffSelection = 2131427370;
+            public const int HoldView = 2131427371;
+            public const int HomeView = 2131427372;
+            public const int job_fragment_view = 2131427373;
+            public const int JobHistoryView = 2131427374;
+            public const int JobView = 2131427375;
+            public const int LocationEventFareCollectionView = 2131427376;
+            public const int LocationEventMeterFinishedView = 2131427377;
+            public const int LocationEventNoJobView = 2131427378;
+            public const int LocationEventPassengerPropertySelectView = 2131427379;
+            public const int login_fragment_view = 2131427380;
+            public const int LoginView = 2131427381;
+            public const int logo_fragment_view = 2131427382;
+            public const int LogoView = 2131427383;
+            public const int MainView_Page = 2131427416;
+            public const int message_fragment_view = 2131427384;
+            public const int message_history_fragment_view = 2131427385;
+            public const int MessageHistoryView = 2131427386;
+            public const int MessageView = 2131427387;
+            public const int MobileSupervisorView = 2131427388;
+            public const int NoJobLegQueryView = 2131427389;
+            public const int past_job_fragment_view = 2131427390;
+            public const int PastJobView = 2131427391;
+            public const int payment_fragment_view = 2131427392;
+            public const int PaymentMethodSelectionView = 2131427393;
+            public const int PaymentView = 2131427394;
+            public const int PermissionsView = 2131427395;
+            public const int plot_fragment_view = 2131427396;
+            public const int PlotView = 2131427397;
+            public const int priceoncompletion_fragment_view = 2131427398;
+            public const int PriceOnCompletionView = 2131427399;
+            public const int rcci_fragment_view = 2131427400;
+            public const int settings_fragment_view = 2131427401;
+            public const int setup_fragment_view = 2131427402;
+            public const int SetupView = 2131427403;
+            public const int SignatureView = 2131427404;
+            public const int SoftMeterView_Page = 2131427405;
+            public const int Splash_Screen = 2131427406;
+            public const int view_account = 2131427407;
+            public const int view_browser = 2131427408;
+            public const int view_changedriverpin = 2131427409;
+            public const int view_cover = 2131427410;
+            public const int view_creditcard = 2131427411;
+            public const int view_deviceverification = 2131427412;
+            public const int view_externalavailability = 2131427413;
+            public const int view_promotion = 2131427414;
+            public const int view_softmeter = 2131427415;
+        }
+        
+        public partial class Styleable {
+            public static int[] LogoFragment = new int[] {
+                    2130903040,
+                    2130903041};
+            public const int LogoFragment_ShowVersionNumber = 0;
+            public const int LogoFragment_visible = 1;
         }
     }
 }

@@ -20,8 +20,12 @@ public class SplashScreen : MvxStartActivity
     {
     }
 
+    /// <summary>Set once the launcher activity has been created in this process.</summary>
+    public static bool AlreadyRunning { get; private set; }
+
     protected override void OnCreate(Bundle bundle)
     {
+        AlreadyRunning = true;
         MvxAndroidSetupSingleton.EnsureSingletonAvailable(Application).EnsureInitialized();
         try
         {

@@ -3,18 +3,6 @@ using TaxiTabletUniversal.Core.ViewModels;
 
 namespace TaxiTabletUniversal.Droid.Views
 {
-    public class SoftMeterView : BaseFragmentView<SoftMeterViewModel>
-    {
-        /// <summary>
-        /// A static flag shared by every instance. It is not set here.
-        /// </summary>
-        public static bool IsCreated;
-
-        public SoftMeterView() : base(Resource.Layout.view_softmeter)
-        {
-        }
-    }
-    
     [MvxFragmentPresentation(
         typeof(TaxiTabletUniversal.Core.ViewModels.MainViewModel), 
         Resource.Id.fragment_container)]
@@ -37,36 +25,6 @@ namespace TaxiTabletUniversal.Droid.Views
     {
 
         public DeviceVerificationView() : base(Resource.Layout.view_deviceverification)
-        {
-        }
-
-        public override void OnCreate(Android.OS.Bundle bundle)
-        {
-            base.OnCreate(bundle);
-        }
-    }
-
-    [MvxFragmentPresentation(
-        typeof(TaxiTabletUniversal.Core.ViewModels.MainViewModel),
-        Resource.Id.fragment_container)]
-    public class PromotionView : BaseFragmentView<PromotionViewModel>
-    {
-        public PromotionView() : base(Resource.Layout.view_promotion)
-        {
-        }
-
-        public override void OnCreate(Android.OS.Bundle bundle)
-        {
-            base.OnCreate(bundle);
-        }
-    }
-
-    [MvxFragmentPresentation(
-        typeof(TaxiTabletUniversal.Core.ViewModels.MainViewModel),
-        Resource.Id.fragment_container)]
-    public class AccountView : BaseFragmentView<AccountViewModel>
-    {
-        public AccountView() : base(Resource.Layout.view_account)
         {
         }
 

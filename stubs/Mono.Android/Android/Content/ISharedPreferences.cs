@@ -7,6 +7,8 @@ namespace Android.Content
 		string? GetString (string key, string? defValue);
 		int GetInt (string key, int defValue);
 		float GetFloat (string key, float defValue);
+
+		long GetLong (string key, long defValue);
 		ICollection<string>? GetStringSet (string key, ICollection<string>? defValues);
 		ISharedPreferencesEditor Edit ();
 	}

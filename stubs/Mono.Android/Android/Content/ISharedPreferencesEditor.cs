@@ -2,11 +2,15 @@
 
 namespace Android.Content
 {
-	public interface ISharedPreferencesEditor
+	public interface ISharedPreferencesEditor : IDisposable
 	{
 		ISharedPreferencesEditor PutString (string key, string? value);
 		ISharedPreferencesEditor PutInt (string key, int value);
 		ISharedPreferencesEditor PutFloat (string key, float value);
+
+		ISharedPreferencesEditor PutLong (string key, long value);
+
+		ISharedPreferencesEditor Clear ();
 		ISharedPreferencesEditor PutStringSet (string key, ICollection<string>? values);
 		bool Commit ();
 	}

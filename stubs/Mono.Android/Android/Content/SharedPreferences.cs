@@ -15,6 +15,7 @@ namespace Android.Content
 		readonly string path;
 		readonly Dictionary<string, JsonElement> values;
 		readonly Dictionary<string, object?> edits = new ();
+		bool clear;
 
 		SharedPreferences (string path)
 		{
@@ -43,6 +44,8 @@ namespace Android.Content
 
 		public float GetFloat (string key, float defValue) => TryGet (key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetSingle () : defValue;
 
+		public long GetLong (string key, long defValue) => TryGet (key, out var v) && v.ValueKind == JsonValueKind.Number ? v.GetInt64 () : defValue;
+
 		public ICollection<string>? GetStringSet (string key, ICollection<string>? defValues) =>
 			TryGet (key, out var v) && v.ValueKind == JsonValueKind.Array ? new HashSet<string> (v.EnumerateArray ().Select (e => e.GetString () ?? "")) : defValues;
 
@@ -61,12 +64,29 @@ namespace Android.Content
 
 		public ISharedPreferencesEditor PutFloat (string key, float value) => Put (key, value);
 
+		public ISharedPreferencesEditor PutLong (string key, long value) => Put (key, value);
+
+		/// <summary>On commit, every value there was goes before this editor's edits are written.</summary>
+		public ISharedPreferencesEditor Clear ()
+		{
+			lock (edits)
+				clear = true;
+			return this;
+		}
+
+		public void Dispose ()
+		{
+		}
+
 		public ISharedPreferencesEditor PutStringSet (string key, ICollection<string>? values) => Put (key, values?.Distinct ().ToArray ());
 
 		public bool Commit ()
 		{
 			lock (values) {
 				lock (edits) {
+					if (clear)
+						values.Clear ();
+					clear = false;
 					foreach (var edit in edits)
 						values [edit.Key] = JsonSerializer.SerializeToElement (edit.Value);
 					edits.Clear ();

@@ -115,6 +115,14 @@ namespace Android.Views
 			return Touch != null && args.Handled;
 		}
 
+		protected virtual void OnAttachedToWindow ()
+		{
+		}
+
+		protected virtual void OnDetachedFromWindow ()
+		{
+		}
+
 		protected virtual void OnSizeChanged (int w, int h, int oldw, int oldh)
 		{
 		}

@@ -19,6 +19,10 @@ namespace Android.Widget
 		{
 		}
 
+		public Button (Context? context, IAttributeSet? attrs, int defStyleAttr, int defStyleRes) : base (context, attrs, defStyleAttr, defStyleRes)
+		{
+		}
+
 		protected Button (IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer)
 		{
 		}

@@ -1,0 +1,15 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Android.App
+{
+	/// <summary>An AndroidManifest.xml entry; nothing reads it here.</summary>
+	[AttributeUsage (AttributeTargets.Class)]
+	public sealed partial class BroadcastReceiverAttribute : Attribute
+	{
+		public bool DirectBootAware { get; set; }
+
+		public bool Enabled { get; set; }
+
+		public bool Exported { get; set; }
+	}
+}
