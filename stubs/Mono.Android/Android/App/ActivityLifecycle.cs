@@ -117,6 +117,18 @@ namespace Android.App
 
 		public T? FindViewById<T> (int id) where T : View => Content.FindViewById<T> (id);
 
+		internal void PerformCreate (Bundle? savedInstanceState) => OnCreate (savedInstanceState);
+
+		internal void PerformStart () => OnStart ();
+
+		internal void PerformResume () => OnResume ();
+
+		internal void PerformPause () => OnPause ();
+
+		internal void PerformStop () => OnStop ();
+
+		internal void PerformDestroy () => OnDestroy ();
+
 		/// <summary>No UI thread here: the action runs on the caller's thread.</summary>
 		public void RunOnUiThread (Action action) => action ();
 	}
