@@ -10,6 +10,11 @@ namespace Android.Content
 			ClassName = cls;
 		}
 
+		public ComponentName (Context pkg, Type type)
+			: this (pkg.PackageName, type.FullName ?? type.Name)
+		{
+		}
+
 		public string PackageName { get; }
 
 		public string ClassName { get; }
