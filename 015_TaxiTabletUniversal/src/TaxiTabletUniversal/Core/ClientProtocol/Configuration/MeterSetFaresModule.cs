@@ -32,7 +32,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
                 if (Price < 0)
                     return AppState.Language.None;
 
-                return Money.CentsToCurrencyString(Price, AppState.CurrentCulture, withCode: false);
+                return Money.CentsToCurrencyString(Price, AppState.CurrentCulture);
             }
         }
         public string Label
@@ -156,7 +156,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
         public int Id { get; private set; }
         public int Price { get; private set; }
         public int FleetSequenceNumber { get; private set; }
-        public string PriceLabel { get => Money.CentsToCurrencyString(Price, AppState.CurrentCulture, withCode: false); }
+        public string PriceLabel { get => Money.CentsToCurrencyString(Price, AppState.CurrentCulture); }
         public string Label { get; private set; } = "";
         public bool IsManualSelectionAllowedOnBooking { get => Flags.HasFlag(Flag.ManualBookingDisabled) == false; }
         public bool IsManualSelectionAllowedOnStreetHail { get => Flags.HasFlag(Flag.ManualHailDisabled) == false; }
