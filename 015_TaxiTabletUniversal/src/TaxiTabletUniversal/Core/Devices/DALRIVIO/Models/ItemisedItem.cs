@@ -1,4 +1,4 @@
-namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
+namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Models;
 
 /// <summary>
 /// One named amount in cents (an extra, levy or toll) on the shadow meter's display.

@@ -1,5 +1,6 @@
 using QuasaTo.Framework.Enums;
-namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
+using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
+namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Models;
 
 /// <summary>
 /// A payment's progress for the passenger display: three text lines with its status and result.
