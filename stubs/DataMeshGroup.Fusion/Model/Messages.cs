@@ -195,7 +195,7 @@ namespace DataMeshGroup.Fusion.Model
         public string RRN { get; set; }
     }
 
-    public class PaymentResult
+    public class PaymentResultData
     {
         public PaymentType PaymentType { get; set; }
         public PaymentInstrumentData PaymentInstrumentData { get; set; }
@@ -217,7 +217,7 @@ namespace DataMeshGroup.Fusion.Model
         public Response Response { get; set; }
         public SaleData SaleData { get; set; }
         public POIData POIData { get; set; }
-        public PaymentResult PaymentResult { get; set; }
+        public PaymentResultData PaymentResult { get; set; }
     }
 
     public class AbortRequest : MessagePayload

@@ -648,7 +648,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Extensions
             return results;
         }
 
-        private static Dictionary<string, object> ResolvePaymentData(this PaymentData source)
+        private static Dictionary<string, object> ResolvePaymentData(this DataMeshGroup.Fusion.Model.PaymentData source)
         {
             return new Dictionary<string, object>
             {
