@@ -10,6 +10,7 @@ namespace Android.Content
 	/// </summary>
 	public abstract partial class Context
 	{
+		public const string AccessibilityService = "accessibility";
 		public const string ActivityService = "activity";
 		public const string AppOpsService = "appops";
 		public const string AudioService = "audio";
@@ -29,6 +30,8 @@ namespace Android.Content
 
 		public virtual PackageManager PackageManager => new PackageManager (this);
 
+		public virtual ContentResolver ContentResolver { get; } = new ContentResolver ();
+
 		/// <summary>The app's data folder.</summary>
 		public virtual Java.IO.File DataDir => new Java.IO.File (Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), PackageName));
 
@@ -42,6 +45,7 @@ namespace Android.Content
 				if (!services.TryGetValue (name, out var service)) {
 					service = name switch {
 						ActivityService => new Android.App.ActivityManager (),
+						AccessibilityService => new Android.Views.Accessibility.AccessibilityManager (),
 						KeyguardService => new Android.App.KeyguardManager (),
 						AppOpsService => new Android.App.AppOpsManager (),
 						TelephonyService => new Android.Telephony.TelephonyManager (),
