@@ -9,5 +9,12 @@ public enum VoipLogLevel
     ERROR,
     WARNING,
     INFO,
-    DEBUG
+    DEBUG,
+
+    // The further levels the Android VoIP engine logs at, and the names its service uses.
+    Local,
+    Network,
+    Normal = INFO,
+    Warning = WARNING,
+    Debug = DEBUG
 }

@@ -7,5 +7,10 @@ public enum VoipTransport
 {
     UDP,
     TCP,
-    TLS
+    TLS,
+
+    // The names the Android VoIP service uses.
+    Udp = UDP,
+    Tcp = TCP,
+    Tls = TLS
 }

@@ -5,7 +5,7 @@ using ValteRel.Android;
 using ValteRel.Android.voip;
 using TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
+using static TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
@@ -29,6 +29,14 @@ namespace TaxiTabletUniversal.Plugins.Droid
         public bool VoipUseRegistration { get; private set; } = true;
         public int VoipRegistrationExpiryTimeSecs { get; private set; } = 3600;
         public int VoipRegistrationRetryTimes { get; private set; } = 5;
+        public string VoipOutboundServerUri { get; private set; } = "";
+        public int VoipOutboundServerPort { get; private set; }
+        public int VoipRegisteringTimeoutSecs { get; private set; }
+        public int VoipCallingTimeoutSecs { get; private set; }
+        public int VoipFindProcessCallSessionTimeoutSecs { get; private set; }
+        public bool VoipUseIpV6 { get; private set; }
+        public int VoipInputVolumeScaling { get; private set; }
+        public int VoipOutputVolumeScaling { get; private set; }
 
         /// <summary>
         /// Alarm mode blocks any new Call until Hangup or ConvertAlarmCallToQueryCall clears it,
@@ -38,7 +46,8 @@ namespace TaxiTabletUniversal.Plugins.Droid
         private bool _IsSilent = false;
         private bool _IsQuery = false;
         private bool _IsCustomerCall = false;
-        private CallJobDetails _JobDetails = null;
+        private CallJobDetails? _JobDetails = null;
+        private Action<CallState, TimeSpan, CallJobDetails?> _DirectCallAction;
         private int _MaxCallDurationSec = 0;
         /// <summary>
         /// Minus one means no limit has been worked out yet; it is only recomputed while a customer
@@ -103,10 +112,11 @@ namespace TaxiTabletUniversal.Plugins.Droid
             get { return ((currentState == VoipState.LoggedIn) || (currentState == VoipState.NotInitialized) || (currentState == VoipState.CallIdle)); }
         }
 
-        public bool Initialize(object activity)
+        public bool Initialize(object activity, Action<CallState, TimeSpan, CallJobDetails?> directCallAction)
         {
             try
             {
+                _DirectCallAction = directCallAction;
                 this._StartingActivity = (Android.App.Activity)activity;
                 // The engine, call manager and binder are only set once OnServiceConnected runs,
                 // so until then registration returns false and the engine calls here see null.
@@ -128,8 +138,18 @@ namespace TaxiTabletUniversal.Plugins.Droid
         }
 
         public bool SetVoipSettings(VoipLogLevel voipLogLevel, int voipPortNumber, bool voipEnableRport, string voipStunServer, int voipStunServerPort,
-                                    VoipTransport voipTransport, string voipCodecs, bool voipUseRegistration, int voipRegistrationExpiryTimeSecs, int voipRegistrationRetryTimes)
+                                    string voipOutboundServerUri, int voipOutboundServerPort, VoipTransport voipTransport, string voipCodecs,
+                                    bool voipUseRegistration, int voipRegistrationExpiryTimeSecs, int voipRegistrationRetryTimes, int voipRegisteringTimeoutSecs,
+                                    int voipCallingTimeoutSecs, int voipFindProcessCallSessionTimeoutSecs, bool voipUseIpV6, int voipInputVolumeScaling, int voipOutputVolumeScaling)
         {
+            VoipOutboundServerUri = voipOutboundServerUri;
+            VoipOutboundServerPort = voipOutboundServerPort;
+            VoipRegisteringTimeoutSecs = voipRegisteringTimeoutSecs;
+            VoipCallingTimeoutSecs = voipCallingTimeoutSecs;
+            VoipFindProcessCallSessionTimeoutSecs = voipFindProcessCallSessionTimeoutSecs;
+            VoipUseIpV6 = voipUseIpV6;
+            VoipInputVolumeScaling = voipInputVolumeScaling;
+            VoipOutputVolumeScaling = voipOutputVolumeScaling;
             VoipLogLevel = voipLogLevel;
             VoipPortNumber = voipPortNumber;
             VoipEnableRport = voipEnableRport;
@@ -234,7 +254,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
         }
 
         public bool Call(string domain, string user, string password, string destinationPhoneNumber, bool isAlarm, bool isSilent, bool isQuery, string authName, bool isCustomerCall, string displayName = "",
-                        int maximumCallDuration = 0, CallJobDetails jobdetails = null)
+                        int maximumCallDuration = 0, CallJobDetails? jobdetails = null)
         {
             // The timer starts before the guards below, so it keeps running even when the call is
             // refused.
@@ -348,21 +368,22 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 // The same event for the same job is sent only once, which matters because Hangup
                 // and the CLOSED and FAILED broadcasts can all report CallEnded for one call.
                 if (_lastSentActionType == actionType &&
-                    _lastSentJobIndex == _JobDetails.JobIndex &&
-                    _lastJobNumber == _JobDetails.JobNumber &&
-                    _lastJobLegIndex == _JobDetails.JobLegIndex)
+                    _lastSentJobIndex == _JobDetails.Value.JobIndex &&
+                    _lastJobNumber == _JobDetails.Value.JobNumber &&
+                    _lastJobLegIndex == _JobDetails.Value.JobLegIndex)
                 {
                     //Just dont resend same stuff.
                     return;
                 }
 
                 _lastSentActionType = actionType;
-                _lastSentJobIndex = _JobDetails.JobIndex;
-                _lastJobNumber = _JobDetails.JobNumber;
-                _lastJobLegIndex = _JobDetails.JobLegIndex;
+                _lastSentJobIndex = _JobDetails.Value.JobIndex;
+                _lastJobNumber = _JobDetails.Value.JobNumber;
+                _lastJobLegIndex = _JobDetails.Value.JobLegIndex;
 
+                _DirectCallAction?.Invoke(actionType == ActionType.CallEnded ? CallState.Finished : CallState.Started, TimeSpan.FromSeconds(duration), _JobDetails);
                 AppState.CommsUdp.SendEventNotificationDirectCustomerCall(EventType.DirectCustomerCallStatus, actionType, durationSeconds: duration,
-                                                                        jobIndex: _JobDetails.JobIndex, jobNumber: _JobDetails.JobNumber, jobLeg: _JobDetails.JobLegIndex);
+                                                                        jobIndex: _JobDetails.Value.JobIndex, jobNumber: _JobDetails.Value.JobNumber, jobLeg: _JobDetails.Value.JobLegIndex);
             }
         }
 
@@ -547,8 +568,8 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 CurrentVolume = _LastSetVolumePercent,
                 TimeInCall = (CallEstablisshedTimeUTC != DateTime.MinValue) ? (DateTime.UtcNow - CallEstablisshedTimeUTC) : new TimeSpan(0,0,0,0),
                 CallDurationLeftSeconds = (_IsCustomerCall) ? _CallDurationLeft : -1,
-                DisplayName = (_JobDetails != null) ? _JobDetails.Name : "",
-                DisplayAddress = (_JobDetails != null) ? _JobDetails.Address : "",
+                DisplayName = (_JobDetails != null) ? _JobDetails.Value.Name : "",
+                DisplayAddress = (_JobDetails != null) ? _JobDetails.Value.Address : "",
             };
 
             VoipUpdate?.Invoke(this, CurrentState);
@@ -620,12 +641,15 @@ namespace TaxiTabletUniversal.Plugins.Droid
                                     VoipEnableRport,
                                     usedVoipStunServer,
                                     VoipStunServerPort,
+                                    VoipOutboundServerUri,
+                                    VoipOutboundServerPort,
                                     VoipTransport,
                                     authName,
                                     VoipCodecs,
                                     VoipUseRegistration,
                                     VoipRegistrationExpiryTimeSecs,
-                                    VoipRegistrationRetryTimes);
+                                    VoipRegistrationRetryTimes,
+                                    VoipUseIpV6);
                         }
                     });
                     res = true;
@@ -788,7 +812,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
         #region Misc Methods
 
-        public void HideVoipDialog(bool hide = true, bool IsOutstandingQuery = false, bool setToIdle = false, CallJobDetails jobdetails = null)
+        public void HideVoipDialog(bool hide = true, bool IsOutstandingQuery = false, bool setToIdle = false, CallJobDetails? jobdetails = null)
         {
             if (hide)
             {

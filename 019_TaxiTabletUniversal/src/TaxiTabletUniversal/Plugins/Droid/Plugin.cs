@@ -26,6 +26,9 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
             // Lazy singleton: built on first resolve, then shared.
             Mvx.IoCProvider.RegisterSingleton<IExternalPaymentProcess>(() => new MvxDroidExternalPaymentProcess());
+            Mvx.IoCProvider.RegisterSingleton<ISquarePOS>(() => new MvxDroidSquarePOS());
+            Mvx.IoCProvider.RegisterSingleton<ILink2500POS>(() => new MvxDroidSybenoLinkPOS());
+            Mvx.IoCProvider.RegisterSingleton<IMobileNetworkLocation>(() => new MvxDroidMobileNetworkLocation());
 
             // RegisterType gives each resolve a fresh instance, so cipher and permission objects
             // never share state.
@@ -34,6 +37,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             Mvx.IoCProvider.RegisterType<IPasswordDerivedBytes>(() => new MvxDroidPasswordDerivedBytes());
             Mvx.IoCProvider.RegisterType<IBluetoothManager>(() => new MvxDroidBluetoothManager());
             Mvx.IoCProvider.RegisterType<IUsbManager>(() => new MvxDroidUsbManager());
+            Mvx.IoCProvider.RegisterType<IBluetoothDevice>(() => new MvxDroidBluetoothDevice());
             Mvx.IoCProvider.RegisterType<INetworkConnectionManager>(() => new MvxDroidNetworkConnectionManager());
             Mvx.IoCProvider.RegisterSingleton<IPrebootStore>(() => new MvxDroidPrebootStore());
             Mvx.IoCProvider.RegisterSingleton<IPowerManager>(() => new MvxDroidPowerManager());

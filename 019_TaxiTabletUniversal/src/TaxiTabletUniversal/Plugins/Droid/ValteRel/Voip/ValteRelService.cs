@@ -15,6 +15,7 @@ using ValteRel;
 using TaxiTabletUniversal.Shared;
 using System.Collections.Generic;
 using Android.Net;
+using ValteRel.Android.voip;
 
 namespace TaxiTabletUniversal.Plugins.Droid.ValteRel.Voip
 {
