@@ -14,7 +14,7 @@ namespace Android.App
 
 		public Application ()
 		{
-			context ??= this;
+			context = this;
 		}
 
 		public virtual void OnCreate ()
