@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using MvvmCross.Plugin.Messenger;
 using InternalShared = TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core.ViewModels;
 using System.Collections.Concurrent;
@@ -11,10 +10,9 @@ using TaxiTabletUniversal.Core.Logging;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.Analytics.Extensions;
-using ObdaZoLogon = ObdaZo.Messages.Logon;
 using CommunityToolkit.Mvvm.ComponentModel;
 using VehicleLocationReporting.Client;
-using ProtocolLocationData = TaxiTabletUniversal.Core.Protocol.Payload.LocationData;
+using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 
 namespace TaxiTabletUniversal.Core.State
 {
@@ -85,7 +83,7 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         public async Task PerformCacheLogon(DispatchStatus dispatchStatus)
         {
-            if (!string.IsNullOrEmpty(dispatchStatus.DriverNumber)
+            if (dispatchStatus.DriverNumber > 0
                 && dispatchStatus.LogonExpiryTime_UTC > DateTime.UtcNow
                 && !string.IsNullOrEmpty(AppState.CityFleetSettings.LogonMessageResponseEncryptionKey)
                 && !string.IsNullOrEmpty(AppState.Storage.StoredResponseLogonEncryption)
