@@ -36,4 +36,28 @@ public class VehicleModuleTests
         Assert.Equal(limiter, settings.OnboardJobCountLimiter);
         Assert.Equal(dropRejected, settings.RemoveRejectJobsFromAutoCover);
     }
+
+    [Fact]
+    public void DriverLogonModuleIsParsedIntoItsSettings()
+    {
+        // flags over two bytes (no manual logon, disclaimer, screen power-off speed), reminder text,
+        // delay 30 s, autohide 0, speed 5 m/s, screen on always, two currencies, a byte a newer server added
+        byte[] module = [0x85, 0x04, (byte)'H', (byte)'i', 0, 30, 0, 5, 1, 2, (byte)'E', (byte)'U', (byte)'R', 0, (byte)'U', (byte)'S', (byte)'D', 0, 0xEE];
+        int index = 0;
+        var settings = new VehicleDriverLogonSettings();
+        Assert.False(settings.HasValidData);
+
+        settings.Parse(module, ref index, module.Length);
+
+        Assert.True(settings.HasValidData);
+        Assert.True(settings.NoManualLogon && settings.IsDisclaimerInUse && settings.IsScreenPowerOffSpeedEnabled);
+        Assert.False(settings.IsDriverTermsAndConditionsInUse || settings.OfflineModeDoesNotRequireInternet);
+        Assert.Equal("Hi", settings.DriverLogonReminderMessage);
+        Assert.Equal(30, settings.DriverLogonReminderMessageDelay_s);
+        Assert.Equal(-1, settings.DriverLogonReminderMessageAutohide_s);
+        Assert.Equal(5, settings.ScreenPowerOffSpeedThreshold_MetersPerSecond);
+        Assert.Equal(VehicleDriverLogonSettings.ScreenSaverBehaviourWhenLoggedOff.Always, settings.ScreenSaverBehavior);
+        Assert.Equal(["EUR", "USD"], settings.AllowedForeignCurrencyCodes);
+        Assert.Equal(module.Length, index);
+    }
 }
