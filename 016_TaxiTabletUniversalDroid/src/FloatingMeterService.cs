@@ -7,7 +7,6 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using AndroidX.Core.View;
 using Microsoft.VisualStudio.Threading;
 using System.Diagnostics.CodeAnalysis;
 using TaxiTabletUniversal.Core;

@@ -6,12 +6,9 @@ using Android.Views;
 using Android.Util;
 using Android.Widget;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Core.ViewModels.BELBENIA;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using TaxiTabletUniversal.Droid.Utilities;
-using TaxiTabletUniversal.Plugins.Canvas;
 using TaxiTabletUniversal.Shared;
 using Xamarin.Controls;
 

@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Util;
@@ -8,15 +7,10 @@ using Android.Views;
 using Android.Widget;
 using static Android.Widget.TextView;
 using Xamarin.Controls;
-using AndroidX.RecyclerView.Widget;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Models.LocationEvent;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Core.ViewModels.BELBENIA;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using TaxiTabletUniversal.Droid.Utilities;
-using TaxiTabletUniversal.Mobile.Core.Models.Combos;
 using TaxiTabletUniversal.Shared;
 
 

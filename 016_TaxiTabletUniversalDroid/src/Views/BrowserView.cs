@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
@@ -9,7 +8,6 @@ using Android.Widget;
 using System;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using TaxiTabletUniversal.Plugins.Devices;
 using TaxiTabletUniversal.Shared;
 using Uri = Android.Net.Uri;
 using WebView = Android.Webkit.WebView;

@@ -5,7 +5,6 @@ using Android.Views;
 using Android.Widget;
 using MvvmCross.Platforms.Android.Views;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 

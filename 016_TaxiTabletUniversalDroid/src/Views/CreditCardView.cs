@@ -7,7 +7,6 @@ using Android.Widget;
 using Xamarin.Controls;
 using TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core.ViewModels;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using Encoding = System.Text.Encoding;

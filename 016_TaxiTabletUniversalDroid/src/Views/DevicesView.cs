@@ -1,19 +1,13 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using MvvmCross.Commands;
-using Google.Android.Material.FloatingActionButton;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using TaxiTabletUniversal.Plugins.Devices;
 using TaxiTabletUniversal.Shared;
-using static Android.Provider.CallLog;
 
 
 namespace TaxiTabletUniversal.Droid.Views

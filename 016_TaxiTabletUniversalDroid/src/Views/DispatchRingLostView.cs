@@ -4,10 +4,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
-using TaxiTabletUniversal.Plugins.Devices;
 using TaxiTabletUniversal.Shared;
 using Xamarin.Controls;
 

@@ -1,18 +1,13 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
-using Google.Android.Material.FloatingActionButton;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using Xamarin.Controls;
-using static Android.Gms.Common.Apis.Api;
 
 namespace TaxiTabletUniversal.Droid.Views
 {

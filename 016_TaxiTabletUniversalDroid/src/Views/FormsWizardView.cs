@@ -8,7 +8,6 @@ using Android.Webkit;
 using Android.Widget;
 using Xamarin.Controls;
 using TaxiTabletUniversal.Core.ViewModels;
-using TaxiTabletUniversal.Core.Utilities;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 
 namespace TaxiTabletUniversal.Droid.Views

@@ -3,7 +3,6 @@ using Android.OS;
 using AndroidX.Fragment.App;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 
-using TaxiTabletUniversal.Droid.Helpers;
 using TaxiTabletUniversal.Core.ViewModels;
 
 namespace TaxiTabletUniversal.Droid.Views

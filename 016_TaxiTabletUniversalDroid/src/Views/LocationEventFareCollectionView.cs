@@ -4,8 +4,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 

@@ -1,17 +1,12 @@
 using Android.App;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using MvvmCross.Plugin.Visibility;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using static Xamarin.Controls.ChartView;
 
 namespace TaxiTabletUniversal.Droid.Views
 {

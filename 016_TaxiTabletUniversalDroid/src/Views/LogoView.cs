@@ -6,7 +6,6 @@ using Android.Util;
 using AndroidX.Fragment.App;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 
-using TaxiTabletUniversal.Droid.Helpers;
 using TaxiTabletUniversal.Core;
 
 using TaxiTabletUniversal.Core.ViewModels;

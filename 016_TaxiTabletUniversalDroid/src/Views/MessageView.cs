@@ -1,7 +1,6 @@
 using Android.App;
 using Android.OS;
 
-using TaxiTabletUniversal.Droid.Helpers;
 using TaxiTabletUniversal.Core.ViewModels;
 
 namespace TaxiTabletUniversal.Droid.Views

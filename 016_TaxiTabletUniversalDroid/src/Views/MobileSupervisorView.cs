@@ -6,18 +6,11 @@ using Android.Views;
 using Java.IO;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using TaxiTabletUniversal.Plugins.Devices;
 using TaxiTabletUniversal.Shared;
 
-using Android.Graphics.Drawables;
 using Android.Widget;
-using Google.Android.Material.FloatingActionButton;
-using Microsoft.Extensions.Logging;
-using static Google.Android.Material.Badge.BadgeDrawable;
 
 
 namespace TaxiTabletUniversal.Droid.Views

@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
@@ -10,10 +9,7 @@ using Android.Widget;
 using Java.Lang;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using Google.Android.Material.TextField;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using Xamarin.Controls;

@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Text;
@@ -11,8 +10,6 @@ using Java.Lang;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using Xamarin.Controls;
 

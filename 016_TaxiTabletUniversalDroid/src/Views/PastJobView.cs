@@ -2,7 +2,6 @@ using Android.App;
 using Android.OS;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 
-using TaxiTabletUniversal.Droid.Helpers;
 using TaxiTabletUniversal.Core.ViewModels;
 
 namespace TaxiTabletUniversal.Droid.Views

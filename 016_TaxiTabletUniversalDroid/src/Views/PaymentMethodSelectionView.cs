@@ -1,20 +1,16 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using MvvmCross.Commands;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using TaxiTabletUniversal.Shared;
 using Xamarin.Controls;
 using static Android.Views.View;
 using static System.Net.Mime.MediaTypeNames;
-using static Android.Gms.Location.LocationSettingsStatusCodes;
 
 namespace TaxiTabletUniversal.Droid.Views
 {

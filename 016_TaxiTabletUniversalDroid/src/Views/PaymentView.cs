@@ -2,14 +2,12 @@ using Android.App;
 using Android.Graphics;
 using Android.OS;
 using Android.Views;
-using Android.Views.Animations;
 
 using MvvmCross;
 using MvvmCross.Binding.Bindings;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 using MvvmCross.Platforms.Android.Binding.Views;
 
-using TaxiTabletUniversal.Droid.Helpers;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Presenters;
 using TaxiTabletUniversal.Core.State;

@@ -2,7 +2,6 @@ using Android.OS;
 
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 
-using TaxiTabletUniversal.Droid.Helpers;
 using TaxiTabletUniversal.Core.ViewModels;
 
 using Android.Content;
@@ -17,7 +16,6 @@ using Android.Gms.Maps.Model;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Timer;
 
 namespace TaxiTabletUniversal.Droid.Views
 {

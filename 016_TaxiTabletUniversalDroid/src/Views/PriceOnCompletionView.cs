@@ -1,5 +1,3 @@
-using Android.Animation;
-using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Views;
 using AndroidX.Fragment.App;
@@ -14,8 +12,6 @@ using Android.Widget;
 
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
-using TaxiTabletUniversal.Droid.Helpers;
-using TaxiTabletUniversal.Droid.ValueConverters;
 using TaxiTabletUniversal.Droid.Views;
 
 namespace TaxiTabletUniversal.Droid.Views

@@ -6,7 +6,6 @@ using Android.Views;
 using Xamarin.Controls;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using TaxiTabletUniversal.Plugins.Canvas;
 using Android.Runtime;
 
 namespace TaxiTabletUniversal.Droid.Views

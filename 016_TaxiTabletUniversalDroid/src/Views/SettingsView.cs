@@ -4,7 +4,6 @@ using Android.Graphics;
 
 using MvvmCross.Platforms.Android.Presenters.Attributes;
 
-using TaxiTabletUniversal.Droid.Helpers;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Core;
 

@@ -1,22 +1,15 @@
 using Android.Content;
 using Android.Graphics;
-using Android.Graphics.Drawables;
 using Android.Gms.Maps;
 using Android.Gms.Maps.Model;
 using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Google.Android.Material.FloatingActionButton;
-using MvvmCross.Plugin.Visibility;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Models;
-using TaxiTabletUniversal.Core.Utilities;
 using TaxiTabletUniversal.Core.ViewModels;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
-using TaxiTabletUniversal.Plugins.Devices;
 using TaxiTabletUniversal.Shared;
-using static Android.Gms.Maps.GoogleMap;
 using static Android.Views.View;
 
 namespace TaxiTabletUniversal.Droid.Views

@@ -21,7 +21,7 @@ namespace Android.Content
 		public const string LocationService = "location";
 		public const string TelephonyService = "phone";
 
-		static readonly Dictionary<string, object> services = new ();
+		static readonly Dictionary<string, Java.Lang.Object> services = new ();
 
 		public virtual string PackageName => (System.Reflection.Assembly.GetEntryAssembly ()?.GetName ().Name ?? "app").ToLowerInvariant ();
 
@@ -36,7 +36,7 @@ namespace Android.Content
 
 		public virtual Java.IO.File CacheDir => new Java.IO.File (DataDir, "cache");
 
-		public virtual object? GetSystemService (string name)
+		public virtual Java.Lang.Object? GetSystemService (string name)
 		{
 			lock (services) {
 				if (!services.TryGetValue (name, out var service)) {

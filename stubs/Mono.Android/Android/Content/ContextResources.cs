@@ -11,5 +11,13 @@ namespace Android.Content
 		public const string NotificationService = "notification";
 
 		public virtual Android.Content.Res.Resources Resources => resources;
+
+		/// <summary>The system services a screen uses.</summary>
+		static Context ()
+		{
+			services [InputMethodService] = new Android.Views.InputMethods.InputMethodManager ();
+			services [WindowService] = new Android.Views.WindowManager ();
+			services [NotificationService] = new Android.App.NotificationManager ();
+		}
 	}
 }

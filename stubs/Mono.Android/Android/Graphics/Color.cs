@@ -45,6 +45,8 @@ namespace Android.Graphics
 
 		public static Color Transparent => new Color (0);
 
+		public static Color Rgb (int red, int green, int blue) => new Color (red, green, blue);
+
 		public static Color ParseColor (string colorString)
 		{
 			var hex = colorString.TrimStart ('#');

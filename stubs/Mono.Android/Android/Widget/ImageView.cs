@@ -22,6 +22,10 @@ namespace Android.Widget
 
 		public virtual void SetImageResource (int resId) => ImageResource = resId;
 
+		public int ImageAlpha { get; private set; } = 255;
+
+		public virtual void SetAlpha (int alpha) => ImageAlpha = alpha;
+
 		public virtual void SetAdjustViewBounds (bool adjustViewBounds) => AdjustViewBounds = adjustViewBounds;
 	}
 }

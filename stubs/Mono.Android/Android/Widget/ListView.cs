@@ -14,5 +14,10 @@ namespace Android.Widget
 		public ListView (Context? context, IAttributeSet? attrs) : base (context, attrs)
 		{
 		}
+
+		/// <summary>The position scrolled to last.</summary>
+		public int ScrolledPosition { get; private set; }
+
+		public void SmoothScrollToPosition (int position) => ScrolledPosition = Math.Clamp (position, 0, Math.Max (0, Count - 1));
 	}
 }

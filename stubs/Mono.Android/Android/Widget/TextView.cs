@@ -62,6 +62,16 @@ namespace Android.Widget
 				MaxLines = 1;
 		}
 
+		public Android.Graphics.Typeface? Typeface { get; private set; }
+
+		public Android.Graphics.TypefaceStyle TypefaceStyle { get; private set; }
+
+		public virtual void SetTypeface (Android.Graphics.Typeface? tf, Android.Graphics.TypefaceStyle style)
+		{
+			Typeface = tf;
+			TypefaceStyle = style;
+		}
+
 		public virtual void SetMaxLines (int maxLines) => MaxLines = maxLines;
 
 		protected virtual void OnTextChanged (Java.Lang.ICharSequence? text, int start, int lengthBefore, int lengthAfter)

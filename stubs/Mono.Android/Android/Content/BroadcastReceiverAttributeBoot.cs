@@ -1,15 +1,10 @@
 // Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
 
-namespace Android.App
+namespace Android.Content
 {
-	/// <summary>An AndroidManifest.xml entry; nothing reads it here.</summary>
-	[AttributeUsage (AttributeTargets.Class)]
 	public sealed partial class BroadcastReceiverAttribute : Attribute
 	{
+		/// <summary>The receiver runs before the user unlocks the device (LOCKED_BOOT_COMPLETED).</summary>
 		public bool DirectBootAware { get; set; }
-
-		public bool Enabled { get; set; }
-
-		public bool Exported { get; set; }
 	}
 }
