@@ -26,7 +26,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                     _client = new MqttClient(server, port, false, null, null, MqttSslProtocols.None);
                     _client.MqttMsgPublishReceived += _client_MqttMsgPublishReceived;
 
-                    string id = AppState.Storage.AssetID.ToString();
+                    string id = clientId;
                     _ = _client.Connect(id);
 
                     _ = _client.Subscribe(new string[] { topic }, new byte[] { 2 });
