@@ -21,6 +21,7 @@ namespace Android.Content
 		public const string KeyguardService = "keyguard";
 		public const string LocationService = "location";
 		public const string TelephonyService = "phone";
+		public const string UsbService = "usb";
 
 		static readonly Dictionary<string, object> services = new ();
 
@@ -50,6 +51,7 @@ namespace Android.Content
 						AppOpsService => new Android.App.AppOpsManager (),
 						TelephonyService => new Android.Telephony.TelephonyManager (),
 						AudioService => new Android.Media.AudioManager (),
+						UsbService => new Android.Hardware.Usb.UsbManager (),
 						LocationService => new Android.Locations.LocationManager (),
 						BatteryService => new Android.OS.BatteryManager (),
 						ConnectivityService => new Android.Net.ConnectivityManager (),

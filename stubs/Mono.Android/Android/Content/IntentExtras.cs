@@ -15,6 +15,10 @@ namespace Android.Content
 
 		public virtual Intent PutExtra (string name, string? value) => Put (name, value);
 
+		public virtual Intent PutExtra (string name, Java.Lang.Object? value) => Put (name, value);
+
+		public virtual Java.Lang.Object? GetParcelableExtra (string name) => extras.TryGetValue (name, out var v) ? v as Java.Lang.Object : null;
+
 		Intent Put (string name, object? value)
 		{
 			extras [name] = value;

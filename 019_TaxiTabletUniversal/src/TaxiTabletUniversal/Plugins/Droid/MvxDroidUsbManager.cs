@@ -40,7 +40,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
         private UsbManager _UsbManager = null;
 
         private UsbDeviceConnection _UsbDeviceConnection = null;
-        private UsbIdentifier _UsbIdentifier = null;
+        private UsbIdentifier _UsbIdentifier = default;
 
         public MvxDroidUsbManager()
         {

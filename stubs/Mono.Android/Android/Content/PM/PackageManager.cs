@@ -22,6 +22,9 @@ namespace Android.Content.PM
 		public virtual PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) =>
 			packageName == context.PackageName ? Own : throw new NameNotFoundException (packageName);
 
+		/// <summary>The host has USB host support and the common features, no telephony.</summary>
+		public virtual bool HasSystemFeature (string featureName) => featureName != "android.hardware.telephony";
+
 		public virtual int GetPackageUid (string packageName, PackageInfoFlags flags) =>
 			packageName == context.PackageName ? Android.OS.Process.MyUid () : throw new NameNotFoundException (packageName);
 

@@ -7,6 +7,8 @@ namespace Android.Hardware.Usb
 	{
 		public virtual int BulkTransfer (UsbEndpoint? endpoint, byte[]? buffer, int length, int timeout) => -1;
 
+		public virtual bool ClaimInterface (UsbInterface? intf, bool force) => intf != null;
+
 		public virtual void Close ()
 		{
 		}
