@@ -17,6 +17,7 @@ namespace Android.Content
 		public const string BatteryService = "batterymanager";
 		public const string ConnectivityService = "connectivity";
 		public const string NetworkStatsService = "netstats";
+		public const string NsdService = "servicediscovery";
 		public const string PowerService = "power";
 		public const string KeyguardService = "keyguard";
 		public const string LocationService = "location";
@@ -52,6 +53,7 @@ namespace Android.Content
 						TelephonyService => new Android.Telephony.TelephonyManager (),
 						AudioService => new Android.Media.AudioManager (),
 						UsbService => new Android.Hardware.Usb.UsbManager (),
+						NsdService => new Android.Net.Nsd.NsdManager (),
 						LocationService => new Android.Locations.LocationManager (),
 						BatteryService => new Android.OS.BatteryManager (),
 						ConnectivityService => new Android.Net.ConnectivityManager (),
