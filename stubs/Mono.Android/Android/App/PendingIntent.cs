@@ -1,26 +1,37 @@
 // Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
 
+using Android.Content;
+
 namespace Android.App
 {
-	/// <summary>An intent to broadcast later, on Send, through the context it was made with.</summary>
+	/// <summary>An intent another party may start or broadcast later, as the app would.</summary>
 	public sealed partial class PendingIntent : Java.Lang.Object
 	{
-		readonly Android.Content.Context context;
-		readonly Android.Content.Intent intent;
+		readonly bool broadcast;
 
-		PendingIntent (Android.Content.Context context, Android.Content.Intent intent)
+		PendingIntent (Context context, Intent intent, bool broadcast = false)
 		{
-			this.context = context;
-			this.intent = intent;
+			Context = context;
+			Intent = intent;
+			this.broadcast = broadcast;
 		}
 
-		public static PendingIntent GetBroadcast (Android.Content.Context context, int requestCode, Android.Content.Intent intent, int flags) => new PendingIntent (context, intent);
+		public Context Context { get; }
 
-		/// <summary>Broadcasts the intent with the extras the sender adds.</summary>
-		public void Send (Action<Android.Content.Intent>? addExtras = null)
+		public Intent Intent { get; }
+
+		public static PendingIntent? GetActivity (Context? context, int requestCode, Intent? intent, PendingIntentFlags flags) =>
+			context != null && intent != null ? new PendingIntent (context, intent) : null;
+
+		public static PendingIntent? GetBroadcast (Context? context, int requestCode, Intent? intent, PendingIntentFlags flags) =>
+			context != null && intent != null ? new PendingIntent (context, intent, true) : null;
+
+		public void Send ()
 		{
-			addExtras?.Invoke (intent);
-			context.SendBroadcast (intent);
+			if (broadcast)
+				Context.SendBroadcast (Intent);
+			else
+				Context.StartActivity (Intent);
 		}
 	}
 }

@@ -12,8 +12,11 @@ namespace Android.Hardware.Usb
 
 		public virtual IDictionary<string, UsbDevice> DeviceList { get; } = new Dictionary<string, UsbDevice> ();
 
-		public virtual void RequestPermission (UsbDevice? device, Android.App.PendingIntent? pi) =>
-			pi?.Send (intent => intent.PutExtra (ExtraDevice, device).PutExtra (ExtraPermissionGranted, true));
+		public virtual void RequestPermission (UsbDevice? device, Android.App.PendingIntent? pi)
+		{
+			pi?.Intent.PutExtra (ExtraDevice, device).PutExtra (ExtraPermissionGranted, true);
+			pi?.Send ();
+		}
 
 		public virtual UsbDeviceConnection? OpenDevice (UsbDevice? device) => device == null ? null : new UsbDeviceConnection ();
 	}
