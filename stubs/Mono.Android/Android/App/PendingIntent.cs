@@ -4,13 +4,16 @@ using Android.Content;
 
 namespace Android.App
 {
-	/// <summary>An intent another party may start later, as the app would.</summary>
+	/// <summary>An intent another party may start or broadcast later, as the app would.</summary>
 	public sealed partial class PendingIntent : Java.Lang.Object
 	{
-		PendingIntent (Context context, Intent intent)
+		readonly bool broadcast;
+
+		PendingIntent (Context context, Intent intent, bool broadcast = false)
 		{
 			Context = context;
 			Intent = intent;
+			this.broadcast = broadcast;
 		}
 
 		public Context Context { get; }
@@ -20,6 +23,15 @@ namespace Android.App
 		public static PendingIntent? GetActivity (Context? context, int requestCode, Intent? intent, PendingIntentFlags flags) =>
 			context != null && intent != null ? new PendingIntent (context, intent) : null;
 
-		public void Send () => Context.StartActivity (Intent);
+		public static PendingIntent? GetBroadcast (Context? context, int requestCode, Intent? intent, PendingIntentFlags flags) =>
+			context != null && intent != null ? new PendingIntent (context, intent, true) : null;
+
+		public void Send ()
+		{
+			if (broadcast)
+				Context.SendBroadcast (Intent);
+			else
+				Context.StartActivity (Intent);
+		}
 	}
 }

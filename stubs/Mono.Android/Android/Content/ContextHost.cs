@@ -17,10 +17,12 @@ namespace Android.Content
 		public const string BatteryService = "batterymanager";
 		public const string ConnectivityService = "connectivity";
 		public const string NetworkStatsService = "netstats";
+		public const string NsdService = "servicediscovery";
 		public const string PowerService = "power";
 		public const string KeyguardService = "keyguard";
 		public const string LocationService = "location";
 		public const string TelephonyService = "phone";
+		public const string UsbService = "usb";
 
 		static readonly Dictionary<string, Java.Lang.Object> services = new ();
 
@@ -50,6 +52,8 @@ namespace Android.Content
 						AppOpsService => new Android.App.AppOpsManager (),
 						TelephonyService => new Android.Telephony.TelephonyManager (),
 						AudioService => new Android.Media.AudioManager (),
+						UsbService => new Android.Hardware.Usb.UsbManager (),
+						NsdService => new Android.Net.Nsd.NsdManager (),
 						LocationService => new Android.Locations.LocationManager (),
 						BatteryService => new Android.OS.BatteryManager (),
 						ConnectivityService => new Android.Net.ConnectivityManager (),
