@@ -2,13 +2,17 @@
 
 namespace Android.Content
 {
-	/// <summary>A component of a package: its class, by full name.</summary>
 	public sealed partial class ComponentName : Java.Lang.Object
 	{
-		public ComponentName (Context pkg, Type type)
+		public ComponentName (string pkg, string cls)
 		{
-			PackageName = pkg.PackageName;
-			ClassName = type.FullName!;
+			PackageName = pkg;
+			ClassName = cls;
+		}
+
+		public ComponentName (Context pkg, Type type)
+			: this (pkg.PackageName, type.FullName ?? type.Name)
+		{
 		}
 
 		public string PackageName { get; }

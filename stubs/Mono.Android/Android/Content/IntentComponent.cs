@@ -4,12 +4,21 @@ namespace Android.Content
 {
 	public partial class Intent
 	{
-		/// <summary>An explicit intent: the component is the class to start.</summary>
 		public Intent (Context packageContext, Type type)
 		{
-			Component = new ComponentName (packageContext, type);
+			ComponentType = type;
+			Component = new ComponentName (packageContext.PackageName, type.FullName ?? type.Name);
 		}
 
 		public ComponentName? Component { get; set; }
+
+		/// <summary>The class of this app the intent names, when it names one.</summary>
+		public Type? ComponentType { get; private set; }
+
+		public virtual Intent SetClassName (string packageName, string className)
+		{
+			Component = new ComponentName (packageName, className);
+			return this;
+		}
 	}
 }

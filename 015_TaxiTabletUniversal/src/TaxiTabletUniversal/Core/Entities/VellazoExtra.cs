@@ -1,19 +1,28 @@
+using MvvmCross.ViewModels;
+
 namespace TaxiTabletUniversal.Core.Entities
 {
     /// <summary>
-    /// An extra the meter's configuration offers; the driver selects it and then confirms it.
+    /// An extra the Vellazo meter can add to the fare, as configured ("name-price-id"). IsSelected
+    /// is the driver's pick in the extras dialog; IsConfirmed is what has been applied.
     /// </summary>
-    public class VellazoExtra
+    public class VellazoExtra : MvxNotifyPropertyChanged
     {
-        public string ExtraName { get; set; } = string.Empty;
+        private bool _IsSelected;
 
-        /// <summary>
-        /// The price as the configuration gives it, in text.
-        /// </summary>
-        public string Price { get; set; } = string.Empty;
-
+        public string ExtraName { get; set; } = "";
+        public string Price { get; set; } = "";
         public int ExtraId { get; set; }
-        public bool IsSelected { get; set; }
         public bool IsConfirmed { get; set; }
+
+        public bool IsSelected
+        {
+            get => _IsSelected;
+            set
+            {
+                _IsSelected = value;
+                RaisePropertyChanged(() => IsSelected);
+            }
+        }
     }
 }

@@ -2,9 +2,17 @@
 
 namespace Android.Content
 {
+	[AttributeUsage (AttributeTargets.Class)]
 	public sealed partial class BroadcastReceiverAttribute : Attribute
 	{
-		/// <summary>The receiver runs before the user unlocks the device (LOCKED_BOOT_COMPLETED).</summary>
 		public bool DirectBootAware { get; set; }
+
+		public bool Enabled { get; set; }
+
+		public bool Exported { get; set; }
+
+		public string? Name { get; set; }
+
+		public string? Permission { get; set; }
 	}
 }
