@@ -8,5 +8,9 @@ namespace Android.Content
 		GrantReadUriPermission = 1,
 		GrantWriteUriPermission = 2,
 		NewTask = 268435456,
+		ClearTop = 67108864,
+		SingleTop = 536870912,
+		ReorderToFront = 131072,
+		ClearTask = 32768,
 	}
 }
