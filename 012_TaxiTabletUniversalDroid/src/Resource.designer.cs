@@ -1505,6 +1505,7 @@ namespace TaxiTabletUniversal.Droid {
             public const int PriceOnCompletionView = 2131427399;
             public const int rcci_fragment_view = 2131427400;
             public const int settings_fragment_view = 2131427401;
+            public const int SettingsView = 2131427417;
             public const int setup_fragment_view = 2131427402;
             public const int SetupView = 2131427403;
             public const int SignatureView = 2131427404;
