@@ -5,6 +5,8 @@ namespace Android.Content
 	[AttributeUsage (AttributeTargets.Class)]
 	public sealed partial class BroadcastReceiverAttribute : Attribute
 	{
+		public bool DirectBootAware { get; set; }
+
 		public bool Enabled { get; set; }
 
 		public bool Exported { get; set; }
