@@ -1,5 +1,6 @@
 // Stand-in for MvvmCross (not served here): only the members this project calls.
 using System.Reflection;
+using Android.App;
 using Android.Views;
 using MvvmCross.IoC;
 using MvvmCross.Platforms.Android.Presenters.Attributes;
@@ -15,8 +16,8 @@ namespace MvvmCross.Platforms.Android.Presenters;
 /// assemblies whose T is the view model's type. The presenter does what Android would: it creates
 /// the view, sets its ViewModel and runs its lifecycle. An activity is kept, one per type, and
 /// brought back to the front when shown again for the same view model. A fragment replaces the one
-/// in its [MvxFragmentPresentation] content frame of the host activity, which is shown first if
-/// it is not in front (its view model loaded through IoC).
+/// in its [MvxFragmentPresentation] content frame of the host activity (its view added to that
+/// frame), the host being shown first if it is not in front (its view model loaded through IoC).
 /// </summary>
 public class MvxAndroidViewPresenter : IMvxViewPresenter
 {
@@ -24,6 +25,7 @@ public class MvxAndroidViewPresenter : IMvxViewPresenter
     private readonly List<MvxActivity> _Activities = new();
     private readonly Dictionary<(MvxActivity Host, int ContentId), MvxFragment> _Fragments = new();
     private readonly Dictionary<Type, Type> _ViewTypes = new();
+    private readonly Instrumentation _Instrumentation = new();
     private readonly object _Lock = new();
 
     public MvxAndroidViewPresenter(IEnumerable<Assembly> viewAssemblies)
@@ -54,19 +56,22 @@ public class MvxAndroidViewPresenter : IMvxViewPresenter
         if (current is not null && current.GetType() == viewType && current.ViewModel == viewModel)
             return;
 
-        current?.PerformPause();
-        ForEachFragmentOf(current, f => f.OnPause());
-        current?.PerformStop();
-        ForEachFragmentOf(current, f => f.OnStop());
+        if (current is not null)
+        {
+            _Instrumentation.CallActivityOnPause(current);
+            ForEachFragmentOf(current, f => f.OnPause());
+            _Instrumentation.CallActivityOnStop(current);
+            ForEachFragmentOf(current, f => f.OnStop());
+        }
 
         var existing = _Activities.FirstOrDefault(a => a.GetType() == viewType);
         if (existing is not null && existing.ViewModel == viewModel)
         {
             _Activities.Remove(existing);
             _Activities.Add(existing);
-            existing.PerformStart();
+            _Instrumentation.CallActivityOnStart(existing);
             ForEachFragmentOf(existing, f => f.OnStart());
-            existing.PerformResume();
+            _Instrumentation.CallActivityOnResume(existing);
             ForEachFragmentOf(existing, f => f.OnResume());
             return;
         }
@@ -76,15 +81,15 @@ public class MvxAndroidViewPresenter : IMvxViewPresenter
             _Activities.Remove(existing);
             ForEachFragmentOf(existing, DestroyFragment);
             RemoveFragmentsOf(existing);
-            existing.PerformDestroy();
+            _Instrumentation.CallActivityOnDestroy(existing);
         }
 
         var activity = (MvxActivity)Activator.CreateInstance(viewType)!;
         activity.ViewModel = viewModel;
         _Activities.Add(activity);
-        activity.PerformCreate(null);
-        activity.PerformStart();
-        activity.PerformResume();
+        _Instrumentation.CallActivityOnCreate(activity, null);
+        _Instrumentation.CallActivityOnStart(activity);
+        _Instrumentation.CallActivityOnResume(activity);
     }
 
     private void ShowFragment(Type viewType, IMvxViewModel viewModel)
@@ -106,9 +111,13 @@ public class MvxAndroidViewPresenter : IMvxViewPresenter
 
         var fragment = (MvxFragment)Activator.CreateInstance(viewType)!;
         fragment.ViewModel = viewModel;
+        fragment.Activity = host;
         _Fragments[(host, attribute.FragmentContentId)] = fragment;
         fragment.OnCreate(null);
-        fragment.PerformCreateView(host.LayoutInflater, host.FindViewById(attribute.FragmentContentId) as ViewGroup);
+        var container = host.FindViewById(attribute.FragmentContentId) as ViewGroup;
+        fragment.PerformCreateView(host.LayoutInflater, container);
+        if (fragment.View is not null)
+            container?.AddView(fragment.View);
         fragment.OnStart();
         fragment.OnResume();
     }
@@ -118,10 +127,12 @@ public class MvxAndroidViewPresenter : IMvxViewPresenter
         fragment.OnPause();
         fragment.OnStop();
         fragment.OnDestroyView();
+        if (fragment.View?.Parent is ViewGroup container)
+            container.RemoveView(fragment.View);
         fragment.OnDestroy();
     }
 
-    private void ForEachFragmentOf(MvxActivity? host, Action<MvxFragment> action)
+    private void ForEachFragmentOf(MvxActivity host, Action<MvxFragment> action)
     {
         foreach (var fragment in _Fragments.Where(f => f.Key.Host == host).Select(f => f.Value).ToList())
             action(fragment);

@@ -57,17 +57,4 @@ public abstract class MvxActivity : AppCompatActivity
         base.OnDestroy();
         ViewModel?.ViewDestroy(true);
     }
-
-    // What Android does to an activity it starts, shows, hides and destroys; the presenter calls these.
-    internal void PerformCreate(Bundle? savedInstanceState) => OnCreate(savedInstanceState);
-
-    internal void PerformStart() => OnStart();
-
-    internal void PerformResume() => OnResume();
-
-    internal void PerformPause() => OnPause();
-
-    internal void PerformStop() => OnStop();
-
-    internal void PerformDestroy() => OnDestroy();
 }

@@ -21,7 +21,7 @@ public abstract class MvxFragment : Fragment
     protected virtual Type? ViewModelType => null;
 
     /// <summary>The view OnCreateView returned.</summary>
-    public new View? View => _View;
+    public override View? View => _View;
 
     public override void OnCreate(Bundle? savedInstanceState)
     {
