@@ -1,6 +1,6 @@
 namespace TaxiTabletUniversal.Core
 {
-    using Sybeno.RBA.SDK.Workflow;
+    using global::Sybeno.RBA.SDK.Workflow;
     using MvvmCross.Commands;
     using MvvmCross.ViewModels;
     using System;

@@ -12,7 +12,6 @@ using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Entities;
 using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Shared;
-using static TaxiTabletUniversal.Core.Helpers.SoftMeterModule;
 
 namespace TaxiTabletUniversal.Core
 {

@@ -13,8 +13,6 @@ using TaxiTabletUniversal.Message.Events;
 using TaxiTabletUniversal.Message.Interfaces;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
-using static TaxiTabletUniversal.Core.Common.AddressLookUp;
-using static TaxiTabletUniversal.Core.Common.Common;
 using static TaxiTabletUniversal.Plugins.ITelephony;
 using PCLTimer = TaxiTabletUniversal.Shared.PCLTimer;
 

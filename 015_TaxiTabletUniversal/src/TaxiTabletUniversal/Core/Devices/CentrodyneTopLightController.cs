@@ -5,7 +5,6 @@ using CommunityToolkit.Mvvm.Messaging.Messages;
 using TaxiTabletUniversal.Core.Centrodyne;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Plugins;
-using static TaxiTabletUniversal.Core.State.DeviceState;
 using static TaxiTabletUniversal.Core.State.JobState;
 using static TaxiTabletUniversal.Core.State.VehicleState;
 

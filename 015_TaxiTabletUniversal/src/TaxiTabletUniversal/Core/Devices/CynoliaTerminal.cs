@@ -11,7 +11,6 @@ using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
 using static TaxiTabletUniversal.Core.AppState;
-using static TaxiTabletUniversal.Core.Settings.ReceiptSettings;
 
 
 namespace TaxiTabletUniversal.Core.Devices

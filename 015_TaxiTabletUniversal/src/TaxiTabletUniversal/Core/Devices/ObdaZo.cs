@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using static TaxiTabletUniversal.Core.State.JobState;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
+using LocationData = TaxiTabletUniversal.Core.State.LocationData;
 using static System.Net.Mime.MediaTypeNames;
 
 namespace TaxiTabletUniversal.Core.Devices;

@@ -11,12 +11,7 @@ using TaxiTabletUniversal.Core.ExternalApi;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Shared;
-using static TaxiTabletUniversal.Core.ClientProtocol.Payload.DisplayNotificationPacket;
-using static TaxiTabletUniversal.Core.ClientProtocol.Payload.JobBroadcastPacket;
-using static TaxiTabletUniversal.Core.ClientProtocol.Payload.JobDetailsRequest.JobDetailsMsgOrigin;
 using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
-using static TaxiTabletUniversal.Core.ClientProtocol.Payload.SwipeCardRootPacket.SwipeCardRequest;
-using static TaxiTabletUniversal.Core.ClientProtocol.UdpComms;
 using static TaxiTabletUniversal.Core.State.VehicleState;
 using static TaxiTabletUniversal.Core.ViewModels.BaseViewModel;
 

@@ -1,4 +1,5 @@
 using System;
+using SoftMeterTariff = TaxiTabletUniversal.Core.State.SoftMeterTariff;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload;
 /// <summary>

@@ -1,4 +1,5 @@
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
+using SoftMeterTariff = TaxiTabletUniversal.Core.State.SoftMeterTariff;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 {

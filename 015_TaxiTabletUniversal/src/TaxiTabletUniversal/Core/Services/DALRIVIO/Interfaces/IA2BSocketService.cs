@@ -1,5 +1,6 @@
 using DALRIVIO.Practices;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums;
+using DALRIVIOMessageBase = TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.BaseMessage;
 
 namespace TaxiTabletUniversal.Core.Services.DALRIVIO.Interfaces;
 
