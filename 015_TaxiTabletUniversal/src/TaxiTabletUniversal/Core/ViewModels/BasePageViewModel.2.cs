@@ -336,7 +336,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                              && AppState.ConfigModules.TryGetAreaVector(AppState.Vehicle.SelectedAreaRankNumber,
                                 out var selectedAreaVector))
                     {
-                        var properties = selectedAreaVector.GetPlotButtonProperties();
+                        (string Text, Color Color, bool Enabled) properties = selectedAreaVector.GetPlotButtonProperties();
                         PlotButtonText = properties.Text;
                         PlotButtonColor = properties.Color;
                         IsPlotButtonEnabled = properties.Enabled;

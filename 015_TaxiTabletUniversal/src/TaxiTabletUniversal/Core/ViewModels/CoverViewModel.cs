@@ -294,13 +294,13 @@ public class CoverViewModel : BasePageViewModel<CoverViewDisplayType>
 
             switch (AppState.Vehicle.CurrentPlotPrivilege)
             {
-                case TaxiTabletUniversal.Core.ClientProtocol.Payload.PlotPrivilegeType.GpsDisconnected:
+                case TaxiTabletUniversal.Core.PlotPrivilegeType.GpsDisconnected:
                     return AppState.Language.GPS_Disconnected_Unable_to_request_trips;
-                case TaxiTabletUniversal.Core.ClientProtocol.Payload.PlotPrivilegeType.OnPenalty:
+                case TaxiTabletUniversal.Core.PlotPrivilegeType.OnPenalty:
                     return AppState.Language.On_Penalty_Unable_to_request_trips;
-                case TaxiTabletUniversal.Core.ClientProtocol.Payload.PlotPrivilegeType.UnavailableOnJob:
+                case TaxiTabletUniversal.Core.PlotPrivilegeType.UnavailableOnJob:
 #pragma warning disable CS0618 // Type or member is obsolete
-                case TaxiTabletUniversal.Core.ClientProtocol.Payload.PlotPrivilegeType.SoonToClearPlot:
+                case TaxiTabletUniversal.Core.PlotPrivilegeType.SoonToClearPlot:
 #pragma warning restore CS0618 // Type or member is obsolete
                     return AppState.Language.Trip_Onboard_Unable_to_request_trips;
                 default:
@@ -530,11 +530,11 @@ public class CoverViewModel : BasePageViewModel<CoverViewDisplayType>
     {
         switch (direction)
         {
-            case TaxiTabletUniversal.Core.ClientProtocol.TouchScreenSwipeDirection.Left:
+            case TaxiTabletUniversal.Core.TouchScreenSwipeDirection.Left:
                 NavigateStatsCommand.Execute(null);
                 break;
 
-            case TaxiTabletUniversal.Core.ClientProtocol.TouchScreenSwipeDirection.Right:
+            case TaxiTabletUniversal.Core.TouchScreenSwipeDirection.Right:
                 NavigateHomeCommand.Execute(null);
                 break;
         }

@@ -235,7 +235,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         protected override void JobState_PaymentStatusUpdated(object sender, ValueTuple<JobState.PaymentStatusTypes,
             PaymentDetails, string> e)
         {
-            this.AppState.PageNav.RemoveAllInstancesFromBackStackAsync(this.GetType());
+            AppState.PageNav.RemoveAllInstancesFromBackStackAsync(this.GetType());
         }
 
         public ICommand CardNumberClick
@@ -305,7 +305,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 return new MvvmCross.Commands.MvxAsyncCommand(execute: async () =>
                 {
-                    await this.AppState.PageNav.RemoveAllInstancesFromBackStackAsync(this.GetType());
+                    await AppState.PageNav.RemoveAllInstancesFromBackStackAsync(this.GetType());
                 });
             }
         }
@@ -320,7 +320,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
             if (string.IsNullOrWhiteSpace(this.CardNumber))
             {
-                errors.Add(this.AppState.Language.Card_Number_is_required);
+                errors.Add(AppState.Language.Card_Number_is_required);
             }
 
             // A blank month is allowed and counts as 1. If TryParse fails it sets month to 0, but
@@ -331,12 +331,12 @@ namespace TaxiTabletUniversal.Core.ViewModels
             }
             else if (!int.TryParse(this.ExpirationMonth, out month))
             {
-                errors.Add(this.AppState.Language.Invalid_expiration_month);
+                errors.Add(AppState.Language.Invalid_expiration_month);
             }
             else if (month < 1 ||
                 month > 12)
             {
-                errors.Add(this.AppState.Language.Expiration_month_must_be_between_01_and_12);
+                errors.Add(AppState.Language.Expiration_month_must_be_between_01_and_12);
             }
 
             // A blank year is allowed and counts as 99, giving an expiry of 2099 that passes the
@@ -347,12 +347,12 @@ namespace TaxiTabletUniversal.Core.ViewModels
             }
             else if (!int.TryParse(this.ExpirationYear, out year))
             {
-                errors.Add(this.AppState.Language.Invalid_expiration_year);
+                errors.Add(AppState.Language.Invalid_expiration_year);
             }
             else if (year < 0 ||
                 year > 99)
             {
-                errors.Add(this.AppState.Language.Expiration_Year_must_be_between_00_and_99);
+                errors.Add(AppState.Language.Expiration_Year_must_be_between_00_and_99);
             }
 
             // The CVV is waived for card numbers in the ride-card BIN range, even when settings
@@ -361,7 +361,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 string.IsNullOrWhiteSpace(this.CVV) &&
                 !Core.Payment.AuthorizationService.IsRideCardBINRange(this.CardNumber))
             {
-                errors.Add(this.AppState.Language.CVV_is_required);
+                errors.Add(AppState.Language.CVV_is_required);
             }
 
             // Validate sufficient fields filled
@@ -393,10 +393,10 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     };
                     // The call is fire-and-forget, and the screen closes straight away without
                     // waiting to find out if attaching the card worked.
-                    this.AppState.Jobs.SetPendingCreditCardOnCurrentJobAsync(paymentDetails, enableCreditCardInfoDistribution: true)
+                    AppState.Jobs.SetPendingCreditCardOnCurrentJobAsync(paymentDetails, enableCreditCardInfoDistribution: true)
                         .DoNotAwait();
 
-                    this.AppState.PageNav.RemoveAllInstancesFromBackStackAsync(this.GetType());
+                    AppState.PageNav.RemoveAllInstancesFromBackStackAsync(this.GetType());
                 }
             }
 

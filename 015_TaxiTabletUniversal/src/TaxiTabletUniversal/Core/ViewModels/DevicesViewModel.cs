@@ -23,7 +23,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Device;
+                return AppState.Language.Device;
             }
         }
 
@@ -31,7 +31,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Status;
+                return AppState.Language.Status;
             }
         }
 
@@ -39,7 +39,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.BluetoothUSB_Address;
+                return AppState.Language.BluetoothUSB_Address;
             }
         }
 
@@ -47,7 +47,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Action;
+                return AppState.Language.Action;
             }
         }
 
@@ -55,7 +55,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Network;
+                return AppState.Language.Network;
             }
         }
 
@@ -63,7 +63,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Connected;
+                return AppState.Language.Connected;
             }
         }
 
@@ -71,7 +71,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Disconnected;
+                return AppState.Language.Disconnected;
             }
         }
 
@@ -81,7 +81,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 // Offline mode is shown apart from a plain disconnect, with its own text and the
                 // minor-alert colour.
-                return (this.AppState.CommsUdp.IsInOfflineMode) ? this.AppState.Language.Offline_Mode : this.AppState.Language.Disconnected;
+                return (AppState.CommsUdp.IsInOfflineMode) ? AppState.Language.Offline_Mode : AppState.Language.Disconnected;
             }
         }
 
@@ -89,7 +89,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return (this.AppState.CommsUdp.IsInOfflineMode) ? BaseViewModel.Color_AlertMinor : BaseViewModel.Color_LightGrey;
+                return (AppState.CommsUdp.IsInOfflineMode) ? BaseViewModel.Color_AlertMinor : BaseViewModel.Color_LightGrey;
             }
         }
 
@@ -97,7 +97,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Silent_Alarm;
+                return AppState.Language.Silent_Alarm;
             }
         }
 
@@ -105,7 +105,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Press_the_button_in_the_topright_corner_of_the_screen_to_activate_silent_alarm;
+                return AppState.Language.Press_the_button_in_the_topright_corner_of_the_screen_to_activate_silent_alarm;
             }
         }
 
@@ -113,7 +113,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Press_button_in_the_topright_corner_to_activate;
+                return AppState.Language.Press_button_in_the_topright_corner_to_activate;
             }
         }
 
@@ -121,7 +121,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Device_Information;
+                return AppState.Language.Device_Information;
             }
         }
 
@@ -129,7 +129,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Reset_Bluetooth;
+                return AppState.Language.Reset_Bluetooth;
             }
         }
 
@@ -137,7 +137,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Language.Permissions;
+                return AppState.Language.Permissions;
             }
         }
 
@@ -145,7 +145,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.AppState.Devices.AllDevices;
+                return AppState.Devices.AllDevices;
             }
         }
 
@@ -209,11 +209,11 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 // Says "Home" when the previous screen was Home, or Login with a driver now logged
                 // on; otherwise "Back". The leading space is part of the text.
-                return (this.AppState.PageNav.PreviousViewModelType == typeof(HomeViewModel) ||
-                    (this.AppState.PageNav.PreviousViewModelType == typeof(LoginViewModel) &&
-                    this.AppState.Vehicle.IsLoggedOn)) ?
-                    " " + this.AppState.Language.Home :
-                    " " + this.AppState.Language.Back;
+                return (AppState.PageNav.PreviousViewModelType == typeof(HomeViewModel) ||
+                    (AppState.PageNav.PreviousViewModelType == typeof(LoginViewModel) &&
+                    AppState.Vehicle.IsLoggedOn)) ?
+                    " " + AppState.Language.Home :
+                    " " + AppState.Language.Back;
             }
         }
 
@@ -239,7 +239,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return this.IsAdmin || this.AppState.Vehicle.IsDriverTechnician;
+                return this.IsAdmin || AppState.Vehicle.IsDriverTechnician;
             }
         }
 
@@ -271,18 +271,18 @@ namespace TaxiTabletUniversal.Core.ViewModels
             base.Prepare();
             // The handlers added here are removed in ViewDestroy. Add and remove them in pairs so
             // each event is not handled twice.
-            this.AppState.Vehicle.ShowDeviceInformationSelected += this.Vehicle_ShowDeviceInformationSelected;
-            this.AppState.Vehicle.AlarmStatusChanged += Vehicle_AlarmStatusChanged;
+            AppState.Vehicle.ShowDeviceInformationSelected += this.Vehicle_ShowDeviceInformationSelected;
+            AppState.Vehicle.AlarmStatusChanged += Vehicle_AlarmStatusChanged;
         }
 
         public override void ViewDestroy(bool viewFinishing = true)
         {
             base.ViewDestroy(viewFinishing);
-            this.AppState.Vehicle.ShowDeviceInformationSelected -= this.Vehicle_ShowDeviceInformationSelected;
-            this.AppState.Vehicle.AlarmStatusChanged -= Vehicle_AlarmStatusChanged;
+            AppState.Vehicle.ShowDeviceInformationSelected -= this.Vehicle_ShowDeviceInformationSelected;
+            AppState.Vehicle.AlarmStatusChanged -= Vehicle_AlarmStatusChanged;
             // Sets the alarm-test time to zero so that leaving the screen for good ends the test
             // window.
-            this.AppState.Vehicle.SetAlarmTestTimeRemaining(0);
+            AppState.Vehicle.SetAlarmTestTimeRemaining(0);
         }
 
         public override void ViewAppeared()
@@ -291,7 +291,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
             // int.MaxValue keeps the alarm-test window open for as long as the screen is shown.
             // ViewDisappeared then cuts it to 5 and ViewDestroy to 0.
-            this.AppState.Vehicle.SetAlarmTestTimeRemaining(int.MaxValue);
+            AppState.Vehicle.SetAlarmTestTimeRemaining(int.MaxValue);
 
             RefreshAvailableDeviceAddresses();
             // The Flic list must be refreshed before the Any check below, or the check would run
@@ -307,7 +307,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             base.ViewDisappeared();
 
-            this.AppState.Vehicle.SetAlarmTestTimeRemaining(5);
+            AppState.Vehicle.SetAlarmTestTimeRemaining(5);
         }
 
         protected override void DeviceManager_DeviceConnectionStatusChanged(object sender,
@@ -424,7 +424,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 return new MvvmCross.Commands.MvxAsyncCommand(execute: async () =>
                 {
-                    await this.AppState.PageNav.CloseCurrentViewAsync(GetType());
+                    await AppState.PageNav.CloseCurrentViewAsync(GetType());
                 });
             }
         }
@@ -446,7 +446,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 return new MvvmCross.Commands.MvxCommand(execute: () =>
                 {
-                    this.AppState.NativeSystem.ShowSystemSettings(SettingsType.Bluetooth);
+                    AppState.NativeSystem.ShowSystemSettings(SettingsType.Bluetooth);
                 });
             }
         }
@@ -464,13 +464,13 @@ namespace TaxiTabletUniversal.Core.ViewModels
                         ? deviceInfo.GetMemory()
                         : (0, 0);
 
-                    this.Logger.LogWarning(LogType.System.ToString(),
+                    Logger.LogWarning(LogType.System.ToString(),
                         $"Resetting bluetooth adapter, Memory Usage: memoryInUseBytes = {memoryInUseBytes}, memoryLimitBytes = {memoryLimitBytes}");
 
-                    await this.AppState.Devices.ResetBluetoothAdapterAsync();
-                    this.AppState.Messages.EnqueueGenericMessage(
-                        this.AppState.Language.Reset_Bluetooth,
-                        this.AppState.Language.Reset_Bluetooth_Message,
+                    await AppState.Devices.ResetBluetoothAdapterAsync();
+                    AppState.Messages.EnqueueGenericMessage(
+                        AppState.Language.Reset_Bluetooth,
+                        AppState.Language.Reset_Bluetooth_Message,
                         allowDuplicates: true,
                         playSound: false,
                         blinkScreen: -1);
@@ -504,7 +504,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 return new MvvmCross.Commands.MvxAsyncCommand(execute: async () =>
                 {
-                    await this.AppState.PageNav.NavigateAsync<PermissionsViewModel>(reset: false);
+                    await AppState.PageNav.NavigateAsync<PermissionsViewModel>(reset: false);
                 });
             }
         }

@@ -542,7 +542,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
         public override void VehicleState_SwipeDetected(object sender, TouchScreenSwipeDirection direction)
         {
-            if (direction == TouchScreenSwipeDirection.LEFT)
+            if (direction == TouchScreenSwipeDirection.Left)
             {
                 NextCommand.Execute(null);
             }

@@ -9,5 +9,11 @@ public enum IconState
     unconfigured,
     configured_connected,
     configured_disconnected,
-    offline
+    offline,
+    // The names the connectivity bar sets (BaseContainerViewModel), on the states above.
+    Null = invisible,
+    Disabled = unconfigured,
+    Connected = configured_connected,
+    Warning = configured_disconnected,
+    Secondary = offline,
 }

@@ -1,3 +1,4 @@
+using MvvmCross.Commands;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;

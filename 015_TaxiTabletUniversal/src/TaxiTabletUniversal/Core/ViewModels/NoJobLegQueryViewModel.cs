@@ -1,3 +1,4 @@
+using MvvmCross.Commands;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;

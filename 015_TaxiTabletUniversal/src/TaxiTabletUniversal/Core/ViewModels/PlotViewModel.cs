@@ -614,7 +614,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
                 if (isAreaFound)
                 {
-                    var buttonProperties = selectedAreaVector.GetPlotButtonProperties();
+                    (string text, System.Drawing.Color color, bool isAreaAvailable) buttonProperties = selectedAreaVector.GetPlotButtonProperties();
 
                     // A soon-to-clear plot with the meter already running takes the area's own
                     // button properties before the external trip check, so that case still offers

@@ -44,10 +44,10 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 // one has the id "TL" or "Tolls" (any case), which wins. If no field is editable,
                 // nothing is selected and the keypad is hidden.
                 NumberField defaultSelectedField = null;
-                foreach (var field in _PocFieldList)
+                foreach (var @field in _PocFieldList)
                 {
-                    field.ValueChanged += Field_ValueChanged;
-                    if (field is NumberField numberField)
+                    @field.ValueChanged += Field_ValueChanged;
+                    if (@field is NumberField numberField)
                     {
                         numberField.IsSelected = false;
                         if (numberField.IsUserModifyPermitted)
@@ -222,9 +222,9 @@ namespace TaxiTabletUniversal.Core.ViewModels
             RaiseAllPropertiesChanged();
         });
 
-        public ICommand PocFieldCommand => new MvxCommand<Field>((field) =>
+        public ICommand PocFieldCommand => new MvxCommand<Field>((@field) =>
         {
-            if (field is NumberField numberField && numberField.IsUserModifyPermitted)
+            if (@field is NumberField numberField && numberField.IsUserModifyPermitted)
             {
                 if (_SelectedNumberField != null)
                 {

@@ -1110,7 +1110,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
             switch (direction)
             {
-                case TouchScreenSwipeDirection.Up: _VisibleTab = (SettingsTabVisible)mod((int)_VisibleTab + 1); break;
+                case TouchScreenSwipeDirection.Left: _VisibleTab = (SettingsTabVisible)mod((int)_VisibleTab + 1); break;
                 case TouchScreenSwipeDirection.Right: _VisibleTab = (SettingsTabVisible)mod((int)_VisibleTab - 1); break;
                 default: break;
             }

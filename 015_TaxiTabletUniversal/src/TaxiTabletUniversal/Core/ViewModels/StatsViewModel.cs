@@ -408,7 +408,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 				{
 					if(AppState.ConfigModules.TryGetAreaVector((int)SelectedArea, out var areaVector))
 					{
-						var plotButtonProperties = areaVector.GetPlotButtonProperties();
+						(string label, Color color, bool plottable) plotButtonProperties = areaVector.GetPlotButtonProperties();
 						// When the plot is about to clear and the meter is running, the area's own
 						// button settings are used before the external-trip and re-plot checks.
 						if (AppState.Vehicle.CurrentPlotPrivilege == PlotPrivilegeType.SoonToClearPlot && AppState.Jobs.TryGetCurrentJob(out var curJob) && curJob.IsMeterStarted)
@@ -1411,6 +1411,27 @@ namespace TaxiTabletUniversal.Core.ViewModels
 			public string Column4 {get;set;}
 			public string Column5 {get;set;}
 			public string Column6 { get; set; }
+
+			/// <summary>
+			/// One row of the stats table: the area number, its two label columns, and the statistics
+			/// in columns 1 to 6 in order; columns past the given values stay empty.
+			/// </summary>
+			public static RowData ArrayToColumnData(int areaNumber, string column0A, string column0B, string[] columns)
+			{
+				string Column(int i) => columns != null && i < columns.Length ? columns[i] : "";
+				return new RowData
+				{
+					AreaNumber = areaNumber,
+					Column0_A = column0A,
+					Column0_B = column0B,
+					Column1 = Column(0),
+					Column2 = Column(1),
+					Column3 = Column(2),
+					Column4 = Column(3),
+					Column5 = Column(4),
+					Column6 = Column(5),
+				};
+			}
 
 			public bool IsSoftmeterShowing
 			{
