@@ -18,6 +18,7 @@ using TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces;
 using TaxiTabletUniversal.Plugins;
 using System.Drawing;
 using TaxiTabletUniversal.Core.ClientProtocol;
+using TaxiTabletUniversal.Core.ViewModels.BELBENIA;
 
 
 #nullable enable
@@ -761,7 +762,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 				voipClient.VoipUpdate -= VoipClient_VoipUpdate;
 			}
 
-			Settings.Logger.SaveDataLog();
+			Logger.SaveDataLog();
 		}
 
 		private void StartMemoryWatcher()
@@ -1142,7 +1143,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 				case nameof(DriverEnquiryViewModel):
 					TitleText = AppState.Language.DriverEnquiry;
 					break;
-				case nameof(Suburban.TollSelectionViewModel):
+				case nameof(TollSelectionViewModel):
 					TitleText = AppState.Language.ActionRequired;
 					break;
 

@@ -107,7 +107,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             if (string.IsNullOrWhiteSpace(RcciSecurityCode))
             {
-                ErrorMessage = AppState.Language.Securiy_code_is_required + "";
+                ErrorMessage = AppState.Language.Security_code_is_required + "";
             }
             else if (AppState.Jobs.TryGetCurrentJob(out JobData activeJobWithAwaitingVerification) == true && activeJobWithAwaitingVerification.JobPacket.RCCISecurityCode == RcciSecurityCode)
             {
@@ -123,7 +123,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 activeJobWithAwaitingVerification.RcciFailedVerificationAttempts++;
                 // The remaining count is not clamped here, so it can go negative once attempts
                 // pass 3.
-                ErrorMessage = $"{AppState.Language.Invalid_Securiy_Code} {3 - activeJobWithAwaitingVerification.RcciFailedVerificationAttempts}{AppState.Language.attempts_remaining}";
+                ErrorMessage = $"{AppState.Language.Invalid_Security_Code} {3 - activeJobWithAwaitingVerification.RcciFailedVerificationAttempts}{AppState.Language.attempts_remaining}";
 
                 // The increment above is expected to flip IsRcciAwaitingVerification once attempts
                 // run out; only then is the screen closed and the failure reported.
@@ -131,7 +131,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 {
                     AppState.PageNav.RemoveAllInstancesFromBackStackAsync(GetType());
 
-                    AppState.Messages.DisplayImmediateNotification("", AppState.Language.You_have_used_up_you_card_verification_attempts_Please_use_another_form_of_payment);
+                    AppState.Messages.DisplayImmediateNotification("", AppState.Language.You_have_used_up_your_verification_attempts_Please_use_another_form_of_payment);
 
                     AppState.CommsUdp.SendRCCISecurityCodeValidationFailureNotification(activeJobWithAwaitingVerification.JobIndex, activeJobWithAwaitingVerification.JobNumber);
                 }

@@ -971,7 +971,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 _MapThemes.Add(new MapTheme((int)UITheme.Day, AppState.Language.Day));
                 _MapThemes.Add(new MapTheme((int)UITheme.Night, AppState.Language.Night));
-                _MapThemes.Add(new MapTheme((int)UITheme.FollowOSDarkMode, AppState.Language.Follow_OS_Dark_Mode));
+                _MapThemes.Add(new MapTheme((int)UITheme.FollowOs, AppState.Language.Follow_OS_Dark_Mode));
                 RaisePropertyChanged(() => MapThemes);
             }
         }
