@@ -101,8 +101,8 @@ namespace TaxiTabletUniversal.Core
         public PermissionList(BasePermission backgroundLocationPermission, BasePermission installPackagesPermission, BasePermission overlayPermission)
         {
             Storage = new PermissionInfo(new ReadWriteStoragePermission());
-            Phone = new PermissionInfo(new Permissions.Phone());
-            Microphone = new PermissionInfo(new Permissions.Microphone());
+            Phone = new PermissionInfo(new Xamarin.Essentials.Permissions.Phone());
+            Microphone = new PermissionInfo(new Xamarin.Essentials.Permissions.Microphone());
             ForegroundLocation = new PermissionInfo(new LocationWhenInUse());
 
             BackgroundLocation = new PermissionInfo(backgroundLocationPermission);

@@ -15,8 +15,8 @@ namespace TaxiTabletUniversal.Core
         /// <inheritdoc />
         public override async Task<PermissionStatus> CheckStatusAsync()
         {
-            var canRead = await Permissions.CheckStatusAsync<Permissions.StorageRead>();
-            var canWrite = await Permissions.CheckStatusAsync<Permissions.StorageWrite>();
+            var canRead = await Xamarin.Essentials.Permissions.CheckStatusAsync<Xamarin.Essentials.Permissions.StorageRead>();
+            var canWrite = await Xamarin.Essentials.Permissions.CheckStatusAsync<Xamarin.Essentials.Permissions.StorageWrite>();
 
             // The & operator works on the raw enum values, not on a logical AND, so the result
             // only has a clear meaning when both statuses are equal.
@@ -31,11 +31,11 @@ namespace TaxiTabletUniversal.Core
 
             // Only asks for a permission that is not already granted, so a granted one triggers no
             // prompt.
-            if ((await Permissions.CheckStatusAsync<Permissions.StorageRead>()) != PermissionStatus.Granted)
-                readGranted = await Permissions.RequestAsync<Permissions.StorageRead>();
+            if ((await Xamarin.Essentials.Permissions.CheckStatusAsync<Xamarin.Essentials.Permissions.StorageRead>()) != PermissionStatus.Granted)
+                readGranted = await Xamarin.Essentials.Permissions.RequestAsync<Xamarin.Essentials.Permissions.StorageRead>();
 
-            if ((await Permissions.CheckStatusAsync<Permissions.StorageWrite>()) != PermissionStatus.Granted)
-                writeGranted = await Permissions.RequestAsync<Permissions.StorageWrite>();
+            if ((await Xamarin.Essentials.Permissions.CheckStatusAsync<Xamarin.Essentials.Permissions.StorageWrite>()) != PermissionStatus.Granted)
+                writeGranted = await Xamarin.Essentials.Permissions.RequestAsync<Xamarin.Essentials.Permissions.StorageWrite>();
 
             // Both read and write must be granted; any other combination is reported as Denied.
             return readGranted == PermissionStatus.Granted & writeGranted == PermissionStatus.Granted
@@ -53,7 +53,7 @@ namespace TaxiTabletUniversal.Core
         public override bool ShouldShowRationale()
         {
             // Returns true only when both read and write want a rationale shown.
-            return Permissions.ShouldShowRationale<Permissions.StorageRead>() && Permissions.ShouldShowRationale<Permissions.StorageWrite>();
+            return Xamarin.Essentials.Permissions.ShouldShowRationale<Xamarin.Essentials.Permissions.StorageRead>() && Xamarin.Essentials.Permissions.ShouldShowRationale<Xamarin.Essentials.Permissions.StorageWrite>();
         }
     }
 }
