@@ -4,8 +4,7 @@ namespace Android.Content
 {
 	public abstract partial class BroadcastReceiver
 	{
-		public virtual void OnReceive (Context? context, Intent? intent)
-		{
-		}
+		/// <summary>Called with each broadcast the receiver's intent filter matches.</summary>
+		public abstract void OnReceive (Context? context, Intent? intent);
 	}
 }
