@@ -8,6 +8,7 @@ using MvvmCross.Commands;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
 using TaxiTabletUniversal.Core.Logging;
 
