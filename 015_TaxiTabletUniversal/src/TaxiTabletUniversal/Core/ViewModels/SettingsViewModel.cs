@@ -971,7 +971,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 _MapThemes.Add(new MapTheme((int)UITheme.Day, AppState.Language.Day));
                 _MapThemes.Add(new MapTheme((int)UITheme.Night, AppState.Language.Night));
-                _MapThemes.Add(new MapTheme((int)UITheme.FollowOSDarkMode, AppState.Language.Follow_OS_Dark_Mode));
+                _MapThemes.Add(new MapTheme((int)UITheme.FollowOs, AppState.Language.Follow_OS_Dark_Mode));
                 RaisePropertyChanged(() => MapThemes);
             }
         }
@@ -1110,7 +1110,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
             switch (direction)
             {
-                case TouchScreenSwipeDirection.Up: _VisibleTab = (SettingsTabVisible)mod((int)_VisibleTab + 1); break;
+                case TouchScreenSwipeDirection.Left: _VisibleTab = (SettingsTabVisible)mod((int)_VisibleTab + 1); break;
                 case TouchScreenSwipeDirection.Right: _VisibleTab = (SettingsTabVisible)mod((int)_VisibleTab - 1); break;
                 default: break;
             }
