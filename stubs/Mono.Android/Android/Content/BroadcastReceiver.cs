@@ -24,5 +24,8 @@ namespace Android.Content
 		public BroadcastReceiver ()
 		{
 		}
+
+		/// <summary>Called with each broadcast the receiver's intent filter matches.</summary>
+		public abstract void OnReceive (Context? context, Intent? intent);
 	}
 }
