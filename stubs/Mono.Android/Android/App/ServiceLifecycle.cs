@@ -8,19 +8,9 @@ namespace Android.App
 	/// <summary>A service's lifecycle methods, which whoever starts or binds it calls.</summary>
 	public abstract partial class Service
 	{
-		public virtual void OnCreate ()
-		{
-		}
-
 		public virtual StartCommandResult OnStartCommand (Intent? intent, StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
 
-		public abstract IBinder? OnBind (Intent? intent);
-
 		public virtual void OnTaskRemoved (Intent? rootIntent)
-		{
-		}
-
-		public virtual void OnDestroy ()
 		{
 		}
 
