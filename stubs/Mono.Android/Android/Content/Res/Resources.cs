@@ -27,11 +27,24 @@ namespace Android.Content.Res
 		internal static int? GetIdentifier (Type resourceClass, string kind, string name) =>
 			resourceClass.GetNestedType (kind)?.GetField (name, BindingFlags.Public | BindingFlags.Static)?.GetValue (null) as int?;
 
-		static IEnumerable<Type> ResourceClasses () =>
-			AppDomain.CurrentDomain.GetAssemblies ()
-				.Where (a => !a.IsDynamic)
-				.SelectMany (a => { try { return a.GetTypes (); } catch (ReflectionTypeLoadException e) { return e.Types.OfType<Type> ().ToArray (); } })
-				.Where (t => t.Name == "Resource" && t.GetNestedType ("Layout") != null);
+		static readonly Dictionary<Assembly, Type[]> resourceClasses = new ();
+
+		/// <summary>The Resource classes of the loaded assemblies; an assembly is searched once.</summary>
+		static IEnumerable<Type> ResourceClasses ()
+		{
+			lock (resourceClasses) {
+				foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ().Where (a => !a.IsDynamic && !resourceClasses.ContainsKey (a))) {
+					Type[] types;
+					try {
+						types = assembly.GetTypes ();
+					} catch (ReflectionTypeLoadException e) {
+						types = e.Types.OfType<Type> ().ToArray ();
+					}
+					resourceClasses [assembly] = types.Where (t => t.Name == "Resource" && t.GetNestedType ("Layout") != null).ToArray ();
+				}
+				return resourceClasses.Values.SelectMany (t => t).ToList ();
+			}
+		}
 
 		public class NotFoundException : Android.Util.AndroidException
 		{
