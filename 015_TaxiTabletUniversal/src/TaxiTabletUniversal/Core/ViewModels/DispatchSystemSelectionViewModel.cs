@@ -5,6 +5,7 @@ using MvvmCross.Commands;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels.Elements;
 using TaxiTabletUniversal.Shared;
+using LocationData = TaxiTabletUniversal.Core.State.LocationData;
 
 namespace TaxiTabletUniversal.Core.ViewModels
 {

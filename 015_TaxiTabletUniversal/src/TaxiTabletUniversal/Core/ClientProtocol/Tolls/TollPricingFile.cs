@@ -7,6 +7,7 @@ using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration.Interfaces;
 using TaxiTabletUniversal.Core.ClientProtocol.Tolls.Interfaces;
 using TaxiTabletUniversal.Shared;
+using LocationData = TaxiTabletUniversal.Core.State.LocationData;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls
 {

@@ -11,6 +11,7 @@ using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
 using TaxiTabletUniversal.Core.Logging;
+using ItemisedItem = TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.ItemisedItem;
 
 namespace TaxiTabletUniversal.Core.ViewModels.DALRIVIO;
 

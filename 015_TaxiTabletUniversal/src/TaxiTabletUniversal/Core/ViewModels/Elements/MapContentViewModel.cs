@@ -1,4 +1,5 @@
 using TaxiTabletUniversal.Shared;
+using LocationData = TaxiTabletUniversal.Core.State.LocationData;
 
 namespace TaxiTabletUniversal.Core.ViewModels.Elements
 {
