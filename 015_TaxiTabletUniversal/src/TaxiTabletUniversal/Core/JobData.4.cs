@@ -79,9 +79,9 @@ namespace TaxiTabletUniversal.Core
                 if (JobPacket.IsJobOfferShowDestinationSuburb && JobPacket.JobLocations != null)
                 {
                     var lastDropoff = LastDropoffLocation;
-                    if (lastDropoff is { LocationAddress: not null })
+                    if (lastDropoff is { Address: not null })
                     {
-                        strBuilder.Append("Destination Suburb: ").Append(lastDropoff.LocationAddress.Suburb)
+                        strBuilder.Append("Destination Suburb: ").Append(lastDropoff.Address.Suburb)
                             .Append(Environment.NewLine);
                     }
                 }

@@ -29,4 +29,9 @@ public class LocationEventPassengerProperty : MvxNotifyPropertyChanged
     /// The chosen option's data, null while none is chosen.
     /// </summary>
     public string? Data => CurrentItem?.Data;
+
+    /// <summary>
+    /// The chosen option's name as shown to the driver, null while none is chosen.
+    /// </summary>
+    public string? Value => CurrentItem?.Name;
 }

@@ -168,7 +168,7 @@ namespace TaxiTabletUniversal.Core
 
             LogWarning(ExitReasonEventTypeName, $"Requested last {maxNum} exit reasons", new Dictionary<string, object>()
             {
-                { "Data", string.Join('\n', exitReasons.Select(x => x.Reason)) },
+                { "Data", string.Join('\n', exitReasons.Select(x => x.exitReason)) },
             });
         }
 
@@ -648,7 +648,7 @@ namespace TaxiTabletUniversal.Core
             return Instance._TemporaryRemoteLoggingList.TryGetValue(logName, out DateTime expiredTime) && expiredTime > DateTime.UtcNow;
         }
 
-        public static void LogWebRequest(string uri, long contentLength)
+        public static void LogWebRequest(string uri, long contentLength = 0)
         {
             if (uri == null)
             {// It's possible an error occured before the request could even be created.

@@ -101,7 +101,7 @@ namespace TaxiTabletUniversal.Core
             FriendlyFormatter._formatReplacers[key] = replace;
         }
 
-        public string Format(string format, object arg, IFormatProvider formatProvider)
+        public string Format(string format, object arg, IFormatProvider formatProvider = null)
         {
             // FormatArg returns "" rather than null for unknown keys, so the replacer and fallback
             // branches below are reached only if that changes.

@@ -8,5 +8,8 @@ public enum CoverJobDisplayPriority
     Undefined,
     Standard,
     Urgent,
-    Critical
+    Critical,
+    // The wire's two priority bits by name: bit 0 (value 1) and bit 1 (value 2).
+    ExcludeTones = Standard,
+    ExcludeFilter = Urgent
 }

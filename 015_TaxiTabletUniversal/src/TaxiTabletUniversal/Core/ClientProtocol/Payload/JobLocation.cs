@@ -244,6 +244,11 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
             set => SetContent(ref _name, value, ContentFlagsFields.Name);
         }
 
+        /// <summary>
+        /// Colours the job-leg button as the map marks the leg: pickups green, the rest blue.
+        /// </summary>
+        public System.Drawing.Color ButtonColor => IsPickup ? ViewModels.BaseViewModel.Color_PickUpMarker : ViewModels.BaseViewModel.Color_DropOffMarker;
+
         public string PickupDropoffType
         {
             get => _pickupDropoffType;

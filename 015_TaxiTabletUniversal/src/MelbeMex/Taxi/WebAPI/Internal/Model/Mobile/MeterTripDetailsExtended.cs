@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal;
 using TaxiTabletUniversal.Core;
 
 namespace MelbeMex.Taxi.WebAPI.Internal.Model.Mobile
