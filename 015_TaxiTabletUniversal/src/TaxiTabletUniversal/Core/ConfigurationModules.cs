@@ -89,7 +89,7 @@ public sealed class ConfigurationModules
     /// </summary>
     public void SaveConfigSet(ConfigSet configSet)
     {
-        AppState.Storage.SaveConfigSet(AppState.StorageSecure.DispatchServerUri, AppState.Vehicle.CityId, AppState.Vehicle.PrimaryFleetSequenceNumber, configSet);
+        AppState.Storage.SaveConfigSet(AppState.StorageSecure.DispatchServerUri, AppState.Vehicle.CityId, AppState.Vehicle.PrimaryFleetSequenceNumber, configSet.ModuleType, configSet.VersionNumber, configSet.SourceBytes);
         if (Apply(configSet))
         {
             ConfigSetAdded?.Invoke(this, configSet.ModuleType);

@@ -551,7 +551,7 @@ namespace TaxiTabletUniversal.Core
             && JobStatus != JobStatusType.Recalled
             && JobStatus != JobStatusType.Rejected;
 
-        public string JobStatusText => JobStatus.ToString().CamelStringLookup();
+        public string JobStatusText => Language.CamelStringLookup(JobStatus.ToString());
 
         public Color JobStatusColor
         {

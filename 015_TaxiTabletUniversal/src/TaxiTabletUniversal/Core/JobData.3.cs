@@ -1380,7 +1380,7 @@ namespace TaxiTabletUniversal.Core
                 {
                     // TT-7229 When auto accepting new booking and pickup location has been changed, offer area vector is incorrect. Need to recalc area info.
                     if (FirstPickupLocation is not null && 
-                        AppState.ConfigModules.TryGetAreaVector(FirstPickupLocation.GetLatLon(), out areaVector, recalculateAreaVectorArea: true)) 
+                        AppState.ConfigModules.TryGetAreaVector(FirstPickupLocation.GetLatLon(), out areaVector, excludeAreaOnlyVectors: true)) 
                     {
                         return areaVector!.NumberAndName;
                     }
@@ -1411,7 +1411,7 @@ namespace TaxiTabletUniversal.Core
                     if (!AppState.ConfigModules.TryGetAreaVector(JobPacket.LastDestinationAreaNumber, out AreaVector areaVector))
                     {
                         if (LastDropoffLocation != null &&
-                            AppState.ConfigModules.TryGetAreaVector(LastDropoffLocation.GetLatLon(), out areaVector, recalculateAreaVectorArea: true))
+                            AppState.ConfigModules.TryGetAreaVector(LastDropoffLocation.GetLatLon(), out areaVector, excludeAreaOnlyVectors: true))
                         {
                             return areaVector!.NumberAndName;
                         }
@@ -1439,7 +1439,7 @@ namespace TaxiTabletUniversal.Core
             {
                 // This always recalculates from the meter-on position rather than trusting the
                 // packet's area number.
-                var found = AppState.ConfigModules.TryGetAreaVector(MeterOnLocation.LatLong, out AreaVector areaVector, recalculateAreaVectorArea: true);
+                var found = AppState.ConfigModules.TryGetAreaVector(MeterOnLocation.LatLong, out AreaVector areaVector, excludeAreaOnlyVectors: true);
 
                 return found ? areaVector : null;
             }
@@ -1456,7 +1456,7 @@ namespace TaxiTabletUniversal.Core
 
             get
             {
-                var found = AppState.ConfigModules.TryGetAreaVector(MeterOffLocation.LatLong, out AreaVector areaVector, recalculateAreaVectorArea: true);
+                var found = AppState.ConfigModules.TryGetAreaVector(MeterOffLocation.LatLong, out AreaVector areaVector, excludeAreaOnlyVectors: true);
 
                 return found ? areaVector : null;
             }

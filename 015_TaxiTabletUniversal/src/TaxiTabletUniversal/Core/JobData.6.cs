@@ -151,7 +151,7 @@ namespace TaxiTabletUniversal.Core
             AutomatedLeviesList.Add(levy);
             // Levies are re-summed over the whole list on every add. Example: levies of 150 and
             // 200 cents give 350 cents.
-            AutomatedLevies = Money.DecimalFromCents((decimal)(int)AutomatedLeviesList.Sum(l => l.ExtraPriceCents), AppState.CurrentCulture);
+            AutomatedLevies = Money.DecimalFromCents((decimal)(int)AutomatedLeviesList.Sum(l => l.PriceCents), AppState.CurrentCulture);
         }
 
         /// <summary>

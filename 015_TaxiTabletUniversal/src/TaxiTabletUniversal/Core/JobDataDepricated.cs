@@ -490,7 +490,7 @@ namespace TaxiTabletUniversal.Core
 				AccountCardSwipes?.Clear();
 			}
 
-			if (JobPacket.HasLocationEvents)
+			if (JobPacket.HasLocationEventMessages)
 				PopulateLocationEventMessages(JobPacket.LocationEventsMessageListID);
 
 			// Historic jobs keep the driver fixed price they were saved with. Only an active job

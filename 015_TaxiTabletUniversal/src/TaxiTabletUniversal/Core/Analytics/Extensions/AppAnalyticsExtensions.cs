@@ -756,8 +756,8 @@ public static class AppAnalyticsExtensions
         try
         {
             // No current location or no GPS fix gives an empty GPS section.
-            if (AppState.Location is not {Current: not null} ||
-                AppState.Location.Current.GpsLocation == null)
+            if (AppState.Location is null ||
+                AppState.Location.Current.GpsLocation.Ticks == 0)
             {
                 return new Dictionary<string, object>();
             }

@@ -683,7 +683,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
             }
 
             int flag;
-            BaseCompressionPacket.ReadBigEndianMoreFlag(data, ref byteIndex, out flag);
+            ReadBigEndianMoreFlag(data, ref byteIndex, out flag);
             _fieldFlag = (FieldFlag)flag;
 
             if (HasRoster)
@@ -744,7 +744,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
             if (HasAdvancedRosterInfo)
             {
-                BaseCompressionPacket.ReadBigEndianMoreFlag(data, ref byteIndex, out flag);
+                ReadBigEndianMoreFlag(data, ref byteIndex, out flag);
                 this._AdvancedRosterInfo.RosterFlag = (RosterFlags)flag;
                 this._AdvancedRosterInfo.AreaNumber = PickupAreaNumber;
             }
@@ -760,7 +760,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
             if (HasFieldFlagB)
             {
-                BaseCompressionPacket.ReadBigEndianMoreFlag(data, ref byteIndex, out flag);
+                ReadBigEndianMoreFlag(data, ref byteIndex, out flag);
                 _fieldFlagB = (FieldFlagB)flag;
             }
             else
@@ -768,12 +768,12 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
             if (HasFixedTip)
             {
-                BaseCompressionPacket.Read16BitBigEndianMoreFlag(data, ref byteIndex, out flag);
+                Read16BitBigEndianMoreFlag(data, ref byteIndex, out flag);
                 FixedTipInCents = flag;
             }
             if (HasPercentageTip)
             {
-                BaseCompressionPacket.Read16BitBigEndianMoreFlag(data, ref byteIndex, out flag);
+                Read16BitBigEndianMoreFlag(data, ref byteIndex, out flag);
                 FixedTipIn100OfPercent = flag;
             }
 
@@ -788,16 +788,16 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
                 byte showCoverActionId = 0;
                 byte number = 0;
                 byte nbrOfAreas;
-                BaseCompressionPacket.ReadBigEndian(data, ref byteIndex, out nbrOfAreas);
+                ReadBigEndian(data, ref byteIndex, out nbrOfAreas);
                 for (int i = 0; i < nbrOfAreas; i++)
                 {
-                    BaseCompressionPacket.ReadBigEndian(data, ref byteIndex, out showCoverActionId);
-                    BaseCompressionPacket.ReadBigEndian(data, ref byteIndex, out number);
+                    ReadBigEndian(data, ref byteIndex, out showCoverActionId);
+                    ReadBigEndian(data, ref byteIndex, out number);
                     var action = this.Actions.Where(x => x.Command == ActionType.ShowCoverByAreas && x.Data == showCoverActionId).FirstOrDefault();
                     for (int j = 0; j < number; j++)
                     {
                         short areaNumber;
-                        BaseCompressionPacket.ReadBigEndian(data, ref byteIndex, out areaNumber);
+                        ReadBigEndian(data, ref byteIndex, out areaNumber);
                         if (action != null)
                             action.ShowCoverAreas.Add(areaNumber);
                     }

@@ -1341,7 +1341,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         private JobRulesFields _jobRules = 0;
         private JobFlagsFields _jobFlags = 0;
         private JobFlagsBFields _jobFlagsB = 0;
-        private MIF _pickupMIF = null;
+        private MIF _pickupMIF = default;
 
         private string _accountName = string.Empty;
         private string _accountNumber = string.Empty;
@@ -1373,7 +1373,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         private int _rejectPenaltySeconds = 0;
 
         private string _hiddenStreetNumberForJobOffer = string.Empty;
-        private MIF _lastDestinationMIF = null;
+        private MIF _lastDestinationMIF = default;
         protected short _lastDestinationAreaNumber = 0;
 
         public string KELAExternalBookingReference { get; private set; } = string.Empty;

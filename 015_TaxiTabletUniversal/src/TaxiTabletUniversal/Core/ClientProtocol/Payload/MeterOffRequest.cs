@@ -794,7 +794,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
                     if (MeterOffTimePresent)
                     {
-                        _MeterOffDateTime.CompressWithSeconds(b);
+                        DateTimeEncoder.CompressWithSeconds(_MeterOffDateTime, b);
                     }
 
                     if (MeterTripIDPresent)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using static TaxiTabletUniversal.Core.ClientProtocol.Payload.MessagePacket;
 using TaxiTabletUniversal.Core.ViewModels;
+using LocationData = TaxiTabletUniversal.Core.State.LocationData;
 
 namespace TaxiTabletUniversal.Core.ExternalApi.FlatFileApi
 {

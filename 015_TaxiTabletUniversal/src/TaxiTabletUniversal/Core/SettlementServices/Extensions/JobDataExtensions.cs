@@ -15,6 +15,7 @@ using TaxiTabletUniversal.Core.Devices.DALRIVIO.Services;
 using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Core.SettlementServices.Models;
 using PaymentItem = TaxiTabletUniversal.Core.SettlementServices.Models.PaymentItem;
+using ShiftItem = TaxiTabletUniversal.Core.SettlementServices.Models.ShiftItem;
 
 namespace TaxiTabletUniversal.Core.SettlementServices.Extensions
 {
@@ -105,7 +106,7 @@ namespace TaxiTabletUniversal.Core.SettlementServices.Extensions
                     DriverAppVersion = AppState.NativeSystem.AppVersion,
                     TripType = job.IsStreetHail ? "hailed" : "booking",
                     TotalTripFareCents = job.TotalCents,
-                    TotalTripDistanceMeters = job.JobDistanceMeters,
+                    TotalTripDistanceMeters = (decimal)job.JobDistanceMeters,
                     ItemisedTripAmounts =
                     [
                         new ItemisedItem { Code = "MeteredFare", AmountCents = job.FareCents },
@@ -960,7 +961,7 @@ namespace TaxiTabletUniversal.Core.SettlementServices.Extensions
         /// booking id is sent.
         /// </summary>
         private static string TryGetBookingId(this JobData job) =>
-            job.IsStreetHail && job.JobNumber == job.StreetHailRef
+            job.IsStreetHail && (long)job.JobNumber == job.StreetHailRef
                 ? string.Empty
                 : job.JobNumber.ToString(CultureInfo.InvariantCulture);
 
