@@ -520,9 +520,9 @@ namespace TaxiTabletUniversal.Core
             {
                 string pd = "";
                 // Each call adds only non-zero amounts, in the order discount, fee, tip.
-                pd = AppendNonZeroPaymentToString(pd, AppState.Language.Discount, AuthorizedDiscount);
-                pd = AppendNonZeroPaymentToString(pd, AppState.Language.Fee, CardFee);
-                pd = AppendNonZeroPaymentToString(pd, AppState.Language.Tip_Short, AuthorizedTip);
+                pd = AppendNonZeroPaymentToString(pd, " - ", AppState.Language.Discount, AuthorizedDiscount);
+                pd = AppendNonZeroPaymentToString(pd, " + ", AppState.Language.Fee, CardFee);
+                pd = AppendNonZeroPaymentToString(pd, " + ", AppState.Language.Tip_Short, AuthorizedTip);
                 return pd;
             }
         }

@@ -469,7 +469,7 @@ namespace TaxiTabletUniversal.Core
                         {
                             // Convert.ToUInt16 throws on non-numeric or out-of-range text such as
                             // -1 or 70000. This is caught below and logged.
-                            optionField.TrySelectIndex(Convert.ToUInt16(pocDefault.Value));
+                            optionField.TrySelectIndex(Convert.ToUInt16(pocDefault.Value), true);
                         }
                         catch
                         {

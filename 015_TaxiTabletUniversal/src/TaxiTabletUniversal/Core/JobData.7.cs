@@ -337,7 +337,7 @@ namespace TaxiTabletUniversal.Core
                         // 35 columns are used on phones or when the soft meter is visible, and 50
                         // columns otherwise.
                         var printContentProvider = new PrintContentProvider(
-                                                                    columns: Shared.GlobalState.IsPhone 
+                                                                    charactersPerLine: Shared.GlobalState.IsPhone 
                                                                     ? 35 
                                                                     : AppState.SoftMeter.IsVisible 
                                                                     ? 35 
