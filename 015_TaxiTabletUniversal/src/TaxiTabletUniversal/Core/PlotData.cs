@@ -23,7 +23,10 @@ namespace TaxiTabletUniversal.Core
             WideOnApproach,
             PriorityPlot,
             SoonToClear,
-            UnrestrictiveForwardPlot
+            UnrestrictiveForwardPlot,
+            // Other names callers use for a standard plot.
+            Standard = StandardPlot,
+            Plot = StandardPlot
         }
 
         public PlotTypeEnum PlotType { get; private set; }

@@ -12,6 +12,9 @@ namespace TaxiTabletUniversal.Core
 		StandardPlot,
 		UnrestrictedForwardPlot,
 		SoonToClearPlot,
-		RewardPlot
+		RewardPlot,
+		// No plot privilege at all; NoPlot is the same value.
+		None,
+		NoPlot = None
 	}
 }

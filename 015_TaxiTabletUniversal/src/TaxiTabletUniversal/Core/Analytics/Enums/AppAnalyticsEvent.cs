@@ -94,5 +94,20 @@ public enum AppAnalyticsEvent
     ShiftTotals,
     EndOfShift,
     Application,
-    CitySettings
+    CitySettings,
+
+    // Names the reporters use for the events above; each has its event's number.
+    EnableRoofLight = RoofLightAutoOn,
+    DisableRoofLight = RoofLightAutoOff,
+    // A roof light switched on by hand overrides (disables) the automatic light.
+    DisableAutomaticRoofLight = RoofLightManualOn,
+    EnableAutomaticRoofLight = RoofLightManualOff,
+    HoldOn = OnHoldDuty,
+    HoldOff = ResumeDuty,
+    TimeOffOn = PauseTrip,
+    TimeOffOff = ContinueTrip,
+    AutoTariffEvent = AutoTariff,
+    ManualTariffEvent = ManualTariff,
+    SetSelected = DriverSetFare,
+    SetCleared = ClearSetFare
 }

@@ -190,6 +190,13 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
         public bool HasLocation => (_contentFlags & ContentFlagsFields.Location) != 0;
 
+        public bool HasKELAFieldsPresent => (_contentFlags & ContentFlagsFields.KELATripId) != 0;
+
+        /// <summary>
+        /// Opens the navigation app with this location as the destination.
+        /// </summary>
+        public System.Windows.Input.ICommand NavigateCommand => new MvvmCross.Commands.MvxCommand(() => AppState.NativeSystem.LaunchNavigationApp(GetLatLon()));
+
         public MIF LocationMIF
         {
             get => _locationMIF;
@@ -295,6 +302,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
         public string RequestedArrivalTimeText => HasRequestedArrivalTime ? RequestedArrivalTime_local.ToString("HH:mm") : "";
 
+        public bool ShowJobRequestedArrivalTime => HasRequestedArrivalTime;
+
         public int NumberOfPassengers
         {
             get => _numberOfPassengers;
@@ -323,6 +332,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         public DateTime ArriveTime => LocationState.ArriveTime;
 
         public bool HasArriveTime => LocationState.ArriveTime > DateTime.MinValue;
+
+        public string ArriveTimeText => HasArriveTime ? ArriveTime.ToString("HH:mm") : "";
 
         public bool IsAboutToArrive
         {
