@@ -5,7 +5,7 @@ namespace TaxiTabletUniversal.Core.Devices
 {
     public abstract class BleSerialDevice<TMessage> : SerialDevice<TMessage>
     {
-        protected void SendDataToDevice(byte[] data, WriteType writeType)
+        protected void SendDataToDevice(byte[] data, WriteType writeType = WriteType.NoResponse)
         {
             // When no transport is present, the write is dropped without any error.
             _TxRx?.TxBytes(data, (byte)0, writeType);

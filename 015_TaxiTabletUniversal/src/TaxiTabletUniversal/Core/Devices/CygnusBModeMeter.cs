@@ -84,7 +84,7 @@ namespace TaxiTabletUniversal.Core.Devices
             // This is a single shot after 1000 ms: recurring is false. No code shown in this class
             // restarts the timer.
             _PollTimer = new PCLTimer(PollMeter, 1000);
-            _PollTimer.Start(forceImmediateCallback: false, recurring: false);
+            _PollTimer.Start(startImmediately: false, runOnce: true);
             
             incomingMessage = new List<byte>();
         }

@@ -383,7 +383,7 @@ namespace TaxiTabletUniversal.Core.Devices
                         if ((DateTime.Now - _LastMeterOnEvent).TotalSeconds > _EventResetSeconds)
                         {
                             _LastMeterOnEvent = DateTime.Now;
-                            AppState.Jobs.SetMeterOn(MeterStartType.ExternalMeter, 0, false, null, usePrebook: false, null, null, 0);
+                            AppState.Jobs.SetMeterOn(MeterStartType.ExternalMeter, 0, false, null, useMeterFareForFixedPriceJobs: false, null, null, 0);
                         }
                     }
 

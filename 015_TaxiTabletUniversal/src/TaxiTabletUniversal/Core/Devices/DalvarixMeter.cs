@@ -180,7 +180,7 @@ namespace TaxiTabletUniversal.Core.Devices
 
         protected void JobState_CurrentJobChanged(object? sender, JobState.JobChangeData jobChangeData)
         {
-            if (IsVerified && jobChangeData.ChangeReason != JobState.JobChangeReason.Unknown)
+            if (IsVerified && jobChangeData.ChangeReason != JobState.JobChangeReason.Unspecified)
             {
                 var job = jobChangeData.Job;
                 string logMessage;
@@ -317,7 +317,7 @@ namespace TaxiTabletUniversal.Core.Devices
             }
 
             RequestMeterInitialize();
-            _SendStatusRequestTimer.Start(autoReset: true);
+            _SendStatusRequestTimer.Start(runOnce: false);
         }
 
         protected override bool TryVerifyInboundMessage(
@@ -802,7 +802,7 @@ namespace TaxiTabletUniversal.Core.Devices
                     msg.UtcLastSent = DateTime.UtcNow;
                     msg.NumberOfRetries += 1;
 
-                    _RetryTimer.Start(autoReset: true);
+                    _RetryTimer.Start(runOnce: false);
 
                     this.outstandingMessages[msg.Key] = msg;
                 }

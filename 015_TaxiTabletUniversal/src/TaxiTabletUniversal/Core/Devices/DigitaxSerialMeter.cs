@@ -443,9 +443,9 @@ namespace TaxiTabletUniversal.Core.Devices
             }
 
             Logger.LogInformation(EventName, $"Configured {DeviceName}, {nameof(UseVellazoSpec)}: {UseVellazoSpec}",
-            new
+            new Dictionary<string, object>
             {
-                Data = new
+                ["Data"] = new
                 {
                     UseItemisedExtras = _UseItemisedExtras,
                     UseVellazoSpec,
@@ -462,7 +462,7 @@ namespace TaxiTabletUniversal.Core.Devices
         /// </summary>
         protected void JobState_CurrentJobChanged(object? sender, JobState.JobChangeData jobChangeData)
         {
-            if (IsVerified && jobChangeData.ChangeReason != JobState.JobChangeReason.None)
+            if (IsVerified && jobChangeData.ChangeReason != JobState.JobChangeReason.Unspecified)
             {
                 StringBuilder logMessage = new StringBuilder();
                 if(jobChangeData.Job != null)
@@ -1028,7 +1028,7 @@ namespace TaxiTabletUniversal.Core.Devices
             }
 
             if (sb.Length > 0)
-                Logger.LogInformation(EventName, $"Execute message", new { Data = sb });
+                Logger.LogInformation(EventName, $"Execute message", new Dictionary<string, object> { { "Data", sb } });
 
             return ValueTask.CompletedTask;
         }
@@ -1092,7 +1092,7 @@ namespace TaxiTabletUniversal.Core.Devices
                 if (Logger.IsTemporaryRemoteLoggingEnabled(LogType.MeterDiagnostics))
                     Logger.LogInformation(EventName, $"Meter Rx: Binary = {binary}, Command = {(char)command}{(char)subcommand} : {3}",
                     LogPriority.InformationHigh,
-                    new { Data = BitConverter.ToString(payload).Replace("-", " ") });
+                    new Dictionary<string, object> { { "Data", BitConverter.ToString(payload).Replace("-", " ") } });
 
                 // Commands are expected to be ASCII letters or digits. Other values are only
                 // logged.
@@ -1111,7 +1111,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 var generalInfo = new Digitax.GeneralInfoResponseMessagePayload();
                                 if(generalInfo.Parse(payload, binary))
                                 {
-                                    Logger.LogInformation(EventName, "Received extended meter info", LogPriority.InformationHigh, new { Data = generalInfo });
+                                    Logger.LogInformation(EventName, "Received extended meter info", LogPriority.InformationHigh, new Dictionary<string, object> { { "Data", generalInfo } });
 
                                     _MeterInfo = generalInfo;
                                 }
@@ -1125,7 +1125,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 if (extendedMeterState.Parse(payload, binary))
                                 {
                                     Logger.LogInformation(EventName, $"Received extended meter status: {extendedMeterState.Status}",
-                                        LogPriority.InformationHigh, new { Data = extendedMeterState });
+                                        LogPriority.InformationHigh, new Dictionary<string, object> { { "Data", extendedMeterState } });
 
                                     // A successful status reply slows polling from the 2-second
                                     // connect rate to 5 seconds. Unsent duplicate status requests
@@ -1190,7 +1190,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                             else if (extendedMeterState.Status == Digitax.ExtendedStatusMessagePayload.ExtendedMeterStatus.ForHire ||
                                                 extendedMeterState.Status == Digitax.ExtendedStatusMessagePayload.ExtendedMeterStatus.StoppedPayment)
                                             {
-                                                Logger.LogInformation(EventName, $"AppState.Jobs.TrySetMeterOff()  status: {extendedMeterState.Status}", LogPriority.InformationHigh, new { Data = extendedMeterState });
+                                                Logger.LogInformation(EventName, $"AppState.Jobs.TrySetMeterOff()  status: {extendedMeterState.Status}", LogPriority.InformationHigh, new Dictionary<string, object> { { "Data", extendedMeterState } });
 
                                                 // A zero fare at trip end falls back to the last
                                                 // positive fare seen while hired, because the final
@@ -1204,7 +1204,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                                 // Clears the remembered fare so the next trip cannot
                                                 // reuse it.
                                                 _lastValidMeterFares = new MeterFares();
-                                                AppState.Jobs.TrySetMeterOff(true, fares: fares);
+                                                AppState.Jobs.TrySetMeterOff(true, meterTotals: fares);
                                             }
                                         }
                                     }
@@ -1321,7 +1321,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                                 // trip.
                                                 _ExtrasCents = new int[MAX_EXTRAS];
 
-                                                Logger.LogInformation(EventName, $"AppState.Jobs.SetMeterOn()  status: {extendedMeterState.Status}", LogPriority.InformationHigh, new { Data = extendedMeterState });
+                                                Logger.LogInformation(EventName, $"AppState.Jobs.SetMeterOn()  status: {extendedMeterState.Status}", LogPriority.InformationHigh, new Dictionary<string, object> { { "Data", extendedMeterState } });
                                                 AppState.Jobs.SetMeterOn(MeterStartType.ExternalMeter, 
                                                     extendedMeterState.TariffNumber, 
                                                     true,
@@ -1343,7 +1343,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                                 }
                                                 SendKeyPressCommand(_Key4, "Pressed key4");
                                                 SendKeyPressCommand(_KeyOp, "Pressed OP");
-                                                AppState.Jobs.TrySetMeterOff(true, fares: _lastValidMeterFares);
+                                                AppState.Jobs.TrySetMeterOff(true, meterTotals: _lastValidMeterFares);
                                                 _isStopMeterClicked = false;
                                                 _isMeterStopping = false;
                                             }
@@ -1395,7 +1395,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                             // Hired is still pending.
                                             if (AppState.Jobs.TryGetCurrentJob(out var currentJob2) && currentJob2.IsMeterRunning && !_isSetHiredClicked)
                                             {
-                                                AppState.Jobs.TrySetMeterOff(true, fares: _lastValidMeterFares);
+                                                AppState.Jobs.TrySetMeterOff(true, meterTotals: _lastValidMeterFares);
                                             }
 
                                             if (IsTripCancelled)
@@ -1522,7 +1522,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 if(tripDetails.Parse(payload, binary))
                                 {
                                     Logger.LogInformation(EventName, $"Received extended trip details for trip {tripDetails.TripNumber}, shift {tripDetails.ShiftNumber}, driver {tripDetails.DriverNumber}", LogPriority.InformationHigh,
-                                        new { Data = tripDetails });
+                                        new Dictionary<string, object> { { "Data", tripDetails } });
 
                                     // Trip details are attached only to the last picked-up job,
                                     // and only once. A later reply is ignored after
@@ -1593,7 +1593,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 if(fullShiftDetailsMessagePayload.Parse(payload, binary))
                                 {
                                     Logger.LogInformation(EventName, $"Received full shift details for shift {fullShiftDetailsMessagePayload.ShiftNumber}: Car #: {fullShiftDetailsMessagePayload.CarNumber}, Driver #: {fullShiftDetailsMessagePayload.DriverNumber}, Shift Start (UTC): {fullShiftDetailsMessagePayload.ShiftStartTime_UTC}, Shift End (UTC): {fullShiftDetailsMessagePayload.ShiftEndTime_UTC}",
-                                        LogPriority.InformationHigh, new { Data = fullShiftDetailsMessagePayload });
+                                        LogPriority.InformationHigh, new Dictionary<string, object> { { "Data", fullShiftDetailsMessagePayload } });
 
                                     ShiftDataExtended sd = new ShiftDataExtended()
                                     {
@@ -1695,7 +1695,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                     };
 
                                     Logger.LogInformation(EventName, "Received full shift info", LogPriority.InformationHigh,
-                                        new { Data = diagInfo });
+                                        new Dictionary<string, object> { { "Data", diagInfo } });
 
                                     AppState.Vehicle.AddMeterDiagnosticInfoAsync(diagInfo).DoNotAwait();
                                 }
@@ -1756,7 +1756,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 if(lastClosedShift.Parse(payload, binary))
                                 {
                                     Logger.LogInformation(EventName, $"Received last closed shift details for shift {lastClosedShift.ShiftNumber}", LogPriority.InformationHigh,
-                                        new { Data = lastClosedShift });
+                                        new Dictionary<string, object> { { "Data", lastClosedShift } });
 
                                     ShiftDataExtended sd = new ShiftDataExtended()
                                     {
@@ -1811,7 +1811,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 if(openShiftInfoMessage.Parse(payload, binary))
                                 {
                                     Logger.LogInformation(EventName, $"Received open shift info", LogPriority.InformationHigh,
-                                        new { Data = openShiftInfoMessage });
+                                        new Dictionary<string, object> { { "Data", openShiftInfoMessage } });
 
                                     // An open shift reply answers any pending shift open, close
                                     // and info requests, so unsent ones are dropped.
@@ -2521,7 +2521,7 @@ namespace TaxiTabletUniversal.Core.Devices
 
         private void SendTransferDataRequest(byte[] data)
         {
-            Logger.LogInformation(EventName, $"SendTransferDataRequest", LogPriority.InformationHigh, new { Data = BitConverter.ToString(data).Replace("-", " ") });
+            Logger.LogInformation(EventName, $"SendTransferDataRequest", LogPriority.InformationHigh, new Dictionary<string, object> { { "Data", BitConverter.ToString(data).Replace("-", " ") } });
 
             byte sequenceNumber;
             SendMessageToDeviceViaQueueHighPriority(

@@ -482,7 +482,7 @@ namespace TaxiTabletUniversal.Core.Devices
             else
             {
                 Logger.LogWarning(
-                    nameof(IODevices),
+                    nameof(AppState.Devices.IODevices),
                     "BluetoothZ064ConnectActionAsync: Z064 is NULL!");
             }
         }
@@ -809,7 +809,7 @@ namespace TaxiTabletUniversal.Core.Devices
             // identifier. This is not treated as a manual action.
             if (usbIdentifier == _UsbIdentifier && _UsbManager is not null)
             {
-                _ = _UsbManager.TryInitiateConnection(_UsbIdentifier);
+                _ = _UsbManager.TryInitiateConnection(_UsbIdentifier, isManualAction: false);
             }
         }
 
@@ -817,7 +817,7 @@ namespace TaxiTabletUniversal.Core.Devices
         {
             if (usbIdentifier == _UsbIdentifier && _UsbManager is not null)
             {
-                _UsbManager.Disconnect();
+                _UsbManager.Disconnect(isManualAction: false);
 
                 _ = CheckConnectionStatusAsync();
             }
@@ -829,7 +829,7 @@ namespace TaxiTabletUniversal.Core.Devices
             // connection.
             if (networkAddressData == _NetworkAddressData && _NetworkConnectionManager is not null)
             {
-                _ = _NetworkConnectionManager.TryInitiateConnection(_NetworkAddressData, TransportLayerProtocolType.NetworkPeerToPeer);
+                _ = _NetworkConnectionManager.TryInitiateConnection(_NetworkAddressData, TransportLayerProtocolType.NetworkPeerToPeer, isManualAction: false);
             }
         }
 
@@ -926,7 +926,7 @@ namespace TaxiTabletUniversal.Core.Devices
                         AppState.Messages.DisplayImmediateNotification(
                             string.Format(AppState.Language.Unable_to_connect, DeviceName),
                             errorMessage,
-                            msTimeout: -1,
+                            autoDismissSeconds: -1,
                             PriorityMessageType.None);
                     }
                 }

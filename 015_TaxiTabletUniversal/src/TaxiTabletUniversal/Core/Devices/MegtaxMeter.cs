@@ -200,7 +200,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 lastJobSent = jobData;
                                 var send = SendDataToDeviceSafely(BuildCompleteMessage(MegTaxMessageType.MeterAction, GetStringBytes(meterJobString)));
                                 var data = jobData.IsStreetHail ? "Ridepay Streethail" : "Booked";
-                                Logger.LogInformation(nameof(MegtaxMeter), $"Sent job details for job #{jobData.JobNumber}", jsonableData: new { Data = $"{data}\nJob #{jobData.JobNumber}\nJobActionString: {meterJobString}\nResult: {send}" });
+                                Logger.LogInformation(nameof(MegtaxMeter), $"Sent job details for job #{jobData.JobNumber}", new Dictionary<string, object> { { "Data", $"{data}\nJob #{jobData.JobNumber}\nJobActionString: {meterJobString}\nResult: {send}" } });
                             }
                         }
                     }

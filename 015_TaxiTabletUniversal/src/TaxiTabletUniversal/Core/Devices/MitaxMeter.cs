@@ -719,7 +719,7 @@ public class MitaxMeter : BasicSerialDevice<string>, IMeter
 
                                         //update meter fares into job and start meter
                                         if (messageResponse.HasMeterFareInfo)
-                                            AppState.Jobs.SetMeterOn(MeterStartType.ExternalMeter, messageResponse.TariffNumber, true, meterFare: new MeterFares
+                                            AppState.Jobs.SetMeterOn(MeterStartType.ExternalMeter, messageResponse.TariffNumber, true, meterFares: new MeterFares
                                             {
                                                 TotalDistanceMeters = messageResponse.MeterFareInfo.DistanceMeters,
                                                 FlagFallCents = messageResponse.MeterFareInfo.FlagfallCents,

@@ -1666,7 +1666,7 @@ namespace TaxiTabletUniversal.Core.Devices
                             // Dissalow to add account to job when current job cannot have accounts added, such as surcharge or in a trip pack.
                             AppState.Devices.RaiseCardReaderStatusChanged("", 0, 0);
                             AppState.Messages.DisplayImmediateNotification(AppState.Language.Error, AppState.Language.Cannot_add_account_card_payment,
-                                                                           messageDisplaySeconds: -1,
+                                                                           autoDismissSeconds: -1,
                                                                            PriorityMessageType.Cross);
                             return;
                         }
@@ -1682,7 +1682,7 @@ namespace TaxiTabletUniversal.Core.Devices
                             {
                                 Logger.LogError(LogType.Error.ToString(), "Failed to parse expiry date text provided by Verifone terminal: " + expirationDate);
                                 AppState.Messages.DisplayImmediateNotification(AppState.Language.Error, string.Format(AppState.Language.Invalid_expiration_date, expirationDate),
-                                                                               messageDisplaySeconds: -1,
+                                                                               autoDismissSeconds: -1,
                                                                                PriorityMessageType.Cross);
                                 return;
                             }
@@ -1691,7 +1691,7 @@ namespace TaxiTabletUniversal.Core.Devices
                             if (expirationDateTime < DateTime.Now.AddMonths(-1))
                             {
                                 AppState.Messages.DisplayImmediateNotification(AppState.Language.Rejected, string.Format(AppState.Language.Card_Is_Expired, expirationDateTime.ToString("MM/yyyy")),
-                                                                               messageDisplaySeconds: -1,
+                                                                               autoDismissSeconds: -1,
                                                                                PriorityMessageType.Cross);
                                 return;
                             }

@@ -26,7 +26,7 @@ public class VirtualTextPrinter : IODevice, IPrinter
 
     private int _PrinterCharactersPerLine = 32;
 
-    public VirtualTextPrinter(int charactersPerLine) : base(isDeviceEncrypted: false)
+    public VirtualTextPrinter(int charactersPerLine) : base(useZ064: false)
     {
         _PrinterCharactersPerLine = charactersPerLine;
         // The helper is built with the line width, so it must be rebuilt whenever that width
@@ -149,6 +149,6 @@ public class VirtualTextPrinter : IODevice, IPrinter
             allStr.AppendLine(str.Substring(i * PrinterCharactersPerLine, Math.Min(PrinterCharactersPerLine, str.Length - (i * PrinterCharactersPerLine))));
         }
 
-        AppState.Messages.DisplayImmediateNotification(message: allStr.ToString());
+        AppState.Messages.DisplayImmediateNotification(string.Empty, messageText: allStr.ToString());
     }
 }

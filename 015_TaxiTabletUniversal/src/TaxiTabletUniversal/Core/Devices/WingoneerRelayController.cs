@@ -22,7 +22,7 @@ namespace TaxiTabletUniversal.Core.Devices
         private readonly byte[] _MeterOnMessage = new byte[] { 0xA0, 0x01, 0x01, 0xA2 };
         private readonly byte[] _MeterOffMessage = new byte[] { 0xA0, 0x01, 0x00, 0xA1 };
 
-        public WingoneerRelayController() : base(isDeviceEncrypted: false)
+        public WingoneerRelayController() : base(useZ064: false)
         {
             // Subscribed for the whole life of the instance; it is never unsubscribed here.
             AppState.Jobs.CurrentJobChanged += JobState_CurrentJobChanged;

@@ -454,7 +454,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
             if (seconds != 0)
             {
                 _timer.Stop();
-                _timer.Period_s = interval;
+                _timer.Period = TimeSpan.FromSeconds(interval);
             }
 
             if (_timer.IsRunning)
