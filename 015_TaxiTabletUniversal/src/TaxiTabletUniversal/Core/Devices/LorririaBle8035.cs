@@ -346,7 +346,7 @@ public class LorririaBLE8035 : IODevice, IRoofLightControl
         if (_IsMeterHighSet == true)
         {
             //left jack connected ( and -10V) => Meter On
-            _ = AppState.Jobs.SetMeterOn(MeterStartType.ExternalMeter);
+            AppState.Jobs.SetMeterOn(MeterStartType.ExternalMeter);
         }
         else
         {

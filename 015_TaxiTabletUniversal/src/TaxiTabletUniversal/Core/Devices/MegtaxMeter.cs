@@ -248,7 +248,7 @@ namespace TaxiTabletUniversal.Core.Devices
             // A lone ACK or NAK goes straight to the port, bypassing the queue and the lock. It is
             // never held behind an unacknowledged frame, and it is never retried or itself waits
             // for an ACK.
-            if (data.Length == 1 && (data[0] == Constants.Acknowledge || data[0] == Constants.NotAcknowledge))
+            if (data.Length == 1 && (data[0] == MegTaxConstants.ACK || data[0] == MegTaxConstants.NACK))
             {
                 SendDataToDevice(data);
                 success = true;
@@ -464,7 +464,7 @@ namespace TaxiTabletUniversal.Core.Devices
 
                     // Any ACK byte anywhere in the received chunk clears the outstanding frame. An
                     // ACK split across, or mixed into, a data packet still counts.
-                    if (data != null && data.Contains(Constants.Acknowledge) && HasOutstandingMessages)
+                    if (data != null && data.Contains(MegTaxConstants.ACK) && HasOutstandingMessages)
                     {
                         currentOutstandingMessage = null;
                         lastSendMessage = DateTime.MaxValue;
@@ -1063,12 +1063,12 @@ namespace TaxiTabletUniversal.Core.Devices
 
         private void SendAcknowledgement()
         {
-            SendDataToDeviceSafely(new byte[] { Constants.Acknowledge });
+            SendDataToDeviceSafely(new byte[] { MegTaxConstants.ACK });
         }
 
         private void SendNAck()
         {
-            SendDataToDeviceSafely(new byte[] { Constants.NotAcknowledge });
+            SendDataToDeviceSafely(new byte[] { MegTaxConstants.NACK });
         }
 
         public void GetMeterState()
@@ -1096,7 +1096,7 @@ namespace TaxiTabletUniversal.Core.Devices
         private byte[] GetMessageHeader(MegTaxMessageType messageCode)
         {
             //STX (2), SEQ, LENGTH (bytes 3-4), CMD_REF (5-6)
-            byte[] headerBytes = new byte[] { Constants.StartOfText, (byte)sequenceNumber, 0, 8, 0, 0 };
+            byte[] headerBytes = new byte[] { MegTaxConstants.SOMCOMMAND, (byte)sequenceNumber, 0, 8, 0, 0 };
 
             switch (messageCode)
             {
@@ -1249,7 +1249,7 @@ namespace TaxiTabletUniversal.Core.Devices
             command = MegTaxMessageType.NotSet;
 #nullable disable
 
-            int startIndexPos = Array.IndexOf(buffer, Constants.StartOfText, startIndex);
+            int startIndexPos = Array.IndexOf(buffer, MegTaxConstants.SOMCOMMAND, startIndex);
             if (startIndexPos > -1)
             {
                 // Length is read from the two bytes after STX and SEQ and added together rather

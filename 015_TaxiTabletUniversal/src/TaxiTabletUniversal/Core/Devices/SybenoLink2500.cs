@@ -232,7 +232,7 @@ public class SybenoLink2500 : Device, ISemiIntegratedPaymentTerminal, IPaymentDe
 
         // Only the payment due in cents is sent to the terminal; the pending tip is not part of
         // the purchase amount.
-        PaymentDetails paymentDetails = new()
+        Plugins.PaymentDetails paymentDetails = new()
         {
             OperID = _defaultOperID,
             TotalFare = Money.DecimalToCents(paymentData.TotalPaymentDue, AppState.CurrentCulture)

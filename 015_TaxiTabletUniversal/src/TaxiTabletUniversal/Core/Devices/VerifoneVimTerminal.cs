@@ -31,6 +31,7 @@ using Verifone.Vim.Api.Listeners;
 using Verifone.Vim.Api.Parameters;
 using Verifone.Vim.Api.Results;
 using Verifone.Vim.Api.TerminalInformation;
+using TransactionType = Verifone.Vim.Api.Common.TransactionType;
 
 
 namespace TaxiTabletUniversal.Core.Devices

@@ -26,10 +26,10 @@ using System.Runtime.CompilerServices;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums;
 using System.Linq;
 using MessageType = TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums.MessageType;
-using PaymentResult = QuasaTo.Framework.Enums.PaymentResult;
 using PaymentStatus = QuasaTo.Framework.Enums.PaymentStatus;
 
 namespace TaxiTabletUniversal.Core.Devices.DALRIVIO;
+using PaymentResult = QuasaTo.Framework.Enums.PaymentResult;
 public class ShadowMeter : IODevice, IPrinter
 {
     public ShadowMeter() : base(false)
