@@ -16,6 +16,7 @@ using TaxiTabletUniversal.Plugins;
 
 namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
 {
+    using JsonSerializer = System.Text.Json.JsonSerializer;
     /// <summary>
     /// The LORRIRIA job bridge device for integration with LORRIRIA job booking API.
     /// </summary>
@@ -352,7 +353,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
             {
                 // Only bearer-token auth needs a login. Every other auth type reports success, so
                 // callers go on to request the job.
-                if (_authType != JobBridgeAuth.BearerToken)
+                if (_authType != JobBridgeAuth.Token)
                 {
                     return true;
                 }
@@ -457,7 +458,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
 
                 using (HttpClient httpClient = new HttpClient())
                 {
-                    if (_authType == JobBridgeAuth.BearerToken)
+                    if (_authType == JobBridgeAuth.Token)
                     {
                         var authToken = AppState.Storage.RetrieveJobBridgeAuthResponse();
                         // A new token is requested only when the stored one is missing, expired or

@@ -14,6 +14,7 @@ using SamsungKnoxMessageType = TaxiTabletUniversal.Message.Enums.SamsungKnox;
 
 namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
 {
+    using JsonSerializer = System.Text.Json.JsonSerializer;
     public class SamsungKnox : Device, IDisposable
     {
         private const string EventName = "SamsungKnox";

@@ -1,6 +1,7 @@
 using QuasaTo.Framework.Enums;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Models.Entities;
 namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Models;
+using PaymentResult = QuasaTo.Framework.Enums.PaymentResult;
 
 /// <summary>
 /// A payment's progress for the passenger display: three text lines with its status and result.
