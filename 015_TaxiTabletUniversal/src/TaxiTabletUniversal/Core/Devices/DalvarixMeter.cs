@@ -165,7 +165,7 @@ namespace TaxiTabletUniversal.Core.Devices
             {
                 if (AppState.Vehicle.IsDriverFixedPricePending)
                 {
-                    int price = TaxiTabletUniversal.Shared.Money.DecimalToCents(AppState.Vehicle.PendingDriverFixedPrice, AppState.CurrentCulture);
+                    int price = TaxiTabletUniversal.Money.DecimalToCents(AppState.Vehicle.PendingDriverFixedPrice, AppState.CurrentCulture);
                     this.SetFixedPrice(price);
                 }
                 else

@@ -275,7 +275,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
 
             // A street hail whose job number equals its street hail reference gets no booking id;
             // every other job uses its job number.
-            return !job.IsStreetHail || job.JobNumber != job.StreetHailRef 
+            return !job.IsStreetHail || (long)job.JobNumber != job.StreetHailRef 
                 ? job.JobNumber.ToString(CultureInfo.InvariantCulture)
                 : string.Empty;
         }

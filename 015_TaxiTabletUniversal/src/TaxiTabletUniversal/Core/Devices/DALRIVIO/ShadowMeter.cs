@@ -1456,7 +1456,7 @@ public class ShadowMeter : IODevice, IPrinter
             {
                 JobNumber = job.JobNumber,
                 TransactionId = response?.SaleData?.SaleTransactionID?.TransactionID?.Trim(),
-                TransactedCardAmount = paymentResult.AmountsResp?.AuthorizedAmount == null ? 0 : Money.DecimalFromCents(paymentResult.AmountsResp.AuthorizedAmount.Value),
+                TransactedCardAmount = paymentResult.AmountsResp?.AuthorizedAmount == null ? 0 : Money.DecimalFromCents(paymentResult.AmountsResp.AuthorizedAmount.Value, AppState.CurrentCulture),
                 IsAuthorized = true,
                 MID = paymentResult.PaymentAcquirerData?.MerchantID ?? string.Empty,
                 TID = paymentResult.PaymentAcquirerData?.AcquirerPOIID ?? string.Empty,
@@ -1476,8 +1476,8 @@ public class ShadowMeter : IODevice, IPrinter
                 TerminalPaymentBrandLabel = paymentResult?.PaymentInstrumentData?.CardData?.PaymentBrandLabel
             };
             apiTxnDetails.AuthorizationResult = buTxnDetails;
-            apiTxnDetails.CardFee = paymentResult?.AmountsResp?.SurchargeAmount == null ? 0 : Money.DecimalFromCents(paymentResult.AmountsResp.SurchargeAmount.Value);
-            apiTxnDetails.ReportedTip = paymentResult?.AmountsResp?.TipAmount == null ? 0 : Money.DecimalFromCents(paymentResult.AmountsResp.TipAmount.Value);
+            apiTxnDetails.CardFee = paymentResult?.AmountsResp?.SurchargeAmount == null ? 0 : Money.DecimalFromCents(paymentResult.AmountsResp.SurchargeAmount.Value, AppState.CurrentCulture);
+            apiTxnDetails.ReportedTip = paymentResult?.AmountsResp?.TipAmount == null ? 0 : Money.DecimalFromCents(paymentResult.AmountsResp.TipAmount.Value, AppState.CurrentCulture);
             apiTxnDetails.PaymentMethod = CreditCardPaymentDetails.PaymentMethodType.Unknown;
             apiTxnDetails.IsRideCard = false;
             apiTxnDetails.PaymentTransactionNumber = existingManualRecord.PaymentTransactionNumber;
