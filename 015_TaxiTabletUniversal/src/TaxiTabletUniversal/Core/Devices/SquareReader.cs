@@ -195,7 +195,7 @@ namespace TaxiTabletUniversal.Core.Devices
 
                         // The payment is stored on the job without sending it now even when
                         // connected; sentMsg holds the reason shown on failure.
-                        if (!AppState.Jobs.TrySetApprovedCreditCardOnJob(paymentDetails, out var sentMsg, shouldSendIfConnected: false))
+                        if (!AppState.Jobs.TrySetApprovedCreditCardOnJob(paymentDetails, out var sentMsg))
                         {
                             AppState.Messages.DisplayImmediateNotification(AppState.Language.Error_Applying_Card_Payment, sentMsg);
                         }
