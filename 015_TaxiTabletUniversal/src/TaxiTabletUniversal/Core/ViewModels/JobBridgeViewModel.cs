@@ -294,7 +294,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     return;
                 }
 
-                var result = await device.RequestJobAsync(JobPin);
+                (bool success, string errorMessage, string[] missingData) result = await device.RequestJobAsync(JobPin);
                 if (!result.success)
                 {
                     var builder = new StringBuilder();
