@@ -11,6 +11,7 @@ using TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces;
 using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Core.Sybeno;
 using TaxiTabletUniversal.Plugins;
+using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.State;
 

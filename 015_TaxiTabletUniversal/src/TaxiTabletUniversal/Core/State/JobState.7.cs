@@ -30,7 +30,7 @@ namespace TaxiTabletUniversal.Core.State
                 .ToArray();
         }
 
-        private void CheckPendingBaseNotifications(bool resetNotificationExpiry)
+        private void CheckPendingBaseNotifications(bool resetNotificationExpiry = true)
         {
             if (resetNotificationExpiry)
             {

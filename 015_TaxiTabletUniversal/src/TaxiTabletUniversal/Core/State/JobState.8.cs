@@ -117,7 +117,8 @@ namespace TaxiTabletUniversal.Core.State
             Reject_Manual,
             Reject_TimeExpiry,
             Reject_ByMeterOn,
-            Reject_ByAppShutdown
+            Reject_ByAppShutdown,
+            Accept_Keyboard = Accept_Manual
         }
 
         public enum JobChangeReason

@@ -89,33 +89,33 @@ public sealed class LocalStorageSecure
     /// </summary>
     private bool TryGetSecureStorageValue(string key, out bool result)
     {
-        if (TryGetSecureStorageValue(key, out var s) && bool.TryParse(s, out result)) return true;
+        if (TryGetSecureStorageValue(key, out string s) && bool.TryParse(s, out result)) return true;
         result = false;
         return false;
     }
 
     private bool TryGetSecureStorageValue(string key, out ushort result)
     {
-        if (TryGetSecureStorageValue(key, out var s) && ushort.TryParse(s, out result)) return true;
+        if (TryGetSecureStorageValue(key, out string s) && ushort.TryParse(s, out result)) return true;
         result = 0;
         return false;
     }
 
     private bool TryGetSecureStorageValue(string key, out uint result)
     {
-        if (TryGetSecureStorageValue(key, out var s) && uint.TryParse(s, out result)) return true;
+        if (TryGetSecureStorageValue(key, out string s) && uint.TryParse(s, out result)) return true;
         result = 0;
         return false;
     }
     private bool TryGetSecureStorageValue(string key, out int result)
     {
-        if (TryGetSecureStorageValue(key, out var s) && int.TryParse(s, out result)) return true;
+        if (TryGetSecureStorageValue(key, out string s) && int.TryParse(s, out result)) return true;
         result = 0;
         return false;
     }
     private bool TryGetSecureStorageValue(string key, out float result)
     {
-        if (TryGetSecureStorageValue(key, out var s) && float.TryParse(s, out result)) return true;
+        if (TryGetSecureStorageValue(key, out string s) && float.TryParse(s, out result)) return true;
         result = 0;
         return false;
     }
@@ -124,7 +124,7 @@ public sealed class LocalStorageSecure
     {
         get
         {
-            if (_DispatchServerUri == null && TryGetSecureStorageValue(DISPATCH_SERVER_URI_KEY, out var result)) _DispatchServerUri = result;
+            if (_DispatchServerUri == null && TryGetSecureStorageValue(DISPATCH_SERVER_URI_KEY, out string result)) _DispatchServerUri = result;
             return _DispatchServerUri ?? "";
         }
         set
@@ -181,7 +181,7 @@ public sealed class LocalStorageSecure
     {
         // The empty string caches a miss, so storage is read for the device id at most once per
         // process, even when the key is absent.
-        _LegacyDeviceId ??= TryGetSecureStorageValue(DEVICE_ID_KEY, out var result) ? result : "";
+        _LegacyDeviceId ??= TryGetSecureStorageValue(DEVICE_ID_KEY, out string result) ? result : "";
         legacyDeviceId = _LegacyDeviceId;
         return !string.IsNullOrWhiteSpace(legacyDeviceId);
     }
@@ -340,7 +340,7 @@ public sealed class LocalStorageSecure
             // A missing key or JSON that won't deserialize yields an empty set. That empty set is
             // cached and is not written back to storage.
             return _ExcludedPermissions ??= 
-                TryGetSecureStorageValue(EXCLUDED_PERMISSIONS_KEY, out var json)
+                TryGetSecureStorageValue(EXCLUDED_PERMISSIONS_KEY, out string json)
                 && JsonSerializer.TryDeserialize<HashSet<PermissionType>>(json, out var set, out var _)
                 ? set 
                 : [];

@@ -42,6 +42,7 @@ namespace TaxiTabletUniversal.Core.State
 
         public int TariffNumber { get; private set; }
         public string TariffNumberText { get { return TariffNumber.ToString("D2"); } }
+        public bool IsTariffNumberPresent => TariffNumber > 0;
 
         public string Description { get; private set; }
 
@@ -90,6 +91,9 @@ namespace TaxiTabletUniversal.Core.State
             int byteIndex = 0;
             this.Parse(payload, ref byteIndex);
         }
+
+        /// <summary>The fixed block alone; the extended block is read separately.</summary>
+        public void ParseStandardConfiguration(byte[] bytes, ref int byteIndex) => Parse(bytes, ref byteIndex);
 
         public void Parse(byte[] bytes, ref int byteIndex, int tariffSize = 0)
         {

@@ -42,6 +42,7 @@ namespace TaxiTabletUniversal.Core.State
 
         private readonly PCLTimer _AskDriverToReplotTimer;
         private readonly PCLTimer _AutoDeplotExpiryTimer;
+        public AutoDeplotState AutoDeplotState { get; set; }
         private readonly PCLTimer _DriverConfirmPlotTimer;
         private readonly PCLTimer _DriverFixedPriceTimer;
         private readonly PCLTimer _ExectuteAppUpdateTimer;

@@ -761,6 +761,7 @@ namespace TaxiTabletUniversal.Core.State
                 SelectedAreaChanged?.Invoke(this, value);
             }
         }
+        private DateTime _PenaltyExpiry_Utc;
         public DateTime PenaltyExpiry_Utc
         {
             get

@@ -32,6 +32,7 @@ namespace TaxiTabletUniversal.Core.State
             LoggedOff,
             AwaitingLogonConfirm,
             LogonApproved,
+            AwaitingCredentialsCheck = AwaitingLogonConfirm,
         }
 
         public enum WorkResetType
@@ -68,7 +69,10 @@ namespace TaxiTabletUniversal.Core.State
             RecoveredWithCacheLogonResponse,
             RecoveredWithLogonSessionExpiry,
             ReauthenticationWithLogOff,
-            ReauthenticationWithoutLogOff
+            ReauthenticationWithoutLogOff,
+            NotValidWithoutConnection,
+            ValidWithoutConnection,
+            InvalidDetails
         }
 
         #endregion
