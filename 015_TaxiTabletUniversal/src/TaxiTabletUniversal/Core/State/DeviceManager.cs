@@ -311,6 +311,8 @@ public class DeviceManager
         ConnectedPrinters.FirstOrDefault()?.PrintShiftReport(endOfShiftReportType, shift);
     }
 
+    public void PrintShiftReport(LogonEndOfShiftReportType? endOfShiftReportType, ShiftDataExtended shiftData) => ConnectedPrinters.FirstOrDefault()?.PrintShiftReport(endOfShiftReportType, shiftData);
+
     /// <summary>
     /// Prints the end-of-shift report, then carries on (the log off) once the printer has it.
     /// </summary>

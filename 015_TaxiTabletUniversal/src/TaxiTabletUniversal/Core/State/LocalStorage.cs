@@ -183,7 +183,7 @@ public sealed class LocalStorage
 
     public DispatchStatus LastSessionDispatchStatus { get; private set; }
     public string? LastSessionCrashLog { get; private set; }
-    public SoftMeterStateObject LastSoftMeterState { get; private set; }
+    public Core.SoftMeterStateObject LastSoftMeterState { get; private set; }
 
     public string EncryptedMobileSessionToken
     {
@@ -1577,13 +1577,13 @@ public sealed class LocalStorage
     {
         SaveBinaryData(_FileName_LastDispatchStatus, dispatchStatus);
     }
-    private SoftMeterStateObject RetrieveSoftMeterState()
+    private Core.SoftMeterStateObject RetrieveSoftMeterState()
     {
-        RetrieveBinaryData(_FileName_SoftMeterState, out SoftMeterStateObject result);
+        RetrieveBinaryData(_FileName_SoftMeterState, out Core.SoftMeterStateObject result);
         return result;
     }
 
-    public void SaveSoftMeterState(SoftMeterStateObject softMeterState)
+    public void SaveSoftMeterState(Core.SoftMeterStateObject softMeterState)
     {
         SaveBinaryData(_FileName_SoftMeterState, softMeterState);
     }

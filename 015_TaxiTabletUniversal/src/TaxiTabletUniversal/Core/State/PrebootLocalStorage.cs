@@ -513,7 +513,7 @@ namespace TaxiTabletUniversal.Core.State
             }
         }
 
-        public SoftMeterStateObject SoftMeterState { get; set; }
+        public Core.SoftMeterStateObject SoftMeterState { get; set; }
 
         public AutoDeplotState AutoDeplotState { get; set; }
 

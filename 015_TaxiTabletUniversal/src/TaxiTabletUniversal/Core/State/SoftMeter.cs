@@ -661,7 +661,7 @@ namespace TaxiTabletUniversal.Core.State
         /// line between the saved and current fixes, and only when both are accurate. Otherwise
         /// only the time is added.
         /// </summary>
-        private async Task CheckMeterCompensationWhileShutDownAsync(JobData jobData, SoftMeterStateObject lastSoftMeterState)
+        private async Task CheckMeterCompensationWhileShutDownAsync(JobData jobData, Core.SoftMeterStateObject lastSoftMeterState)
         {
             // Find time app has been inactive and compute fare difference if there was a time lost.
             double lostTime_s = TimeSpan.FromTicks(DateTime.UtcNow.Ticks - lastSoftMeterState.SystemTime_UTC.Ticks).TotalSeconds;
@@ -1096,7 +1096,7 @@ namespace TaxiTabletUniversal.Core.State
                     // announce the determined start of fare method (set vs driver or tariff vs customer)
                     if (AppState.Vehicle.EnableMeterAnnouncements)
                     {
-                        var message = (currentJob.IsDriverSetFare) ? AppState.Jobs.ProcessMeterAnnouncement(AppState.ConfigModules.VehicleSettings.AudioSettings.StartOfFixedPriceFareAnnouncementText, currentJob, null) : AppState.Jobs.ProcessMeterAnnouncement(AppState.ConfigModules.VehicleSettings.AudioSettings.StartOfMeteredFareAnnouncementText, currentJob);
+                        var message = (currentJob.IsDriverSetFare) ? AppState.Jobs.ProcessMeterAnnouncement(AppState.ConfigModules.VehicleSettings.AudioSettings.StartOfFixedPriceFareAnnouncementText, currentJob, null) : AppState.Jobs.ProcessMeterAnnouncement(AppState.ConfigModules.VehicleSettings.AudioSettings.StartOfMeteredFareAnnouncementText, currentJob, null);
                         AppState.Devices.SpeakText(message);
                     }
 
@@ -1147,12 +1147,12 @@ namespace TaxiTabletUniversal.Core.State
                 // The saved state holds the fare component stack, set fare, special extras and a
                 // UTC timestamp with GPS location. RestorMeterOn rebuilds from these, and
                 // CheckMeterCompensationWhileShutDownAsync measures downtime from the timestamp.
-                AppState.Storage.SaveSoftMeterState(new SoftMeterStateObject(DateTime.UtcNow, AppState.Location.Current.GpsLocation, AppState.Jobs.CurrentJobNumber, _FareComponents, _SelectedSetFare, SpecialExtrasList, HideSoftmeterFareDisplay, ExtendedExtraCents, ReturnToBoundaryFeeCents));
+                AppState.Storage.SaveSoftMeterState(new Core.SoftMeterStateObject(DateTime.UtcNow, AppState.Location.Current.GpsLocation, AppState.Jobs.CurrentJobNumber, _FareComponents, _SelectedSetFare, SpecialExtrasList, HideSoftmeterFareDisplay, ExtendedExtraCents, ReturnToBoundaryFeeCents));
                 DisplayedFareUpdated?.Invoke(this, FlagFallAndFare);
             }
         }
 
-        public string GetDiagnostics(bool includeStartStopTime)
+        public string GetDiagnostics(bool includeStartStopTime = false)
         {
             var diagnostics = new StringBuilder();
             foreach (var fareComponent in _FareComponents)
@@ -1334,6 +1334,23 @@ namespace TaxiTabletUniversal.Core.State
         }
 
         /// <summary>
+        /// fareComponents come newest first (as a saved stack gives them) and are stacked back in
+        /// that order; a null set fare or extras list keeps the current one.
+        /// </summary>
+        private void StartSoftMeter(FareComponent[] fareComponents, bool hideSoftmeterFareDisplay, MeterSetFare setFare, ImmutableArray<MeterSpecialExtra>? specialExtras, int returnToBoundaryFeeCents, int extendedExtraCents)
+        {
+            _FareComponents.Clear();
+            _FareComponents.PushRange(fareComponents.Reverse().ToArray());
+            HideSoftmeterFareDisplay = hideSoftmeterFareDisplay;
+            _SelectedSetFare = setFare ?? _SelectedSetFare;
+            SpecialExtrasList = specialExtras ?? SpecialExtrasList;
+            ReturnToBoundaryFeeCents = returnToBoundaryFeeCents;
+            ExtendedExtraCents = extendedExtraCents;
+            _StartTime = DateTime.UtcNow;
+            _WatchDogTimer.Start();
+        }
+
+        /// <summary>
         /// Positions are ignored until the first fix after the meter starts, so a stale previous
         /// position cannot add distance. After a GPS gap, the straight-line distance is used.
         /// Otherwise speed times elapsed time is used.
@@ -1354,8 +1371,8 @@ namespace TaxiTabletUniversal.Core.State
                         var deltaTime_s = GPSLocation.TicksToSeconds(locationData.GpsLocation.Ticks - _LastKnownGPSLocation.Ticks);
 
                         ActiveFareComponent.UpdateLocation_GpsWasLost(
-                            gpsDistance_m: deltaMeters,
-                            gpsTime_s: deltaTime_s,
+                            missingDistance_m: deltaMeters,
+                            missingTime_s: deltaTime_s,
                             isWaitingTimeOn: _IsWaitingTimeOn,
                             isBillingOff: _IsBillingOff);
                     }
@@ -1365,8 +1382,8 @@ namespace TaxiTabletUniversal.Core.State
                         var deltaMeters_mps = Convert.ToDecimal(locationData.GpsLocation.Speed_mps);
 
                         ActiveFareComponent.UpdateLocation_GpsOn(
-                            gpsSpeed_mps: deltaMeters_mps,
-                            gpsTime_s: deltaTime_s,
+                            speed_mps: deltaMeters_mps,
+                            elapsedTime_s: deltaTime_s,
                             isTimeOff: _IsTimeOff,
                             isWaitingTimeOn: _IsWaitingTimeOn,
                             isBillingOff: _IsBillingOff);

@@ -352,7 +352,7 @@ namespace TaxiTabletUniversal.Core.State
                 _LastLoggedOffDriverNumber = DriverNumber;
 
                 _DriverAlertsManager.StopAlerts("Logon");
-                OverrideRoofLight(false);
+                OverrideRoofLight(false, AppState.SoftMeter.TariffNumber);
                 AppState.CommsUdp.SetStatusTimerInterval();
                 LogonStatusChanged?.Invoke(this, (this.IsLoggedOn, this.BaseLogonStatus, this.DriverNumber));
 

@@ -708,7 +708,7 @@ namespace TaxiTabletUniversal.Core.State
             {
                 int maxTicks = HoldTimeRemaining * 60;
                 _HoldTimer.MaxTicks = maxTicks;
-                _HoldTimer.Restart(startWithInitialAction: false);
+                _HoldTimer.Restart(runInitial: false);
                 HoldTimerChanged?.Invoke(this, maxTicks);
             }
             else
