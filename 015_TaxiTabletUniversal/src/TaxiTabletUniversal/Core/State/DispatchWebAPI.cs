@@ -74,7 +74,7 @@ public sealed class DispatchWebAPI
     {
         Header = new RequestHeader
         {
-            DeviceToken = AppState.StorageSecure.DeviceId,
+            DeviceToken = AppState.NativeSystem.DeviceID,
             LoginSessionToken = MobileSessionToken,
             DeviceTimeUTC = DateTime.UtcNow,
             IsGPSValid = AppState.Location.IsGpsValid,

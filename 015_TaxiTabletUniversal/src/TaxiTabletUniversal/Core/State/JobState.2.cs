@@ -201,7 +201,7 @@ public sealed partial class JobState
             // ToDictionary throws when two toll events share a gantry name.
             var toLogData = currentJob?.TollEvents?.ToDictionary(te => te.TollGantryName, te => te.TotalPriceCents);
 
-            Logger.LogInformation("TollPriceFile", toLog, new() { { "Data", toLogData! } });
+            Logger.LogInformation("TollPriceFile", toLog, new Dictionary<string, object>() { { "Data", toLogData! } });
         }
     }
 
@@ -293,7 +293,7 @@ public sealed partial class JobState
                     }
                     else
                     {
-                        SetMeterOn(startMethod: currentJob.MeterStartMethod);
+                        SetMeterOn(meterStartMethod: currentJob.MeterStartMethod);
                     }
 
                     /* -----------------------------------------------------------------

@@ -118,7 +118,9 @@ namespace TaxiTabletUniversal.Core.State
             Reject_TimeExpiry,
             Reject_ByMeterOn,
             Reject_ByAppShutdown,
-            Accept_Keyboard = Accept_Manual
+            Accept_Keyboard = Accept_Manual,
+            Accepted = Accept_TimeExpiry,
+            UnableToRespond = Reject_TimeExpiry
         }
 
         public enum JobChangeReason
@@ -144,6 +146,10 @@ namespace TaxiTabletUniversal.Core.State
             PromotionAdded,
             PromotionRemoved,
             DigitalReceiptUpdated,
+            JobAdded,
+            JobDispatched,
+            JobCompleted,
+            JobDeallocated,
         }
 
         public enum PaymentStatusTypes

@@ -565,7 +565,7 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         public bool IsBeaconEnabled => this.MeterOnBeaconDuration_ms > 0;
 
-        private (ushort jobNumber, bool isAcknowledged) _IsCallOutVisible;
+        private (ushort JobIndex, bool IsCallOutVisible) _IsCallOutVisible;
 
         private JobData _SelectedActiveJob = null;
 

@@ -167,8 +167,8 @@ namespace TaxiTabletUniversal.Core.State
                                 var stored = AppState.Storage.RetriveActiveLogonResponse();
 
                                 // Startup not validated. Test to see if we should pass on autlogon
-                                if(stored.Data != null)
-                                await TryRecoveryLogonAsync(AppState.CityFleetSettings.AutoRecoverOnStart_seconds, stored.timestamp, stored.Data, 0);
+                                if(stored.LogonResponse != null)
+                                await TryRecoveryLogonAsync(AppState.CityFleetSettings.AutoRecoverOnStart_seconds, stored.RecievedTime_UTC, stored.LogonResponse, 0);
                             });
                         }
                     }
@@ -722,7 +722,7 @@ namespace TaxiTabletUniversal.Core.State
                 {
                     AppState.Messages.DisplayImmediateNotification("Shift History Issue", "Failed to save shift data for this trip.\nPlease record the Job# for your reference.\nPlease logoff and log back on to hopefully fix the issue.\nIf issue persists, please contact support.", -1, PriorityMessageType.Bang);
                 }
-                Logger.LogInformation("Job", $"Add SoftMeter trip #{meterTripDetails.TripNumber} data to shift history", new() { { "Data", meterTripDetails }, { "Job", new Dictionary<string, object>() { { "Number", meterTripDetails.TripNumber } } } });
+                Logger.LogInformation("Job", $"Add SoftMeter trip #{meterTripDetails.TripNumber} data to shift history", new Dictionary<string, object>() { { "Data", meterTripDetails }, { "Job", new Dictionary<string, object>() { { "Number", meterTripDetails.TripNumber } } } });
             }
             catch(Exception ex)
             { 

@@ -120,7 +120,7 @@ namespace TaxiTabletUniversal.Core.State
                         {
                             // A soon-to-clear plot is always sent without priority, whatever
                             // priorityPlot was passed in.
-                            AppState.CommsUdp.SendPlotRequest(areaRankNumber, areaData.IsRank, PlotRequest.SpecialPlotTypes.SoonToClear, priorityPlot: false, isReceivedBySecondaryDisplay: false);
+                            AppState.CommsUdp.SendPlotRequest(areaRankNumber, areaData.IsRank, PlotRequest.SpecialPlotTypes.SoonToClear, isPriorityPlot: false);
                             isSuccess = true;
                         }
                         break;
@@ -130,12 +130,12 @@ namespace TaxiTabletUniversal.Core.State
                         // distance.
                         if (areaData.AreaVectorData.IsWithinPlottingDistance(AppState.Location.Current.MifXY))
                         {
-                            AppState.CommsUdp.SendPlotRequest(areaRankNumber, areaData.IsRank, PlotRequest.SpecialPlotTypes.NotSpecial, priorityPlot, isReceivedBySecondaryDisplay: false);
+                            AppState.CommsUdp.SendPlotRequest(areaRankNumber, areaData.IsRank, PlotRequest.SpecialPlotTypes.NotSpecial, priorityPlot);
                             isSuccess = true;
                         }
                         else
                         {
-                            AppState.CommsUdp.SendPlotRequest(areaRankNumber, areaData.IsRank, PlotRequest.SpecialPlotTypes.UnrestrictedForwardPlot, false, isReceivedBySecondaryDisplay: false);
+                            AppState.CommsUdp.SendPlotRequest(areaRankNumber, areaData.IsRank, PlotRequest.SpecialPlotTypes.UnrestrictedForwardPlot, false);
                             isSuccess = true;
                         }
                         break;
@@ -145,7 +145,7 @@ namespace TaxiTabletUniversal.Core.State
                         // unchanged.
                         if (areaData.AreaVectorData.IsWithinPlottingDistance(AppState.Location.Current.MifXY))
                         {
-                            AppState.CommsUdp.SendPlotRequest(areaRankNumber, areaData.IsRank, PlotRequest.SpecialPlotTypes.RewardPlot, priorityPlot, isReceivedBySecondaryDisplay: false);
+                            AppState.CommsUdp.SendPlotRequest(areaRankNumber, areaData.IsRank, PlotRequest.SpecialPlotTypes.RewardPlot, priorityPlot);
                             IsRewardPlotEarned = false;
                             isSuccess = true;
                         }
@@ -402,7 +402,7 @@ namespace TaxiTabletUniversal.Core.State
                         if (_ShortJobRewardTimer.IsRunning)
                         {
                             _ShortJobRewardTimer.Stop();
-                            AppState.CommsUdp.SendPlotRequest(forwardPlot.AreaRankNumber, forwardPlot.IsRank, PlotRequest.SpecialPlotTypes.ShortJobRewardPlot, priorityPlot: false, isReceivedBySecondaryDisplay: false);
+                            AppState.CommsUdp.SendPlotRequest(forwardPlot.AreaRankNumber, forwardPlot.IsRank, PlotRequest.SpecialPlotTypes.ShortJobRewardPlot, isPriorityPlot: false);
                         }
                         else
                         {

@@ -38,7 +38,8 @@ namespace TaxiTabletUniversal.Core.State
         public enum WorkResetType
         {
             ClearPlotOnly,
-            ClearPlotAndGps
+            ClearPlotAndGps,
+            PlotOnly = ClearPlotOnly
         }
 
         public enum LogoffReason
@@ -54,7 +55,9 @@ namespace TaxiTabletUniversal.Core.State
             AutoLogoff_AppClosed,
             AutoLogoff_PowerDown,
             AutoLogoff_SoftMeterServiceStopped,
-            AutoLogoff_Crash
+            AutoLogoff_Crash,
+            InhibitShiftChangeLogoff = Inhibit,
+            LogonTimeoutShiftLogoff = LogonSessionExpiry
         }
 
         private enum VerifyPinResults
