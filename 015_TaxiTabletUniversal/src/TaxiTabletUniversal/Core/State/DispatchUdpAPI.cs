@@ -2817,7 +2817,7 @@ public sealed class DispatchUdpAPI
                             }
                             else if (swipeJob.IsAccountPending)
                             {
-                                AppState.Messages.DisplayImmediateNotification(AppState.Language.Account_Validation_Failure, string.Join(", ", details.Errors), seconds: -1, type: PriorityMessageType.Cross);
+                                AppState.Messages.DisplayImmediateNotification(AppState.Language.Account_Validation_Failure, string.Join(", ", details.Errors), -1, PriorityMessageType.Cross);
 
                                 swipeJob.RemovePendingAccount();
                             }

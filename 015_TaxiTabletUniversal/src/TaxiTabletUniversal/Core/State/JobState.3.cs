@@ -367,7 +367,7 @@ namespace TaxiTabletUniversal.Core.State
                 TryDeallocateJobAsync(jobData.JobIndex, jobStatusType);
                 // The toll state is reset after deallocation so the next job does not start with
                 // tolls left over from this one.
-                _TollPricing.Reset(fullReset: true); // Reset the tolling state so that the next job does not contain any left over tolls.
+                _TollPricing.Reset(includeGantry: true); // Reset the tolling state so that the next job does not contain any left over tolls.
 
                 if (AppState.ConfigModules.VehicleSettings.PlotSettings.IsMeterOffActionPerformedImmediately)
                 {

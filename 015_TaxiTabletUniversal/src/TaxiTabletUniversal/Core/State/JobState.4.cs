@@ -210,7 +210,7 @@ namespace TaxiTabletUniversal.Core.State
                     var _ = deserializeEx.ToString(); //invalid data, log the deserializeEx so we know what is wrong
                 }
 
-                Logger.LogException(PaymentErrorEventName, "Failed to set approved credit card, reason: " + reason, deserializeEx, extraData: new Dictionary<string, object> { { "Data", data } });
+                Logger.LogException(PaymentErrorEventName, "Failed to set approved credit card, reason: " + reason, deserializeEx, data: new Dictionary<string, object> { { "Data", data } });
             }
 
             // The job number must match as well as the job being current. Otherwise a late

@@ -680,7 +680,7 @@ namespace TaxiTabletUniversal.Core.State
             // recorded or request sent, so no cover-job wait starts.
             if (AppState.IsViolatingAutoClickerPolicy)
             {
-                _ = AppState.Messages.DisplayImmediateNotification("", "Please remove auto-clicker applications and turn off Accessibility Services to request a Trip", -1, PriorityMessageType.None);
+                AppState.Messages.DisplayImmediateNotification("", "Please remove auto-clicker applications and turn off Accessibility Services to request a Trip", -1, PriorityMessageType.None);
                 Logger.LogInformation("AccessibiliyService", "RequestManualCoverJob: Accessibility Service detected");
                 return;
             }

@@ -36,7 +36,7 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         const double _WatchdogSeconds = 5;
 
-        LocationData _Current = null;
+        LocationData _Current = default;
         readonly PCLTimer _GpsConnectivityTimer;
 
         bool _IsScreenOff = false;

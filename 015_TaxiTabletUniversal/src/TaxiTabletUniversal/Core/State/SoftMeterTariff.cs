@@ -43,6 +43,8 @@ namespace TaxiTabletUniversal.Core.State
         public int TariffNumber { get; private set; }
         public string TariffNumberText { get { return TariffNumber.ToString("D2"); } }
         public bool IsTariffNumberPresent => TariffNumber > 0;
+        /// <summary>Server id of the tariff; 0 when the message gives none (see JobData.TariffId).</summary>
+        public int TariffId { get; private set; }
 
         public string Description { get; private set; }
 
@@ -58,6 +60,8 @@ namespace TaxiTabletUniversal.Core.State
             // rates alone do not count.
             get { return this.FlagFall > 0 || this.DistanceRate1 > 0M || this.DistanceRate2 > 0M || this.TimeRate > 0; }
         }
+
+        public bool IsSoftMeterStartAllowed => IsValid;
 
         /// <summary>
         /// fareDistance is in metres; the result is in cents. Up to DistanceRate1Range metres use
