@@ -11,6 +11,7 @@ using TaxiTabletUniversal.Core.Devices.DALRIVIO.Interfaces;
 using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Core.Sybeno;
 using TaxiTabletUniversal.Plugins;
+using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Core.State;
 
@@ -309,6 +310,8 @@ public class DeviceManager
         var shift = AppState.Storage.RetrieveShiftHistory(AppState.Vehicle.DriverNumber)?.LastOrDefault(x => x.Id == AppState.Vehicle.DriverShiftId);
         ConnectedPrinters.FirstOrDefault()?.PrintShiftReport(endOfShiftReportType, shift);
     }
+
+    public void PrintShiftReport(LogonEndOfShiftReportType? endOfShiftReportType, ShiftDataExtended shiftData) => ConnectedPrinters.FirstOrDefault()?.PrintShiftReport(endOfShiftReportType, shiftData);
 
     /// <summary>
     /// Prints the end-of-shift report, then carries on (the log off) once the printer has it.

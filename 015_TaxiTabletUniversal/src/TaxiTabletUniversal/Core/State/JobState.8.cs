@@ -117,7 +117,10 @@ namespace TaxiTabletUniversal.Core.State
             Reject_Manual,
             Reject_TimeExpiry,
             Reject_ByMeterOn,
-            Reject_ByAppShutdown
+            Reject_ByAppShutdown,
+            Accept_Keyboard = Accept_Manual,
+            Accepted = Accept_TimeExpiry,
+            UnableToRespond = Reject_TimeExpiry
         }
 
         public enum JobChangeReason
@@ -143,6 +146,10 @@ namespace TaxiTabletUniversal.Core.State
             PromotionAdded,
             PromotionRemoved,
             DigitalReceiptUpdated,
+            JobAdded,
+            JobDispatched,
+            JobCompleted,
+            JobDeallocated,
         }
 
         public enum PaymentStatusTypes

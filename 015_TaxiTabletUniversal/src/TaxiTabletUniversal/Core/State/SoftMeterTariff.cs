@@ -42,6 +42,9 @@ namespace TaxiTabletUniversal.Core.State
 
         public int TariffNumber { get; private set; }
         public string TariffNumberText { get { return TariffNumber.ToString("D2"); } }
+        public bool IsTariffNumberPresent => TariffNumber > 0;
+        /// <summary>Server id of the tariff; 0 when the message gives none (see JobData.TariffId).</summary>
+        public int TariffId { get; private set; }
 
         public string Description { get; private set; }
 
@@ -57,6 +60,8 @@ namespace TaxiTabletUniversal.Core.State
             // rates alone do not count.
             get { return this.FlagFall > 0 || this.DistanceRate1 > 0M || this.DistanceRate2 > 0M || this.TimeRate > 0; }
         }
+
+        public bool IsSoftMeterStartAllowed => IsValid;
 
         /// <summary>
         /// fareDistance is in metres; the result is in cents. Up to DistanceRate1Range metres use
@@ -90,6 +95,9 @@ namespace TaxiTabletUniversal.Core.State
             int byteIndex = 0;
             this.Parse(payload, ref byteIndex);
         }
+
+        /// <summary>The fixed block alone; the extended block is read separately.</summary>
+        public void ParseStandardConfiguration(byte[] bytes, ref int byteIndex) => Parse(bytes, ref byteIndex);
 
         public void Parse(byte[] bytes, ref int byteIndex, int tariffSize = 0)
         {
