@@ -151,7 +151,7 @@ namespace TaxiTabletUniversal.Core
             AutomatedLeviesList.Add(levy);
             // Levies are re-summed over the whole list on every add. Example: levies of 150 and
             // 200 cents give 350 cents.
-            AutomatedLevies = Money.DecimalFromCents((decimal)(int)AutomatedLeviesList.Sum(l => l.ExtraPriceCents), AppState.CurrentCulture);
+            AutomatedLevies = Money.DecimalFromCents((decimal)(int)AutomatedLeviesList.Sum(l => l.PriceCents), AppState.CurrentCulture);
         }
 
         /// <summary>
@@ -469,7 +469,7 @@ namespace TaxiTabletUniversal.Core
                         {
                             // Convert.ToUInt16 throws on non-numeric or out-of-range text such as
                             // -1 or 70000. This is caught below and logged.
-                            optionField.TrySelectIndex(Convert.ToUInt16(pocDefault.Value));
+                            optionField.TrySelectIndex(Convert.ToUInt16(pocDefault.Value), true);
                         }
                         catch
                         {
