@@ -565,7 +565,7 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         public bool IsBeaconEnabled => this.MeterOnBeaconDuration_ms > 0;
 
-        private (ushort jobNumber, bool isAcknowledged) _IsCallOutVisible;
+        private (ushort JobIndex, bool IsCallOutVisible) _IsCallOutVisible;
 
         private JobData _SelectedActiveJob = null;
 
@@ -680,7 +680,7 @@ namespace TaxiTabletUniversal.Core.State
             // recorded or request sent, so no cover-job wait starts.
             if (AppState.IsViolatingAutoClickerPolicy)
             {
-                _ = AppState.Messages.DisplayImmediateNotification("", "Please remove auto-clicker applications and turn off Accessibility Services to request a Trip", -1, PriorityMessageType.None);
+                AppState.Messages.DisplayImmediateNotification("", "Please remove auto-clicker applications and turn off Accessibility Services to request a Trip", -1, PriorityMessageType.None);
                 Logger.LogInformation("AccessibiliyService", "RequestManualCoverJob: Accessibility Service detected");
                 return;
             }

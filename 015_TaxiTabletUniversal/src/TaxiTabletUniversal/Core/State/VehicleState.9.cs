@@ -32,12 +32,14 @@ namespace TaxiTabletUniversal.Core.State
             LoggedOff,
             AwaitingLogonConfirm,
             LogonApproved,
+            AwaitingCredentialsCheck = AwaitingLogonConfirm,
         }
 
         public enum WorkResetType
         {
             ClearPlotOnly,
-            ClearPlotAndGps
+            ClearPlotAndGps,
+            PlotOnly = ClearPlotOnly
         }
 
         public enum LogoffReason
@@ -53,7 +55,9 @@ namespace TaxiTabletUniversal.Core.State
             AutoLogoff_AppClosed,
             AutoLogoff_PowerDown,
             AutoLogoff_SoftMeterServiceStopped,
-            AutoLogoff_Crash
+            AutoLogoff_Crash,
+            InhibitShiftChangeLogoff = Inhibit,
+            LogonTimeoutShiftLogoff = LogonSessionExpiry
         }
 
         private enum VerifyPinResults
@@ -68,7 +72,10 @@ namespace TaxiTabletUniversal.Core.State
             RecoveredWithCacheLogonResponse,
             RecoveredWithLogonSessionExpiry,
             ReauthenticationWithLogOff,
-            ReauthenticationWithoutLogOff
+            ReauthenticationWithoutLogOff,
+            NotValidWithoutConnection,
+            ValidWithoutConnection,
+            InvalidDetails
         }
 
         #endregion
