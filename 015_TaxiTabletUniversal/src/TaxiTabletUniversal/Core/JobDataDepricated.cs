@@ -251,7 +251,7 @@ namespace TaxiTabletUniversal.Core
 				if (POCTemp != null)
 				{
 					if (POCTemp["eptip"] is CurrencyField field)
-						field.Value = value;
+						@field.Value = value;
 					else
 					{
 						if (POCTemp["tipopt"] is NumberSelectField numsel)
