@@ -34,6 +34,17 @@ public class ShiftDataExtended : ShiftData
     /// </summary>
     public MeterLifetimeTotalsExtended ShiftEndDiagnosticInfo { get; set; }
 
+    /// <summary>
+    /// The app's GPS odometer at shift start and end, in metres.
+    /// </summary>
+    public double GpsOdometerStart_m { get; set; }
+    public double GpsOdometerEnd_m { get; set; }
+
+    /// <summary>
+    /// The meter's own record of the shift, kept with the app's record once the meter sends it.
+    /// </summary>
+    public ShiftDataExtended ShiftEndMeterInfo { get; set; }
+
 
     /// <summary>
     ///     Set to true once the client has received an acknowledgement that the meter shift details have been uploaded
