@@ -1,4 +1,4 @@
-namespace TaxiTabletUniversal.Core;
+namespace MelbeMex.Transport.Service.Contract.Tablet;
 
 /// <summary>
 /// Enquiry form payload. The lower-case property names probably match a JSON layout. Every string
