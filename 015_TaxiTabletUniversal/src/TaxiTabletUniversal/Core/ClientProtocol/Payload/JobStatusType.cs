@@ -16,7 +16,12 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         Cancelled = 7,
         Unknown = 8,
         NullFare = 9,
-        NoJobCharge = 10
+        NoJobCharge = 10,
+        // Names callers use: a no-show charged a meter fare is a no-job charge; a cleared job is
+        // completed.
+        NoShow = NoJobCharge,
+        NoShowAndPaid = NoJobCharge,
+        Clear = Completed
     };
     #endregion
 }
