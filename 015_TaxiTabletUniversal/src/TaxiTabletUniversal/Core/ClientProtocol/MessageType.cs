@@ -144,6 +144,8 @@ public enum MessageType : int
     DEVICE_INFO_REPORT		= 0x00eb,				// V2.5 new
     VALIDATE_VEHICLE		= 0x0080,				// OBSOLETE, validate.txt (DATA link only)
     VALIDATE_VEHICLE_RESPONSE = 0x0081,				// OBSOLETE, validate.txt (DATA link only)
+    IgnitionOn = IGNITION_ON_EVENT,				// name the ignition status report uses
+    IgnitionOff = IGNITION_OFF_EVENT,
 
 }
 }

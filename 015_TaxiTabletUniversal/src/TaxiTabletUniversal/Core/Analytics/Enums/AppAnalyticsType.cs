@@ -7,5 +7,6 @@ public enum AppAnalyticsType
 {
     Info,
     Error,
-    Warning
+    Warning,
+    Information = Info
 }

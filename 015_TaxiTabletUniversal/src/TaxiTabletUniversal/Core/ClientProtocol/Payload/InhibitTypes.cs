@@ -9,7 +9,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         None = 0,
         StandardInhibit = 1,
         DisableMeter = 2,
-        ForceLogoff = 4
+        ForceLogoff = 4,
+        InhibitOff = None
     }
     #endregion
 }
