@@ -19,6 +19,7 @@ public class ExpressionTests
     [InlineData("Max(3, 7)", 7.0)]
     [InlineData("Round2(2.346, 2)", 2.35)]
     [InlineData("(1 + 2) * 3", 9.0)]
+    [InlineData("10 - 4 - 3", 3.0)]
     public void FunctionsAndParentheses(string text, double expected) =>
         Assert.Equal(expected, Convert.ToDouble(Eval(text)), 6);
 

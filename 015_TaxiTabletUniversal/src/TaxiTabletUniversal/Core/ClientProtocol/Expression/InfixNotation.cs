@@ -97,9 +97,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
                             if (stack.Count > 0)
                             {
                                 Notation.OperatorToken top = stack.Peek() as Notation.OperatorToken;
-                                // Only strictly higher precedence is popped. Equal precedence
-                                // stays stacked, so "a - b - c" evaluates as a - (b - c).
-                                while (top != null && top.Precedence > operatorToken.Precedence)
+                                // Equal precedence is popped too, so "a - b - c" evaluates as (a - b) - c.
+                                while (top != null && top.Precedence >= operatorToken.Precedence)
                                 {
                                     // the lowest precedence operator at the top of the stack
                                     parseTree.Add(stack.Pop());
