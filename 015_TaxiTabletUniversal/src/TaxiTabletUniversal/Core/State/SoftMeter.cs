@@ -877,7 +877,7 @@ namespace TaxiTabletUniversal.Core.State
 
                     // Called outside the lock. It uses the tariff number after any fixed-price or
                     // set-fare substitution.
-                    AppState.Jobs.SetMeterOn(MeterStartType.InApp, fareComponentTariffNumber, false, MeterTotals, true, rideShares: rideShares, tariffId: tariff.TariffId);
+                    AppState.Jobs.SetMeterOn(MeterStartType.InApp, fareComponentTariffNumber, false, MeterTotals, true, rideShares: rideShares, meterSuppliedTariffId: tariff.TariffId);
                 }
 
                 RefreshMeterDisplay();

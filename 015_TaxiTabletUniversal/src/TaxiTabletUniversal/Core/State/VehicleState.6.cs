@@ -315,7 +315,7 @@ namespace TaxiTabletUniversal.Core.State
                 // Plotting runs off the location callback thread.
                 StartThreadAction(() =>
                 {
-                    TryPlot(location.ContainingAreaRankNumber);
+                    TryPlot(location.AreaRankNumber);
                 });
             }
             else

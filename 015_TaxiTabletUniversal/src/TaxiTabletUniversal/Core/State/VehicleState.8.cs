@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using TaxiTabletUniversal.Core.Analytics.Enums;
 using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Shared;
 using VehicleLocationReporting;
 
 namespace TaxiTabletUniversal.Core.State
@@ -246,7 +247,7 @@ namespace TaxiTabletUniversal.Core.State
                 {
                     var lastSave = AppState.Storage.LastSessionDispatchStatus;
 
-                    if ( lastSave != null
+                    if ( lastSave.SaveTime_UTC != default
                          && lastSave.DriverNumber == storedLogonResponse.Driver.DriverNumber )
                     {
                         // Check logon session expiry

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using InternalShared = TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core.ViewModels;
+using MelbeMex.Taxi.WebAPI.Internal.Model.Mobile;
 using System.Collections.Concurrent;
 using System.Text.Encodings.Web;
 using System.Text.Json;
