@@ -1517,7 +1517,7 @@ public sealed class DispatchUdpAPI
 
                 if (jobLeg.BELBENIASelectedExtras.Count > 0)
                 {
-                    payload.SelectedExtras = jobLeg.BELBENIASelectedExtras.Select(mpe => mpe.ExtraId).ToArray();
+                    payload.SelectedExtras = jobLeg.BELBENIASelectedExtras.Select(mpe => (uint)mpe.ExtraId).ToArray();
                 }
             }
         }

@@ -549,7 +549,7 @@ namespace TaxiTabletUniversal.Core.State
 
         private readonly PCLTimer _MeterOnBeaconTimer;
 
-        private (bool isEnabled, string s3BucketName, string s3ObjectKey) _LastMeterOnBeacon;
+        private (bool IsSuccess, string Id2Hex, string Id3Hex) _LastMeterOnBeacon;
 
         /// <summary>
         /// Represents the frequency (ms) the device should play the Meter-On beacon tone.

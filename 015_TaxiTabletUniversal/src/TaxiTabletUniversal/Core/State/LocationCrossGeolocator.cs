@@ -288,7 +288,7 @@ namespace TaxiTabletUniversal.Core.State
         /// <summary>
         /// The GPS odometer when the shift began: the shift's distance is counted since.
         /// </summary>
-        public double ShiftStartGpsOdometer => OdometerMeters - ShiftAvailablePlottedMeters - ShiftOnWayToJobMeters - ShiftTravelEngagedMeters - ShiftNotAvailableMeters;
+        public double ShiftStartGpsOdometer { get; set; }
 
         /// <summary>
         /// The city's reference point, which the map coordinates are counted from.
