@@ -150,6 +150,8 @@ namespace TaxiTabletUniversal.Core.State
             JobDispatched,
             JobCompleted,
             JobDeallocated,
+            JobDeclined,
+            JobAllocated,
         }
 
         public enum PaymentStatusTypes
