@@ -221,6 +221,7 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         public ConcurrentDictionary<int, int[]> FleetHotZoneList { get; } = new ConcurrentDictionary<int, int[]>();
 
+        public DriverDestinationRecord DriverDestinationRecord { get; set; }
         public DriverDestinationRecord DriverDestinationRecordRequested { get; set; }
         public DriverDestinationRecord DriverDestinationRecordEditing { get; set; }
 
