@@ -2673,7 +2673,7 @@ public sealed class DispatchUdpAPI
                     {
                         if (coverJobNotAv.WinningVehicleID != AppState.Vehicle.VehicleID)
                         {
-                            MainViewModel.InvokeDispatchRingLost();
+                            MainViewModel.InvokeDispatchRingLost(true);
                         }
                     }
                     else

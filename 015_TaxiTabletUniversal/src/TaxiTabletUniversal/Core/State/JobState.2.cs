@@ -260,7 +260,7 @@ public sealed partial class JobState
                     }
                     else
                     {
-                        AppState.PageNav.NavigateAsync<LocationEventMeterFinishedViewModel, JobParameter>(new(currentJob.JobIndex, currentJob.JobNumber));
+                        AppState.PageNav.NavigateAsync<LocationEventMeterFinishedViewModel, JobParameter>(new(currentJob.JobIndex, currentJob.JobNumber, false));
                     }
 
                     if (!string.IsNullOrWhiteSpace(location.Remarks))

@@ -233,16 +233,16 @@ namespace TaxiTabletUniversal.Core.State
                     if (GlobalState.IsIos)
                     {
                         if (DeviceFamilyInfo.Instance.IsIpad)
-                            mobileDeviceProfileType = string.Concat(GetMobileDeviceProfileType(Devices.MobileDeviceProfileType.IOS_Tablet), " ", RuntimeInformation.OSVersion);
+                            mobileDeviceProfileType = string.Concat(GetMobileDeviceProfileType(Devices.MobileDeviceProfileType.IOS_Tablet), " ", AppState.NativeSystem.OSVersion);
                         else
-                            mobileDeviceProfileType = string.Concat(GetMobileDeviceProfileType(Devices.MobileDeviceProfileType.IOS_Phone), " ", RuntimeInformation.OSVersion);
+                            mobileDeviceProfileType = string.Concat(GetMobileDeviceProfileType(Devices.MobileDeviceProfileType.IOS_Phone), " ", AppState.NativeSystem.OSVersion);
                     }
                     else if (GlobalState.IsAndroid)
                     {
                         if (DeviceFamilyInfo.Instance.IsTablet)
-                            mobileDeviceProfileType = string.Concat(GetMobileDeviceProfileType(MobileDeviceProfileType.Android_Tablet), " ", RuntimeInformation.OSVersion);
+                            mobileDeviceProfileType = string.Concat(GetMobileDeviceProfileType(MobileDeviceProfileType.Android_Tablet), " ", AppState.NativeSystem.OSVersion);
                         else
-                            mobileDeviceProfileType = string.Concat(GetMobileDeviceProfileType(MobileDeviceProfileType.Android_Phone), " ", RuntimeInformation.OSVersion);
+                            mobileDeviceProfileType = string.Concat(GetMobileDeviceProfileType(MobileDeviceProfileType.Android_Phone), " ", AppState.NativeSystem.OSVersion);
                     }
 
                     string deviceType = Devices.SupportedMobileDeviceProfileTypes.HasFlag(MobileDeviceProfileType.DALRIVIO) ? "ObdaZo" : "Mobile";

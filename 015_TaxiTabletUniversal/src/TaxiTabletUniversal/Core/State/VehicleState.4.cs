@@ -381,11 +381,11 @@ namespace TaxiTabletUniversal.Core.State
                 if (AppState.Devices.ConnectedDeviceSupportsEndOfShiftReconciliation)
                 {
                     AppState.Devices.StartEndOfShiftReconciliation();
-                    AppState.PageNav.NavigateAsync(InitialViewModelType, resetBackStack: true);
+                    AppState.PageNav.NavigateAsync(InitialViewModelType, clearBackStack: true);
                 }
                 else
                 {
-                    AppState.PageNav.NavigateAsync(InitialViewModelType, resetBackStack: true);
+                    AppState.PageNav.NavigateAsync(InitialViewModelType, clearBackStack: true);
                 }
 
                 // Post-shift forms are pushed on top of the initial page, so they appear after the
