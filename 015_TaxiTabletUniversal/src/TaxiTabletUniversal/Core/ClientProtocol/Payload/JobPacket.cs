@@ -2428,7 +2428,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
                 }
                 if (IsSoftMeterConfigPresent)
                 {
-                    SoftMeterTariff.SerializeStandardConfiguration(stream);
+                    SoftMeterTariff.ToStream(stream);
                 }
                 if (HasCustomerRating)
                 {
