@@ -157,7 +157,7 @@ namespace TaxiTabletUniversal.Core.Payment
                             }
                             else
                             {
-                                Logger.LogError(EventName, "Interac: No keys were provided with logon response: " + macKeys.KeyLog, new()
+                                Logger.LogError(EventName, "Interac: No keys were provided with logon response: " + macKeys.KeyLog, new Dictionary<string, object>()
                                 {
                                     { "Data", webResponseData.Data }
                                 });
@@ -313,7 +313,7 @@ namespace TaxiTabletUniversal.Core.Payment
                         }
                         else
                         {
-                            Logger.LogError(EventName, "Interac: No keys were provided with 810 key-refresh response: " + macKeys.KeyLog, new()
+                            Logger.LogError(EventName, "Interac: No keys were provided with 810 key-refresh response: " + macKeys.KeyLog, new Dictionary<string, object>()
                             {
                                 { "Data", webResponseData.Data }
                             });
@@ -433,7 +433,7 @@ namespace TaxiTabletUniversal.Core.Payment
 
                         // The payment may have been approved despite this response, so a reversal is initiated.
                         Logger.LogError(EventName, $"Failed to authorize card for job #{jobData.JobNumber}, ${creditCardPaymentDetails.RequestedPayment:N2}",
-                            new()
+                            new Dictionary<string, object>()
                             {
                                 { "Data", "Authoization response was Vallerel's stupid 'Unexpected error occurred\nUnclear failure was after approved by payment processor, so initiating reversal..." }
                             });
@@ -456,7 +456,7 @@ namespace TaxiTabletUniversal.Core.Payment
                     {
                         // Request was sent to web service, but something failed after sending request (e.g. request was sent but no response received, so it is unknown if payment was authorised).
 
-                        Logger.LogError(EventName, $"Failed to authorize card for job #{jobData.JobNumber}, ${creditCardPaymentDetails.RequestedPayment:N2}", new()
+                        Logger.LogError(EventName, $"Failed to authorize card for job #{jobData.JobNumber}, ${creditCardPaymentDetails.RequestedPayment:N2}", new Dictionary<string, object>()
                         {
                             {"Data", "Web service error:\n" + webResponseData.Data + "\n\nUnknown if payment was approved by payment processor.Initiating reversal..." }
                         });
@@ -545,7 +545,7 @@ namespace TaxiTabletUniversal.Core.Payment
                             logMessage = "Reversal failed on attempt " + attemptsMade + ". Retry in " + delayUntilNextAttempt_seconds + " seconds...";
                         }
 
-                        Logger.LogError(EventName, "Reversal response (for sale request id " + saleRequestId + ")", new()
+                        Logger.LogError(EventName, "Reversal response (for sale request id " + saleRequestId + ")", new Dictionary<string, object>()
                         {
                             { "Data", logMessage }
                         });
@@ -701,7 +701,7 @@ namespace TaxiTabletUniversal.Core.Payment
                     }
                     else
                     {
-                        Logger.LogError(EventName, $"Reversal failed, Status: {status}.", new()
+                        Logger.LogError(EventName, $"Reversal failed, Status: {status}.", new Dictionary<string, object>()
                         {
                             { "Data", webResponseData.Data }
                         });
@@ -735,7 +735,7 @@ namespace TaxiTabletUniversal.Core.Payment
                 }
                 else
                 {
-                    Logger.LogError(EventName, "REVERSAL FAILURE: WebResponse reported failure.", new()
+                    Logger.LogError(EventName, "REVERSAL FAILURE: WebResponse reported failure.", new Dictionary<string, object>()
                     {
                         {"Data", webResponseData.Data }
                     });

@@ -59,7 +59,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             }
         }
 
-        public string TotalExTipText => TotalExTip.ToCurrencyString(appendCurrency: true);
+        public string TotalExTipText => TotalExTip.ToCurrencyString(hideCurrencySymbol: false);
 
         public List<PaymentDetails> FinalizedPayments =>
             AppState.Jobs.TryGetCurrentJob(out var job) ? job.FinalizedPayments : new List<PaymentDetails>();
@@ -230,7 +230,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 if ((currentJob.IsRcciPresent && !currentJob.IsRcciSecurityCodeVerifiedByUser) ||
                 (currentJob.IsBaseAssignedAccountPresent && !currentJob.IsAccountVerificationCodeVerifiedByUser))
                 {
-                    AppState.PageNav.NavigateAsync<PaymentVerificationViewModel>(checkConfigForPageName: false);
+                    AppState.PageNav.NavigateAsync<PaymentVerificationViewModel>(clearBackStack: false);
                     return;
                 }
                 string title = "";
@@ -278,7 +278,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
         public ICommand AddPromotionCommand => new MvxCommand(() =>
         {
-            AppState.PageNav.NavigateAsync<PromotionViewModel>(checkConfigForPageName: false);
+            AppState.PageNav.NavigateAsync<PromotionViewModel>(clearBackStack: false);
         });
     }
 }

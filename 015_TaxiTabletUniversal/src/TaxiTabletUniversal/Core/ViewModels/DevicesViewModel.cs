@@ -504,7 +504,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 return new MvvmCross.Commands.MvxAsyncCommand(execute: async () =>
                 {
-                    await AppState.PageNav.NavigateAsync<PermissionsViewModel>(reset: false);
+                    await AppState.PageNav.NavigateAsync<PermissionsViewModel>(clearBackStack: false);
                 });
             }
         }

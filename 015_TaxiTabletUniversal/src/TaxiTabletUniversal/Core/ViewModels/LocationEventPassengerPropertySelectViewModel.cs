@@ -54,7 +54,7 @@ public class LocationEventPassengerPropertySelectViewModel : BasePageViewModel<L
         bool validParameters = false;
 
         // Each lookup can fail. Any failure leaves validParameters false and closes the view.
-        if (AppState.Jobs.TryGetJob(passengerPropertyParameter.JobNumber, checkOnBoardJobs: true, out JobData? nullableJob))
+        if (AppState.Jobs.TryGetJob(passengerPropertyParameter.JobNumber, includeAbandonedJobs: true, out JobData? nullableJob))
         {
             // If several locations share the leg index, the first one is used.
             JobLocation? nullableJobLocation = nullableJob.JobPacket.JobLocations.FirstOrDefault(x => x.JobLegIndex == passengerPropertyParameter.JobLegIndex);

@@ -85,7 +85,7 @@ public class NoJobLegQueryViewModel : BasePageViewModel<JobQueryParameter>
     public override void Prepare(JobQueryParameter jobQueryParameter)
     {
         // onlyIfEditable false lets a query be raised on a job that can no longer be edited.
-        if (AppState.Jobs.TryGetJob(jobQueryParameter.JobNumber, onlyIfEditable: false, out var job))
+        if (AppState.Jobs.TryGetJob(jobQueryParameter.JobNumber, includeAbandonedJobs: false, out var job))
         {
             _CurrentJob = job;
 
@@ -146,7 +146,7 @@ public class NoJobLegQueryViewModel : BasePageViewModel<JobQueryParameter>
                     // fields are read again when Send is pressed, not when the dialog opened.
                     MessageResponse[] messageResponses =
                     [
-                        new(AppState.Language.Cancel, Color_DefaultButton, async () => await AppState.PageNav.NavigateAsync<JobViewModel>(closeSideMenu: false)),
+                        new(AppState.Language.Cancel, Color_DefaultButton, async () => await AppState.PageNav.NavigateAsync<JobViewModel>(clearBackStack: false)),
                         new(AppState.Vehicle.BaseSupportsVoip ? AppState.Language.Call_Operator : AppState.Language.Send_Message, Color_Confirm,
                         () => SendQuerySelectedLegAndNavigateToJobPage(_QueryReason!.VoiceRequestReasonNumber, _CurrentJob!.JobIndex, SelectedJobLocation!.JobLegIndex + 1))
                     ];
@@ -185,7 +185,7 @@ public class NoJobLegQueryViewModel : BasePageViewModel<JobQueryParameter>
         {
             return new MvxAsyncCommand(async () =>
             {
-                await AppState.PageNav.NavigateAsync<JobViewModel>(closeSideMenu: false);
+                await AppState.PageNav.NavigateAsync<JobViewModel>(clearBackStack: false);
             });
         }
     }

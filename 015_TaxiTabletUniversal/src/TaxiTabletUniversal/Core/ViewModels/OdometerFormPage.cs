@@ -113,9 +113,9 @@ namespace TaxiTabletUniversal.Core.ViewModels
                         && AppState.ConfigModules.VehicleSettings.MaintenanceSettings.ShiftDistanceDiscrepancyWarningPercentage > 0
                         && AppState.Location.ShiftStartGpsOdometer > 0)
                     {
-                        double checkAgainstLastKnownOdometerValueMeters = TaxiTabletUniversal.Core.State.Location.OdometerToMeters(nCheckAgainstLastKnownOdometerValue);
+                        double checkAgainstLastKnownOdometerValueMeters = AppState.Location.OdometerToMeters(nCheckAgainstLastKnownOdometerValue);
 
-                        double enteredOdometerValueDiffMeters = Math.Abs(TaxiTabletUniversal.Core.State.Location.OdometerToMeters(nEnteredOdometerValue) - checkAgainstLastKnownOdometerValueMeters);
+                        double enteredOdometerValueDiffMeters = Math.Abs(AppState.Location.OdometerToMeters(nEnteredOdometerValue) - checkAgainstLastKnownOdometerValueMeters);
                         
                         double systemOdometerActualDiffMeters = Math.Abs(AppState.Location.OdometerMeters - AppState.Location.ShiftStartGpsOdometer);
                         
@@ -127,7 +127,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                         // Two conditions must both hold to fail. The gap must be over 2 odometer
                         // units and also over the percentage of the GPS distance. For example, GPS
                         // 100000 m at 5 percent fails only above 5000 m.
-                        if(TaxiTabletUniversal.Core.State.Location.MetersToOdometerUnits(enteredOdometerDiffMetersVariation) > 2 && enteredOdometerDiffMetersVariation > compareValue)
+                        if(AppState.Location.MetersToOdometerUnits(enteredOdometerDiffMetersVariation) > 2 && enteredOdometerDiffMetersVariation > compareValue)
                         {
                             nResult = new SaveResult(false, string.Format(AppState.Language.Possible_invalid_odometer_reading, nCheckAgainstLastKnownOdometerValue, nEnteredOdometerValue));
                             Retry = true;

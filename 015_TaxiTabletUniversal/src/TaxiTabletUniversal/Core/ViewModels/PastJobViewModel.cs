@@ -182,8 +182,8 @@ namespace TaxiTabletUniversal.Core.ViewModels
         public override void Prepare(JobParameter jobParameter)
         {
             // Looks up by index first and falls back to job number; completed jobs are included.
-            if (AppState.Jobs.TryGetJob(jobParameter.JobIndex, ignoreComplete: true, out JobData result)
-                || AppState.Jobs.TryGetJob(jobParameter.JobNumber, ignoreComplete: true, out result))
+            if (AppState.Jobs.TryGetJob(jobParameter.JobIndex, includeAbandonedJobs: true, out JobData result)
+                || AppState.Jobs.TryGetJob(jobParameter.JobNumber, includeAbandonedJobs: true, out result))
             {
                 _SelectedJobData = result;
                 _IsRequestedJobFound = true;
@@ -253,7 +253,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             // a printer connected.
             if (AppState.CityFleetSettings.IsDigitalReceiptingEnabled)
             {
-                _ = await AppState.PageNav.NavigateAsync<ReceiptViewModel, PaymentDetailsParameter>(new PaymentDetailsParameter(_SelectedJobData.JobIndex, _SelectedJobData.JobNumber, paymentDetails.Id), addHistoryEntry: false);
+                _ = await AppState.PageNav.NavigateAsync<ReceiptViewModel, PaymentDetailsParameter>(new PaymentDetailsParameter(_SelectedJobData.JobIndex, _SelectedJobData.JobNumber, paymentDetails.Id), clearBackStack: false);
             }
             else if (AppState.Devices.IsPrinterConnected)
             {

@@ -2202,7 +2202,7 @@ public class PaymentViewModel : BasePaymentViewModel
         KeypadObject.KeypadBackspaceAction(SplitEntryGetter, SplitEntrySetter));
 
     public ICommand SplitClearCommand => new MvxCommand(() =>
-        KeypadObject.KeypadClearAction(SplitEntrySetter));
+        KeypadObject.KeypadClearAction((Action<decimal>)SplitEntrySetter));
 
     public ICommand TipNumberKeyCommand => new MvxCommand<object>(param =>
     {
@@ -2215,7 +2215,7 @@ public class PaymentViewModel : BasePaymentViewModel
         KeypadObject.KeypadBackspaceAction(TipEntryGetter, TipEntrySetter));
 
     public ICommand TipClearCommand => new MvxCommand(() =>
-        KeypadObject.KeypadClearAction(TipEntrySetter));
+        KeypadObject.KeypadClearAction((Action<decimal>)TipEntrySetter));
 
     // Cash entry keypad (CashEntryKeypadItems) commands handled above
 

@@ -70,7 +70,7 @@ public class SoftMeterTariffSelectionViewModel : BasePageViewModel
             }
 
             // Runs after the billing flag so the meter starts with that setting applied.
-            AppState.SoftMeter.MeterOn(_selectedTariff);
+            AppState.SoftMeter.MeterOn(_selectedTariff, wasManuallySelected: true);
         }
     }
 

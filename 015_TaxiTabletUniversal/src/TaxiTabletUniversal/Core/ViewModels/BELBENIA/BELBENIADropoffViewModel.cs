@@ -85,7 +85,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
         /// </summary>
         public override void Prepare(JobLocationParameter jobLocationParameter)
         {
-            if (AppState.Jobs.TryGetJob(jobLocationParameter.JobNumber, lowPriorityException: true, out JobData jobData) && jobData.TryGetCurrentAccessLocation(out JobLocation? jobLocation))
+            if (AppState.Jobs.TryGetJob(jobLocationParameter.JobNumber, includeAbandonedJobs: true, out JobData jobData) && jobData.TryGetCurrentAccessLocation(out JobLocation? jobLocation))
             {
                 SelectedJobLocation = jobLocation;
             }
@@ -118,7 +118,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
 
         public ICommand CancelCommand => new MvvmCross.Commands.MvxAsyncCommand(async () =>
                                                     {
-                                                        await AppState.PageNav.NavigateAsync<JobViewModel>(exitViewWhenLoadingFinished: false);
+                                                        await AppState.PageNav.NavigateAsync<JobViewModel>(clearBackStack: false);
                                                     });
 
         public ICommand ShowAmountKeyboardCommand => new MvvmCross.Commands.MvxCommand<LocationEventDynamicPassengerInfo>(ledpi =>

@@ -29,7 +29,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
         /// </summary>
         public override void Prepare(JobLocationParameter jobLocationParameter)
         {
-            if (AppState.Jobs.TryGetJob(jobLocationParameter.JobNumber, lowPriorityException: true, out JobData jobData) && jobData.TryGetCurrentAccessLocation(out JobLocation? jobLocation))
+            if (AppState.Jobs.TryGetJob(jobLocationParameter.JobNumber, includeAbandonedJobs: true, out JobData jobData) && jobData.TryGetCurrentAccessLocation(out JobLocation? jobLocation))
             {
                 SelectedJobLocation = jobLocation;
                 _CurrentJobNumber = jobLocationParameter.JobNumber;
@@ -89,7 +89,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
 
         public ICommand CancelCommand => new MvvmCross.Commands.MvxCommand(() =>
                                                     {
-                                                        AppState.PageNav.NavigateAsync<JobViewModel>(exitViewWhenLoadingFinished: false);
+                                                        AppState.PageNav.NavigateAsync<JobViewModel>(clearBackStack: false);
                                                     });
     }
 }

@@ -33,7 +33,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
         /// </summary>
         public override void Prepare(JobLocationParameter jobLocationParameter)
         {
-            if (AppState.Jobs.TryGetJob(jobLocationParameter.JobNumber, lowPriorityException: true, out JobData jobData))
+            if (AppState.Jobs.TryGetJob(jobLocationParameter.JobNumber, includeAbandonedJobs: true, out JobData jobData))
             {
 
                 SelectedJobLocation = jobData.JobPacket.JobLocations.FirstOrDefault(x => x.JobLegIndex == jobLocationParameter.JobLegIndex);
@@ -77,7 +77,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
 
         public ICommand CancelCommand => new MvvmCross.Commands.MvxCommand(() =>
                                                     {
-                                                        _ = AppState.PageNav.NavigateAsync<JobViewModel>(exitViewWhenLoadingFinished: false);
+                                                        _ = AppState.PageNav.NavigateAsync<JobViewModel>(clearBackStack: false);
                                                     });
     }
 }

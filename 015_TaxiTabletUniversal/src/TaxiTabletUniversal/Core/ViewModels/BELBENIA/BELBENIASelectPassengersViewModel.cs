@@ -33,7 +33,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
         /// </summary>
         public override void Prepare(JobLocationParameter jobLocationParameter)
         {
-            if (AppState.Jobs.TryGetJob(jobLocationParameter.JobNumber, lowPriorityException: true, out JobData jobData))
+            if (AppState.Jobs.TryGetJob(jobLocationParameter.JobNumber, includeAbandonedJobs: true, out JobData jobData))
             {
                 SelectedJobLocation = jobData.JobPacket.JobLocations.FirstOrDefault(x => x.JobLegIndex == jobLocationParameter.JobLegIndex);
                 if (SelectedJobLocation is null)
@@ -70,7 +70,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
                                                             }
                                                             else
                                                             {
-                                                                AppState.PageNav.NavigateAsync<JobViewModel>(exitViewWhenLoadingFinished: false);
+                                                                AppState.PageNav.NavigateAsync<JobViewModel>(clearBackStack: false);
                                                             }
                                                         }
                                                     });
