@@ -167,7 +167,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             // The keypad reads and writes the field through these delegates, so one keypad serves
             // all four fields and follows _SelectedField at press time.
-            this.KeypadItems = KeypadObject.CreateIntegerKeypad(getTextValue: () =>
+            this.KeypadItems = KeypadObject.CreateIntegerKeypad(getter: () =>
             {
                 switch (this._SelectedField)
                 {
@@ -181,7 +181,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
                 return "";
             },
-                setTextValue: (value) =>
+                setter: (value) =>
                 {
                     switch (this._SelectedField)
                     {

@@ -138,9 +138,9 @@ namespace TaxiTabletUniversal.Core.ViewModels
                                                                 {
                                                                     ErrorDescription = value;
                                                                 },
-                                                                shiftSupport: false,
-                                                                spaceSupport: true,
-                                                                characterLimit: 1024);
+                                                                lowercase: false,
+                                                                useSpaceNotDot: true,
+                                                                maxLength: 1024);
 
             Stage = EntryStage.FirstStage;
 

@@ -140,7 +140,6 @@ public class FixedPriceMatrixViewModel : BasePageViewModel
     public FixedPriceMatrixViewModel()
     {
         KeypadItems = KeypadObject.CreateAlphaNumericKeypad(
-            force2Items: true,
             getter: () => IsPickupSelected ? Pickup : Dropoff,
             setter: value =>
             {

@@ -13,7 +13,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             // The keypad reads and writes Number through these delegates, so each keypress goes
             // through the setter and refreshes the button states.
-            KeypadItems = KeypadObject.CreateAlphaNumericKeypad(() => Number, (value) => Number = value, includeAlphaKeypadSwitch: false, includeNumberOfSelectableItems: true);
+            KeypadItems = KeypadObject.CreateAlphaNumericKeypad(() => Number, (value) => Number = value);
         }
 
         private string _Number = "";

@@ -113,10 +113,10 @@ namespace TaxiTabletUniversal.Core.ViewModels
             // Keypad edits go straight into CustomAmount, capped by the fleet's decimal places and
             // maximum.
             TipKeypadItems = KeypadObject.CreateDecimalCurrencyKeypad(
-                _getNewCustomTipAmount: () => CustomAmount,
-                _setNewCustomTipAmount: (value) => CustomAmount = value,
-                numberOfDecimalPlaces: AppState.CityFleetSettings.CurrencyFieldsDecimalDigits,
-                maximumValue: AppState.CityFleetSettings.CurrencyFieldsMaximum);
+                getter: () => CustomAmount,
+                setter: (value) => CustomAmount = value,
+                decimalPlaces: AppState.CityFleetSettings.CurrencyFieldsDecimalDigits,
+                maxValue: AppState.CityFleetSettings.CurrencyFieldsMaximum);
 
             // The dialog takes its job from the current-job event, so its figures match whichever
             // job is current.

@@ -53,8 +53,8 @@ namespace TaxiTabletUniversal.Core.ViewModels
         public PassengerVerificationViewModel()
         {
             KeypadItems = KeypadObject.CreateIntegerKeypad(
-                _getNewText: () => VerificationCode,
-                _setNewText: (value) => VerificationCode = value);
+                getter: () => VerificationCode,
+                setter: (value) => VerificationCode = value);
         }
         #endregion
 

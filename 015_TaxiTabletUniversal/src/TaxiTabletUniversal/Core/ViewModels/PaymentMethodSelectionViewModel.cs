@@ -102,7 +102,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             //  Keypad
             // Charge Amount
             KeypadItems = KeypadObject.CreateIntegerKeypadArray(
-            _onSelectNumber: (value) =>
+            digitAction: (value) =>
             {
                 // Each digit shifts the amount left a place and adds the digit in the last
                 // decimal; with 2 places, 1.23 then 4 gives 12.34.
@@ -110,7 +110,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 _ChargeAmount.Value = _ChargeAmount.UnroundedValue * 10 + ((decimal)value / mathExponent);
                 ChargeAmountText = _ChargeAmount.EditDisplayText;
             },
-            _onSelectBackSpace: () =>
+            backspaceAction: () =>
             {
                 var mathExponent = System.Convert.ToDecimal(System.Math.Pow(10, _ChargeAmount.DecimalPlaces));
                 var chopFactor = mathExponent / 10;

@@ -68,16 +68,15 @@ namespace TaxiTabletUniversal.Core.ViewModels
             // The keypad reads and writes whichever field is selected, with no digits and at most
             // 1024 characters.
             KeypadItems = KeypadObject.CreateEmailKeypad(
-                textGetter: () => IsPromotionCodeSelected == false ? UserEmail : PromotionCode,
-                textSetter: value => 
+                getter: () => IsPromotionCodeSelected == false ? UserEmail : PromotionCode,
+                setter: value => 
                 {
                     if (IsPromotionCodeSelected)
                         PromotionCode = value;
                     else
                         UserEmail = value;
                 }, 
-                numericAllowed: false, 
-                maximumLength: 1024);
+                maxLength: 1024);
         }
 
         public override void Prepare()
