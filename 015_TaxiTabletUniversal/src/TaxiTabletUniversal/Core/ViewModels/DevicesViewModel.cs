@@ -145,7 +145,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             get
             {
-                return AppState.Devices.AllDevices;
+                return AppState.Devices.AllDevices.ToImmutableList();
             }
         }
 
@@ -464,16 +464,14 @@ namespace TaxiTabletUniversal.Core.ViewModels
                         ? deviceInfo.GetMemory()
                         : (0, 0);
 
-                    Logger.LogWarning(LogType.System.ToString(),
+                    Logger.LogWarning(TaxiTabletUniversal.Shared.LogType.System.ToString(),
                         $"Resetting bluetooth adapter, Memory Usage: memoryInUseBytes = {memoryInUseBytes}, memoryLimitBytes = {memoryLimitBytes}");
 
                     await AppState.Devices.ResetBluetoothAdapterAsync();
                     AppState.Messages.EnqueueGenericMessage(
                         AppState.Language.Reset_Bluetooth,
                         AppState.Language.Reset_Bluetooth_Message,
-                        allowDuplicates: true,
-                        playSound: false,
-                        blinkScreen: -1);
+                        playMessageSound: false);
 
                     // Not awaited: the rescan of addresses happens 5 seconds after the reset, off
                     // the UI thread. That gives the adapter time to come back first.

@@ -119,7 +119,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 _ChargeAmount.Value = System.Decimal.Truncate(_ChargeAmount.UnroundedValue * chopFactor) / mathExponent;
                 ChargeAmountText = _ChargeAmount.EditDisplayText;
             },
-            _onSelectClear: () =>
+            clearAction: () =>
             {
                 _ChargeAmount.Value = 0;
                 ChargeAmountText = _ChargeAmount.EditDisplayText;

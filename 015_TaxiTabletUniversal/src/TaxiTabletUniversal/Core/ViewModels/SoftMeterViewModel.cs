@@ -257,7 +257,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                             && _TempManualExtrasPrice_Cents >= 0 
                             && _TempManualExtrasPrice_Cents != LocalManualExtrasPriceCents 
                             && AppState.Jobs.TryGetCurrentJob(out var job)
-                            && job.MeterStartMethod == MeterStartMethod.AutoStart
+                            && job.MeterStartMethod == MeterStartType.InApp
                             && job.IsMeterRunning)
                         {
                             AppState.SoftMeter.RefreshMeterDisplay();
@@ -663,7 +663,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     if (AppState.ConfigModules.VehicleSettings.MeterSettings.SendMeterExtrasChangedNotifications 
                         && oldExtrasCents != AppState.SoftMeter.SpecialExtras 
                         && AppState.Jobs.TryGetCurrentJob(out var job)
-                        && job.MeterStartMethod == MeterStartMethod.AutoStart
+                        && job.MeterStartMethod == MeterStartType.InApp
                         && job.IsMeterRunning)
                     {
                         try
@@ -710,7 +710,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             // Picking the tariff already in use changes nothing.
             if (tariff != null && tariff.TariffId != AppState.SoftMeter.TariffId)
             {
-                AppState.SoftMeter.SetTariff(tariff.TariffId);
+                AppState.SoftMeter.SetTariff(tariff.TariffId, wasManuallySelected: true);
                 // Changing tariff affects many bound values, so all properties are refreshed.
                 RaiseAllPropertiesChanged();
             }

@@ -29,14 +29,14 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
         public bool TollsEnabled
         {
-            get => tollEvent.Enabled;
+            get => tollEvent.IsEnabled;
             set
             {
                 // Recalculation runs only on a real change, so rebinding the same value does not
                 // repeat it.
-                if (tollEvent.Enabled != value)
+                if (tollEvent.IsEnabled != value)
                 {
-                    tollEvent.Enabled = value;
+                    tollEvent.IsEnabled = value;
                     AppState.Jobs.RecalculateTolls(tollEvent);
                 }
             }
@@ -47,7 +47,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         /// </summary>
         public bool TollsEnabledReadonly
         {
-            get => tollEvent.Enabled;
+            get => tollEvent.IsEnabled;
             set { }
         }
     }

@@ -250,7 +250,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     // announcement it triggers can be heard.
                     AppState.Devices.SetMinimumVolume(AppState.CityFleetSettings.MinimumInitialVolume_percentage);
                     // The cast gives null for any ITollEvent that is not a TollEvent.
-                    AppState.Jobs.ProcessTollEvent(job, _tollEvent as TollEvent, apply: true);
+                    AppState.Jobs.ProcessTollEvent(job, _tollEvent as TollEvent, manual: true);
                 }
             }
             catch (Exception e)
