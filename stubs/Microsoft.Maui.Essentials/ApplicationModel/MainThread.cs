@@ -18,4 +18,6 @@ public static class MainThread
             return Task.FromException(ex);
         }
     }
+
+    public static void BeginInvokeOnMainThread(Action action) => action();
 }

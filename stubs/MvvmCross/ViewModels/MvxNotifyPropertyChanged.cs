@@ -42,6 +42,9 @@ public abstract class MvxNotifyPropertyChanged : INotifyPropertyChanged
         return true;
     }
 
+    /// <summary>The caller's thread stands for the main thread: the action runs at once.</summary>
+    protected void InvokeOnMainThread(Action action) => action();
+
     private static string GetPropertyName<T>(Expression<Func<T>> property)
     {
         var body = property.Body is UnaryExpression unary ? unary.Operand : property.Body;

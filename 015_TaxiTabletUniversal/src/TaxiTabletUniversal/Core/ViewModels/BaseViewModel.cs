@@ -1215,7 +1215,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     };
 
                     if (priorityPlotAvailable)
-                        plotMessages.Add(new MessageResponse($"{title}\n{AppState.Language.With_Priority}", Color_AlertMajor, () => AppState.Vehicle.TryPlot(selectedAreaNumber, withPriority: true)));
+                        plotMessages.Add(new MessageResponse($"{title}\n{AppState.Language.With_Priority}", Color_AlertMajor, () => AppState.Vehicle.TryPlot(selectedAreaNumber, priorityPlot: true)));
 
 
                     // When change-of-area messages are suppressed, the plot happens immediately.

@@ -111,7 +111,7 @@ public class LocationEventNoJobViewModel : BasePageViewModel
                     {
 						NoShowAvailabilityTimerRemainingSeconds = secondsUntilNoShowAvailable;
 						_NoShowAvailabilityTimer.MaxTicks = secondsUntilNoShowAvailable;
-						_NoShowAvailabilityTimer.Start(resetTicks: false, startPaused: false);
+						_NoShowAvailabilityTimer.Start();
 					}
                 }
             }

@@ -169,7 +169,7 @@ public class NoJobLegQueryViewModel : BasePageViewModel<JobQueryParameter>
 
         // The leg index is sent one-based: JobLegIndex 0 is sent as leg 1. Stationary seconds are
         // truncated to a whole number.
-        AppState.CommsUdp.SendQuery(voiceRequestReasonNumber, jobIndex, (int)AppState.Location.StationaryTime_Seconds, jobLegIndex, serviceArea: false, vehicleAssignment: false);
+        AppState.CommsUdp.SendQuery(voiceRequestReasonNumber, jobIndex, (int)AppState.Location.StationaryTime_Seconds, jobLegIndex);
 
         if (AppState.Vehicle.BaseSupportsVoip && AppState.NativeSystem.TryGetVoipClient(out var voipClient))
         {

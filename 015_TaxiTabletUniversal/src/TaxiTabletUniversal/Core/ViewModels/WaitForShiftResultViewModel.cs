@@ -72,7 +72,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
             // Waits one full interval before the first retry, since the request has just been
             // sent.
-            _RetryTimer.Start(waitOneInterval: true);
+            _RetryTimer.Start(startImmediately: false);
         }
 
         public ICommand RetryCommand => new MvxCommand(() =>

@@ -61,7 +61,7 @@ namespace TaxiTabletUniversal.Core.ViewModels.BELBENIA
                                                             // and tried again afterwards if the meter-off time
                                                             // is set, so the cash payment added between them is
                                                             // included in the second attempt.
-                                                            AppState.SoftMeter.MeterOff(isBookingMissed: false);
+                                                            AppState.SoftMeter.MeterOff(cancelFare: false);
                                                             AppState.Jobs.TryFinalizeJobOrShare(SelectedJobLocation.JobData);
 
                                                             if (SelectedJobLocation.JobData.RemainderDue_Total > 0)
