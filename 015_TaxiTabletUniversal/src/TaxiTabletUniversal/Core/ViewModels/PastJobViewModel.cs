@@ -101,7 +101,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         public bool IsGoOnDutyButtonVisible => _IsRequestedJobFromFinalize && !AppState.Jobs.IsOnJob
             && AppState.Vehicle.IsDispatchWorkPermitted
             && (AppState.Location.IsGpsValid || AppState.Vehicle.IsGpsLostAreaOverride)
-            && AppState.ConfigModules.VehicleSettings.PlotSettings.MeterOffAction != PlotAction.None;
+            && AppState.ConfigModules.VehicleSettings.PlotSettings.MeterOffAction != TaxiTabletUniversal.Core.ClientProtocol.Configuration.VehicleModules.VehiclePlotSettings.MeterOffActionType.None;
         /// <summary>
         /// Exactly one of these four buttons is meant to show for a given state.
         /// </summary>

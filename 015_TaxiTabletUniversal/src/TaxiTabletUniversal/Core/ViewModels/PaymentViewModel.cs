@@ -697,7 +697,7 @@ public class PaymentViewModel : BasePaymentViewModel
     /// Item1 of the pending special card payment supplies the label. Empty when no job or no
     /// payment is pending.
     /// </summary>
-    public string SpecialPaymentText => _Job?.PendingSpecialPaymentByCard.Item1?.Description ?? "";
+    public string SpecialPaymentText => _Job?.PendingSpecialPaymentByCard.Item1?.Name ?? "";
 
     //Show button if payment is not yet completed and there is something to check
     public bool IsAddSpecialPaymentMethodButtonVisible => _Job != null

@@ -946,7 +946,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     AppState.ConfigModules.ModuleVersions.Select(x => new ConfigModuleSummary()
                     {
                         ModuleType = x.Key,
-                        VersionData = x.Value
+                        VersionData = new ConfigVersionData { VersionNumber = x.Value.VersionNumber }
                     })
                 );
 
@@ -1005,7 +1005,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     AppState.ConfigModules.ModuleVersions.Select(x => new ConfigModuleSummary()
                     {
                         ModuleType = x.Key,
-                        VersionData = x.Value
+                        VersionData = new ConfigVersionData { VersionNumber = x.Value.VersionNumber }
                     })
                 );
         }
@@ -1079,7 +1079,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     AppState.ConfigModules.ModuleVersions.Select(x => new ConfigModuleSummary()
                     {
                         ModuleType = x.Key,
-                        VersionData = x.Value
+                        VersionData = new ConfigVersionData { VersionNumber = x.Value.VersionNumber }
                     })
                 );
         }
