@@ -393,7 +393,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     };
                     // The call is fire-and-forget, and the screen closes straight away without
                     // waiting to find out if attaching the card worked.
-                    AppState.Jobs.SetPendingCreditCardOnCurrentJobAsync(paymentDetails, enableCreditCardInfoDistribution: true)
+                    AppState.Jobs.SetPendingCreditCardOnCurrentJobAsync(paymentDetails, executePaymentImmediately: true)
                         .DoNotAwait();
 
                     AppState.PageNav.RemoveAllInstancesFromBackStackAsync(this.GetType());

@@ -175,7 +175,7 @@ public class NoJobLegQueryViewModel : BasePageViewModel<JobQueryParameter>
         {
             // On VoIP bases the call dialog is hidden and a ring tone plays while the operator's
             // call is awaited.
-            voipClient.HideVoipDialog(fromSIPServer: false, playRingTone: true, startRingingColourAnim: false);
+            voipClient.HideVoipDialog(hide: false, IsOutstandingQuery: true, setToIdle: false);
         }
     }
 

@@ -253,7 +253,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             // a printer connected.
             if (AppState.CityFleetSettings.IsDigitalReceiptingEnabled)
             {
-                _ = await AppState.PageNav.NavigateAsync<ReceiptViewModel, PaymentDetailsParameter>(new PaymentDetailsParameter(_SelectedJobData.JobIndex, _SelectedJobData.JobNumber, paymentDetails.Id), clearBackStack: false);
+                await AppState.PageNav.NavigateAsync<ReceiptViewModel, PaymentDetailsParameter>(new PaymentDetailsParameter(_SelectedJobData.JobIndex, _SelectedJobData.JobNumber, paymentDetails.Id), clearBackStack: false);
             }
             else if (AppState.Devices.IsPrinterConnected)
             {
