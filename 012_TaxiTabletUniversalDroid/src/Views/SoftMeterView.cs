@@ -3,6 +3,18 @@ using TaxiTabletUniversal.Core.ViewModels;
 
 namespace TaxiTabletUniversal.Droid.Views
 {
+    public class SoftMeterView : BaseFragmentView<SoftMeterViewModel>
+    {
+        /// <summary>
+        /// A static flag shared by every instance. It is not set here.
+        /// </summary>
+        public static bool IsCreated;
+
+        public SoftMeterView() : base(Resource.Layout.view_softmeter)
+        {
+        }
+    }
+    
     [MvxFragmentPresentation(
         typeof(TaxiTabletUniversal.Core.ViewModels.MainViewModel), 
         Resource.Id.fragment_container)]
