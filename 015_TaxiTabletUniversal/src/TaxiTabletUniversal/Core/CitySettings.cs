@@ -216,7 +216,7 @@ public sealed class CitySettings
 
     public ImmutableList<string> UrlList => GetList(nameof(UrlList)).ToImmutableList();
 
-    public ImmutableArray<MeterSpecialExtra> MeterExtendedExtras => ImmutableArray<MeterSpecialExtra>.Empty;
+    public ImmutableList<MeterSpecialExtra> MeterExtendedExtras => ImmutableList<MeterSpecialExtra>.Empty;
 
     public List<SpecialPaymentMethod> AllowedSpecialPaymentMethods =>
         GetList(nameof(AllowedSpecialPaymentMethods)).Select(x => Enum.TryParse<SpecialPaymentType>(x, true, out var type) ? new SpecialPaymentMethod(type) : null).OfType<SpecialPaymentMethod>().ToList();
@@ -306,7 +306,7 @@ public sealed class CitySettings
     public bool AddSoftMeterTripToShiftHistory => GetBool(nameof(AddSoftMeterTripToShiftHistory));
     public bool DoNotBreakdownExtrasFromSetFare => GetBool(nameof(DoNotBreakdownExtrasFromSetFare));
     public bool IsDriverPrepaidFareEnabled => GetBool(nameof(IsDriverPrepaidFareEnabled));
-    public string FixedPriceHideMeterFareCustomMessage => GetString(nameof(FixedPriceHideMeterFareCustomMessage));
+    public string[] FixedPriceHideMeterFareCustomMessage => GetString(nameof(FixedPriceHideMeterFareCustomMessage)).Split('|');
     public string[] ReplaceSoftmeterWithCustomMessage => GetString(nameof(ReplaceSoftmeterWithCustomMessage)).Split('|');
     public bool IsAllowManualAddMissingToll => GetBool(nameof(IsAllowManualAddMissingToll));
     public DateTime TollSolutionFakeTime => DateTime.TryParse(GetString(nameof(TollSolutionFakeTime)), CultureInfo.InvariantCulture, DateTimeStyles.None, out var time) ? time : DateTime.MinValue;
@@ -345,11 +345,11 @@ public sealed class CitySettings
     public bool IsNotAllowTssOnUpfrontDeposit => GetBool(nameof(IsNotAllowTssOnUpfrontDeposit));
     public bool BookVia13cabsAppSupported => GetBool(nameof(BookVia13cabsAppSupported));
     public bool BELBENIADoNotDisplayDeductibles => GetBool(nameof(BELBENIADoNotDisplayDeductibles));
-    public string SuccessCnpScreen => GetString(nameof(SuccessCnpScreen));
-    public string PaymentDeclineCnpScreen => GetString(nameof(PaymentDeclineCnpScreen));
-    public string DuplicateCnpScreen => GetString(nameof(DuplicateCnpScreen));
-    public string SystemErrorCnpScreen => GetString(nameof(SystemErrorCnpScreen));
-    public string OtherIssueCnpScreen => GetString(nameof(OtherIssueCnpScreen));
+    public string[] SuccessCnpScreen => GetString(nameof(SuccessCnpScreen)).Split('|');
+    public string[] PaymentDeclineCnpScreen => GetString(nameof(PaymentDeclineCnpScreen)).Split('|');
+    public string[] DuplicateCnpScreen => GetString(nameof(DuplicateCnpScreen)).Split('|');
+    public string[] SystemErrorCnpScreen => GetString(nameof(SystemErrorCnpScreen)).Split('|');
+    public string[] OtherIssueCnpScreen => GetString(nameof(OtherIssueCnpScreen)).Split('|');
     public string EndOfShiftReportLayoutXml => GetString(nameof(EndOfShiftReportLayoutXml));
     public string JobSheetReceiptLayoutXml => GetString(nameof(JobSheetReceiptLayoutXml));
 

@@ -475,7 +475,7 @@ public sealed partial class JobState
 
             if (distance <= AppState.ConfigModules.VehicleSettings.JobSettings.CoaToleranceMeters && currentJob.AcceptSent)
             {
-                const CallOutType CoaCallOutType = CallOutType.Emergency;
+                const CallOutType CoaCallOutType = CallOutType.COA;
 
                 AppState.CommsUdp.SendOnApproachRequest(currentJob.JobIndex, distance, lastLocation, CoaCallOutType);
             }

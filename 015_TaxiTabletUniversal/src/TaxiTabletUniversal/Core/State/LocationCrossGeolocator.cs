@@ -595,7 +595,7 @@ namespace TaxiTabletUniversal.Core.State
 
                     if (AppState.Vehicle.TryGetCurrentPlot(out PlotData plot))
                     {
-                        if (plot.PlotType == PlotData.PlotTypeEnum.Rank)
+                        if (plot.IsRank)
                         {
                             AppState.Vehicle.IsWideOfStandardPlot = true;
                         }

@@ -370,7 +370,7 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         public bool CanAutoPlot(PlotData currentPlot, LocationData currentLocation)
         {
-            return SelectedAutoPlotType != AutoPlotType.Off
+            return SelectedAutoPlotType != AutoPlotType.Default
                         && !AppState.ConfigModules.VehicleSettings.PlotSettings.IsDisableAutoPlotOnChangeOfArea
                         && currentLocation.IsInAPlottableArea
                         && currentLocation.AreaNumber != currentPlot.AreaRankNumber;

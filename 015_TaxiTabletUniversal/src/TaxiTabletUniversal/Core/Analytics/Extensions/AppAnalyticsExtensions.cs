@@ -912,7 +912,7 @@ public static class AppAnalyticsExtensions
     /// "o" holds the calling member's name, filled in by CallerMemberName unless a name is passed
     /// in explicitly.
     /// </summary>
-    public static Dictionary<string, object> GetException(Exception e, [System.Runtime.CompilerServices.CallerMemberName] string caller = null)
+    public static Dictionary<string, object> GetException(this Exception e, [System.Runtime.CompilerServices.CallerMemberName] string caller = null)
     {
         return new Dictionary<string, object>
         {

@@ -66,11 +66,17 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
             }
         }
 
-        public bool IsVisible => _IsVisibleExpression.Evaluate(_template);
+        /// <summary>Set at run time (e.g. a zero flagfall) to hide the field whatever its template says.</summary>
+        public bool IsHidden { get; set; }
+
+        /// <summary>Set at run time (e.g. a fixed price the driver may not edit) to make the field read-only.</summary>
+        public bool IsRuntimeDisabled { get; set; }
+
+        public bool IsVisible => !IsHidden && _IsVisibleExpression.Evaluate(_template);
 
         public bool IsMandatory => _IsMandatoryExpression.Evaluate(_template);
 
-        public bool IsReadOnly => _IsReadOnlyExpression.Evaluate(_template);
+        public bool IsReadOnly => IsRuntimeDisabled || _IsReadOnlyExpression.Evaluate(_template);
 
         public bool IsReturnedToBase => _IsReturnedToBaseExpression.Evaluate(_template);
 
