@@ -6,6 +6,7 @@ namespace TaxiTabletUniversal.Core.State
     /// </summary>
     public class DriverDetails
     {
+        public int DriverID { get; set; }
         public string DriverDisplayName { get; set; } = string.Empty;
         public string DriverFirstName { get; set; } = string.Empty;
         public string DriverLastName { get; set; } = string.Empty;

@@ -49,7 +49,7 @@ namespace TaxiTabletUniversal.Core.State
 
                 // The job index comes from the street-hail reference. That reference is also used
                 // as the job number, so the two always match for hails.
-                var job = new JobData(streetHailJobPacket.ToByte(), (int)AppState.Vehicle.CurrentPlotAreaRankNumber, (int)jobRefNumber);
+                var job = new JobData(streetHailJobPacket.ToByte(), AppState.Vehicle.CurrentPlotAreaRankNumber, (int)jobRefNumber);
                 job.SetMeterOn(meterStartMethod, meterSuppliedTariff, driverFixedPrice, isLostOrNoMeterOn, useMeterFareForFixedPriceJobs, meterStartedDateTimeUTC, meterSuppliedTariffId: meterSuppliedTariffId);
 
                 // The pre-job card balance check is reused only if it is under 120 seconds old.
@@ -97,7 +97,7 @@ namespace TaxiTabletUniversal.Core.State
             streetHailJobPacket.IsCoverAllowedAfterPickup = AppState.ConfigModules.VehicleSettings.CoverJobSettings.IsManualCoverAllowedWithStreetHailOnBoard;
             streetHailJobPacket.IncludeInOnboardJobCount = AppState.ConfigModules.VehicleSettings.DispatchSettings.StreetHailQualifiesinOnboardJobCount;
 
-            var job = new JobData(streetHailJobPacket.ToByte(), (int)AppState.Vehicle.CurrentPlotAreaRankNumber, (int)jobRefNumber);
+            var job = new JobData(streetHailJobPacket.ToByte(), AppState.Vehicle.CurrentPlotAreaRankNumber, (int)jobRefNumber);
             job.SetPrepaidJob(meterStartMethod, meterSuppliedTariff, driverFixedPrice, isLostOrNoMeterOn, useMeterFareForFixedPriceJobs, meterStartedDateTimeUTC, meterSuppliedTariffId);
 
             var jobLocation = new JobLocation(job, 0)

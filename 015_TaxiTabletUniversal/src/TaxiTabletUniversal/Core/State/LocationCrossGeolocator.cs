@@ -176,7 +176,7 @@ namespace TaxiTabletUniversal.Core.State
         public double OdometerToMeters(double odometerValue)
         {
             double meters;
-            if (FriendlyFormatter.DistanceUnit == DistanceUnitType.Kilometers)
+            if (FriendlyFormatter.DistanceUnit == FriendlyFormatter.DistanceUnits.Metric)
             {
                 meters = odometerValue * 1000.0;
             }
@@ -191,7 +191,7 @@ namespace TaxiTabletUniversal.Core.State
         public double MetersToOdometerUnits(double meters)
         {
             double odometerUnits;
-            if (FriendlyFormatter.DistanceUnit == DistanceUnitType.Kilometers)
+            if (FriendlyFormatter.DistanceUnit == FriendlyFormatter.DistanceUnits.Metric)
             {
                 odometerUnits = meters / 1000.0;
             }

@@ -1270,7 +1270,7 @@ namespace TaxiTabletUniversal.Core.State
                     Append('\n');
             }
 
-            Logger.LogInformation(nameof(FormWizard), "Sofmeter Report:" + sbSoftMeterShiftReport.ToString());
+            Logger.LogInformation("FormWizard", "Sofmeter Report:" + sbSoftMeterShiftReport.ToString());
 
             return sbSoftMeterShiftReport.ToString();
         }

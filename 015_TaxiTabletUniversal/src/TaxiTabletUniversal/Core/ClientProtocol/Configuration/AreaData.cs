@@ -27,6 +27,8 @@ public class AreaData
 
   public string AreaRankNumberText => AreaVectorData.AreaRankNumberText;
 
+  public string AreaRankNumberAndNameText => (IsRank ? AppState.Language.Rank : AppState.Language.Area) + " " + AreaVectorData.NumberAndName;
+
   public AreaData(AreaVector areaVector, LatLon[] areaVertices, LatLon[] plottingAreaVertices)
   {
     AreaVectorData = areaVector;

@@ -120,7 +120,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
             {
                 // Parse errors are logged and not rethrown. Alerts loaded before the error are
                 // kept.
-                Logger.LogException(nameof(DriverAlertsManager), "Error on parsing DriverAlerts XML", ex, new() { ["Data"] = xmlData });
+                Logger.LogException(nameof(DriverAlertsManager), "Error on parsing DriverAlerts XML", ex, new Dictionary<string, object>() { ["Data"] = xmlData });
             }
         }
 
