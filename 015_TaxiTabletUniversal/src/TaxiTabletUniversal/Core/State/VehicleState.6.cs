@@ -589,6 +589,16 @@ namespace TaxiTabletUniversal.Core.State
             }
         }
 
+        /// <summary>
+        /// Installs the downloaded version, as the home page's install command does; the caller has
+        /// already checked the install permission.
+        /// </summary>
+        private void ExecuteAppUpdate()
+        {
+            AppState.CommsUdp.SendEventNotificationWithMessage(EventNotification.EventType.SoftwareUpdate, EventNotification.ActionType.Started, AppState.Storage.DownloadedAppVersion);
+            AppState.NativeSystem.TryExecuteApkInstall(AppState.Storage.DownloadedAppVersion);
+        }
+
         private void RuntimeStatsTimer_Tick()
         {
             AppState.CommsUdp.SendRuntimeInfo(Int64.MinValue, Int64.MinValue);
