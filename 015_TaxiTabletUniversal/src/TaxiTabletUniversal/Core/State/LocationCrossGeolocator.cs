@@ -176,7 +176,7 @@ namespace TaxiTabletUniversal.Core.State
         public double OdometerToMeters(double odometerValue)
         {
             double meters;
-            if (FriendlyFormatter.DistanceUnit == DistanceUnitType.Kilometers)
+            if (FriendlyFormatter.DistanceUnit == FriendlyFormatter.DistanceUnits.Metric)
             {
                 meters = odometerValue * 1000.0;
             }
@@ -191,7 +191,7 @@ namespace TaxiTabletUniversal.Core.State
         public double MetersToOdometerUnits(double meters)
         {
             double odometerUnits;
-            if (FriendlyFormatter.DistanceUnit == DistanceUnitType.Kilometers)
+            if (FriendlyFormatter.DistanceUnit == FriendlyFormatter.DistanceUnits.Metric)
             {
                 odometerUnits = meters / 1000.0;
             }
@@ -595,7 +595,7 @@ namespace TaxiTabletUniversal.Core.State
 
                     if (AppState.Vehicle.TryGetCurrentPlot(out PlotData plot))
                     {
-                        if (plot.PlotType == PlotData.PlotTypeEnum.Rank)
+                        if (plot.IsRank)
                         {
                             AppState.Vehicle.IsWideOfStandardPlot = true;
                         }
