@@ -160,8 +160,6 @@ namespace DataMeshGroup.Fusion.Model
     {
         public string Currency { get; set; }
         public decimal? AuthorizedAmount { get; set; }
-        public decimal? TotalRebatesAmount { get; set; }
-        public decimal? TotalFeesAmount { get; set; }
         public decimal? CashBackAmount { get; set; }
         public decimal? TipAmount { get; set; }
         public decimal? SurchargeAmount { get; set; }
@@ -186,7 +184,6 @@ namespace DataMeshGroup.Fusion.Model
 
     public class PaymentAcquirerData
     {
-        public string AcquirerID { get; set; }
         public string MerchantID { get; set; }
         public string AcquirerPOIID { get; set; }
         public TransactionIdentification AcquirerTransactionID { get; set; }
@@ -201,7 +198,6 @@ namespace DataMeshGroup.Fusion.Model
         public PaymentInstrumentData PaymentInstrumentData { get; set; }
         public AmountsResp AmountsResp { get; set; }
         public PaymentAcquirerData PaymentAcquirerData { get; set; }
-        public bool OnlineFlag { get; set; }
     }
 
     public class POIData
@@ -241,7 +237,6 @@ namespace DataMeshGroup.Fusion.Model
 
         public Response Response { get; set; }
         public MessageReference MessageReference { get; set; }
-        public PaymentResponse RepeatedMessageResponse { get; set; }
     }
 
     public class EventNotification : MessagePayload
@@ -249,7 +244,5 @@ namespace DataMeshGroup.Fusion.Model
         public EventNotification() : base(MessageClass.Event, MessageCategory.Event, MessageType.Notification) { }
 
         public DateTime TimeStamp { get; set; }
-        public string EventToNotify { get; set; }
-        public string EventDetails { get; set; }
     }
 }

@@ -2,21 +2,11 @@
 
 namespace Android.App
 {
-	/// <summary>The notification channels created, by id.</summary>
+	/// <summary>The notification service; there is no status bar to show channels in.</summary>
 	public partial class NotificationManager : Java.Lang.Object
 	{
-		readonly Dictionary<string, NotificationChannel> channels = new ();
-
 		public virtual void CreateNotificationChannel (NotificationChannel channel)
 		{
-			lock (channels)
-				channels [channel.Id] = channel;
-		}
-
-		public virtual NotificationChannel? GetNotificationChannel (string channelId)
-		{
-			lock (channels)
-				return channels.TryGetValue (channelId, out var channel) ? channel : null;
 		}
 	}
 }

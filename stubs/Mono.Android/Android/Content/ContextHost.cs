@@ -37,8 +37,6 @@ namespace Android.Content
 		/// <summary>The app's data folder.</summary>
 		public virtual Java.IO.File DataDir => new Java.IO.File (Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), PackageName));
 
-		public virtual Java.IO.File FilesDir => new Java.IO.File (DataDir, "files");
-
 		public virtual Java.IO.File CacheDir => new Java.IO.File (DataDir, "cache");
 
 		public virtual Java.Lang.Object? GetSystemService (string name)

@@ -29,8 +29,6 @@ namespace Android.Graphics
 
 		public byte B => (byte) argb;
 
-		public int ToArgb () => argb;
-
 		public static implicit operator int (Color color) => color.argb;
 
 		public static Color Black => new Color (0, 0, 0);
@@ -46,13 +44,6 @@ namespace Android.Graphics
 		public static Color Transparent => new Color (0);
 
 		public static Color Rgb (int red, int green, int blue) => new Color (red, green, blue);
-
-		public static Color ParseColor (string colorString)
-		{
-			var hex = colorString.TrimStart ('#');
-			var value = Convert.ToUInt32 (hex, 16);
-			return new Color ((int) (hex.Length == 6 ? value | 0xFF000000 : value));
-		}
 
 		public bool Equals (Color other) => argb == other.argb;
 

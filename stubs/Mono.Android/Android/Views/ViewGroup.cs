@@ -22,10 +22,6 @@ namespace Android.Views
 		{
 		}
 
-		public int ChildCount => children.Count;
-
-		public View? GetChildAt (int index) => index >= 0 && index < children.Count ? children [index] : null;
-
 		public virtual void AddView (View child)
 		{
 			if (child.Parent != null)

@@ -2,29 +2,13 @@
 
 namespace Android.Webkit
 {
-	/// <summary>The web views' cookies, by URL.</summary>
+	/// <summary>The web views' cookies; no web view keeps any here.</summary>
 	public partial class CookieManager : Java.Lang.Object
 	{
-		readonly Dictionary<string, string> cookies = new ();
-
 		public static CookieManager? Instance { get; } = new CookieManager ();
-
-		public virtual void SetCookie (string url, string value)
-		{
-			lock (cookies)
-				cookies [url] = value;
-		}
-
-		public virtual string? GetCookie (string url)
-		{
-			lock (cookies)
-				return cookies.TryGetValue (url, out var value) ? value : null;
-		}
 
 		public void RemoveAllCookie ()
 		{
-			lock (cookies)
-				cookies.Clear ();
 		}
 	}
 }

@@ -5,6 +5,5 @@ namespace Verifone.Vim.Api.Common.Loyalty
 
     public class LoyaltyAccount
     {
-        public string AccountId { get; set; }
     }
 }
