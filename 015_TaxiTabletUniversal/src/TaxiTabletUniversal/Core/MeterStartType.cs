@@ -6,6 +6,7 @@ namespace TaxiTabletUniversal.Core
 		/// Explicit values, so stored settings keep their meaning if members are reordered.
 		/// </summary>
 		InApp = 0,
-		ExternalMeter = 1
+		ExternalMeter = 1,
+		ESTMeter = 2
 	}
 }

@@ -2626,7 +2626,7 @@ public sealed class DispatchUdpAPI
 
                             // Calculate the travel time/distance to pickup (if requested)
                             if (gpsRing.CalculateRoute
-                                && gpsRing.Mif.Accuracy_Horizontal <= AppState.ConfigModules.VehicleSettings.NavigationSettings.LocationAccuracyThreshold)
+                                && (int)gpsRing.Mif.Accuracy <= AppState.ConfigModules.VehicleSettings.NavigationSettings.LocationAccuracyThreshold)
                             {
                                 var destinationDistResult = await GMapV2Direction.GetDirectionsAsync(
                                     AppState.Location.Current.GpsLocation.LatLong,

@@ -634,14 +634,14 @@ namespace TaxiTabletUniversal.Core.State
                         _ => AppState.ConfigModules.VehicleSettings.MeterSettings.InternalAnnouncementFirstText
                     },
                     "TripcomputerText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTripComputerAnnouncementText(newMeterFare, currentJob.MeterSuppliedTariffId),
-                    "TripdistanceMetreText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTripDistanceAnnouncementText(newMeterFare.TripDistanceMetres),
-                    "TripdistanceKilometreText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTripDistanceAnnouncementText(newMeterFare.TripDistanceMetres),
-                    "TripdistanceMileText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTripDistanceAnnouncementText(newMeterFare.TripDistanceMetres),
-                    "WaitingText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateWaitingTimeAnnouncementText(newMeterFare.WaitTime_Seconds),
+                    "TripdistanceMetreText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTripDistanceAnnouncementText(newMeterFare.TotalDistanceMeters),
+                    "TripdistanceKilometreText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTripDistanceAnnouncementText(newMeterFare.TotalDistanceMeters),
+                    "TripdistanceMileText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTripDistanceAnnouncementText(newMeterFare.TotalDistanceMeters),
+                    "WaitingText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateWaitingTimeAnnouncementText(newMeterFare.WaitingTimeSeconds),
                     "TollsText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTollsAnnouncementText(newMeterFare.TollCents),
                     "ExtrasText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateExtrasAnnouncementText(newMeterFare.ExtrasCents, newMeterFare.ItemisedExtras),
                     "TaxText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTaxAnnouncementText(newMeterFare.TaxCents),
-                    "LevyText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateLevyAnnouncementText(newMeterFare.LevyCents),
+                    "LevyText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateLevyAnnouncementText(newMeterFare.LeviesCents),
                     "TotalText" => AppState.ConfigModules.VehicleSettings.MeterSettings.GenerateTotalFareAnnouncementText(newMeterFare.TotalCents),
                     _ => m.Groups[1].Value
                 };

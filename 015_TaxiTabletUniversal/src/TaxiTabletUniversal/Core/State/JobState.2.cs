@@ -85,10 +85,10 @@ public sealed partial class JobState
                     // Gantries have distance compensation too..
                     if (distanceCompensationMeters > 0)
                     {
-                        // Distance compensation is added only when the meter was started by the
-                        // meter itself. For other start methods the compensation is dropped, and
+                        // Distance compensation is added only when the meter was started in the
+                        // app (the soft meter). For other start methods the compensation is dropped, and
                         // the back office is not told about it.
-                        if (currentJob.MeterStartMethod == MeterStartMethodType.ByMeter)
+                        if (currentJob.MeterStartMethod == MeterStartType.InApp)
                         {
                             AppState.SoftMeter.AddDistanceCompensation(distanceCompensationMeters);
 

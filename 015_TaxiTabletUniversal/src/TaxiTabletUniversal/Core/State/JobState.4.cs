@@ -546,7 +546,7 @@ namespace TaxiTabletUniversal.Core.State
                 if (jobData.IsCurrentJob && !jobData.IsMeterFinished)
                 {
                     //a stealth meter for start of fare soft meter starts with announcement, + stealth config is received in StreetHailAck
-                    if (AppState.ConfigModules.VehicleSettings.MeterSettings.IsSoftMeterEnabled && jobData.MeterStartMethod == MeterStartMethod.OnAcceptance)
+                    if (AppState.ConfigModules.VehicleSettings.MeterSettings.IsSoftMeterEnabled && jobData.MeterStartMethod == MeterStartType.InApp)
                     {
                         // The soft meter starts from the tariff sent in the acknowledgement, and
                         // only if that config is present.

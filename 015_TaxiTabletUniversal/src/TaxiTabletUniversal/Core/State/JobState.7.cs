@@ -646,7 +646,7 @@ namespace TaxiTabletUniversal.Core.State
         private void PlaySoftMeterStartOfFareAnnouncement()
         {
             // Only metered, non fixed price fares started as a metered fare get the announcement.
-            if (TryGetCurrentJob(out var jobData) && jobData.IsMeterRunning && jobData.MeterStartMethod == ClientProtocol.MeterStartMethod.StartOfMeteredFare && !jobData.IsFixedPrice)
+            if (TryGetCurrentJob(out var jobData) && jobData.IsMeterRunning && jobData.MeterStartMethod == MeterStartType.InApp && !jobData.IsFixedPrice)
             {
                 string announcementText = ProcessMeterAnnouncement(AppState.ConfigModules.VehicleSettings.AudioSettings.StartOfMeteredFareAnnouncementText, jobData, null);
                 AppState.Devices.SpeakText(announcementText);

@@ -32,7 +32,7 @@ namespace TaxiTabletUniversal.Core.State
                 // still returns true.
                 if (AppState.ConfigModules.VehicleSettings.MeterSettings.IsSoftMeterEnabled &&
                         job.IsMeterRunning &&
-                        job.MeterStartMethod == Meter.MeterStartMethodTypes.Time &&
+                        job.MeterStartMethod == MeterStartType.InApp &&
                         !job.IsFixedPrice)
                 {
                     // A job packet without soft meter config keeps the tariff already on the
@@ -316,6 +316,14 @@ namespace TaxiTabletUniversal.Core.State
             public byte roadSettings;
             public string textDisplay;
             public int eventFlags;
+
+            /// <summary>
+            /// Values of eventFlags: 1 for a toll added (or enabled), 0 for one removed.
+            /// </summary>
+            public static class EventFlags
+            {
+                public const int NewTollEvent = 1;
+            }
         }
     }
 }

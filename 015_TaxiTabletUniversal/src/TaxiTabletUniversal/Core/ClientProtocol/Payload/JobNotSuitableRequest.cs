@@ -11,7 +11,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
         /// <summary>
         /// These numbers are the wire codes sent to dispatch, so existing values must not be
-        /// renumbered.
+        /// renumbered. The wire codes of the last three (14 to 16) are not known here; they
+        /// follow the others.
         /// </summary>
         public enum NotSuitableReasonType
         {
@@ -28,7 +29,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
             StreetHailOverride                          = 10, 
             OutsideDriverDestination                    = 11,
             OnboardJobLimitBreached                     = 12,
-            StreetHailOverrideWithJobRejectPenaltyApplied = 13
+            StreetHailOverrideWithJobRejectPenaltyApplied = 13,
+            RejectedAfterStartingMeter                  = 14,
+            ProceedingInProgress                        = 15,
+            NotSpecified                                = 16
         }
 
         public byte[] ToByte()

@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Text;
+using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.State;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration.VehicleModules
@@ -143,6 +147,43 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration.VehicleModules
 				byteIndex = tariffStart + tariffSize;
 			}
 		}
+
+		/// <summary>
+		/// Spoken texts for the fare tags of a meter announcement: the label in the driver's
+		/// language and the value, money in the current culture, distance in the distance unit
+		/// in use and times in hours, minutes and seconds. E.g. 1805 cents gives "Total $18.05".
+		/// </summary>
+		public string GenerateTripComputerAnnouncementText(MeterFares meterFares, int tariffId)
+		{
+			return $"{AppState.Language.Tariff} {tariffId}, {GenerateTripDistanceAnnouncementText(meterFares.TotalDistanceMeters)}, {GenerateWaitingTimeAnnouncementText(meterFares.WaitingTimeSeconds)}, {GenerateTotalFareAnnouncementText(meterFares.TotalCents)}";
+		}
+
+		public string GenerateTripDistanceAnnouncementText(decimal distanceMeters) => $"{AppState.Language.Distance} {FriendlyFormatter.SharedInstance.Format("distance", distanceMeters)}";
+
+		public string GenerateWaitingTimeAnnouncementText(decimal waitingTimeSeconds) => $"{AppState.Language.Time} {FriendlyFormatter.SharedInstance.Format("seconds_duration", waitingTimeSeconds).Trim()}";
+
+		public string GenerateTollsAnnouncementText(decimal tollCents) => SpokenAmount(AppState.Language.Tolls, tollCents);
+
+		/// <summary>
+		/// The extras total, then each itemised extra with its price.
+		/// </summary>
+		public string GenerateExtrasAnnouncementText(decimal extrasCents, List<ExtraInfo> itemisedExtras)
+		{
+			var text = new StringBuilder(SpokenAmount(AppState.Language.Extras, extrasCents));
+			foreach (var extra in itemisedExtras ?? new List<ExtraInfo>())
+			{
+				text.Append(", ").Append(SpokenAmount(extra.Name, extra.PriceCents));
+			}
+			return text.ToString();
+		}
+
+		public string GenerateTaxAnnouncementText(decimal taxCents) => SpokenAmount(AppState.Language.Tax, taxCents);
+
+		public string GenerateLevyAnnouncementText(decimal levyCents) => SpokenAmount(AppState.Language.Levies, levyCents);
+
+		public string GenerateTotalFareAnnouncementText(decimal totalCents) => SpokenAmount(AppState.Language.Total, totalCents);
+
+		private static string SpokenAmount(string label, decimal cents) => $"{label} {Money.CentsToCurrencyString(cents, AppState.CurrentCulture)}";
 
 		private static string ParseText(byte[] bytes, ref int byteIndex)
 		{
