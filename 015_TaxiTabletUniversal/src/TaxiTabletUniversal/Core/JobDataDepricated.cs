@@ -448,7 +448,7 @@ namespace TaxiTabletUniversal.Core
 			var jp_RCCISecurityCode = JobPacket?.RCCISecurityCode ?? "";
 			
 			JobPacket = PacketFactory.Instance.CreatePacket<JobPacket>();
-			JobPacket.Parse(JobPacketData);
+			JobPacket.TryParse(new JobData(), JobPacketData);
 
 			{
 				// PP-305: Ensure there's a one to one mapping with the JobLocation and JobLocationStates collections
@@ -606,11 +606,11 @@ namespace TaxiTabletUniversal.Core
 					if (POCTemplate.GetFieldBySpecialID("toll") is CurrencyField tollField)
 					{
 						// An automated toll wins over the meter's toll figure, which is copied
-						// only when it has a value.
+						// only when it is not zero.
 						if (!IsFixedPrice && this.AutomatedToll == 0.00M)
 						{
-							if (MeterFareData.Tolls.HasValue)
-								tollField.Value = MeterFareData.Tolls.Value;
+							if (MeterFareData.Tolls != 0)
+								tollField.Value = MeterFareData.Tolls;
 						}
 					}
 

@@ -304,10 +304,18 @@ namespace TaxiTabletUniversal.Core.State
             await this.NavigateAsync<object?>(typeof(TViewModel), null, clearBackStack);
         }
 
-        public async Task NavigateAsync<TViewModel, TParameter>(TParameter parameter, bool clearBackStack = false)
+        public async Task NavigateAsync<TViewModel, TParameter>(TParameter parameter, bool clearBackStack = false, bool exitViewWhenLoadingFinished = false)
             where TViewModel : IMvxViewModel
         {
+            var exitingViewModelType = CurrentViewModelType;
             await this.NavigateAsync<TParameter>(typeof(TViewModel), parameter, clearBackStack);
+
+            // The screen navigated away from leaves the back stack once the new one is shown, so
+            // going back skips it.
+            if (exitViewWhenLoadingFinished && exitingViewModelType != typeof(TViewModel))
+            {
+                await RemoveAllInstancesFromBackStackAsync(exitingViewModelType);
+            }
         }
 
         public async Task NavigateAsync<TParameter>(Type viewModelType, TParameter parameter, bool clearBackStack = false)

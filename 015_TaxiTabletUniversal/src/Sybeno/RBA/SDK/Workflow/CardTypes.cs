@@ -16,6 +16,12 @@ namespace Sybeno.RBA.SDK.Workflow
 
         Interac,
 
-        MSRDebit
+        MSRDebit,
+
+        Debit,
+
+        EBT,
+
+        Cash
     }
 }
