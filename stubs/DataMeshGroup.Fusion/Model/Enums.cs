@@ -23,6 +23,8 @@ namespace DataMeshGroup.Fusion.Model
 
     public enum ServiceProfile { Synchro, Batch, OneTimeRes, Reservation, Loyalty, StoredValue, PIN, CardReader, Sound, Communication }
 
+    public enum PaymentInstrumentType { Unspecified, Card, Account }
+
     public enum PaymentType { Normal, Refund, OneTimeReservation, FirstReservation, UpdateReservation, Completion, CashAdvance, CashDeposit, Recurring, Instalment, IssuerInstalment, PaidOut }
 
     public enum UnitOfMeasure { Other, Case, Foot, UKGallon, USGallon, Gram, Inch, Kilogram, Pound, Meter, Centimetre, Litre, Centilitre, Ounce, Quart, Pint, Mile, Kilometre, Yard }

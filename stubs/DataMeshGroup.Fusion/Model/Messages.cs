@@ -160,6 +160,8 @@ namespace DataMeshGroup.Fusion.Model
     {
         public string Currency { get; set; }
         public decimal? AuthorizedAmount { get; set; }
+        public decimal? PartialAuthorizedAmount { get; set; }
+        public decimal? RequestedAmount { get; set; }
         public decimal? CashBackAmount { get; set; }
         public decimal? TipAmount { get; set; }
         public decimal? SurchargeAmount { get; set; }
@@ -178,7 +180,7 @@ namespace DataMeshGroup.Fusion.Model
 
     public class PaymentInstrumentData
     {
-        public string PaymentInstrumentType { get; set; }
+        public PaymentInstrumentType PaymentInstrumentType { get; set; }
         public CardData CardData { get; set; }
     }
 
@@ -214,6 +216,11 @@ namespace DataMeshGroup.Fusion.Model
         public SaleData SaleData { get; set; }
         public POIData POIData { get; set; }
         public PaymentResultData PaymentResult { get; set; }
+        public List<PaymentReceipt> PaymentReceipt { get; set; }
+    }
+
+    public class PaymentReceipt
+    {
     }
 
     public class AbortRequest : MessagePayload

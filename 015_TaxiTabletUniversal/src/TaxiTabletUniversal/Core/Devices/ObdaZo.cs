@@ -116,7 +116,7 @@ public class ObdaZo : BasicSerialDevice<VendorResponseMessage<object>>, IPayment
         {
             var vendorMessage = new VendorRequestMessage<GPSLocation>()
             {
-                Type = VendorMessageType.Location,
+                Type = VendorMessageType.LocationUpdate,
                 Data = gpsLocation
             };
 

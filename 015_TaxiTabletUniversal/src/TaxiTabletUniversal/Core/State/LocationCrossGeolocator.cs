@@ -408,6 +408,15 @@ namespace TaxiTabletUniversal.Core.State
             GpsLocationUpdateAction(gpsLocation);
         }
 
+        /// <summary>
+        /// A fix from an outside source (the mobile network positioning device) goes through the
+        /// same checks and updates as the onboard GPS fixes.
+        /// </summary>
+        public void ExternalGpsLocationUpdateAction(GPSLocation gpsLocation)
+        {
+            GpsLocationUpdateAction(gpsLocation);
+        }
+
         private void GpsLocationUpdateAction(GPSLocation gpsLocation)
         {
             if (gpsLocation.IsGeoAccurate)

@@ -346,7 +346,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                         _lastGps.Longitude = gps.Longitude;
                         // Rendering the map and text requires us to be on the main thread.
                         AppState.ExecuteOnMainThreadAsync(() => {
-                                AppState.Location.SetAdminFakeGps(new LatLon(gps.Latitude, gps.Longitude));
+                                AppState.Location.SetAdminFakeGPS(new LatLon(gps.Latitude, gps.Longitude));
                             }).ConfigureAwait(false);
                     }
                 }

@@ -1,5 +1,6 @@
 namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums
 {
+    // ExternalStatusUpdate's number at the other end is not in the repository: it is appended here.
     /// <summary>
     /// Numbered message types. Both ends must share these values, so append new ones and never
     /// renumber.
@@ -33,6 +34,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums
         PinpadTxnStatusResponse=20 ,//done
         EnableSoftMeterControls = 21,
         SoftMeterStarted = 22,
-        PrintText = 23 // Print plain text using printer's default font
+        PrintText = 23, // Print plain text using printer's default font
+        ExternalStatusUpdate = 24
     }
 }

@@ -1,5 +1,6 @@
 namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums
 {
+    // Reject's number at the other end is not in the repository: it is appended here.
     /// <summary>
     /// ResponseResult
     ///Provides an indication as to the status of the response: Success, Failed, Error
@@ -11,6 +12,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums
         /// </summary>
         Success =0,
         Failed=1,
-        Error=9
+        Error=9,
+        Reject=10
     }
 }
