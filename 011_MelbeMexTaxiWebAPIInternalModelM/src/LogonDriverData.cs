@@ -17,5 +17,10 @@ namespace MelbeMex.Taxi.WebAPI.Internal.Model.Mobile
 
         public string MaskedPhoneNumber { get; set; }
         public string MaskedEmail { get; set; }
+
+        /// <summary>
+        /// SHA-1 hash of the driver's PIN, so a stored logon can check the PIN offline.
+        /// </summary>
+        public byte[] SHA1 { get; set; }
     }
 }

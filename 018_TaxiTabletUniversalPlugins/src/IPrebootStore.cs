@@ -8,6 +8,7 @@ namespace TaxiTabletUniversal.Plugins;
 /// </summary>
 public interface IPrebootStore
 {
+    bool IsAutoStartDefined { get; }
     bool AutoRestart { get; set; }
     string DispatchServerUri { get; set; }
     ushort DispatchServerPort { get; set; }

@@ -136,14 +136,23 @@ namespace TaxiTabletUniversal.Shared
 
         /// <summary>
         /// Starts again from zero ticks, a full period from now unless runInitial runs the first
-        /// tick now.
+        /// tick now. resumeElapsedTicks keeps the ticks already run; start false only resets.
         /// </summary>
-        public void Restart(bool runInitial = false)
+        public void Restart(bool runInitial = false, bool resumeElapsedTicks = false, bool start = true)
         {
             lock (_Lock)
             {
+                var ticks = _Ticks;
                 Stop();
-                Start(runInitial, _RunOnce);
+                if (resumeElapsedTicks)
+                {
+                    _Ticks = ticks;
+                    _IsPaused = true;
+                }
+                if (start)
+                {
+                    Start(runInitial, _RunOnce);
+                }
             }
         }
 

@@ -5,6 +5,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol
 /// Each value is the wire code for a message type, so a value must never be renumbered or reused
 /// for a different meaning.
 /// </summary>
+// The wire codes of STOLEN_REPORT, STUCK_IN_PLOT_REPORT and DEVICE_ERROR_REPORT are unknown: they
+// take free one-byte codes beside CRASH_DUMP, as the type goes out as one byte.
 public enum MessageType : int
 {
     /// <summary>
@@ -146,6 +148,9 @@ public enum MessageType : int
     VALIDATE_VEHICLE_RESPONSE = 0x0081,				// OBSOLETE, validate.txt (DATA link only)
     IgnitionOn = IGNITION_ON_EVENT,				// name the ignition status report uses
     IgnitionOff = IGNITION_OFF_EVENT,
+    STOLEN_REPORT			= 0x00f1,				// auxiliary status reports (wire codes unknown)
+    STUCK_IN_PLOT_REPORT	= 0x00f2,
+    DEVICE_ERROR_REPORT		= 0x00f3,
 
 }
 }

@@ -7,6 +7,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol
     /// A bit set describing the vehicle's current state. Several bits can be set together, for
     /// example LOGGED_ON | IGNITION_ON | METER_ON, which is 0x0380.
     /// </summary>
+    // The wire bits of REQUESTING_GPS_WORK, UNAVAILABLE_FOR_GPS_WORK and INTEST_ALARM are unknown:
+    // the 16-bit status field is full, so they sit above it and stay on the tablet.
     [Flags]
     public enum VehicleStatusFlag : int
     {
@@ -32,7 +34,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol
         /// 0x8000 is the highest bit that fits in 16 bits, so any further flag needs a wider field
         /// on the wire.
         /// </summary>
-        ON_HOLD                         = 0x8000    // V5.0.0
+        ON_HOLD                         = 0x8000,   // V5.0.0
+        REQUESTING_GPS_WORK             = 0x10000,
+        UNAVAILABLE_FOR_GPS_WORK        = 0x20000,
+        INTEST_ALARM                    = 0x40000,
     };
     #endregion
 }

@@ -229,6 +229,15 @@ public sealed class LocalStorage
     }
 
     /// <summary>
+    /// Decrypts Base64 text stored AES-256 encrypted (as the dispatch link's AESCypher does) with
+    /// the key text and the Base64 IV stored beside it.
+    /// </summary>
+    public static string DecryptString(string key, string encryption, string cypherText)
+    {
+        return new Shared.AESCypher(AESKeySize.Bits256, Encoding.UTF8.GetBytes(key), Convert.FromBase64String(encryption)).Decrypt(cypherText);
+    }
+
+    /// <summary>
     /// Whether a dispatch status was saved in the last session, and how many seconds before the
     /// given time it was saved.
     /// </summary>

@@ -42,6 +42,8 @@ namespace TaxiTabletUniversal.Core.State
 
         private readonly object _MessageLock = new object();
 
+        private readonly Dictionary<string, DateTime> _NotShownAgainUntil_Utc = new Dictionary<string, DateTime>();
+
         private readonly HashSet<Type> _SuspendNonPriorityMessageViews = new HashSet<Type>()
         {
             typeof(PriceOnCompletionViewModel),
@@ -378,17 +380,26 @@ namespace TaxiTabletUniversal.Core.State
         /// <param name="priorityMessageType"></param>
         /// <param name="acknowledgeAction"></param>
         /// <param name="isMonospaced"></param>
+        /// <param name="doNotShowAgainFor">Seconds in which the same title and text are not shown again; negative for no limit</param>
+        /// <param name="checkArrived">Ignore the notification when the same one is already showing</param>
         public void DisplayImmediateNotification(string messageTitle, string messageText,
-                                               IList<MessageResponse> messageResponses, int autoDismissSeconds = -1,
+                                               IList<MessageResponse> msgResponses, int autoDismissSeconds = -1,
                                                Action autoDismissAction = null,
                                                PriorityMessageType priorityMessageType = PriorityMessageType.None,
                                                bool AddOnTop = false, string messageFolder = "",
-                                               Action acknowledgeAction=null, bool isMonospaced = false)
+                                               Action acknowledgeAction=null, bool isMonospaced = false,
+                                               int doNotShowAgainFor = -1, bool checkArrived = false)
         {
+            if ((checkArrived && VisibleMessage is { } visible && visible.MessageTitle == messageTitle && visible.MessageText == messageText)
+                || !IsShowAllowed(messageTitle, messageText, doNotShowAgainFor))
+            {
+                return;
+            }
+
             var message = new MessageData(messageTitle, messageText, true, autoDismissSeconds, autoDismissAction, messageFolder, acknowledgeAction, isMonospaced)
             {
                 IsImmediateNotification = true,
-                MessageResponses = new ReadOnlyCollection<MessageResponse>(messageResponses),
+                MessageResponses = new ReadOnlyCollection<MessageResponse>(msgResponses),
                 PriorityType = priorityMessageType,
             };
             if (AddOnTop)
@@ -594,14 +605,27 @@ namespace TaxiTabletUniversal.Core.State
         /// <param name="showOnlyWhenVacant"></param>
         /// <param name="autoHideSeconds">How long (in seconds) the message should display before it should be automatically dismissed.  -1 is for
         /// no autohide.</param>
+        /// <param name="isUserConfirmationRequired">The message stays until the driver confirms it: it never hides by itself.</param>
+        /// <param name="canUserDismiss">False shows no working button, so the driver cannot dismiss the message.</param>
+        /// <param name="doNotShowAgainFor">Seconds in which the same title and text are not shown again; negative for no limit.</param>
         public void EnqueueGenericMessage(string messageTitle, string messageText,
-            bool playMessageSound= true, bool showOnlyWhenVacant = false, int autoHideSeconds = -1)
+            bool playMessageSound= true, bool showOnlyWhenVacant = false, int autoHideSeconds = -1,
+            bool isUserConfirmationRequired = false, bool canUserDismiss = true, int doNotShowAgainFor = -1)
         {
+            if (!IsShowAllowed(messageTitle, messageText, doNotShowAgainFor))
+            {
+                return;
+            }
+
             bool isURGENTRead;
             lock (_MessageLock)
             {
                 ++_GenericMessageID;
-                var messageData = new MessageData(messageTitle, messageText, playMessageSound, autoHideSeconds) {MessageID = _GenericMessageID};
+                var messageData = new MessageData(messageTitle, messageText, playMessageSound, isUserConfirmationRequired ? -1 : autoHideSeconds) {MessageID = _GenericMessageID};
+                if (!canUserDismiss)
+                {
+                    messageData.MessageResponses = [new MessageResponse(AppState.Language.Acknowledge, ViewModels.BaseViewModel.Color_DefaultButton) { IsEnabled = false }];
+                }
 
                 if (showOnlyWhenVacant)
                 {
@@ -679,6 +703,31 @@ namespace TaxiTabletUniversal.Core.State
         /// </summary>
         /// <param name="title">The title string to compare against.</param>
         /// <returns>True if the Visible Message Title equals the given title, else False</returns>
+        /// <summary>
+        /// False while the same title and text were shown less than doNotShowAgainFor seconds ago;
+        /// otherwise true, and the time is noted. A negative value never holds a message back.
+        /// </summary>
+        private bool IsShowAllowed(string messageTitle, string messageText, int doNotShowAgainFor)
+        {
+            if (doNotShowAgainFor < 0)
+            {
+                return true;
+            }
+
+            var key = messageTitle + "\n" + messageText;
+            var now = DateTime.UtcNow;
+            lock (_NotShownAgainUntil_Utc)
+            {
+                if (_NotShownAgainUntil_Utc.TryGetValue(key, out var until) && now < until)
+                {
+                    return false;
+                }
+
+                _NotShownAgainUntil_Utc[key] = now.AddSeconds(doNotShowAgainFor);
+                return true;
+            }
+        }
+
         public bool HasActiveMessageTitle(string title)
         {
             return title != null && title.Equals(VisibleMessage?.MessageTitle);

@@ -311,7 +311,7 @@ namespace TaxiTabletUniversal.Core.State
 
                     switch (CurrentPlot.PlotType)
                     {
-                        case PlotData.PlotTypeEnum.SoonToClear: _SoonToClearTimer.Start(silent: false, periodic: false); break;
+                        case PlotData.PlotTypeEnum.SoonToClear: _SoonToClearTimer.Start(false, false); break;
                         case PlotData.PlotTypeEnum.UnrestrictiveForwardPlot:
                             // Soon-to-clear plots do not go GPS-available. The other types try to,
                             // and only the default branch restarts the plot time.
@@ -320,7 +320,7 @@ namespace TaxiTabletUniversal.Core.State
                             // A MaxTicks of zero means no time limit, so the timer is not started.
                             if (this._UnrestrictiveForwardPlotTimer.MaxTicks != 0)
                             {
-                                this._UnrestrictiveForwardPlotTimer.Start(silent: false, periodic: false);
+                                this._UnrestrictiveForwardPlotTimer.Start(false, false);
                             }
                             break;
                         default:

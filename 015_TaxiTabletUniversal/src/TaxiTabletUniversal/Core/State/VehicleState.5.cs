@@ -267,9 +267,10 @@ namespace TaxiTabletUniversal.Core.State
         /// <param name="areaRankNumber"></param>
         /// <param name="position"></param>
         /// <param name="isPriorityPlot"></param>
-        /// <param name="raiseEventOnChange"></param>
+        /// <param name="updateSpot">Raise the status event on a change, so the screen shows the new spot</param>
+        /// <param name="processOnboardJobs">Likewise raise it, so the pages showing the onboard jobs refresh</param>
         /// <returns></returns>
-        public bool UpdatePlotPosition(int areaRankNumber, int position, bool isPriorityPlot, bool raiseEventOnChange)
+        public bool UpdatePlotPosition(int areaRankNumber, int position, bool isPriorityPlot = false, bool updateSpot = false, bool processOnboardJobs = false)
         {
             bool updated = false;
 
@@ -305,7 +306,7 @@ namespace TaxiTabletUniversal.Core.State
 
             // The status event is raised only when the position actually changed, which avoids
             // screen refreshes on repeated identical updates.
-            if (updated && raiseEventOnChange)
+            if (updated && (updateSpot || processOnboardJobs))
                 VehicleStatusChanged?.Invoke(this, VehicleStatus);      // Raise event to notify that the app needs a screen refresh
 
             return updated;
@@ -454,7 +455,7 @@ namespace TaxiTabletUniversal.Core.State
             }
         }
 
-        private void StandardMeterOffPlotAction(bool subjectToLoadManagementRestrictions)
+        private void StandardMeterOffPlotAction(bool workJustBegan)
         {
             // Without dispatch permission or a valid GPS fix, meter off leaves the plot state
             // unchanged.
@@ -468,7 +469,7 @@ namespace TaxiTabletUniversal.Core.State
                     case VehiclePlotSettings.MeterOffActionType.PlotPhysicalArea:
                         // Load-management flags can stop auto-plotting only when the caller asks
                         // for restrictions to apply.
-                        if(subjectToLoadManagementRestrictions && LoadManagementControlFlags.DisableAutoPlottingAfterMeterOff)
+                        if(workJustBegan && LoadManagementControlFlags.DisableAutoPlottingAfterMeterOff)
                         {
                             // No further processing. Fall straight to GPS Available
                             TryGoGPSWorkAvailable(nameof(MeterOffPlotAction) + ": plot physical area was skipped due to load managment flags");

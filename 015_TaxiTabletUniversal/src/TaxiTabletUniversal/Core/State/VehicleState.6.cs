@@ -815,7 +815,7 @@ namespace TaxiTabletUniversal.Core.State
             // These texts are fixed and not taken from the language resources.
             string message = "The Logon Session Has Expired.";
             string title = "Logon Session Expired";
-            AppState.Messages.EnqueueGenericMessage(title, message, canUserDismiss: false, playMessageAudio: true, doNotShowAgainFor: 20);
+            AppState.Messages.EnqueueGenericMessage(title, message, canUserDismiss: false, playMessageSound: true, doNotShowAgainFor: 20);
             // The session is marked expired before the deplot and reset, so later checks see the
             // expired state.
             IsLogonSessionExpired = true;
@@ -848,7 +848,7 @@ namespace TaxiTabletUniversal.Core.State
 
         private void StreetHailTimer_TimeUp()
         {
-            AppState.Messages.EnqueueGenericMessage(AppState.Language.Street_Hail_Timer_Expired, AppState.Language.Street_Hail_Timer_has_expired, canUserDismiss: true, playMessageAudio: false, doNotShowAgainFor: -1);
+            AppState.Messages.EnqueueGenericMessage(AppState.Language.Street_Hail_Timer_Expired, AppState.Language.Street_Hail_Timer_has_expired, canUserDismiss: true, playMessageSound: false, doNotShowAgainFor: -1);
             if (IsPlotted)
             {
                 AppState.CommsUdp.SendDeplotRequest(DeplotType.StreetHailTimerExpired);

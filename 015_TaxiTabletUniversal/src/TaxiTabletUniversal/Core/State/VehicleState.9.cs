@@ -103,7 +103,7 @@ namespace TaxiTabletUniversal.Core.State
                 // rolled back.
                 try
                 {
-                    var storedLogonResponse = JsonSerializer.Deserialize<LoginResponseData>(
+                    var storedLogonResponse = System.Text.Json.JsonSerializer.Deserialize<LoginResponseData>(
                         LocalStorage.DecryptString(
                             AppState.CityFleetSettings.LogonMessageResponseEncryptionKey,
                             AppState.Storage.StoredResponseLogonEncryption,

@@ -145,6 +145,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 		/// <summary>
 		/// Also sent as one byte by ordinal; append new actions at the end only.
 		/// </summary>
+		// The wire values of On, Off and PauseOn are unknown: they are appended after Performed.
 		public enum ActionType
 		{
 			Undefined = 0,
@@ -166,7 +167,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 			Crashed,
 			Killed,
 			Stopped,
-			Performed
+			Performed,
+			On,
+			Off,
+			PauseOn
 		}
 		#endregion
 

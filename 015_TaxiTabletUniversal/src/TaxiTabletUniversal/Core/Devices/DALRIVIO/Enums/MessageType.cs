@@ -33,6 +33,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO.Enums
         PinpadTxnStatusResponse=20 ,//done
         EnableSoftMeterControls = 21,
         SoftMeterStarted = 22,
-        PrintText = 23 // Print plain text using printer's default font
+        PrintText = 23, // Print plain text using printer's default font
+        ExternalStatusUpdate = 24 // wire value unknown: appended after the last one
     }
 }
