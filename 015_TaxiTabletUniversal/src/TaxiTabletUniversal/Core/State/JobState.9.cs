@@ -20,7 +20,7 @@ namespace TaxiTabletUniversal.Core.State
             // The meter-on beacon is advertised for the beacon duration and then stopped.
             _MeterOnBeaconTimer = new PCLTimer(null, () => AppState.Devices.StopAdvertisingBeacon(), 0, 1);
 
-            _JobAndMessageQueueTimer.Start(false, true);
+            _JobAndMessageQueueTimer.Start(false, false);
         }
 
         /// <summary>

@@ -131,8 +131,8 @@ namespace TaxiTabletUniversal.Core.State
             AppState.Location.LocationChanged += Location_LocationChanged;
             AppState.Location.PhysicalAreaChanged += Location_PhysicalAreaChanged;
 
-            _SaveStatusTimer.Start(false, true);
-            _RuntimeStatsTimer.Start(false, true);
+            _SaveStatusTimer.Start(false, false);
+            _RuntimeStatsTimer.Start(false, false);
 
             IsInitialized = true;
         }
