@@ -1,4 +1,5 @@
 using System.Collections.Concurrent;
+using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
@@ -55,9 +56,11 @@ public sealed class ConfigurationModules
     public QuerySettings QuerySettings { get; private set; } = new QuerySettings();
     public ServiceAreaManager ServiceAreaManager { get; private set; } = new ServiceAreaManager();
     public StatsGroupingAreas StatsGroupingAreas { get; private set; } = new StatsGroupingAreas();
+    public TariffScheduleModule TariffScheduleModule { get; private set; } = new TariffScheduleModule();
     public TollPricingFile TollPricingFile { get; private set; } = new TollPricingFile();
     public TemplateManager PriceOnCompletionTemplateManager { get; private set; } = new TemplateManager();
     public VehicleSettings VehicleSettings { get; private set; } = new VehicleSettings();
+    public VehicleInitiatedMessagesModule VehicleInitiatedMessagesModule { get; private set; } = new VehicleInitiatedMessagesModule();
 
     public string DisclaimerText { get; private set; } = string.Empty;
     public string TermsAndConditionsText { get; private set; } = string.Empty;
@@ -65,6 +68,13 @@ public sealed class ConfigurationModules
     public int OnboardJobCountLimit => VehicleSettings.DispatchSettings.OnboardJobCountLimit;
     public int WideAreaPlotTime_Seconds => VehicleSettings.PlotSettings.WideAreaPlotTime_Seconds;
     public int WideRankPlotTime_Seconds => VehicleSettings.PlotSettings.WideRankPlotTime_Seconds;
+    public int JobAcceptSeconds => VehicleSettings.JobSettings.JobAcceptSeconds;
+
+    /// <summary>
+    /// The driver's message categories; the simple and the advanced message modules share one layout.
+    /// </summary>
+    public ReadOnlyCollection<VIMNode> VehicleInitiatedMessages => VehicleInitiatedMessagesModule.RootNodes;
+    public VIMNode? MobileSupervisorCarMessagesRootNode => VehicleInitiatedMessagesModule.MobileSupervisorCarMessagesRootNode;
 
     /// <summary>
     /// Locations are written unscaled once the map module holds the unscaled reference.
@@ -173,9 +183,12 @@ public sealed class ConfigurationModules
                 case VehicleModuleType.VoiceRequestReason: QuerySettings = new QuerySettings(data); break;
                 case VehicleModuleType.ServiceAreaFile: ServiceAreaManager = new ServiceAreaManager(data); break;
                 case VehicleModuleType.StatsGroupingAreas: StatsGroupingAreas = new StatsGroupingAreas(data); break;
+                case VehicleModuleType.TariffScheduleModule: TariffScheduleModule = new TariffScheduleModule(data); break;
                 case VehicleModuleType.TollPricingFile: TollPricingFile = new TollPricingFile(data); break;
                 case VehicleModuleType.POCTemplates: PriceOnCompletionTemplateManager = new PriceOnCompletionFile(data).TemplateManager; break;
                 case VehicleModuleType.VehicleSettings: VehicleSettings = new VehicleSettings(data); break;
+                case VehicleModuleType.VehicleInitiatedMessages:
+                case VehicleModuleType.AdvancedVehicleInitiatedMessages: VehicleInitiatedMessagesModule = new VehicleInitiatedMessagesModule(data); break;
                 case VehicleModuleType.MDCDisclaimer: DisclaimerText = new MDCDisclaimer(data).Text ?? string.Empty; break;
                 case VehicleModuleType.DriverTermsAndConditions: TermsAndConditionsText = new DriverTermsAndConditions(data).Text; break;
             }

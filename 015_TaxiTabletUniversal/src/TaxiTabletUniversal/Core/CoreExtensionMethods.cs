@@ -17,6 +17,7 @@ namespace TaxiTabletUniversal.Core
 		public static int DecimalToCents(this decimal value, System.Globalization.CultureInfo cultureInfo) => Money.DecimalToCents(value, cultureInfo);
 		public static string DecimalToCurrencyString(this decimal value, System.Globalization.CultureInfo cultureInfo, bool hideCurrencySymbol = false) => Money.DecimalToCurrencyString(value, cultureInfo, hideCurrencySymbol);
 		public static string CentsToCurrencyString(this decimal cents, System.Globalization.CultureInfo cultureInfo, bool hideCurrencySymbol = false) => Money.CentsToCurrencyString(cents, cultureInfo, hideCurrencySymbol);
+		public static decimal RoundToAllowedDecimals(this decimal value, System.Globalization.CultureInfo cultureInfo) => Money.RoundToAllowedDecimals(value, cultureInfo);
 
 		/// <summary>
 		/// Picks OrderBy or OrderByDescending at run time. Both are deferred, so the sort runs on

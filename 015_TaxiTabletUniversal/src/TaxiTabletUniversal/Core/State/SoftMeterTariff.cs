@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using TaxiTabletUniversal.Core.ClientProtocol;
+using TaxiTabletUniversal.Core.ClientProtocol.Compression;
+using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 
 namespace TaxiTabletUniversal.Core.State
@@ -53,6 +57,39 @@ namespace TaxiTabletUniversal.Core.State
 
         private int _ReturnToBoundaryMinimumDistance_10000thDistanceUnit;
         public decimal ReturnToBoundaryMinimumDistance { get; private set; }
+
+        /// <summary>Bits of the tariff settings flags in the extended configuration.</summary>
+        [Flags]
+        private enum TariffFlag
+        {
+            ManualSelectionDisabled = 0x01,
+            ManualSelectionScheduleException = 0x02,
+            JobConditionsPresent = 0x04,
+            AutomaticExtrasPresent = 0x08
+        }
+
+        private TariffFlag _TariffFlags;
+        private int _FlagFallTime_Seconds;
+        private int _MultiHireRatio_10000th;
+
+        /// <summary>Seconds of billable time the flag fall covers; 0 means the flag fall is by distance only.</summary>
+        public decimal FlagFallTime { get; private set; }
+        /// <summary>Share of the meter total each multi-hire drop pays, e.g. 0.5 for half.</summary>
+        public decimal MultiHireRatio { get; private set; }
+        public bool IsMultiHireAvailable => MultiHireRatio > 0M;
+        public bool IsManualSelectionAllowed => (_TariffFlags & TariffFlag.ManualSelectionDisabled) == 0;
+        /// <summary>Offered for manual selection even when a tariff schedule does not list it.</summary>
+        public bool IsManualSelectionScheduleExceptionPresent => (_TariffFlags & TariffFlag.ManualSelectionScheduleException) != 0;
+        /// <summary>The conditions a vehicle must meet to be offered this tariff.</summary>
+        public Conditions JobConditions { get; private set; } = new Conditions();
+        /// <summary>Ids of the meter extras applied automatically with this tariff.</summary>
+        public IReadOnlyCollection<int> AutomaticExtraIds { get; private set; } = Array.Empty<int>();
+
+        /// <summary>Fleet of a numbered tariff; 0 for a tariff carried by a job or the vehicle settings.</summary>
+        public int FleetSequenceNumber { get; private set; }
+        /// <summary>A numbered tariff is offered from its activation until its expiration; other tariffs always.</summary>
+        public DateTime ActivationDateTime_UTC { get; private set; } = DateTime.MinValue;
+        public DateTime ExpirationDateTime_UTC { get; private set; } = DateTime.MaxValue;
 
         public bool IsValid
         {
@@ -146,10 +183,29 @@ namespace TaxiTabletUniversal.Core.State
 
         /// <summary>
         /// Reads description, then optionally waiting/journey rates, then optionally the band and
-        /// return-to-boundary values; each group is read only while bytes remain within
-        /// extendedConfigSize, and a group is read whole once begun.
+        /// return-to-boundary values, then optionally the tariff settings; each group is read only
+        /// while bytes remain within extendedConfigSize, and a group is read whole once begun.
+        /// Layout of the block:
+        ///   description                  null-terminated text
+        ///   waiting time rate            16-bit more-flag, 1/100 cent per minute
+        ///   journey time rate            16-bit more-flag, 1/100 cent per minute
+        ///   rate 1 range                 16-bit more-flag, 1/10000 distance unit
+        ///   distance rate 2              16-bit more-flag, 1/100 cent per distance unit
+        ///   return-to-boundary rate      16-bit more-flag, 1/10000 distance unit
+        ///   return-to-boundary minimum   16-bit more-flag, 1/10000 distance unit
+        ///   tariff settings flags        MoreFlags (TariffFlag)
+        ///   tariff id                    big-endian 32-bit
+        ///   flag fall time               16-bit more-flag, seconds
+        ///   multi-hire ratio             16-bit more-flag, 1/10000 (0: no multi-hire)
+        ///   [JobConditionsPresent]       40-bit big-endian standard conditions, then the
+        ///                                extended condition ids as null-terminated text
+        ///   [AutomaticExtrasPresent]     count byte, then one byte per meter extra id
+        /// A numbered tariff (isNumberedTariff, from the numbered tariffs module) always carries all
+        /// of the above and then:
+        ///   fleet sequence number        byte
+        ///   activation, expiration       DateTimeEncoder, four bytes each, UTC
         /// </summary>
-        public void ParseExtendedConfiguration(byte[] bytes, ref int byteIndex, int extendedConfigSize)
+        public void ParseExtendedConfiguration(byte[] bytes, ref int byteIndex, int extendedConfigSize, bool isNumberedTariff = false)
         {
             int originalByteIndex = byteIndex;
             NullTerminatedText textPacket = new NullTerminatedText();
@@ -176,7 +232,50 @@ namespace TaxiTabletUniversal.Core.State
                     this.DistanceRate2 = (decimal)this._DistRate2_100thCentsPerDistanceUnit / 100M / Convert.ToDecimal(distanceUnitInMeters);
                     this.ReturnToBoundaryDistanceRate = (decimal)this._ReturnToBoundaryDistRate_10000thDistanceUnit / 10000M * distanceUnitInMeters;
                     this.ReturnToBoundaryMinimumDistance = (decimal)this._ReturnToBoundaryMinimumDistance_10000thDistanceUnit / 10000M * distanceUnitInMeters;
+                    if(byteIndex < originalByteIndex + extendedConfigSize)
+                    {
+                        this.ParseTariffSettings(bytes, ref byteIndex);
+                        if(isNumberedTariff)
+                        {
+                            this.FleetSequenceNumber = bytes[byteIndex++];
+                            this.ActivationDateTime_UTC = DateTime.SpecifyKind(DateTimeEncoder.Decompress(bytes, ref byteIndex), DateTimeKind.Utc);
+                            this.ExpirationDateTime_UTC = DateTime.SpecifyKind(DateTimeEncoder.Decompress(bytes, ref byteIndex), DateTimeKind.Utc);
+                        }
+                    }
                 }
+            }
+        }
+
+        private void ParseTariffSettings(byte[] bytes, ref int byteIndex)
+        {
+            var flags = new MoreFlags();
+            flags.Parse(bytes, ref byteIndex);
+            this._TariffFlags = (TariffFlag)flags.ToUInt32();
+            this.ReadBigEndian(bytes, ref byteIndex, out int tariffId);
+            this.TariffId = tariffId;
+            this.Read16BitBigEndianMoreFlag(bytes, ref byteIndex, out this._FlagFallTime_Seconds);
+            this.Read16BitBigEndianMoreFlag(bytes, ref byteIndex, out this._MultiHireRatio_10000th);
+            this.FlagFallTime = this._FlagFallTime_Seconds;
+            this.MultiHireRatio = (decimal)this._MultiHireRatio_10000th / 10000M;
+            if((this._TariffFlags & TariffFlag.JobConditionsPresent) != 0)
+            {
+                ulong standardConditions = 0;
+                for(int shift = 4 * 8; shift >= 0; shift -= 8)
+                {
+                    standardConditions |= (ulong)bytes[byteIndex++] << shift;
+                }
+                var extendedConditions = new NullTerminatedText();
+                extendedConditions.Parse(bytes, ref byteIndex);
+                this.JobConditions = new Conditions(standardConditions, extendedConditions.Text);
+            }
+            if((this._TariffFlags & TariffFlag.AutomaticExtrasPresent) != 0)
+            {
+                var extraIds = new int[bytes[byteIndex++]];
+                for(int i = 0; i < extraIds.Length; i++)
+                {
+                    extraIds[i] = bytes[byteIndex++];
+                }
+                this.AutomaticExtraIds = extraIds;
             }
         }
 
@@ -218,6 +317,26 @@ namespace TaxiTabletUniversal.Core.State
                 this.Write16BitBigEndianMoreFlag(memStream, this._DistRate2_100thCentsPerDistanceUnit);
                 this.Write16BitBigEndianMoreFlag(memStream, this._ReturnToBoundaryDistRate_10000thDistanceUnit);
                 this.Write16BitBigEndianMoreFlag(memStream, this._ReturnToBoundaryMinimumDistance_10000thDistanceUnit);
+                new MoreFlags((uint)this._TariffFlags).ToStream(memStream);
+                this.WriteBigEndian(memStream, this.TariffId);
+                this.Write16BitBigEndianMoreFlag(memStream, this._FlagFallTime_Seconds);
+                this.Write16BitBigEndianMoreFlag(memStream, this._MultiHireRatio_10000th);
+                if((this._TariffFlags & TariffFlag.JobConditionsPresent) != 0)
+                {
+                    for(int shift = 4 * 8; shift >= 0; shift -= 8)
+                    {
+                        memStream.WriteByte((byte)(this.JobConditions.StandardConditions >> shift));
+                    }
+                    new NullTerminatedText(this.JobConditions.ExtendedConditionsString).ToStream(memStream);
+                }
+                if((this._TariffFlags & TariffFlag.AutomaticExtrasPresent) != 0)
+                {
+                    memStream.WriteByte((byte)this.AutomaticExtraIds.Count);
+                    foreach(var extraId in this.AutomaticExtraIds)
+                    {
+                        memStream.WriteByte((byte)extraId);
+                    }
+                }
                 var bytes = memStream.ToArray();
                 if(includeSize)
                 {

@@ -77,6 +77,11 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration.VehicleModules
 
 		public int JobApproachBreachDistancePercentage { get; private set; }
 
+		/// <summary>
+		/// Seconds the driver has to accept a job offer.
+		/// </summary>
+		public int JobAcceptSeconds { get; private set; } = 20;
+
 		public VehicleJobSettings() { }
 
 		/// <summary>
@@ -94,10 +99,12 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration.VehicleModules
 		/// steps), phone number distance (10 m steps), callouts per leg, stopped speed (m/s),
 		/// approach breach distance (percent); then big-endian 16-bit values: customer call
 		/// maximum (seconds), accept breach time (seconds), accept breach distance (metres) and
-		/// approach breach time (seconds).
+		/// approach breach time (seconds); then, when the module holds it, one byte: job accept
+		/// time (seconds).
 		/// </summary>
 		protected override void ModuleParse(byte[] bytes, ref int byteIndex, int moduleSize)
 		{
+			int moduleStart = byteIndex;
 			// Extract the next byte that contains flags
 			_settingFlags = new MoreFlags();
 			_settingFlags.Parse(bytes, ref byteIndex);
@@ -115,6 +122,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration.VehicleModules
 			JobAcceptBreachDistanceMeters = value;
 			ReadBigEndian(bytes, ref byteIndex, out value);
 			JobApproachBreachTimeSeconds = value;
+			if (byteIndex - moduleStart < moduleSize)
+			{
+				JobAcceptSeconds = bytes[byteIndex++];
+			}
 		}
 	}
 }
