@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
