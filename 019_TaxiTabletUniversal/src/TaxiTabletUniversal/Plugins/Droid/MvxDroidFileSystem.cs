@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading.Tasks;
 using TaxiTabletUniversal.Core;
 using AndroidX.Core.Content;
+using WebClient = System.Net.WebClient;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
