@@ -12,7 +12,34 @@ namespace Android.Bluetooth
 
 		public static BluetoothAdapter? DefaultAdapter => defaultAdapter;
 
-		public virtual bool IsEnabled => true;
+		public const string ActionStateChanged = "android.bluetooth.adapter.action.STATE_CHANGED";
+
+		public virtual bool IsEnabled => State == State.On;
+
+		public virtual State State { get; private set; } = State.On;
+
+		public virtual bool IsDiscovering { get; private set; }
+
+		public virtual bool Enable ()
+		{
+			State = State.On;
+			return true;
+		}
+
+		public virtual bool Disable ()
+		{
+			State = State.Off;
+			IsDiscovering = false;
+			return true;
+		}
+
+		public virtual bool StartDiscovery () => IsDiscovering = IsEnabled;
+
+		public virtual bool CancelDiscovery ()
+		{
+			IsDiscovering = false;
+			return true;
+		}
 
 		public virtual ICollection<BluetoothDevice>? BondedDevices { get; } = new List<BluetoothDevice> ();
 

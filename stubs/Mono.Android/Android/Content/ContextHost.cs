@@ -14,6 +14,7 @@ namespace Android.Content
 		public const string ActivityService = "activity";
 		public const string AppOpsService = "appops";
 		public const string AudioService = "audio";
+		public const string BluetoothService = "bluetooth";
 		public const string BatteryService = "batterymanager";
 		public const string ConnectivityService = "connectivity";
 		public const string NetworkStatsService = "netstats";
@@ -37,6 +38,10 @@ namespace Android.Content
 		/// <summary>The app's data folder.</summary>
 		public virtual Java.IO.File DataDir => new Java.IO.File (Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), PackageName));
 
+		/// <summary>The app's folder on shared storage, or the folder of one kind of file in it.</summary>
+		public virtual Java.IO.File? GetExternalFilesDir (string? type) =>
+			new Java.IO.File (DataDir, type == null ? "external" : Path.Combine ("external", type));
+
 		public virtual Java.IO.File CacheDir => new Java.IO.File (DataDir, "cache");
 
 		public virtual Java.Lang.Object? GetSystemService (string name)
@@ -53,6 +58,7 @@ namespace Android.Content
 						UsbService => new Android.Hardware.Usb.UsbManager (),
 						NsdService => new Android.Net.Nsd.NsdManager (),
 						LocationService => new Android.Locations.LocationManager (),
+						BluetoothService => new Android.Bluetooth.BluetoothManager (),
 						BatteryService => new Android.OS.BatteryManager (),
 						ConnectivityService => new Android.Net.ConnectivityManager (),
 						NetworkStatsService => new Android.App.Usage.NetworkStatsManager (),

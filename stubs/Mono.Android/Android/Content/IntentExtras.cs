@@ -13,6 +13,8 @@ namespace Android.Content
 
 		public virtual Intent PutExtra (string name, int value) => Put (name, value);
 
+		public virtual Intent PutExtra (string name, long value) => Put (name, value);
+
 		public virtual Intent PutExtra (string name, string? value) => Put (name, value);
 
 		public virtual Intent PutExtra (string name, Java.Lang.Object? value) => Put (name, value);
@@ -28,6 +30,10 @@ namespace Android.Content
 		public virtual bool GetBooleanExtra (string name, bool defaultValue) => extras.TryGetValue (name, out var v) && v is bool b ? b : defaultValue;
 
 		public virtual int GetIntExtra (string name, int defaultValue) => extras.TryGetValue (name, out var v) && v is int i ? i : defaultValue;
+
+		public virtual long GetLongExtra (string name, long defaultValue) => extras.TryGetValue (name, out var v) && v is long l ? l : defaultValue;
+
+		public virtual short GetShortExtra (string name, short defaultValue) => extras.TryGetValue (name, out var v) && v is short s ? s : defaultValue;
 
 		public virtual string? GetStringExtra (string name) => extras.TryGetValue (name, out var v) ? v as string : null;
 	}

@@ -18,6 +18,9 @@ namespace Android.OS
 
 		public virtual IInterface? QueryLocalInterface (string descriptor) => descriptor == this.descriptor ? owner : null;
 
+		/// <summary>A binder in this process lives as long as the process.</summary>
+		public virtual bool IsBinderAlive => true;
+
 		public bool Transact (int code, Parcel data, Parcel? reply, TransactionFlags flags)
 		{
 			data.SetDataPosition (0);

@@ -6,6 +6,8 @@ namespace Android.OS
 	{
 		public static string? Display => System.Runtime.InteropServices.RuntimeInformation.OSDescription;
 
+		public static string? Fingerprint => $"{Manufacturer}/{Model}/{System.Runtime.InteropServices.RuntimeInformation.OSDescription}";
+
 		public static string? Manufacturer => "Host";
 
 		public static string? Model => System.Environment.MachineName;

@@ -20,5 +20,9 @@ namespace Java.IO
 			: base (javaReference, transfer)
 		{
 		}
+
+		public IOException (string? message) : base (message)
+		{
+		}
 	}
 }

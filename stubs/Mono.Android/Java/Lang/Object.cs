@@ -88,6 +88,10 @@ namespace Java.Lang
 			GC.SuppressFinalize (this);
 		}
 
+		protected virtual void JavaFinalize ()
+		{
+		}
+
 		protected virtual void Dispose (bool disposing)
 		{
 			Unregister (handle);

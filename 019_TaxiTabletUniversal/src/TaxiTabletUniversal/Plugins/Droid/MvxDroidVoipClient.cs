@@ -3,6 +3,8 @@ using Android.Content;
 using TaxiTabletUniversal.Plugins;
 using ValteRel.Android;
 using ValteRel.Android.voip;
+using ValteRel.Droid;
+using TaxiTabletUniversal.Plugins.Droid.ValteRel.Voip;
 using TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Core;
 using static TaxiTabletUniversal.Core.ClientProtocol.Payload.EventNotification;
@@ -490,7 +492,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                                             out int nCodecType, out _, out _, out _,
                                             out _, out _, out _, out _, out _, out _) == 0)
                             {
-                                ValteRel.AUDIOCODEC_TYPE currentReceivedCodec = (ValteRel.AUDIOCODEC_TYPE)nCodecType;ValteRel.AUDIOCODEC_TYPE currentSendingCodec = (ValteRel.AUDIOCODEC_TYPE)nCodecType;
+                                global::ValteRel.AUDIOCODEC_TYPE currentReceivedCodec = (global::ValteRel.AUDIOCODEC_TYPE)nCodecType;global::ValteRel.AUDIOCODEC_TYPE currentSendingCodec = (global::ValteRel.AUDIOCODEC_TYPE)nCodecType;
 
                                 oneIn5--;
                                 if (oneIn5 <= 0)

@@ -9,6 +9,7 @@ namespace ValteRel.Android.voip
         TRYING,
         CONNECTED,
         FAILED,
-        CLOSED
+        CLOSED,
+        ANSWERED
     }
 }

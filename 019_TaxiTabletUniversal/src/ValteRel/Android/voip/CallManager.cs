@@ -3,7 +3,7 @@ using System;
 using Android.Content;
 using Android.OS;
 using Android.Media;
-using Android.Icu.Util;
+using ValteRel.Droid;
 using Android.Util;
 using Android.Bluetooth;
 using Android.Hardware;

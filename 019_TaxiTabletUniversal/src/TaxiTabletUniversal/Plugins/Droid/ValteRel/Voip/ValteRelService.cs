@@ -4,7 +4,6 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Gms.Tasks;
-using Com.Valterel;
 using String = System.String;
 using Object = System.Object;
 using Boolean = System.Boolean;
@@ -115,7 +114,7 @@ namespace TaxiTabletUniversal.Plugins.Droid.ValteRel.Voip
         {
             var localPort = new Random().Next(5060, 65535);
             var localIpAddress = "0.0.0.0";
-            var transType = ValteRel.TRANSPORT_TYPE.UDP;
+            var transType = global::ValteRel.TRANSPORT_TYPE.UDP;
 
             TRANSPORT_TYPE localTransport;
 

@@ -1,0 +1,11 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+using Android.Runtime;
+
+namespace Android.Gms.Tasks
+{
+	public interface IOnCompleteListener : IJavaObject, IDisposable
+	{
+		void OnComplete (Task task);
+	}
+}

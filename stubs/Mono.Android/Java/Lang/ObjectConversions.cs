@@ -1,0 +1,9 @@
+// Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
+
+namespace Java.Lang
+{
+	public partial class Object
+	{
+		public static implicit operator Object (bool value) => new Boolean (value);
+	}
+}
