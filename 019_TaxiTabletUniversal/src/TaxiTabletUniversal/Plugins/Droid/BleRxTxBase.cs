@@ -33,13 +33,15 @@ namespace TaxiTabletUniversal.Plugins.Droid
         private ulong _OutboundMessageIndex = 0;
 
         private bool _IsConnected;
-        private readonly MvxDroidBluetoothManager MvxBTManager;
+        private readonly Action<string, int> UpdateRssi;
         private readonly Func<string, byte> UuidToKey;
 
-        public BleRxTxBase(UUID deviceUuid, MvxDroidBluetoothManager btManager, Func<string, byte> uuidToKey)
+        public BleRxTxBase(UUID deviceUuid, MvxDroidBluetoothManager btManager, Func<string, byte> uuidToKey) : this(deviceUuid, uuidToKey, btManager.UpdateRssi) { }
+
+        public BleRxTxBase(UUID deviceUuid, Func<string, byte> uuidToKey, Action<string, int> updateRssi)
         {
             Device_UUID = deviceUuid;
-            MvxBTManager = btManager;
+            UpdateRssi = updateRssi;
             UuidToKey = uuidToKey;
         }
 
@@ -211,7 +213,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 {
                     string message = $"BT Gatt device {gatt.Device.Name} remote rssi: {rssi.ToString()} GattStatus: {status.ToString()}";
                     AppState.Logger.Log("Rfcomm", message, true, "RFCOMM", false);
-                    MvxBTManager.UpdateRssi(gatt.Device.Address, (short)rssi);
+                    UpdateRssi(gatt.Device.Address, (short)rssi);
                 }
                 base.OnReadRemoteRssi(gatt, rssi, status);
             }

@@ -11,6 +11,8 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
         public BleRxTxFlic2(Java.Util.UUID deviceUuid, MvxDroidBluetoothManager btManager, string rxUuid, string txUuid) : base(deviceUuid, btManager, rxUuid, txUuid) { }
 
+        public BleRxTxFlic2(Java.Util.UUID deviceUuid, string rxUuid, string txUuid, Action<string, int> updateRssi) : base(deviceUuid, rxUuid, txUuid, updateRssi) { }
+
         public override void TxBytes(byte[] data, byte headerByte)
         {
             if (data != null && data.Length > 0)

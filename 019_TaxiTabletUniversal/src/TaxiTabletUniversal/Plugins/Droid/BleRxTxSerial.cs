@@ -23,6 +23,13 @@ namespace TaxiTabletUniversal.Plugins.Droid
             _TxMaxBytes = txMaxBytes;
         }
 
+        public BleRxTxSerial(Java.Util.UUID deviceUuid, string rxUuid, string txUuid, Action<string, int> updateRssi, int txMaxBytes = 20) : base(deviceUuid, (string uuid) => SerialUuidToKey(uuid, rxUuid, txUuid), updateRssi)
+        {
+            _RxUuid = rxUuid;
+            _TxUuid = txUuid;
+            _TxMaxBytes = txMaxBytes;
+        }
+
         public override void TxBytes(byte[] data, byte channel = 0)
         {
             if (data != null)

@@ -156,7 +156,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 {
                     foreach (var device in _BluetoothAdapter.BondedDevices)
                     {
-                        var data = new BluetoothAddressData { Name = device.Name, Address = device.Address };
+                        var data = new BluetoothAddressData(device.Name, device.Address);
                         if (RssiList.Keys.Contains(device.Address))
                             data.Rssi = RssiList[device.Address];
                         addrList.Add(data);

@@ -567,7 +567,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 IsCustomerCall = _IsCustomerCall,
                 IsVoipDialogVisible = IsDialogVisible,
                 IsMicrophoneMuted = audioManager.MicrophoneMute,
-                CurrentVolume = _LastSetVolumePercent,
+                CurrentVolumePercentage = (byte)_LastSetVolumePercent,
                 TimeInCall = (CallEstablisshedTimeUTC != DateTime.MinValue) ? (DateTime.UtcNow - CallEstablisshedTimeUTC) : new TimeSpan(0,0,0,0),
                 CallDurationLeftSeconds = (_IsCustomerCall) ? _CallDurationLeft : -1,
                 DisplayName = (_JobDetails != null) ? _JobDetails.Value.Name : "",

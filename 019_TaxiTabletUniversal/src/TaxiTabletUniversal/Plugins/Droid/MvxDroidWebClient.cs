@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Net;
 using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
