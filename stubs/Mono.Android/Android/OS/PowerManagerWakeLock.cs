@@ -2,7 +2,10 @@
 
 namespace Android.OS
 {
-	/// <summary>A wake lock counts its holds unless told otherwise; the host never sleeps either way.</summary>
+	/// <summary>
+	/// A wake lock counts its holds unless told otherwise (then one release frees it, and releasing
+	/// a free lock is allowed); the host never sleeps either way.
+	/// </summary>
 	public partial class PowerManager
 	{
 		public virtual WakeLock NewWakeLock (WakeLockFlags levelAndFlags, string? tag) => new WakeLock (tag);
@@ -27,7 +30,7 @@ namespace Android.OS
 
 			public virtual void Release ()
 			{
-				if (holds == 0)
+				if (referenceCounted && holds == 0)
 					throw new Java.Lang.RuntimeException ("WakeLock under-locked " + Tag);
 				holds = referenceCounted ? holds - 1 : 0;
 			}
