@@ -395,16 +395,17 @@ namespace TaxiTabletUniversal.Core
         }
         /// <summary>
         /// The older logging calls made through AppState.Logger: the line goes to the server only
-        /// when alsoLogToServer is set, otherwise it is a debug line.
+        /// when alsoLogToServer or isWarning is set (a warning at level "w"), otherwise it is a debug line;
+        /// logCategory, when given, is the event name.
         /// </summary>
-        public void Log(string logName, string message, bool alsoLogToServer = false, string eventName = "", bool logLocally = true, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
+        public void Log(string logName, string message, bool alsoLogToServer = false, string eventName = "", bool logLocally = true, bool isWarning = false, string logCategory = "", [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            Log(logName, message, string.IsNullOrEmpty(eventName) ? logName : eventName, "", alsoLogToServer ? LogPriority.Normal : LogPriority.Low, null, null, callerFilePath, callerMemberName, callerLineNumber);
+            Log(logName, message, !string.IsNullOrEmpty(logCategory) ? logCategory : string.IsNullOrEmpty(eventName) ? logName : eventName, isWarning ? "w" : "", alsoLogToServer || isWarning ? LogPriority.Normal : LogPriority.Low, null, null, callerFilePath, callerMemberName, callerLineNumber);
         }
 
         public void Log(LogType logType, string message, bool alsoLogToServer = false, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)
         {
-            Log(logType.ToString(), message, alsoLogToServer, "", true, callerFilePath, callerMemberName, callerLineNumber);
+            Log(logType.ToString(), message, alsoLogToServer, "", true, false, "", callerFilePath, callerMemberName, callerLineNumber);
         }
 
         private static void Log(string logName, string message, string eventName, string eventLevel, LogPriority logPriority = LogPriority.Normal, Exception? exception = null, Dictionary<string, object>? data = null, [CallerFilePath] string callerFilePath = "", [CallerMemberName] string callerMemberName = "", [CallerLineNumber] int callerLineNumber = 0)

@@ -1115,12 +1115,12 @@ public sealed class DispatchUdpAPI
         SendInboundPacket(MessageType.EVENT_NOTIFICATION, payload.ToByte(), ResendPriority.Standard);
     }
 
-    public void SendEventNotificationDirectCustomerCall(EventNotification.EventType eventType, EventNotification.ActionType actionType, int duration, ushort jobIndex, ulong jobNumber, byte jobLegIndex)
+    public void SendEventNotificationDirectCustomerCall(EventNotification.EventType eventType, EventNotification.ActionType actionType, int durationSeconds, ushort jobIndex, ulong jobNumber, byte jobLeg)
     {
         var payload = PacketFactory.Instance.CreatePacket<EventNotification>();
         payload.NotificationEvent = eventType;
         payload.NotificationAction = actionType;
-        payload.ObjectID = duration;
+        payload.ObjectID = durationSeconds;
         if (jobIndex != 0)
         {
             payload.JobIndex = jobIndex;
@@ -1129,7 +1129,7 @@ public sealed class DispatchUdpAPI
         {
             payload.BookingID = jobNumber;
         }
-        payload.JobLegIndex = jobLegIndex;
+        payload.JobLegIndex = jobLeg;
         SendInboundPacket(MessageType.EVENT_NOTIFICATION, payload.ToByte(), ResendPriority.Standard);
     }
 

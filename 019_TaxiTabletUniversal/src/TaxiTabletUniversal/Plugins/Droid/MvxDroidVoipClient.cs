@@ -384,7 +384,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 _lastJobLegIndex = _JobDetails.Value.JobLegIndex;
 
                 _DirectCallAction?.Invoke(actionType == ActionType.CallEnded ? CallState.Finished : CallState.Started, TimeSpan.FromSeconds(duration), _JobDetails);
-                AppState.CommsUdp.SendEventNotificationDirectCustomerCall(EventType.DirectCustomerCallStatus, actionType, durationSeconds: duration,
+                AppState.CommsUdp.SendEventNotificationDirectCustomerCall(EventType.DirectCustomerCall, actionType, durationSeconds: duration,
                                                                         jobIndex: _JobDetails.Value.JobIndex, jobNumber: _JobDetails.Value.JobNumber, jobLeg: _JobDetails.Value.JobLegIndex);
             }
         }

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using System.Net;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Shared;
+using WebClient = System.Net.WebClient;
 
 namespace TaxiTabletUniversal.Plugins.Droid
 {
@@ -71,7 +72,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
                 // Logs the combined byte count of request and response, counting a missing body as
                 // zero.
-                AppState.Logger.LogWebRequest(uri, (payload?.Length ?? 0) + (resultArray?.Length ?? 0));
+                Logger.LogWebRequest(uri, (payload?.Length ?? 0) + (resultArray?.Length ?? 0));
 
                 success = true;
             }

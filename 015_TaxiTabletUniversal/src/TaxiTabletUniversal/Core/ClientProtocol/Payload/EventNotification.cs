@@ -145,7 +145,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 		/// <summary>
 		/// Also sent as one byte by ordinal; append new actions at the end only.
 		/// </summary>
-		// The wire values of On, Off and PauseOn are unknown: they are appended after Performed.
+		// The wire values of On, Off, PauseOn and the Call* actions are unknown: they are appended after Performed.
 		public enum ActionType
 		{
 			Undefined = 0,
@@ -170,7 +170,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 			Performed,
 			On,
 			Off,
-			PauseOn
+			PauseOn,
+			CallStarted,
+			CallEnded,
+			CallInProgress
 		}
 		#endregion
 
