@@ -7,7 +7,6 @@ using MvvmCross.Platforms.Android.Views;
 using System;
 using System.Globalization;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.ClientProtocol.Communication.Enums;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Plugins;
 using Application = Android.App.Application;
