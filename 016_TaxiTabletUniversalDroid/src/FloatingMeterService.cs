@@ -318,7 +318,7 @@ public class FloatingMeterService : GeolocationService
 		_UnreadPriorityMessageWaitingTimer.Dispose();
 
 		// Stopping the service logs the vehicle off with reason AppClosed.
-		AppState.Vehicle.AutoLogoffAsync(VehicleState.LogoffReason.AppClosed);
+		AppState.Vehicle.AutoLogoffAsync(VehicleState.LogoffReason.AutoLogoff_AppClosed);
 
 		AppState.AppAnalytics.Report(AppAnalyticsEvent.FloatingMeterService_StopService);
 

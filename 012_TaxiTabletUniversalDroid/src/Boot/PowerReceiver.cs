@@ -39,7 +39,7 @@ namespace TaxiTabletUniversal.Droid.Boot
                     Log.WriteLine(LogPriority.Debug, TAG, "pwoot pwoot... going down");
                     // Not awaited: OnReceive returns while the logoff is still running, and any
                     // failure after the first await is not caught here.
-                    AppState.Vehicle.AutoLogoffAsync(TaxiTabletUniversal.Core.State.VehicleState.LogoffReason.Reboot);
+                    AppState.Vehicle.AutoLogoffAsync(TaxiTabletUniversal.Core.State.VehicleState.LogoffReason.AutoLogoff_PowerDown);
                 }
             }
             catch (System.Exception exc)

@@ -108,6 +108,27 @@ public class DeviceManager
         return unknown;
     }
 
+    /// <summary>
+    /// Creates the device a preboot record names (its class and parameters, as in a definition),
+    /// unless one of that class is held, and starts it on the recorded address when there is one.
+    /// </summary>
+    public async Task AddSerialDeviceAsync(PreBootDeviceDetails prebootDevice, bool isManualAction)
+    {
+        var type = FindDeviceType(prebootDevice.DeviceType.Trim());
+        if (type == null)
+            return;
+        var device = IODevices.GetOrAdd(type, t =>
+        {
+            var created = (IODevice)Activator.CreateInstance(t)!;
+            created.SetConfigurationParameters(prebootDevice.DeviceParameters.Split('|').Where(p => !string.IsNullOrWhiteSpace(p)).ToArray());
+            created.ConnectionStatusChanged += Device_ConnectionStatusChanged;
+            return created;
+        });
+        GlobalState.SupportedIODeviceCount = IODevices.Count;
+        if (!string.IsNullOrWhiteSpace(prebootDevice.DeviceAddress))
+            await device.TryConnectAsync(new TransportLayerAddressData { Address = prebootDevice.DeviceAddress }, false, isManualAction);
+    }
+
     private static Type FindDeviceType(string name)
     {
         return typeof(IODevice).Assembly.GetTypes().FirstOrDefault(t =>

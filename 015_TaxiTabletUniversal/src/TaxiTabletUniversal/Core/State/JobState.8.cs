@@ -152,6 +152,11 @@ namespace TaxiTabletUniversal.Core.State
             JobDeallocated,
             JobDeclined,
             JobAllocated,
+            // Names the views use for the changes above that move the current access location.
+            JobLegChanged = JobLocationArrive,
+            JobLocationChanged = JobLocationPerform,
+            JobLegListChanged = JobModified,
+            CurrentJobChanged = JobPromotedToCurrent,
         }
 
         public enum PaymentStatusTypes

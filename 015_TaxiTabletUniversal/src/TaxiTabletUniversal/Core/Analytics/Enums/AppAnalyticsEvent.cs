@@ -109,5 +109,12 @@ public enum AppAnalyticsEvent
     AutoTariffEvent = AutoTariff,
     ManualTariffEvent = ManualTariff,
     SetSelected = DriverSetFare,
-    SetCleared = ClearSetFare
+    SetCleared = ClearSetFare,
+    FloatingMeterService_Constructed = FloatingMeterServiceCtor,
+    FloatingMeterService_Initialized_Success = FloatingMeterServiceInit,
+    FloatingMeterService_StopService = FloatingMeterServiceStop,
+    FloatingMeterService_OnDestroy = FloatingMeterServiceDestroy,
+    FloatingMeterService_OnTaskRemoved = FloatingMeterServiceTaskRemoved,
+    // The geolocation service's start brings the driver app to the foreground on a phone.
+    BringDriverAppToForegroundFromService = GeolocationServiceInit
 }
