@@ -365,19 +365,19 @@ namespace TaxiTabletUniversal.Core.State
             await _BackStackLock.ExecuteAsync(async () =>
             {
                 // The checks run in priority order, so the first unmet requirement wins:
-                // permissions, dispatch system choice, server setup, disclaimer, terms, then the
-                // pre-shift check, and only then Home.
+                // permissions, server setup, dispatch system choice (its list comes from the
+                // server's Web API), disclaimer, terms, then the pre-shift check, and only then Home.
                 if (AppState.Permissions.IsUserActionRequiredToProceed)
                 {
                     await this.NavigateAsync<PermissionsViewModel>(true);
                 }
-                else if (AppState.Vehicle.IsAssetlessLogonEnabled && !AppState.Vehicle.IsLoggedOn && !AppState.Storage.LastDispatchSystem.IsValid)
-                {
-                    await this.NavigateAsync<DispatchSystemSelectionViewModel>(true);
-                }
                 else if (string.IsNullOrWhiteSpace(AppState.StorageSecure.DispatchServerUri))
                 {
                     await this.NavigateAsync<SetupViewModel>(true);
+                }
+                else if (AppState.Vehicle.IsAssetlessLogonEnabled && !AppState.Vehicle.IsLoggedOn && !AppState.Storage.LastDispatchSystem.IsValid)
+                {
+                    await this.NavigateAsync<DispatchSystemSelectionViewModel>(true);
                 }
                 else if (AppState.ConfigModules.VehicleSettings.DriverLogonSettings.IsDisclaimerInUse && !AppState.Vehicle.IsDisclaimerAccepted)
                 {
