@@ -1,0 +1,47 @@
+using Android.App;
+using Android.Content;
+using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Droid;
+using TaxiTabletUniversal.Droid.Boot;
+using TaxiTabletUniversal.Plugins.Droid;
+
+namespace TaxiTabletUniversal.Tests.Droid;
+
+[Collection("AppState")]
+public class AppStartTests(AppStartFixture app)
+{
+    [Fact]
+    public void Start_on_a_clean_device_shows_Setup_first()
+    {
+        Assert.Equal(typeof(SetupViewModel), app.Shown[0].ViewModelType);
+    }
+
+    [Theory]
+    [InlineData(true, "127.0.0.1", true)]
+    [InlineData(true, "", false)]
+    [InlineData(false, "127.0.0.1", false)]
+    public void BootReceiver_starts_the_app_only_with_AutoRestart_and_a_server_stored(bool autoRestart, string server, bool starts)
+    {
+        var store = new MvxDroidPrebootStore { AutoRestart = autoRestart, DispatchServerUri = server };
+        var alreadyRunning = typeof(SplashScreen).GetProperty(nameof(SplashScreen.AlreadyRunning))!;
+        alreadyRunning.SetValue(null, false); // as after a boot: the app's process is new
+        int before;
+        lock (Context.StartedActivities) before = Context.StartedActivities.Count;
+        try
+        {
+            new BootReceiver().OnReceive(Application.Context, new Intent(Intent.ActionBootCompleted));
+
+            List<Intent> started;
+            lock (Context.StartedActivities) started = Context.StartedActivities.Skip(before).ToList();
+            Assert.Equal(starts, started.Any(i => i.ComponentType == typeof(SplashScreen) && i.Flags.HasFlag(ActivityFlags.NewTask)));
+            if (starts && SpinWait.SpinUntil(() => BootReportService.Instance != null, TimeSpan.FromSeconds(5)))
+                BootReportService.Instance.StopWork();
+        }
+        finally
+        {
+            alreadyRunning.SetValue(null, true);
+            store.AutoRestart = false;
+            store.DispatchServerUri = "";
+        }
+    }
+}
