@@ -1,0 +1,136 @@
+using System.Text;
+using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.ClientProtocol;
+using TaxiTabletUniversal.Core.Devices;
+using TaxiTabletUniversal.Shared;
+
+namespace TaxiTabletUniversal.Tests.Devices;
+
+/// <summary>
+/// The serial link a device driver is bound to: what the test feeds goes to the driver's
+/// RxHandler, what the driver sends is kept.
+/// </summary>
+internal sealed class TestLink : ITxRx
+{
+    public bool IsConnected => true;
+    public IOConnectionHandler ConnectionHandler { get; set; }
+    public IOErrorHandler ErrorHandler { get; set; }
+    public IORxHandler RxHandler { get; set; }
+    public List<byte[]> Sent { get; } = new();
+    public void TxBytes(byte[] data, byte channel = 0) { lock (Sent) Sent.Add(data); }
+    public void Feed(params byte[][] reads) { foreach (var read in reads) RxHandler(this, read, 0); }
+    public void Dispose() { }
+}
+
+[Collection("AppState")]
+public class MeterDriverTests : IDisposable
+{
+    private readonly VehicleStatusFlag _status = AppState.Vehicle.VehicleStatus;
+
+    public MeterDriverTests() => AppState.Vehicle.IsLoggedOn = true;
+
+    public void Dispose()
+    {
+        AppState.Jobs.ClearDriver();
+        AppState.Jobs.PersistOnboardJobs();
+        AppState.Vehicle.VehicleStatus = _status;
+    }
+
+    private static MeterFares TripFare => AppState.Jobs.TryGetCurrentJob(out var job) ? job.MeterFareData : null;
+
+    /// <summary>A Mitax frame: the text, '*', its rolling checksum in hex, CR.</summary>
+    private static byte[] Mitax(string text)
+    {
+        byte sum = 0x7F;
+        foreach (var b in Encoding.ASCII.GetBytes(text))
+            sum = (byte)(b ^ (sum << 1 | sum >> 7));
+        return Encoding.ASCII.GetBytes($"{text}*{sum:X2}\r");
+    }
+
+    private static async Task<TestLink> BindAsync(IODevice device)
+    {
+        var link = new TestLink();
+        await device.ConnectActionAsync(link, false);
+        return link;
+    }
+
+    [Fact]
+    public async Task MitaxHiredStatusStartsTheTripWithTheMetersFareAndStoppedStatusUpdatesIt()
+    {
+        using var meter = new MitaxMeter();
+        var link = await BindAsync(meter);
+        Assert.Equal(Mitax("VQ"), link.Sent[0]);
+
+        link.Feed(Mitax("MSHR2,1250,37"));
+        Assert.Equal((1250m, 370m), (TripFare.TotalCents, TripFare.TotalDistanceMeters));
+        Assert.True(AppState.Jobs.IsMeterOn);
+
+        link.Feed(Mitax("MSTOP,15.50,3.7,3.30,E:1.50"));
+        Assert.Equal((330m, 1070m, 150m, 3700m), (TripFare.FlagFallCents, TripFare.FareCents, TripFare.ExtrasCents, TripFare.TotalDistanceMeters));
+    }
+
+    [Fact]
+    public async Task MitaxDropsFramesWithABadChecksumOrCutShortAndJoinsAFrameSplitOverReads()
+    {
+        using var meter = new MitaxMeter();
+        var link = await BindAsync(meter);
+        link.Feed(Mitax("MSHR2,1250,37"));
+
+        var badChecksum = Mitax("MSHR2,9999,99");
+        badChecksum[^2] ^= 1;
+        link.Feed(badChecksum, Encoding.ASCII.GetBytes("MSHR2,9999,99\r"), Encoding.ASCII.GetBytes("*0\r"));
+        Assert.Equal(1250m, TripFare.TotalCents);
+
+        var frame = Mitax("MSHR2,1400,45");
+        link.Feed(frame[..5], frame[5..]);
+        Assert.Equal(1400m, TripFare.TotalCents);
+    }
+
+    /// <summary>
+    /// A Cygnus enhanced journey frame: SOH STX ML CMD, 24 data bytes led by the reason code,
+    /// then the two's complement of 0x55 plus ML, CMD and the data.
+    /// </summary>
+    private static byte[] Cygnus(byte reason, int fareCents = 0, short extrasCents = 0)
+    {
+        var data = new byte[24];
+        data[0] = reason;
+        BitConverter.GetBytes(fareCents).CopyTo(data, 1);
+        BitConverter.GetBytes(extrasCents).CopyTo(data, 5);
+        var frame = new byte[] { 0xF1, 0xF2, 26, 0xCA }.Concat(data).ToList();
+        frame.Add((byte)-(0x55 + frame.Skip(2).Sum(b => b)));
+        return frame.ToArray();
+    }
+
+    [Fact]
+    public async Task CygnusEngageStartTurnsTheMeterOnAndEngageStopPutsItsFareInTheTrip()
+    {
+        using var meter = new CygnusMeter();
+        var link = await BindAsync(meter);
+
+        link.Feed(Cygnus(6));
+        Assert.True(AppState.Jobs.IsMeterOn);
+        link.Feed(Cygnus(7, 2340, 200));
+        Assert.Equal((2340m, 200m), (TripFare.FareCents, TripFare.ExtrasCents));
+        // Each frame is acknowledged: SOH STX ML 0xC6 and its checksum.
+        Assert.All(link.Sent, ack => Assert.Equal(new byte[] { 0xF1, 0xF2, 0x02, 0xC6, 0xE3 }, ack));
+        Assert.Equal(2, link.Sent.Count);
+    }
+
+    [Fact]
+    public async Task CygnusSkipsNoiseBadChecksumsAndCutShortFramesAndReadsTheFrameAfterThem()
+    {
+        using var meter = new CygnusMeter();
+        var link = await BindAsync(meter);
+
+        var bad = Cygnus(6);
+        bad[^1] ^= 1;
+        var good = Cygnus(6);
+        link.Feed(bad, new byte[] { 0x00, 0xF1, 0x07 }, good[..9]);
+        Assert.False(AppState.Jobs.IsMeterOn);
+        Assert.Empty(link.Sent);
+
+        link.Feed(good[..12], good[12..]);
+        Assert.True(AppState.Jobs.IsMeterOn);
+        Assert.Single(link.Sent);
+    }
+}
