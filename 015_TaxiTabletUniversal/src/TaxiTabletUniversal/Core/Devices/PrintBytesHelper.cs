@@ -167,6 +167,7 @@ namespace TaxiTabletUniversal.Core.Devices
             if (jobData.MeterOffDateTime > DateTime.MinValue)
                 AppendLine($"END|{jobData.MeterOffDateTime.ToString(DateTimeFormat, CultureInfo.InvariantCulture)}", data, PrintAlignment.RightAlignAfterPipe, PrintStyle.None, 0);
             AppendLine("-", data, PrintAlignment.Repeat, PrintStyle.None, 0);
+            AppendAmount("FLAGFALL", jobData.FlagFall, data);
             AppendAmount("FARE", jobData.Fare, data, true);
             AppendAmount("EXTRAS", jobData.Extras, data);
             AppendAmount("TOLLS", jobData.Toll, data);
