@@ -133,4 +133,21 @@ public class MeterDriverTests : IDisposable
         Assert.True(AppState.Jobs.IsMeterOn);
         Assert.Single(link.Sent);
     }
+
+    [Fact]
+    public async Task TopLightRelayStartsAndEndsTheTripAndTheTopLightGoesDarkWhenHired()
+    {
+        using var light = new CentrodyneTopLightController();
+        var lightLink = await BindAsync(light);
+        using var monitor = new CentrodyneTopLightMonitor();
+        var relay = await BindAsync(monitor);
+        Assert.Equal(new byte[] { 2, 4, 1, 3 }, lightLink.Sent[^1]);
+
+        relay.Feed([0x55, 2, 4], [1, 3]);
+        Assert.True(AppState.Jobs.IsMeterOn);
+        Assert.Equal(new byte[] { 2, 4, 9, 3 }, lightLink.Sent[^1]);
+
+        relay.Feed([2, 4, 7, 3, 2, 4, 9, 3]);
+        Assert.True(AppState.Jobs.TryGetCurrentJob(out var trip) && trip.IsMeterFinished);
+    }
 }
