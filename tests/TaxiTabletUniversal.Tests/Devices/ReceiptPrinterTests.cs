@@ -9,12 +9,21 @@ namespace TaxiTabletUniversal.Tests.Devices;
 [Collection("AppState")]
 public class ReceiptPrinterTests
 {
-    /// <summary>What the printer got after its wake-up CR LF, cut into rows of its width.</summary>
+    /// <summary>
+    /// What the printer got after its wake-up CR LF, cut into rows of its width, once the row
+    /// "THANK YOU" and the six rows of bottom margin after it are in.
+    /// </summary>
     private static async Task<string[]> PrintedRowsAsync(TestLink link, int width)
     {
-        for (int count = -1; count != link.Sent.Count; await Task.Delay(500))
-            count = link.Sent.Count;
-        var text = Encoding.UTF8.GetString(link.Sent.Skip(1).SelectMany(x => x).ToArray());
+        var text = "";
+        for (var until = DateTime.UtcNow.AddSeconds(10); DateTime.UtcNow < until; await Task.Delay(100))
+        {
+            lock (link.Sent)
+                text = Encoding.UTF8.GetString(link.Sent.Skip(1).SelectMany(x => x).ToArray());
+            var end = text.IndexOf("THANK YOU");
+            if (end >= 0 && text.Length - end / width * width == 7 * width)
+                break;
+        }
         Assert.Equal(0, text.Length % width);
         return text.Chunk(width).Select(row => new string(row)).ToArray();
     }
@@ -42,5 +51,14 @@ public class ReceiptPrinterTests
         string Row(string label, string amount) => label + amount.PadLeft(width - label.Length);
         Assert.Equal([Row("FLAGFALL", "$3.30"), Row("FARE", "$10.70"), Row("EXTRAS", "$1.50"), new string('-', width), Row("TOTAL", "$15.50")],
             rows.SkipWhile(r => !r.StartsWith("-")).Skip(1).Take(5));
+    }
+
+    [Fact]
+    public void TextWrapsAtSpacesAndAWordLongerThanTheLineIsCut()
+    {
+        var lines = new PrintBytesHelper(32).PrepareText("THE QUICK BROWN FOX JUMPS OVER THE LAZY DOG\nAB " + new string('X', 40))
+            .Select(x => Encoding.UTF8.GetString(x)).ToArray();
+        Assert.All(lines, line => Assert.Equal(32, line.Length));
+        Assert.Equal(["THE QUICK BROWN FOX JUMPS OVER", "THE LAZY DOG", "AB", new string('X', 32), "XXXXXXXX"], lines.Select(x => x.TrimEnd()));
     }
 }
