@@ -1,3 +1,4 @@
+using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
@@ -28,5 +29,30 @@ public class AvailabilityScreensTests(AppStartFixture app) : ScreenTests(app)
         {
             AppState.Vehicle.ExternalSystem_IsLoggingOn = false;
         }
+    }
+
+    [Fact]
+    public async Task Hold_granted_by_the_base_shows_its_time_and_resume_asks_to_come_off_hold()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        var after = app.Shown.Count;
+        try
+        {
+            await SendAsync(server, MessageType.HOLD_RESPONSE, new HoldResponse { HoldTime = 5 }.ToByte());
+            var hold = (HoldViewModel)((MvxViewModelInstanceRequest)app.WaitForScreen<HoldViewModel>(after)).ViewModelInstance;
+            Assert.Equal(300, hold.SecondsRemaining);
+
+            hold.ResumeCommand.Execute(null);
+
+            var request = new HoldRequest();
+            request.Parse((await ReceiveAsync(server, MessageType.HOLD_REQUEST))!.Payload);
+            Assert.False(request.HoldOn);
+        }
+        finally
+        {
+            AppState.Vehicle.HoldTimeRemaining = 0;
+        }
+        await LogOffAsync(server);
     }
 }
