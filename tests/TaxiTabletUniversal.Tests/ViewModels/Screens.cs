@@ -47,14 +47,19 @@ public static class Screens
         return (T)presenter.Shown!;
     }
 
-    /// <summary>A UDP dispatch server on 127.0.0.1 the app is pointed at through its stored settings.</summary>
+    /// <summary>A UDP dispatch server on 127.0.0.1.</summary>
+    public static UdpClient DispatchServer() => new(new IPEndPoint(IPAddress.Loopback, 0));
+
+    public static ushort Port(this UdpClient server) => (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;
+
+    /// <summary>A dispatch server the app is pointed at through its stored settings.</summary>
     public static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
     {
         _ = _Presenter.Value;
-        var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        var server = DispatchServer();
         AppState.StorageSecure.AssetId = assetId;
         AppState.StorageSecure.DispatchServerUri = "127.0.0.1";
-        AppState.StorageSecure.DispatchServerPort = (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;
+        AppState.StorageSecure.DispatchServerPort = server.Port();
         Assert.True(await AppState.CommsUdp.TryConnectUdpSocketAsync());
         return server;
     }
