@@ -1,3 +1,5 @@
+using MvvmCross;
+using MvvmCross.Commands;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
@@ -13,21 +15,32 @@ public class LoginScreensTests
     {
         using var server = await Screens.DispatchServerAsync();
         var login = await Screens.ShowAsync<LoginViewModel>();
-        var command = (MvvmCross.Commands.MvxAsyncCommand)login.LoginCommand;
+        var command = (MvxAsyncCommand)login.LoginCommand;
+        var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
+        Screens.DismissMessages();
 
         await command.ExecuteAsync();
         await command.ExecuteAsync();
-        Assert.Equal("Please enter all required fields", AppState.Messages.VisibleMessage?.MessageText);
+        Assert.Equal("Please enter all required fields", message.MessageText);
         Assert.Null(await Screens.ReceiveAsync(server, MessageType.LOGON, 2));
+        message.AcknowledgeMessageCommand.Execute(null);
+        Assert.Null(AppState.Messages.VisibleMessage);
 
         login.SelectDriverNumberCommand.Execute(null);
         login.DriverNumberText = "42";
         await command.ExecuteAsync();
         login.DriverPINText = "1234";
-        await command.ExecuteAsync();
+        var loggingOn = command.ExecuteAsync();
 
         var logon = new LogonRequest();
         logon.Parse((await Screens.ReceiveAsync(server, MessageType.LOGON))!.Payload);
         Assert.Equal((42, 1234, 4321u), (logon.DriverNumber, logon.DriverPIN, logon.AssetId));
+
+        var decline = new LogonResponse { Result = LogonResponse.LogonResponseType.Other, LogonMessage = "PIN wrong", SerialNumber = 4321, DriverNumber = 42 };
+        await Screens.SendAsync(server, MessageType.LOGON_CONFIRM, decline.ToByte());
+        await loggingOn;
+        Assert.Equal((AppState.Language.Login_Failed, "PIN wrong"), (message.MessageTitle, message.MessageText));
+        message.AcknowledgeMessageCommand.Execute(null);
+        Assert.False(AppState.Vehicle.IsLoggedOn);
     }
 }

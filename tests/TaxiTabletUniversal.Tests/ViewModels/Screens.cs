@@ -3,13 +3,15 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using MvvmCross;
-using MvvmCross.Core;
+using MvvmCross.Commands;
+using MvvmCross.Platforms.Android.Core;
 using MvvmCross.Navigation;
 using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.ViewModels;
 
 namespace TaxiTabletUniversal.Tests.ViewModels;
 
@@ -75,6 +77,7 @@ public static class Screens
                 var datagram = await server.ReceiveAsync(timeout.Token);
                 var gprs = new GPRSPacket();
                 if (!gprs.TryParse(datagram.Buffer) || gprs.IsAckPacket) continue;
+                App = datagram.RemoteEndPoint;
                 var packet = new InboundPacket();
                 packet.Parse(gprs.Payload);
                 if (packet.MessageType == type) return packet;
@@ -86,10 +89,59 @@ public static class Screens
         }
     }
 
-    private sealed class Setup : MvxSetup
-    {
-        protected override IMvxApplication CreateApp() => new App();
+    /// <summary>The app's end of the last datagram the server received.</summary>
+    public static IPEndPoint? App { get; private set; }
 
+    /// <summary>Sends the app a packet from the base, framed as the app reads it.</summary>
+    public static Task SendAsync(UdpClient server, MessageType type, byte[] payload)
+    {
+        var packet = new byte[] { (byte)type, 0, 0, 0, 0 }.Concat(payload).ToArray();
+        var datagram = new GPRSPacket(GPRSPacket.StartOfHeader.SOH1, 0, 0, packet).ToBytes();
+        return server.SendAsync(datagram, datagram.Length, App).WaitAsync(TimeSpan.FromSeconds(5));
+    }
+
+    /// <summary>Driver 42 logs on at the login screen and the base confirms it.</summary>
+    public static async Task LogOnAsync(UdpClient server)
+    {
+        var login = await ShowAsync<LoginViewModel>();
+        login.DriverNumberText = "42";
+        await ((MvxAsyncCommand)login.LoginCommand).ExecuteAsync();
+        login.DriverPINText = "1234";
+        var loggingOn = ((MvxAsyncCommand)login.LoginCommand).ExecuteAsync();
+        Assert.NotNull(await ReceiveAsync(server, MessageType.LOGON));
+        var confirm = new LogonResponse { Result = LogonResponse.LogonResponseType.LogonSuccessful, SerialNumber = (int)AppState.StorageSecure.AssetId, DriverNumber = 42, VehicleID = 220, CarNumber = "T1" };
+        var confirmed = new TaskCompletionSource<bool>();
+        EventHandler<(bool Accepted, string DeviceMessage)> handler = (_, e) => confirmed.TrySetResult(e.Accepted);
+        AppState.Vehicle.LoginResponseReceived += handler;
+        await SendAsync(server, MessageType.LOGON_CONFIRM, confirm.ToByte());
+        Assert.True(await confirmed.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+        await loggingOn;
+        AppState.Vehicle.LoginResponseReceived -= handler;
+        DismissMessages();
+    }
+
+    /// <summary>The driver logs off from the home screen's prompt, answered on the message screen.</summary>
+    public static async Task LogOffAsync(UdpClient server)
+    {
+        var home = await ShowAsync<HomeViewModel>();
+        home.LogoffCommand.Execute(null);
+        var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
+        Assert.Equal(AppState.Language.Do_you_want_to_log_off, message.MessageTitle);
+        message.MessageResponseCommand.Execute("1");
+        Assert.NotNull(await ReceiveAsync(server, MessageType.LOGOFF));
+        Assert.False(AppState.Vehicle.IsLoggedOn);
+    }
+
+    /// <summary>Acknowledges every message the message screen shows.</summary>
+    public static void DismissMessages()
+    {
+        var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
+        while (AppState.Messages.VisibleMessage != null)
+            message.AcknowledgeMessageCommand.Execute(null);
+    }
+
+    private sealed class Setup : MvxAndroidSetup<App>
+    {
         // The program's setup lives in the app, whose assembly reaches the plug-in assembly.
         protected override IEnumerable<Assembly> GetPluginAssemblies() => base.GetPluginAssemblies().Append(typeof(Plugins.Droid.Plugin).Assembly);
     }
