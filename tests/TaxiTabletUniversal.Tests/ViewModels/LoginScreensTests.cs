@@ -4,25 +4,26 @@ using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Tests.Droid;
 
 namespace TaxiTabletUniversal.Tests.ViewModels;
 
 [Collection("AppState")]
-public class LoginScreensTests
+public class LoginScreensTests(AppStartFixture app) : ScreenTests(app)
 {
     [Fact]
     public async Task Login_with_driver_number_and_pin_sends_the_logon_and_without_a_number_shows_its_error()
     {
-        using var server = await Screens.DispatchServerAsync();
-        var login = await Screens.ShowAsync<LoginViewModel>();
+        using var server = await DispatchServerAsync();
+        var login = await ShowAsync<LoginViewModel>();
         var command = (MvxAsyncCommand)login.LoginCommand;
         var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
-        Screens.DismissMessages();
+        DismissMessages();
 
         await command.ExecuteAsync();
         await command.ExecuteAsync();
         Assert.Equal("Please enter all required fields", message.MessageText);
-        Assert.Null(await Screens.ReceiveAsync(server, MessageType.LOGON, 2));
+        Assert.Null(await ReceiveAsync(server, MessageType.LOGON, 2));
         message.AcknowledgeMessageCommand.Execute(null);
         Assert.Null(AppState.Messages.VisibleMessage);
 
@@ -33,11 +34,11 @@ public class LoginScreensTests
         var loggingOn = command.ExecuteAsync();
 
         var logon = new LogonRequest();
-        logon.Parse((await Screens.ReceiveAsync(server, MessageType.LOGON))!.Payload);
+        logon.Parse((await ReceiveAsync(server, MessageType.LOGON))!.Payload);
         Assert.Equal((42, 1234, 4321u), (logon.DriverNumber, logon.DriverPIN, logon.AssetId));
 
         var decline = new LogonResponse { Result = LogonResponse.LogonResponseType.Other, LogonMessage = "PIN wrong", SerialNumber = 4321, DriverNumber = 42 };
-        await Screens.SendAsync(server, MessageType.LOGON_CONFIRM, decline.ToByte());
+        await SendAsync(server, MessageType.LOGON_CONFIRM, decline.ToByte());
         await loggingOn;
         Assert.Equal((AppState.Language.Login_Failed, "PIN wrong"), (message.MessageTitle, message.MessageText));
         message.AcknowledgeMessageCommand.Execute(null);

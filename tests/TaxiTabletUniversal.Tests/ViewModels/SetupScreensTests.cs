@@ -2,27 +2,28 @@ using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Tests.Droid;
 
 namespace TaxiTabletUniversal.Tests.ViewModels;
 
 [Collection("AppState")]
-public class SetupScreensTests
+public class SetupScreensTests(AppStartFixture app) : ScreenTests(app)
 {
     [Fact]
     public async Task Connect_validates_the_vehicle_at_the_server_entered_and_stores_it()
     {
-        using var server = Screens.DispatchServer();
-        var setup = await Screens.ShowAsync<SetupViewModel>();
+        using var server = DispatchServer();
+        var setup = await ShowAsync<SetupViewModel>();
         setup.Address = "127.0.0.1";
-        setup.Port = server.Port();
+        setup.Port = Port(server);
         setup.AssetId = 777;
 
         await ((MvvmCross.Commands.MvxAsyncCommand)setup.ConnectCommand).ExecuteAsync();
 
         var validate = new ValidateVehicle();
-        validate.Parse((await Screens.ReceiveAsync(server, MessageType.VALIDATE_VEHICLE))!.Payload);
+        validate.Parse((await ReceiveAsync(server, MessageType.VALIDATE_VEHICLE))!.Payload);
         Assert.Equal(777u, validate.AssetId);
-        Assert.Equal(("127.0.0.1", server.Port(), 777u),
+        Assert.Equal(("127.0.0.1", Port(server), 777u),
             (AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.StorageSecure.AssetId));
     }
 }

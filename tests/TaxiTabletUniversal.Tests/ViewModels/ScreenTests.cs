@@ -1,73 +1,48 @@
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using MvvmCross;
 using MvvmCross.Commands;
-using MvvmCross.Platforms.Android.Core;
 using MvvmCross.Navigation;
-using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Tests.Droid;
 
 namespace TaxiTabletUniversal.Tests.ViewModels;
 
 /// <summary>
-/// Starts the core as the program does (IoC, plug-ins, Core.App) and shows screens through its
-/// navigation; the presenter plays the view's part and keeps the view model it showed.
+/// The screens of the started program (h7's AppStartFixture): shown through its navigation,
+/// which builds each view model through IoC, Prepare and Initialize and hands it to the presenter.
 /// </summary>
-public static class Screens
+public abstract class ScreenTests(AppStartFixture app)
 {
-    [ModuleInitializer]
-    internal static void UseTemporaryDataFolder()
+    protected async Task<T> ShowAsync<T>() where T : IMvxViewModel
     {
-        Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory("taxi-vm-tests-").FullName);
-    }
-
-    private static readonly Lazy<Presenter> _Presenter = new(() =>
-    {
-        new Setup().Initialize();
-        var presenter = new Presenter();
-        Mvx.IoCProvider!.RegisterSingleton<IMvxViewPresenter>(presenter);
-        return presenter;
-    });
-
-    public static async Task<T> ShowAsync<T>() where T : IMvxViewModel
-    {
-        var presenter = _Presenter.Value;
+        var after = app.Shown.Count;
         await Mvx.IoCProvider!.Resolve<IMvxNavigationService>().Navigate<T>();
-        return (T)presenter.Shown!;
-    }
-
-    public static async Task<T> ShowAsync<T, TParameter>(TParameter parameter) where T : IMvxViewModel
-    {
-        var presenter = _Presenter.Value;
-        await Mvx.IoCProvider!.Resolve<IMvxNavigationService>().Navigate(typeof(T), parameter);
-        return (T)presenter.Shown!;
+        return (T)((MvxViewModelInstanceRequest)app.WaitForScreen<T>(after)).ViewModelInstance;
     }
 
     /// <summary>A UDP dispatch server on 127.0.0.1.</summary>
-    public static UdpClient DispatchServer() => new(new IPEndPoint(IPAddress.Loopback, 0));
+    protected static UdpClient DispatchServer() => new(new IPEndPoint(IPAddress.Loopback, 0));
 
-    public static ushort Port(this UdpClient server) => (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;
+    protected static ushort Port(UdpClient server) => (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;
 
     /// <summary>A dispatch server the app is pointed at through its stored settings.</summary>
-    public static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
+    protected static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
     {
-        _ = _Presenter.Value;
         var server = DispatchServer();
         AppState.StorageSecure.AssetId = assetId;
         AppState.StorageSecure.DispatchServerUri = "127.0.0.1";
-        AppState.StorageSecure.DispatchServerPort = server.Port();
+        AppState.StorageSecure.DispatchServerPort = Port(server);
         Assert.True(await AppState.CommsUdp.TryConnectUdpSocketAsync());
         return server;
     }
 
     /// <summary>The next packet of the type the app sent, or null when none came within the time.</summary>
-    public static async Task<InboundPacket?> ReceiveAsync(UdpClient server, MessageType type, int seconds = 10)
+    protected static async Task<InboundPacket?> ReceiveAsync(UdpClient server, MessageType type, int seconds = 10)
     {
         using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(seconds));
         try
@@ -90,10 +65,10 @@ public static class Screens
     }
 
     /// <summary>The app's end of the last datagram the server received.</summary>
-    public static IPEndPoint? App { get; private set; }
+    private static IPEndPoint? App { get; set; }
 
     /// <summary>Sends the app a packet from the base, framed as the app reads it.</summary>
-    public static Task SendAsync(UdpClient server, MessageType type, byte[] payload)
+    protected static Task SendAsync(UdpClient server, MessageType type, byte[] payload)
     {
         var packet = new byte[] { (byte)type, 0, 0, 0, 0 }.Concat(payload).ToArray();
         var datagram = new GPRSPacket(GPRSPacket.StartOfHeader.SOH1, 0, 0, packet).ToBytes();
@@ -101,7 +76,7 @@ public static class Screens
     }
 
     /// <summary>Driver 42 logs on at the login screen and the base confirms it.</summary>
-    public static async Task LogOnAsync(UdpClient server)
+    protected async Task LogOnAsync(UdpClient server)
     {
         var login = await ShowAsync<LoginViewModel>();
         login.DriverNumberText = "42";
@@ -121,7 +96,7 @@ public static class Screens
     }
 
     /// <summary>The driver logs off from the home screen's prompt, answered on the message screen.</summary>
-    public static async Task LogOffAsync(UdpClient server)
+    protected async Task LogOffAsync(UdpClient server)
     {
         var home = await ShowAsync<HomeViewModel>();
         home.LogoffCommand.Execute(null);
@@ -133,35 +108,10 @@ public static class Screens
     }
 
     /// <summary>Acknowledges every message the message screen shows.</summary>
-    public static void DismissMessages()
+    protected static void DismissMessages()
     {
         var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
         while (AppState.Messages.VisibleMessage != null)
             message.AcknowledgeMessageCommand.Execute(null);
-    }
-
-    private sealed class Setup : MvxAndroidSetup<App>
-    {
-        // The program's setup lives in the app, whose assembly reaches the plug-in assembly.
-        protected override IEnumerable<Assembly> GetPluginAssemblies() => base.GetPluginAssemblies().Append(typeof(Plugins.Droid.Plugin).Assembly);
-    }
-
-    private sealed class Presenter : IMvxViewPresenter
-    {
-        public IMvxViewModel? Shown { get; private set; }
-
-        public Task<bool> Show(MvxViewModelRequest request)
-        {
-            var viewModel = ((MvxViewModelInstanceRequest)request).ViewModelInstance;
-            var previous = Shown;
-            Shown = viewModel;
-            previous?.ViewDisappearing();
-            previous?.ViewDisappeared();
-            previous?.ViewDestroy(true);
-            viewModel.ViewCreated();
-            viewModel.ViewAppearing();
-            viewModel.ViewAppeared();
-            return Task.FromResult(true);
-        }
     }
 }
