@@ -1,4 +1,3 @@
-using MvvmCross;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
@@ -15,20 +14,10 @@ public class JobOfferScreensTests(AppStartFixture app) : ScreenTests(app)
     {
         using var server = await DispatchServerAsync();
         await LogOnAsync(server);
-        var offer = Mvx.IoCProvider!.Resolve<JobOfferViewModel>();
-
-        await SendAsync(server, MessageType.JOB_PACKET, new JobPacket { JobIndex = 17 }.ToByte());
-        for (var i = 0; i < 100 && offer.JobOffer == null; i++)
-            await Task.Delay(100);
-        offer.AcceptJobOfferCommand.Execute(null);
-
-        var accept = new JobAccept();
-        accept.Parse((await ReceiveAsync(server, MessageType.JOB_ACCEPT))!.Payload);
-        Assert.Equal(17, accept.IndexNumber);
+        Assert.Equal(17, (await AcceptJobAsync(server, 17)).IndexNumber);
 
         await SendAsync(server, MessageType.JOB_DEALLOCATE, new JobDeallocateResponse { IndexNumber = 17 }.ToByte());
-        for (var i = 0; i < 50 && AppState.Jobs.IsOnJob; i++)
-            await Task.Delay(100);
+        await UntilAsync(() => !AppState.Jobs.IsOnJob);
         await LogOffAsync(server);
     }
 }

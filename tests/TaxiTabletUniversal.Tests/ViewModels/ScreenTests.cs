@@ -22,7 +22,19 @@ public abstract class ScreenTests(AppStartFixture app)
     {
         var after = app.Shown.Count;
         await Mvx.IoCProvider!.Resolve<IMvxNavigationService>().Navigate<T>();
-        return (T)((MvxViewModelInstanceRequest)app.WaitForScreen<T>(after)).ViewModelInstance;
+        return Screen<T>(after);
+    }
+
+    /// <summary>The view model of the first TViewModel screen the program showed after the first <paramref name="after"/>.</summary>
+    protected T Screen<T>(int after) => (T)((MvxViewModelInstanceRequest)app.WaitForScreen<T>(after)).ViewModelInstance;
+
+    protected int ScreensShown => app.Shown.Count;
+
+    /// <summary>Waits (10 s at most) for what the app does in the background.</summary>
+    protected static async Task UntilAsync(Func<bool> done)
+    {
+        for (var i = 0; i < 100 && !done(); i++)
+            await Task.Delay(100);
     }
 
     /// <summary>A UDP dispatch server on 127.0.0.1.</summary>
@@ -53,6 +65,8 @@ public abstract class ScreenTests(AppStartFixture app)
                 var gprs = new GPRSPacket();
                 if (!gprs.TryParse(datagram.Buffer) || gprs.IsAckPacket) continue;
                 App = datagram.RemoteEndPoint;
+                if (gprs.RequiresAck)
+                    await server.SendAsync(GPRSPacket.CreateAckPacket(gprs.GprsSequenceNumber).ToBytes(), App);
                 var packet = new InboundPacket();
                 packet.Parse(gprs.Payload);
                 if (packet.MessageType == type) return packet;
@@ -67,10 +81,10 @@ public abstract class ScreenTests(AppStartFixture app)
     /// <summary>The app's end of the last datagram the server received.</summary>
     private static IPEndPoint? App { get; set; }
 
-    /// <summary>Sends the app a packet from the base, framed as the app reads it.</summary>
-    protected static Task SendAsync(UdpClient server, MessageType type, byte[] payload)
+    /// <summary>Sends the app a packet from the base, framed as the app reads it (an acknowledgement names the app's sequence number).</summary>
+    protected static Task SendAsync(UdpClient server, MessageType type, byte[] payload, int acknowledgedSequence = 0)
     {
-        var packet = new byte[] { (byte)type, 0, 0, 0, 0 }.Concat(payload).ToArray();
+        var packet = new byte[] { (byte)type, 0, 0, 0, (byte)(acknowledgedSequence << 3) }.Concat(payload).ToArray();
         var datagram = new GPRSPacket(GPRSPacket.StartOfHeader.SOH1, 0, 0, packet).ToBytes();
         return server.SendAsync(datagram, datagram.Length, App).WaitAsync(TimeSpan.FromSeconds(5));
     }
@@ -93,6 +107,20 @@ public abstract class ScreenTests(AppStartFixture app)
         await loggingOn;
         AppState.Vehicle.LoginResponseReceived -= handler;
         DismissMessages();
+    }
+
+    /// <summary>The base offers a job, the driver accepts it on the job offer screen and the base acknowledges the JOB_ACCEPT.</summary>
+    protected static async Task<JobAccept> AcceptJobAsync(UdpClient server, ushort jobIndex)
+    {
+        var offer = Mvx.IoCProvider!.Resolve<JobOfferViewModel>();
+        await SendAsync(server, MessageType.JOB_PACKET, new JobPacket { JobIndex = jobIndex }.ToByte());
+        await UntilAsync(() => offer.JobOffer?.JobIndex == jobIndex);
+        offer.AcceptJobOfferCommand.Execute(null);
+        var packet = (await ReceiveAsync(server, MessageType.JOB_ACCEPT))!;
+        await SendAsync(server, MessageType.ACK, [], packet.SequenceNumber);
+        var accept = new JobAccept();
+        accept.Parse(packet.Payload);
+        return accept;
     }
 
     /// <summary>The driver logs off from the home screen's prompt, answered on the message screen.</summary>
