@@ -146,13 +146,10 @@ public sealed class ConfigurationModules
     public bool TryGetAreaVector(short areaNumber, [NotNullWhen(true)] out AreaVector? areaVector) => AreaManager.TryGetAreaVector(areaNumber, out areaVector);
 
     /// <summary>
-    /// The topmost area or rank holding the point; only ranks when excludeAreaOnlyVectors is set.
+    /// The topmost area or rank holding the point; only areas (the one holding a rank) when excludeAreaOnlyVectors is set.
     /// </summary>
-    public bool TryGetAreaVector(PointI point, [NotNullWhen(true)] out AreaVector? areaVector, bool excludeAreaOnlyVectors = false)
-    {
-        areaVector = AreaManager.FrontToBackAreaVectors.FirstOrDefault(x => x.IsInside(point) && !(excludeAreaOnlyVectors && x.IsArea));
-        return areaVector != null;
-    }
+    public bool TryGetAreaVector(PointI point, [NotNullWhen(true)] out AreaVector? areaVector, bool excludeAreaOnlyVectors = false) =>
+        AreaManager.TryFindAreaVectorContaining(point, out areaVector, excludeAreaOnlyVectors);
 
     public bool TryGetAreaVector(LatLon latLon, [NotNullWhen(true)] out AreaVector? areaVector, bool excludeAreaOnlyVectors = false) =>
         TryGetAreaVector(new MIF(latLon, AppState.Location.RefLatLon, AppState.Location.MultLatLon).ToPointI(), out areaVector, excludeAreaOnlyVectors);
