@@ -156,14 +156,6 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
                     return false;
                 }
 
-                CheckSum = CalculateCheckSum();
-                if (CheckSum != ExpectedCheckSum)
-                {
-                    Logger.LogWarning(EventName,
-                        $"ConfigSet: {ModuleType} - v{VersionNumber}. Incorrect config packets checksum 0x{CheckSum:X4} (expected 0x{ExpectedCheckSum:X4})");
-                    return false;
-                }
-
                 ModuleType = first.ModuleType;
                 ExpectedCheckSum = first.CheckSum;
                 VersionNumber = first.VersionNumber;
@@ -180,6 +172,14 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
                         Array.Copy(configPacket.Data, 0, SourceBytes, sourceOffset, configPacket.Data.Length);
                         sourceOffset += configPacket.Data.Length;
                     }
+                }
+
+                CheckSum = CalculateCheckSum();
+                if (CheckSum != ExpectedCheckSum)
+                {
+                    Logger.LogWarning(EventName,
+                        $"ConfigSet: {ModuleType} - v{VersionNumber}. Incorrect config packets checksum 0x{CheckSum:X4} (expected 0x{ExpectedCheckSum:X4})");
+                    return false;
                 }
 
                 return true;
