@@ -99,4 +99,33 @@ public class DispatchFramingTests
         Assert.False(new OutboundPacket().TryParse([0xA0, 0, 1, 0x80, 0, 6]));
         Assert.False(new OutboundPacket().TryParse([0xA0, 0, 1, 0x40, 0, (byte)'T']));
     }
+
+    [Fact]
+    public void Inbound_packet_in_its_frame_is_read_back_as_the_base_reads_it()
+    {
+        var sent = PacketFactory.Instance.PreparePacket(new InboundPacket([7, 8, 9])
+        {
+            MessageType = MessageType.JOB_ACCEPT, SequenceNumber = 9, VehicleId = 220, VehicleStatus = 0x0102, AreaNumber = 3,
+            Mif = new MIF(1234, -567, 12, 90, true, new PointF(0, 0), new PointI(100, 100), MIFAccuracy.AccurateMIF),
+        });
+        var gprs = new GPRSPacket();
+        Assert.True(gprs.TryParse(new GPRSPacket(GPRSPacket.StartOfHeader.SOH2, 3, 220, sent.ToByte()).ToBytes()));
+
+        var received = new InboundPacket();
+        received.Parse(gprs.Payload);
+
+        Assert.Equal((MessageType.JOB_ACCEPT, 9, 0, 220), (received.MessageType, received.SequenceNumber, received.RetryNumber, received.VehicleId));
+        Assert.Equal((1234, -567), (received.Mif.X, received.Mif.Y));
+        Assert.Equal((0x0102, 3), (received.VehicleStatus, received.AreaNumber));
+        Assert.Equal([7, 8, 9], received.Payload);
+    }
+
+    [Fact]
+    public void Ack_frame_carries_only_the_sequence_it_acknowledges()
+    {
+        var ack = new GPRSPacket();
+        Assert.True(ack.TryParse(GPRSPacket.CreateAckPacket(0x1234).ToBytes()));
+        Assert.Equal((true, false, (ushort)0x1234), (ack.IsAckPacket, ack.RequiresAck, ack.GprsSequenceNumber));
+        Assert.Empty(ack.Payload);
+    }
 }
