@@ -213,7 +213,7 @@ namespace TaxiTabletUniversal.Core.State
         // on lock screen - and only if allowed by the widget
         public async Task InitiateLogonAsync(int driverNumber, int driverPIN, bool allowOfflineLogon, string registrationNumber = "")
         {
-            int? offlineLogonDelay_ms = null;
+            offlineLogonDelay_ms = null;
 
             await _LoginSemaphore.ExecuteAsync(async () =>
             {
@@ -253,7 +253,7 @@ namespace TaxiTabletUniversal.Core.State
                     }
                     else
                     {
-                        AppState.CommsUdp.SendLogonRequest(driverNumber, driverPIN, ResendPriority.None);
+                        await InitiateLogonAsync(registrationNumber, driverNumber, driverPIN);
                     }
                 }
             });
@@ -262,14 +262,14 @@ namespace TaxiTabletUniversal.Core.State
             {
                 await Task.Delay(offlineLogonDelay_ms.Value);
 
-                await _LoginSemaphore.ExecuteAsync(() =>
+                await _LoginSemaphore.ExecuteAsync(async () =>
                 {
                     if (BaseLogonStatus == BaseLogonStatuses.AwaitingCredentialsCheck)
                     {
                         GlobalState.DebugWriteLine("No response from driver {0} base, Using offline logon", driverNumber);
                         IsAwaitingLoginResponse = true;
+                        await TryCompleteOfflineLogonAsync(registrationNumber, driverNumber, driverPIN);
                     }
-                    return Task.CompletedTask;
                 });
             }
         }
@@ -287,6 +287,7 @@ namespace TaxiTabletUniversal.Core.State
                 await _LoginSemaphore.ExecuteAsync(() =>
                 {
                     BaseLogonStatus = BaseLogonStatuses.LoggedOff;
+                    IsAwaitingLoginResponse = false;
                     return Task.CompletedTask;
                 });
                 UpdateSettingsAndConfigs();
