@@ -1,0 +1,41 @@
+using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.State;
+using TaxiTabletUniversal.Shared;
+
+namespace TaxiTabletUniversal.Tests.State;
+
+/// <summary>The soft meter (J12) metering a recorded GPS track with a tariff.</summary>
+[Collection("AppState")]
+public class SoftMeterTests
+{
+    [Fact]
+    public async Task Fare_is_flag_fall_plus_distance_while_moving_plus_time_while_stopped()
+    {
+        CoreStart.EnsureInitialized();
+        // Tariff 1 as the base writes it (km): flag fall 400c, drop interval 1c, speed threshold
+        // 3 km/h, 200c a km, 60c a minute.
+        var tariff = new SoftMeterTariff();
+        tariff.Parse([0, 0, 0x01, 0x90, 0, 0, 0, 1, 0, 0, 0x75, 0x30, 0x4E, 0x20, 0x17, 0x70, 1]);
+        var start = DateTime.UtcNow.Ticks;
+        var second = 0;
+        void Fix(double speed_mps, int seconds)
+        {
+            for (var i = 0; i < seconds; i++, second++)
+                AppState.Location.ExternalGpsLocationUpdateAction(new GPSLocation
+                {
+                    Ticks = start + TimeSpan.TicksPerSecond * second, Latitude = -37.8 - 0.00009 * Math.Min(second, 13), Longitude = 144.96,
+                    Speed_mps = speed_mps, ErrorRadius_m = 5,
+                });
+        }
+
+        Fix(10, 3);
+        AppState.SoftMeter.MeterOn(tariff, true);
+        Fix(10, 11);  // the first fix after meter on starts the count: 10 s at 10 m/s
+        Fix(0, 5);    // stopped: 5 s of time
+        await Task.Delay(1500); // the meter's one-second tick settles the flag fall
+
+        Assert.Equal(100m, AppState.SoftMeter.TotalDistance);
+        Assert.Equal(400m + 20m + 5m, AppState.SoftMeter.FlagFallAndFare);
+        AppState.SoftMeter.MeterOff(cancelFare: true);
+    }
+}
