@@ -85,7 +85,8 @@ public class LogonTests : IDisposable
     /// <summary>Stores the base as the app's server, as Setup does, and connects to the stored server.</summary>
     internal static async Task ConnectToBaseAsync(UdpClient server)
     {
-        CoreStart.EnsureInitialized();
+        // The dispatch link exists before the server is stored, so this connect is the only one.
+        _ = AppState.CommsUdp;
         AppState.StorageSecure.AssetId = 4321;
         AppState.StorageSecure.DispatchServerUri = "127.0.0.1";
         AppState.StorageSecure.DispatchServerPort = (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;

@@ -14,7 +14,6 @@ public class SetupTests
     [Fact]
     public async Task Connect_stores_the_server_and_the_base_knowing_the_asset_opens_login()
     {
-        CoreStart.EnsureInitialized();
         using var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
         var port = (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;
         await AppState.PageNav.NavigateAsync<SetupViewModel>(true);

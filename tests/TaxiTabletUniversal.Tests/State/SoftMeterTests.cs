@@ -11,7 +11,6 @@ public class SoftMeterTests
     [Fact]
     public async Task Fare_is_flag_fall_plus_distance_while_moving_plus_time_while_stopped()
     {
-        CoreStart.EnsureInitialized();
         // Tariff 1 as the base writes it (km): flag fall 400c, drop interval 1c, speed threshold
         // 3 km/h, 200c a km, 60c a minute.
         var tariff = new SoftMeterTariff();
