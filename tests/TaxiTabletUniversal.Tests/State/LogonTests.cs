@@ -107,10 +107,11 @@ public class LogonTests : IDisposable
     private void Reply(IPEndPoint vehicle, MessageType type, byte[] payload) => Send(_Base, vehicle, type, payload);
 
     /// <summary>A base-to-vehicle packet (type, vehicle id, control word, payload) in a GPRS frame.</summary>
-    internal static void Send(UdpClient server, IPEndPoint vehicle, MessageType type, byte[] payload)
+    internal static void Send(UdpClient server, IPEndPoint vehicle, MessageType type, byte[] payload, ushort gprsSequence = 0)
     {
         byte[] packet = [(byte)type, 0, 0, 0, 0, .. payload];
-        server.Send(new GPRSPacket(GPRSPacket.StartOfHeader.SOH1, 0, 0, packet).ToBytes(), vehicle);
+        var header = gprsSequence > 0 ? GPRSPacket.StartOfHeader.SOH2 : GPRSPacket.StartOfHeader.SOH1;
+        server.Send(new GPRSPacket(header, gprsSequence, 0, packet).ToBytes(), vehicle);
     }
 
     private Task<(InboundPacket Packet, IPEndPoint Vehicle)> ReceiveAsync(MessageType type) => ReceiveAsync(_Base, type);

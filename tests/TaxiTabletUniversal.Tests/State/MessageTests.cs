@@ -12,7 +12,7 @@ namespace TaxiTabletUniversal.Tests.State;
 public class MessageTests
 {
     [Fact]
-    public async Task Message_the_base_sends_to_storage_is_kept_unread_until_marked_read()
+    public async Task Message_the_base_sends_to_storage_is_acknowledged_and_kept_unread_until_marked_read()
     {
         using var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
         await LogonTests.ConnectToBaseAsync(server);
@@ -21,7 +21,11 @@ public class MessageTests
         var modified = new TaskCompletionSource<MessageData>();
         AppState.Messages.MessagesModified += (_, e) => modified.TrySetResult(e);
 
-        LogonTests.Send(server, vehicle, MessageType.MESSAGE_PACKET, MessagePayload(0x01020304, "Road closed - Use the bypass"));
+        LogonTests.Send(server, vehicle, MessageType.MESSAGE_PACKET, MessagePayload(0x01020304, "Road closed - Use the bypass"), gprsSequence: 0x1234);
+
+        // The vehicle acknowledges the frame with its GPRS sequence number (none within 10 s fails).
+        var ack = new GPRSPacket();
+        while (!(ack.TryParse((await server.ReceiveAsync().WaitAsync(TimeSpan.FromSeconds(10))).Buffer) && ack.IsAckPacket && ack.GprsSequenceNumber == 0x1234)) { }
 
         Assert.Equal(0x01020304, (await modified.Task.WaitAsync(TimeSpan.FromSeconds(10))).MessageID);
         var stored = Assert.Single(AppState.Messages.MessageHistory, m => m.MessageID == 0x01020304);
