@@ -42,10 +42,10 @@ namespace TaxiTabletUniversal.Plugins.Droid
             {
                 try
                 {
-                    // Thread.Abort throws on .NET; the old loop ends by itself once Disconnect
-                    // has shut its socket down.
+                    // Thread.Abort throws on .NET; the old loop ends by itself once Disconnect has
+                    // shut its socket down (waited for up to a second).
                     if (_UdpReceiveThread != null && _UdpReceiveThread.IsAlive)
-                        _UdpReceiveThread.Join();
+                        _UdpReceiveThread.Join(1000);
 
                     _IPEndPoint = new IPEndPoint(ipAddress, port);
                     _UdpSocket = new Socket(_IPEndPoint.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
