@@ -1,0 +1,35 @@
+using MvvmCross;
+using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.ClientProtocol;
+using TaxiTabletUniversal.Core.ClientProtocol.Compression;
+using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Tests.Droid;
+
+namespace TaxiTabletUniversal.Tests.ViewModels;
+
+[Collection("AppState")]
+public class MessageScreensTests(AppStartFixture app) : ScreenTests(app)
+{
+    [Fact]
+    public async Task Message_from_the_base_acknowledged_on_the_message_screen_is_kept_as_read()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
+
+        // A MESSAGE_PACKET as the base writes it: id, no field flags, shown at once, folder, text, no responses.
+        var payload = new MemoryStream();
+        payload.Write([0, 0, 0x30, 0x39, 0, 0]);
+        var compression = new StandardTextCompressionProvider(AppState.ConfigModules.CompressionCodes);
+        compression.Compress(0, "Inbox", payload);
+        compression.Compress(0, "Road closed", payload);
+        payload.WriteByte(0);
+        await SendAsync(server, MessageType.MESSAGE_PACKET, payload.ToArray());
+        await UntilAsync(() => message.MessageText == "Road closed");
+
+        message.AcknowledgeMessageCommand.Execute(null);
+        Assert.Null(AppState.Messages.VisibleMessage);
+        Assert.True(Assert.Single(AppState.Messages.MessageHistory, m => m.MessageID == 12345).IsRead);
+        await LogOffAsync(server);
+    }
+}
