@@ -1,4 +1,3 @@
-using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
@@ -40,7 +39,7 @@ public class AvailabilityScreensTests(AppStartFixture app) : ScreenTests(app)
         try
         {
             await SendAsync(server, MessageType.HOLD_RESPONSE, new HoldResponse { HoldTime = 5 }.ToByte());
-            var hold = (HoldViewModel)((MvxViewModelInstanceRequest)app.WaitForScreen<HoldViewModel>(after)).ViewModelInstance;
+            var hold = Screen<HoldViewModel>(after);
             Assert.Equal(300, hold.SecondsRemaining);
 
             hold.ResumeCommand.Execute(null);

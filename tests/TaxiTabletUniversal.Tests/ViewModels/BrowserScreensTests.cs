@@ -1,5 +1,4 @@
 using MvvmCross.Commands;
-using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Tests.Droid;
 
@@ -18,7 +17,7 @@ public class BrowserScreensTests(AppStartFixture app) : ScreenTests(app)
 
         await ((MvxAsyncCommand)settings.NavigateDriverPortalCommand).ExecuteAsync();
 
-        var browser = (BrowserViewModel)((MvxViewModelInstanceRequest)app.WaitForScreen<BrowserViewModel>(after)).ViewModelInstance;
+        var browser = Screen<BrowserViewModel>(after);
         Assert.True(browser.BrowserTarget.IsPostRequest);
         Assert.Contains("&DriverNumber=42&Pin=1234&", browser.BrowserTarget.PostData);
         await LogOffAsync(server);

@@ -1,5 +1,4 @@
 using MvvmCross.Commands;
-using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Tests.Droid;
@@ -10,14 +9,16 @@ namespace TaxiTabletUniversal.Tests.ViewModels;
 public class DisclaimerScreensTests(AppStartFixture app) : ScreenTests(app)
 {
     [Fact]
-    public async Task Disclaimer_accepted_is_recorded_and_leads_to_login()
+    public async Task Disclaimer_accepted_leads_to_login_and_declined_back_to_setup()
     {
-        var after = app.Shown.Count;
-        await AppState.PageNav.NavigateAsync<DisclaimerViewModel>();
-        var disclaimer = (DisclaimerViewModel)((MvxViewModelInstanceRequest)app.WaitForScreen<DisclaimerViewModel>(after)).ViewModelInstance;
-        after = app.Shown.Count;
+        AppState.StorageSecure.AssetId = 4321;
+        var disclaimer = await ShowAsync<DisclaimerViewModel>();
+
         await ((MvxAsyncCommand)disclaimer.AcceptCommand).ExecuteAsync();
-        app.WaitForScreen<LoginViewModel>(after);
         Assert.True(AppState.Vehicle.IsDisclaimerAccepted);
+        Assert.Equal(typeof(LoginViewModel), AppState.PageNav.CurrentViewModelType);
+
+        await ((MvxAsyncCommand)disclaimer.DeclineCommand).ExecuteAsync();
+        Assert.Equal(typeof(SetupViewModel), AppState.PageNav.CurrentViewModelType);
     }
 }

@@ -1,4 +1,3 @@
-using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
@@ -22,7 +21,7 @@ public class JobHistoryScreensTests(AppStartFixture app) : ScreenTests(app)
             Assert.Contains(job, history.Jobs);
             var after = app.Shown.Count;
             history.ShowJobCommand.Execute(job);
-            var pastJob = (PastJobViewModel)((MvxViewModelInstanceRequest)app.WaitForScreen<PastJobViewModel>(after)).ViewModelInstance;
+            var pastJob = Screen<PastJobViewModel>(after);
             Assert.Same(job, pastJob.SelectedJobData);
         }
         finally

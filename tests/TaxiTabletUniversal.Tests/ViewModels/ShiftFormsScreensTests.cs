@@ -1,7 +1,6 @@
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Tests.Droid;
@@ -21,7 +20,7 @@ public class ShiftFormsScreensTests(AppStartFixture app) : ScreenTests(app)
         {
             var after = app.Shown.Count;
             await Mvx.IoCProvider!.Resolve<IMvxNavigationService>().Navigate(typeof(FormsWizardViewModel), new FormWizardParameter(() => finished = true));
-            var wizard = (FormsWizardViewModel)((MvxViewModelInstanceRequest)app.WaitForScreen<FormsWizardViewModel>(after)).ViewModelInstance;
+            var wizard = Screen<FormsWizardViewModel>(after);
             Assert.Equal(AppState.Language.Please_enter_the_current_odometer_reading, wizard.QuestionText);
 
             wizard.ValueText = "12345";
