@@ -1,0 +1,68 @@
+using MvvmCross.Commands;
+using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.ClientProtocol;
+using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Shared;
+using TaxiTabletUniversal.Tests.Droid;
+
+namespace TaxiTabletUniversal.Tests.ViewModels;
+
+[Collection("AppState")]
+public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
+{
+    // Area 1, a 0..10000 square, as the AreaVectorFile module carries it.
+    static byte[] AreaVectorFile(bool empty = false)
+    {
+        var s = new MemoryStream();
+        int[] corners = empty ? [] : [0, 0, 10000, 0, 10000, 10000, 0, 10000];
+        BinarySerializer.Serialize(corners.Length / 2, s);
+        foreach (var c in corners) BinarySerializer.Serialize(c, s);
+        BinarySerializer.Serialize(corners.Length / 2, s);
+        for (int i = 0; i < corners.Length / 2; i++) { BinarySerializer.Serialize(i, s); BinarySerializer.Serialize((i + 1) % 4, s); }
+        BinarySerializer.Serialize(empty ? 0 : 1, s);
+        if (!empty)
+        {
+            BinarySerializer.Serialize((short)1, s);
+            BinarySerializer.Serialize("City", s);
+            s.Write([0, 0, 0, 0]);
+            BinarySerializer.Serialize((ushort)4, s);
+            for (int b = 0; b < 4; b++) BinarySerializer.Serialize(b, s);
+            BinarySerializer.Serialize((ushort)0, s);
+        }
+        return s.ToArray();
+    }
+
+    [Fact]
+    public async Task Manual_plot_into_the_area_the_car_is_in_sends_the_plot_request()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        var modules = AppState.ConfigModules;
+        modules.AreaManager.Parse(AreaVectorFile());
+        modules.AreaManager.ConstructAreaVectorData(AppState.Location.RefLatLon, AppState.Location.MultLatLon);
+        // Location granted, as read back after the driver answers the platform's request.
+        await AppState.Permissions.ForegroundLocation.CheckStatusAsync();
+        await AppState.Permissions.BackgroundLocation.CheckStatusAsync();
+        modules.AreaSettings.Parse([0, 1, 3, 0, 1, 0x00]);
+        AppState.Location.SetAdminFakeGPS(new LatLon(0.5, 0.5));
+        AppState.Location.IsGpsValid = true;
+        try
+        {
+            var plot = await ShowAsync<PlotViewModel>();
+            plot.ManualAreaRankEntry = 1;
+            await ((MvxAsyncCommand)plot.ManualPlotCommand).ExecuteAsync();
+
+            var request = new PlotRequest();
+            request.Parse((await ReceiveAsync(server, MessageType.PLOT_RANK_AREA_DISTRICT))!.Payload);
+            Assert.Equal(1, request.AreaNumber);
+        }
+        finally
+        {
+            AppState.Location.IsGpsValid = false;
+            AppState.Location.ClearAdminFakeGPS();
+            modules.AreaManager.Parse(AreaVectorFile(empty: true));
+        }
+        await LogOffAsync(server);
+    }
+}
