@@ -10,7 +10,7 @@ namespace TaxiTabletUniversal.Tests.ViewModels;
 public class SetupScreensTests(AppStartFixture app) : ScreenTests(app)
 {
     [Fact]
-    public async Task Connect_validates_the_vehicle_at_the_server_entered_and_stores_it()
+    public async Task Connect_validates_the_vehicle_at_the_server_entered_stores_it_and_the_base_knowing_the_asset_opens_login()
     {
         using var server = DispatchServer();
         var setup = await ShowAsync<SetupViewModel>();
@@ -25,5 +25,9 @@ public class SetupScreensTests(AppStartFixture app) : ScreenTests(app)
         Assert.Equal(777u, validate.AssetId);
         Assert.Equal(("127.0.0.1", Port(server), 777u),
             (AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.StorageSecure.AssetId));
+
+        await SendAsync(server, MessageType.VALIDATE_VEHICLE_RESPONSE, [0, 0, 0x03, 0x09, 1]);
+        await UntilAsync(() => AppState.PageNav.CurrentViewModelType == typeof(LoginViewModel));
+        Assert.Equal(typeof(LoginViewModel), AppState.PageNav.CurrentViewModelType);
     }
 }
