@@ -42,8 +42,10 @@ namespace TaxiTabletUniversal.Plugins.Droid
             {
                 try
                 {
+                    // Thread.Abort throws on .NET; the old loop ends by itself once Disconnect
+                    // has shut its socket down.
                     if (_UdpReceiveThread != null && _UdpReceiveThread.IsAlive)
-                        _UdpReceiveThread.Abort();
+                        _UdpReceiveThread.Join();
 
                     _IPEndPoint = new IPEndPoint(ipAddress, port);
                     _UdpSocket = new Socket(_IPEndPoint.AddressFamily, SocketType.Dgram, ProtocolType.Udp);
