@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
@@ -25,6 +27,30 @@ public class RemoteControlTests(AppStartFixture app)
         Assert.True(Logger.IsTemporaryRemoteLoggingEnabled("Meter"));
         Assert.Empty(AppState.Messages.MessageHistory.Where(m => m.MessageText.Contains("remotelog")));
         Logger.AddTemporaryRemoteLogging(["Plot", "Meter"], 0);
+    }
+
+    [Fact]
+    public async Task Ftpdump_message_sends_the_file_named_to_the_server_named()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        using var server = new HttpListener();
+        server.Prefixes.Add($"http://127.0.0.1:{port}/");
+        server.Start();
+        var file = Path.Combine(AppStartFixture.FilesDir, "dump.log");
+        File.WriteAllText(file, "log line 1");
+        using var dispatch = await DispatchBase.ConnectAsync();
+        AppState.CommsUdp.SendPingRequest();
+        await dispatch.ReceiveAsync(MessageType.PING_REQUEST);
+
+        dispatch.Send(MessageType.MESSAGE_PACKET, MessagePayload("Inbox", $"ftpdump|{file}|http://127.0.0.1:{port}/dumps/|car123"));
+
+        var context = await server.GetContextAsync().WaitAsync(TimeSpan.FromSeconds(10));
+        using var reader = new StreamReader(context.Request.InputStream);
+        Assert.Equal(("/dumps/dump.log", "log line 1"), (context.Request.Url!.AbsolutePath, await reader.ReadToEndAsync()));
+        context.Response.Close();
     }
 
     /// <summary>A MESSAGE_PACKET as the base writes it: id, no field flags, display "store", folder, text, no responses.</summary>
