@@ -1,7 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
-using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
+using TaxiTabletUniversal.Tests.State;
 
 namespace TaxiTabletUniversal.Tests.Jobs;
 
@@ -15,11 +15,7 @@ public sealed class DispatchBase : IDisposable
     public static async Task<DispatchBase> ConnectAsync()
     {
         var server = new DispatchBase();
-        _ = AppState.CommsUdp;
-        AppState.StorageSecure.AssetId = 4321;
-        AppState.StorageSecure.DispatchServerUri = "127.0.0.1";
-        AppState.StorageSecure.DispatchServerPort = (ushort)((IPEndPoint)server._Udp.Client.LocalEndPoint!).Port;
-        Assert.True(await AppState.CommsUdp.TryConnectUdpSocketAsync());
+        await LogonTests.ConnectToBaseAsync(server._Udp);
         return server;
     }
 
@@ -40,12 +36,7 @@ public sealed class DispatchBase : IDisposable
         }
     }
 
-    /// <summary>A base-to-vehicle packet (type, vehicle id, control word, payload) in a GPRS frame.</summary>
-    public void Send(MessageType type, byte[] payload)
-    {
-        byte[] packet = [(byte)type, 0, 0, 0, 0, .. payload];
-        _Udp.Send(new GPRSPacket(GPRSPacket.StartOfHeader.SOH1, 0, 0, packet).ToBytes(), Vehicle!);
-    }
+    public void Send(MessageType type, byte[] payload) => LogonTests.Send(_Udp, Vehicle!, type, payload);
 
     public void Dispose() => _Udp.Dispose();
 }
