@@ -699,11 +699,6 @@ namespace TaxiTabletUniversal.Core.State
         }
 
         /// <summary>
-        /// Compare's the visible message's title against the given title.
-        /// </summary>
-        /// <param name="title">The title string to compare against.</param>
-        /// <returns>True if the Visible Message Title equals the given title, else False</returns>
-        /// <summary>
         /// False while the same title and text were shown less than doNotShowAgainFor seconds ago;
         /// otherwise true, and the time is noted. A negative value never holds a message back.
         /// </summary>
@@ -728,6 +723,11 @@ namespace TaxiTabletUniversal.Core.State
             }
         }
 
+        /// <summary>
+        /// Compare's the visible message's title against the given title.
+        /// </summary>
+        /// <param name="title">The title string to compare against.</param>
+        /// <returns>True if the Visible Message Title equals the given title, else False</returns>
         public bool HasActiveMessageTitle(string title)
         {
             return title != null && title.Equals(VisibleMessage?.MessageTitle);
