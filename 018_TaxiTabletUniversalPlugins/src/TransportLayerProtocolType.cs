@@ -59,7 +59,6 @@ public enum TransportLayerProtocolType
     USB,
     UsbUart,
     SerialOverUSB,
-    Serial,
     SerialCable,
     SerialDatabusSLIPLrcBcc,
     PortProtocol,
@@ -68,6 +67,8 @@ public enum TransportLayerProtocolType
     // The names the app's device classes use for the protocols above.
     Nil = NONE,
     Bluetooth = RFCOMM,
+    // A serial device's link is the Bluetooth serial port profile.
+    Serial = RFCOMM,
     SingleChannelSerialPort = BLE_LORRIRIA8035,
     Ble = BLE_DIGITAX_F4,
     BleDevice = BLE_FLIC2_ALARM,

@@ -3,8 +3,10 @@
 namespace Android.Bluetooth
 {
 	/// <summary>
-	/// The host's Bluetooth adapter: on, and paired with the devices the host adds to BondedDevices
-	/// (none at first).
+	/// The host's Bluetooth adapter: on, and paired with the devices the host adds to BondedDevices:
+	/// at first those its setting ANDROID_BLUETOOTH_DEVICES lists, as "name,address,link" entries
+	/// separated by ';', where the link is the TCP endpoint of the device's end (e.g.
+	/// "Meter,00:11:22:33:44:55,127.0.0.1:7001").
 	/// </summary>
 	public partial class BluetoothAdapter
 	{
@@ -41,7 +43,8 @@ namespace Android.Bluetooth
 			return true;
 		}
 
-		public virtual ICollection<BluetoothDevice>? BondedDevices { get; } = new List<BluetoothDevice> ();
+		public virtual ICollection<BluetoothDevice>? BondedDevices { get; } = (Environment.GetEnvironmentVariable ("ANDROID_BLUETOOTH_DEVICES") ?? "")
+			.Split (';', StringSplitOptions.RemoveEmptyEntries).Select (d => d.Split (',')).Select (d => new BluetoothDevice (d [1], d [0], System.Net.IPEndPoint.Parse (d [2]))).ToList ();
 
 		public virtual BluetoothDevice? GetRemoteDevice (string? address) =>
 			BondedDevices?.FirstOrDefault (d => string.Equals (d.Address, address, StringComparison.OrdinalIgnoreCase)) ?? new BluetoothDevice (address);

@@ -4,11 +4,15 @@ namespace Android.Bluetooth
 {
 	public partial class BluetoothDevice
 	{
-		public BluetoothDevice (string? address, string? name = null)
+		/// <param name="link">Where the device's end of the link is (the host's TCP endpoint), or null for a device out of range.</param>
+		public BluetoothDevice (string? address, string? name = null, System.Net.IPEndPoint? link = null)
 		{
 			Address = address;
 			Name = name;
+			Link = link;
 		}
+
+		public System.Net.IPEndPoint? Link { get; }
 
 		public virtual string? Address { get; }
 
