@@ -105,6 +105,7 @@ public sealed class CitySettings
             LoadedCustomerConfigurationFile = fileName;
             Logger.InitTraceDataConfigRegex();
             Logger.InitPacketAnalyticsConfigRegex();
+            AppState.Devices.ConfigureDevices(Devices);
             return true;
         }
         catch (Exception ex)
@@ -247,6 +248,7 @@ public sealed class CitySettings
     public bool ClearCacheOnStart => GetBool(nameof(ClearCacheOnStart));
     public bool ProhibitAutoClicker => GetBool(nameof(ProhibitAutoClicker));
     public bool IsDevicesConnectionRestricted => GetBool(nameof(IsDevicesConnectionRestricted));
+    public string[] Devices => GetString(nameof(Devices)).Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
     public bool AllowManualBluetoothAdapterReset => GetBool(nameof(AllowManualBluetoothAdapterReset));
     public NavigationAppType NavigationApp => GetEnum(nameof(NavigationApp), default(NavigationAppType));
     public bool UseAdvancedNavigationRouteCalulation => GetBool(nameof(UseAdvancedNavigationRouteCalulation));

@@ -677,6 +677,7 @@ namespace TaxiTabletUniversal.Core.Devices
                 if (connectionResult.isSuccess && saveChange)
                 {
                     AppState.Storage.AddSavedDeviceAddress(DeviceType, deviceAddress.Address);
+                    AppState.Devices.SavePrebootDevices();
 
                 }
 
@@ -749,6 +750,7 @@ namespace TaxiTabletUniversal.Core.Devices
                 {
                     FirstConnectionAttempt_UTC = DateTime.MaxValue;
                     AppState.Storage.RemoveSavedDeviceAddress(DeviceType);
+                    AppState.Devices.SavePrebootDevices();
                 }
             }
             catch (Exception ex)

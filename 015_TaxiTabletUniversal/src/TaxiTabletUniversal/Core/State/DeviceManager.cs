@@ -16,11 +16,13 @@ using TaxiTabletUniversal.Shared;
 namespace TaxiTabletUniversal.Core.State;
 
 /// <summary>
-/// Creates the configured devices and holds them, one per device class. A device is configured
-/// by a definition "ClassName|key=value|key=value": the class is one of the IODevice classes in
-/// TaxiTabletUniversal.Core.Devices (or a namespace below it) and the rest becomes its
-/// ConfigurationParameterString. Everything the app asks of "the meter", "the printer" or "the
-/// payment terminal" goes to the connected devices that play that role.
+/// Creates the configured devices and holds them, one per device class. The vehicle's devices are
+/// named by the fleet's settings (CitySettings.Devices), one definition "ClassName|key=value|key=value"
+/// each: the class is one of the Device classes in TaxiTabletUniversal.Core.Devices (or a namespace
+/// below it) and the rest becomes its configuration parameters. Each IODevice with the address the
+/// driver connected it to is kept in the preboot store, from which the start after a boot
+/// connects it again (BootReportService). Everything the app asks of "the meter", "the printer" or
+/// "the payment terminal" goes to the connected devices that play that role.
 /// </summary>
 public class DeviceManager
 {
@@ -45,6 +47,12 @@ public class DeviceManager
 
     public ConcurrentDictionary<Type, IODevice> IODevices { get; } = new();
 
+    /// <summary>
+    /// The configured devices without a link of their own (they reach their terminal through
+    /// another app): Square Reader, Sybeno Link 2500.
+    /// </summary>
+    private readonly ConcurrentDictionary<Type, Device> _OtherDevices = new();
+
     public event EventHandler<ConnectionSummary> DeviceConnectionStatusChanged;
     public event EventHandler<(string StatusText, int MinWaitSeconds, int ActualWaitSeconds)> CardReaderStatusChanged;
     public event EventHandler SemiIntegratedTerminalStateChanged;
@@ -60,9 +68,10 @@ public class DeviceManager
     #region Configuration
 
     /// <summary>
-    /// Brings the held devices in line with the definitions: new classes are created, devices
-    /// whose parameters changed are given the new ones, and devices no longer named are
-    /// disconnected and dropped. Returns the definitions whose class is unknown.
+    /// Brings the held devices in line with the definitions: new classes are created (and
+    /// connected to the address saved for them), devices whose parameters changed are given the
+    /// new ones, and devices no longer named are disconnected and dropped. Returns the definitions
+    /// whose class is unknown.
     /// </summary>
     public IList<string> ConfigureDevices(IEnumerable<string> deviceDefinitions)
     {
@@ -80,8 +89,9 @@ public class DeviceManager
                 wanted[type] = parts.Skip(1).Where(p => !string.IsNullOrWhiteSpace(p)).ToArray();
         }
 
-        foreach (var removed in IODevices.Keys.Where(t => !wanted.ContainsKey(t)).ToList())
+        foreach (var removed in AllDevices.Select(x => x.DeviceType).Where(t => !wanted.ContainsKey(t)).ToList())
         {
+            _OtherDevices.TryRemove(removed, out _);
             if (IODevices.TryRemove(removed, out var device))
             {
                 device.ConnectionStatusChanged -= Device_ConnectionStatusChanged;
@@ -92,19 +102,27 @@ public class DeviceManager
 
         foreach (var (type, parameters) in wanted)
         {
-            if (IODevices.TryGetValue(type, out var existing))
+            if (AllDevices.FirstOrDefault(x => x.DeviceType == type) is { } existing)
             {
                 if (existing.HasConfigurationParameterChanged(parameters))
                     existing.SetConfigurationParameters(parameters);
                 continue;
             }
-            var device = (IODevice)Activator.CreateInstance(type)!;
+            var device = (Device)Activator.CreateInstance(type)!;
             device.SetConfigurationParameters(parameters);
-            device.ConnectionStatusChanged += Device_ConnectionStatusChanged;
-            IODevices[type] = device;
+            if (device is not IODevice ioDevice)
+            {
+                _OtherDevices[type] = device;
+                continue;
+            }
+            ioDevice.ConnectionStatusChanged += Device_ConnectionStatusChanged;
+            IODevices[type] = ioDevice;
+            if (AppState.Storage.SavedDeviceAddresses.TryGetValue(type, out var savedAddress))
+                _ = ConnectAsync(ioDevice, savedAddress, false);
         }
 
         GlobalState.SupportedIODeviceCount = IODevices.Count;
+        SavePrebootDevices();
         return unknown;
     }
 
@@ -115,7 +133,7 @@ public class DeviceManager
     public async Task AddSerialDeviceAsync(PreBootDeviceDetails prebootDevice, bool isManualAction)
     {
         var type = FindDeviceType(prebootDevice.DeviceType.Trim());
-        if (type == null)
+        if (type == null || !type.IsSubclassOf(typeof(IODevice)))
             return;
         var device = IODevices.GetOrAdd(type, t =>
         {
@@ -126,13 +144,36 @@ public class DeviceManager
         });
         GlobalState.SupportedIODeviceCount = IODevices.Count;
         if (!string.IsNullOrWhiteSpace(prebootDevice.DeviceAddress))
-            await device.TryConnectAsync(new TransportLayerAddressData { Address = prebootDevice.DeviceAddress }, false, isManualAction);
+            await ConnectAsync(device, prebootDevice.DeviceAddress, isManualAction);
     }
+
+    /// <summary>
+    /// Connects the device to the address as the device offers it (a bonded Bluetooth device, a
+    /// network device, USB or external); an address it does not offer now is left.
+    /// </summary>
+    private static Task ConnectAsync(IODevice device, string address, bool isManualAction)
+    {
+        var addressData = device.BondedDeviceAddresses.FirstOrDefault(x => x.Address == address);
+        return addressData == null ? Task.CompletedTask : device.TryConnectAsync(addressData, false, isManualAction);
+    }
+
+    /// <summary>
+    /// Keeps each IODevice, its parameters, the address saved for it and whether it is connected:
+    /// when the devices are configured and when an address is saved or dropped.
+    /// </summary>
+    public void SavePrebootDevices() =>
+        AppState.PrebootStorage.PrebootDevices = new(IODevices.Values.Select(x => new PreBootDeviceDetails
+        {
+            DeviceType = x.DeviceType.FullName!,
+            DeviceParameters = x.ConfigurationParameterString,
+            DeviceAddress = AppState.Storage.SavedDeviceAddresses.GetValueOrDefault(x.DeviceType, ""),
+            WasConnected = x.IsConnected,
+        }));
 
     private static Type FindDeviceType(string name)
     {
-        return typeof(IODevice).Assembly.GetTypes().FirstOrDefault(t =>
-            !t.IsAbstract && typeof(IODevice).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null &&
+        return typeof(Device).Assembly.GetTypes().FirstOrDefault(t =>
+            !t.IsAbstract && typeof(Device).IsAssignableFrom(t) && t.GetConstructor(Type.EmptyTypes) != null &&
             (string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals(t.FullName, name, StringComparison.OrdinalIgnoreCase)));
     }
 
@@ -151,19 +192,19 @@ public class DeviceManager
 
     #region Devices by role
 
-    public IEnumerable<Device> AllDevices => IODevices.Values;
+    public IEnumerable<Device> AllDevices => IODevices.Values.Concat<Device>(_OtherDevices.Values);
 
-    private IEnumerable<IODevice> Connected => IODevices.Values.Where(x => x.IsConnected);
+    private IEnumerable<Device> Connected => AllDevices.Where(x => x.IsConnected);
 
     public IEnumerable<IMeter> SupportedMeters => IODevices.Values.OfType<IMeter>();
 
-    public IEnumerable<IODevice> ConnectedMeters => Connected.Where(x => x.IsMeter && x is IMeter);
+    public IEnumerable<IODevice> ConnectedMeters => IODevices.Values.Where(x => x.IsConnected && x.IsMeter && x is IMeter);
 
     private IEnumerable<IPrinter> ConnectedPrinters => Connected.Where(x => x.IsPrinter).OfType<IPrinter>();
 
     public IEnumerable<IRoofLightControl> ConnectedRoofLightControlDevices => Connected.OfType<IRoofLightControl>();
 
-    public IEnumerable<IODevice> ConnectedJobBridges => Connected.Where(x => x is IJobBridge);
+    public IEnumerable<IODevice> ConnectedJobBridges => IODevices.Values.Where(x => x.IsConnected && x is IJobBridge);
 
     public IEnumerable<ISemiIntegratedPaymentTerminal> ConnectedSemiIntegratedPaymentTerminals => Connected.OfType<ISemiIntegratedPaymentTerminal>();
 
@@ -180,7 +221,7 @@ public class DeviceManager
     public bool IsCardReaderConnected => Connected.Any(x => x.IsCardReader);
     public bool IsPaymentTerminalConnected => Connected.Any(x => x.IsPaymentTerminal);
     public bool IsSemiIntegratedPaymentTerminalConnected => ConnectedSemiIntegratedPaymentTerminals.Any();
-    public bool IsPaymentDeviceSupported => IODevices.Values.Any(x => x is IPaymentDevice);
+    public bool IsPaymentDeviceSupported => AllDevices.Any(x => x is IPaymentDevice);
     public bool IsPointOfSaleDevicePresent => ConnectedPointOfSaleDevices.Any();
     public bool IsRoofLightControlDeviceConfigured => IODevices.Values.Any(x => x.IsRoofLightControlDevice);
     public bool IsRoofLightControlDeviceConnected => ConnectedRoofLightControlDevices.Any();
