@@ -39,7 +39,7 @@ public class MeterDriverTests : IDisposable
     private static MeterFares TripFare => AppState.Jobs.TryGetCurrentJob(out var job) ? job.MeterFareData : null;
 
     /// <summary>A Mitax frame: the text, '*', its rolling checksum in hex, CR.</summary>
-    private static byte[] Mitax(string text)
+    internal static byte[] Mitax(string text)
     {
         byte sum = 0x7F;
         foreach (var b in Encoding.ASCII.GetBytes(text))
@@ -52,21 +52,6 @@ public class MeterDriverTests : IDisposable
         var link = new TestLink();
         await device.ConnectActionAsync(link, false);
         return link;
-    }
-
-    [Fact]
-    public async Task MitaxHiredStatusStartsTheTripWithTheMetersFareAndStoppedStatusUpdatesIt()
-    {
-        using var meter = new MitaxMeter();
-        var link = await BindAsync(meter);
-        Assert.Equal(Mitax("VQ"), link.Sent[0]);
-
-        link.Feed(Mitax("MSHR2,1250,37"));
-        Assert.Equal((1250m, 370m), (TripFare.TotalCents, TripFare.TotalDistanceMeters));
-        Assert.True(AppState.Jobs.IsMeterOn);
-
-        link.Feed(Mitax("MSTOP,15.50,3.7,3.30,E:1.50"));
-        Assert.Equal((330m, 1070m, 150m, 3700m), (TripFare.FlagFallCents, TripFare.FareCents, TripFare.ExtrasCents, TripFare.TotalDistanceMeters));
     }
 
     [Fact]

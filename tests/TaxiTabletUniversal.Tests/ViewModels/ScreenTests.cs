@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
+using Android.Bluetooth;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -7,6 +8,7 @@ using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Tests.Droid;
 
@@ -133,6 +135,63 @@ public abstract class ScreenTests(AppStartFixture app)
         message.MessageResponseCommand.Execute("1");
         Assert.NotNull(await ReceiveAsync(server, MessageType.LOGOFF));
         Assert.False(AppState.Vehicle.IsLoggedOn);
+    }
+
+    /// <summary>
+    /// The vehicle's devices as the fleet's settings name them (one definition a line), read as a
+    /// new fleet's settings are; none drops the devices and the addresses saved for them.
+    /// </summary>
+    protected static void LoadDevices(string definitions)
+    {
+        foreach (var type in definitions == "" ? AppState.Devices.IODevices.Keys : [])
+            AppState.Storage.RemoveSavedDeviceAddress(type);
+        AppState.Storage.SaveClientSettingsFile("9902.xml", $"<Settings><Devices>{definitions}</Devices></Settings>");
+        AppState.CityFleetSettings.ResetUpdatedTime();
+        AppState.CityFleetSettings.UpdateSettingsAsync("", 9902, 0, "").Wait();
+    }
+
+    /// <summary>The driver chooses the device's address on the devices screen and connects it; the device's end takes the link.</summary>
+    protected static async Task<NetworkStream> ConnectAsync(IODevice device, DeviceEnd end)
+    {
+        await UntilAsync(() => device.BondedDeviceAddresses.Any(x => x.Address == end.Address));
+        Assert.True(device.IsChangeAddressAllowed);
+        device.SelectedDeviceAddressData = device.BondedDeviceAddresses.First(x => x.Address == end.Address);
+        var connecting = ((MvxAsyncCommand)device.ConnectCommand).ExecuteAsync();
+        var link = await end.AcceptAsync();
+        await connecting;
+        Assert.True(device.IsConnected);
+        return link;
+    }
+
+    /// <summary>A Bluetooth device the host is paired with, whose end of the link is a TCP listener on 127.0.0.1.</summary>
+    protected sealed class DeviceEnd : IDisposable
+    {
+        private static int _Count;
+        private readonly TcpListener _Listener = new(IPAddress.Loopback, 0);
+        private readonly BluetoothDevice _Device;
+        private TcpClient? _Client;
+
+        public DeviceEnd(string name)
+        {
+            _Listener.Start();
+            _Device = new BluetoothDevice($"00:00:00:00:00:{Interlocked.Increment(ref _Count):X2}", name, (IPEndPoint)_Listener.LocalEndpoint);
+            BluetoothAdapter.DefaultAdapter!.BondedDevices!.Add(_Device);
+        }
+
+        public string Address => _Device.Address!;
+
+        public async Task<NetworkStream> AcceptAsync()
+        {
+            _Client = await _Listener.AcceptTcpClientAsync().WaitAsync(TimeSpan.FromSeconds(10));
+            return _Client.GetStream();
+        }
+
+        public void Dispose()
+        {
+            BluetoothAdapter.DefaultAdapter!.BondedDevices!.Remove(_Device);
+            _Client?.Dispose();
+            _Listener.Stop();
+        }
     }
 
     /// <summary>Acknowledges every message the message screen shows.</summary>
