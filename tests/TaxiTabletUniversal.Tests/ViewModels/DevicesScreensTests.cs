@@ -99,4 +99,21 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
             await LogOffAsync(server);
         }
     }
+
+    [Fact]
+    public async Task Square_Reader_and_Link_2500_named_by_the_fleet_are_listed_and_the_reader_takes_the_point_of_sale()
+    {
+        LoadDevices("SquareReader|ShowPassengerTipOptions\nSybenoLink2500");
+        try
+        {
+            var devices = await ShowAsync<DevicesViewModel>();
+
+            Assert.Equal(["Square Reader", "Sybeno link 2500"], devices.Devices.Select(x => x.DeviceName).Order());
+            Assert.True(AppState.Devices.IsPointOfSaleDevicePresent && AppState.Devices.ShowPassengerTipOptions);
+        }
+        finally
+        {
+            LoadDevices("");
+        }
+    }
 }
