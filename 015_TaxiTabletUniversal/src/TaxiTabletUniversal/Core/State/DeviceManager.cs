@@ -48,8 +48,8 @@ public class DeviceManager
     public ConcurrentDictionary<Type, IODevice> IODevices { get; } = new();
 
     /// <summary>
-    /// The configured devices without a link of their own (they reach their terminal through
-    /// another app): Square Reader, Sybeno Link 2500.
+    /// The configured devices without a link of their own (Square Reader and Sybeno Link 2500 reach
+    /// their terminal through another app, the location reporter a web service).
     /// </summary>
     private readonly ConcurrentDictionary<Type, Device> _OtherDevices = new();
 
@@ -91,7 +91,8 @@ public class DeviceManager
 
         foreach (var removed in AllDevices.Select(x => x.DeviceType).Where(t => !wanted.ContainsKey(t)).ToList())
         {
-            _OtherDevices.TryRemove(removed, out _);
+            if (_OtherDevices.TryRemove(removed, out var other))
+                (other as IDisposable)?.Dispose();
             if (IODevices.TryRemove(removed, out var device))
             {
                 device.ConnectionStatusChanged -= Device_ConnectionStatusChanged;
