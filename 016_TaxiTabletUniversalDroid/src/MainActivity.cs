@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
+using Microsoft.Maui.ApplicationModel;
 using TaxiTabletUniversal.Core.ViewModels;
 
 namespace TaxiTabletUniversal.Droid;
@@ -14,6 +15,13 @@ namespace TaxiTabletUniversal.Droid;
 public class MainActivity : BaseActivity<MainViewModel>
 {
     protected override int ActivityLayoutId => Resource.Layout.MainView_Page;
+
+    protected override void OnCreate(Bundle bundle)
+    {
+        base.OnCreate(bundle);
+        // The permissions ask the platform through the activity in front.
+        Platform.Init(this, bundle);
+    }
 
     /// <summary>
     /// Brings the app's main screen back in front of other apps (from a service or the floating

@@ -9,6 +9,9 @@ namespace Android
 			public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
 			public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
 			public const string AccessBackgroundLocation = "android.permission.ACCESS_BACKGROUND_LOCATION";
+			public const string PostNotifications = "android.permission.POST_NOTIFICATIONS";
+			public const string ReadPhoneState = "android.permission.READ_PHONE_STATE";
+			public const string RecordAudio = "android.permission.RECORD_AUDIO";
 			public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
 			public const string ReadMediaAudio = "android.permission.READ_MEDIA_AUDIO";
 			public const string ReadMediaImages = "android.permission.READ_MEDIA_IMAGES";

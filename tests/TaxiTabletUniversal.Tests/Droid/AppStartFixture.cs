@@ -2,9 +2,12 @@ using System.Runtime.CompilerServices;
 using Android.App;
 using Android.Content;
 using MvvmCross;
+using MvvmCross.Commands;
 using MvvmCross.IoC;
 using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
+using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Droid;
 
 namespace TaxiTabletUniversal.Tests.Droid;
@@ -18,6 +21,8 @@ public class AppStateCollection : ICollectionFixture<AppStartFixture>
 /// <summary>
 /// Starts the program as examples/AndroidHost does (MainApplication, SplashScreen's lifecycle, so Setup,
 /// App and AppStart) on a fresh files folder, and keeps every request the app's presenter is given.
+/// A clean device shows Permissions first: the driver presses Request until each is granted and
+/// Setup shows.
 /// </summary>
 public sealed class AppStartFixture
 {
@@ -41,7 +46,10 @@ public sealed class AppStartFixture
         Mvx.IoCProvider.RegisterSingleton<IMvxViewPresenter>(_Presenter);
         system.CallActivityOnStart(Splash);
         system.CallActivityOnResume(Splash);
-        WaitForScreen(_ => true);
+        var permissions = (PermissionsViewModel)((MvxViewModelInstanceRequest)WaitForScreen<PermissionsViewModel>()).ViewModelInstance;
+        for (var i = 0; i < 20 && !AppState.Permissions.IsAllGranted; i++)
+            ((MvxAsyncCommand)permissions.RequestPermissionsCommand).ExecuteAsync().Wait();
+        WaitForScreen<SetupViewModel>();
     }
 
     public MainApplication Application { get; }

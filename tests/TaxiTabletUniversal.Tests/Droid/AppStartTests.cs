@@ -1,5 +1,6 @@
 using Android.App;
 using Android.Content;
+using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Droid;
 using TaxiTabletUniversal.Droid.Boot;
@@ -11,9 +12,13 @@ namespace TaxiTabletUniversal.Tests.Droid;
 public class AppStartTests(AppStartFixture app)
 {
     [Fact]
-    public void Start_on_a_clean_device_shows_Setup_first()
+    public void Start_on_a_clean_device_shows_Permissions_first_and_the_drivers_grants_lead_on_to_Setup()
     {
-        Assert.Equal(typeof(SetupViewModel), app.Shown[0].ViewModelType);
+        Assert.Equal(typeof(PermissionsViewModel), app.Shown[0].ViewModelType);
+        // A runtime permission (background location) and a settings screen one (overlay) were asked for and read back granted.
+        Assert.True(AppState.Permissions.Contains(PermissionType.BackgroundLocation) && AppState.Permissions.Contains(PermissionType.Overlay));
+        Assert.True(AppState.Permissions.IsAllGranted);
+        app.WaitForScreen<SetupViewModel>(1);
     }
 
     [Theory]

@@ -23,6 +23,9 @@ public class AppStart : MvxAppStart
     /// </summary>
     protected override async Task NavigateToFirstViewModel(object? hint = null)
     {
+        // The first screen depends on the permissions still to grant.
+        AppState.UpdatePermissions();
+        await AppState.Permissions.ReadCurrentStatusAsync();
         if (GlobalState.IsStoreApp)
             await NavigationService.Navigate<LoadingViewModel>();
         else

@@ -72,11 +72,11 @@ namespace TaxiTabletUniversal.Core
         public bool IsAllGranted => _Applicable.All(p => p.IsGranted);
 
         /// <summary>
-        /// Applicable permissions not granted that can still be asked for: never answered, or
-        /// refused with the platform still willing to show why it is needed.
+        /// Applicable permissions not granted that can still be asked for: the platform has not
+        /// refused them for good (once it shows a rationale, only the app settings can grant them).
         /// </summary>
         public IEnumerable<Permission> PendingPermissions =>
-            _Applicable.Where(p => !p.IsGranted && (p.Status == PermissionStatus.Unknown || p.ShouldShowRationale()));
+            _Applicable.Where(p => !p.IsGranted && !p.ShouldShowRationale());
 
         /// <summary>
         /// The driver must grant a permission before the app can go on.
@@ -92,7 +92,8 @@ namespace TaxiTabletUniversal.Core
         }
 
         /// <summary>
-        /// Asks for the first pending permission.
+        /// Asks for the first pending permission, then reads its status back (a settings screen
+        /// answers Unknown when it opens).
         /// </summary>
         public async Task CheckPendingPermissionAsync()
         {
@@ -100,6 +101,7 @@ namespace TaxiTabletUniversal.Core
             if (next != null)
             {
                 await next.RequestAsync();
+                await next.CheckStatusAsync();
                 PermissionsListUpdated?.Invoke(this, EventArgs.Empty);
             }
         }

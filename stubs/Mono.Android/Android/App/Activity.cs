@@ -3,15 +3,13 @@
 namespace Android.App
 {
 	/// <summary>
-	/// An activity. What it starts is kept with the context's started activities; the permissions it
-	/// asks for are granted.
+	/// An activity. What it starts is kept with the context's started activities; the runtime
+	/// permissions it asks for are granted.
 	/// </summary>
 	public partial class Activity : Android.Content.ContextWrapper
 	{
 		public virtual void StartActivityForResult (Android.Content.Intent intent, int requestCode) => StartActivity (intent);
 
-		public virtual void RequestPermissions (string[] permissions, int requestCode)
-		{
-		}
+		public virtual void RequestPermissions (string[] permissions, int requestCode) => Grant (permissions);
 	}
 }

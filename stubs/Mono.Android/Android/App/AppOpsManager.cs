@@ -2,13 +2,14 @@
 
 namespace Android.App
 {
-	/// <summary>The host allows every operation.</summary>
+	/// <summary>Usage stats are allowed once the app has opened that settings screen.</summary>
 	public partial class AppOpsManager : Java.Lang.Object
 	{
 		public const string OpstrGetUsageStats = "android:get_usage_stats";
 
-		public virtual AppOpsManagerMode UnsafeCheckOpNoThrow (string op, int uid, string packageName) => AppOpsManagerMode.Allowed;
+		public virtual AppOpsManagerMode UnsafeCheckOpNoThrow (string op, int uid, string packageName) => CheckOpNoThrow (op, uid, packageName);
 
-		public virtual AppOpsManagerMode CheckOpNoThrow (string op, int uid, string packageName) => AppOpsManagerMode.Allowed;
+		public virtual AppOpsManagerMode CheckOpNoThrow (string op, int uid, string packageName) =>
+			op != OpstrGetUsageStats || Android.Content.Context.HasOpened (Android.Provider.Settings.ActionUsageAccessSettings) ? AppOpsManagerMode.Allowed : AppOpsManagerMode.Default;
 	}
 }

@@ -81,8 +81,27 @@ namespace Android.Content
 				StartedActivities.Add (intent);
 		}
 
-		/// <summary>Every permission is granted.</summary>
-		public virtual PM.Permission CheckSelfPermission (string permission) => PM.Permission.Granted;
+		static readonly HashSet<string> grantedPermissions = new ();
+
+		/// <summary>A runtime permission is granted once the app has asked for it (the driver grants what is asked).</summary>
+		public virtual PM.Permission CheckSelfPermission (string permission)
+		{
+			lock (grantedPermissions)
+				return grantedPermissions.Contains (permission) ? PM.Permission.Granted : PM.Permission.Denied;
+		}
+
+		internal static void Grant (IEnumerable<string> permissions)
+		{
+			lock (grantedPermissions)
+				grantedPermissions.UnionWith (permissions);
+		}
+
+		/// <summary>Whether the app has opened the system screen of this action: a special permission reads granted once its settings screen was opened.</summary>
+		internal static bool HasOpened (string action)
+		{
+			lock (StartedActivities)
+				return StartedActivities.Any (i => i.Action == action);
+		}
 
 		public virtual Context CreateDeviceProtectedStorageContext () => this;
 

@@ -3,28 +3,41 @@
 namespace Android.Content
 {
 	/// <summary>
-	/// Binding to services: a service of this app is created (once), bound and handed to the
-	/// connection at once; another app's service is not installed on the host, so binding fails.
+	/// Starting and binding services: a service of this app is created (once), then handed each
+	/// start command, or bound and handed to the connection at once; another app's service is not
+	/// installed on the host, so binding fails.
 	/// </summary>
 	public abstract partial class Context
 	{
 		static readonly Dictionary<Type, Android.App.Service> runningServices = new ();
+		static int lastStartId;
 
 		public virtual bool BindService (Intent service, IServiceConnection conn, Bind flags)
 		{
 			if (service.ComponentType == null || !typeof (Android.App.Service).IsAssignableFrom (service.ComponentType))
 				return false;
 
+			conn.OnServiceConnected (service.Component, Running (service.ComponentType).OnBind (service));
+			return true;
+		}
+
+		public virtual ComponentName? StartForegroundService (Intent service)
+		{
+			Running (service.ComponentType!).OnStartCommand (service, 0, Interlocked.Increment (ref lastStartId));
+			return service.Component;
+		}
+
+		static Android.App.Service Running (Type serviceType)
+		{
 			Android.App.Service instance;
 			lock (runningServices) {
-				if (!runningServices.TryGetValue (service.ComponentType, out instance!)) {
-					instance = (Android.App.Service) Activator.CreateInstance (service.ComponentType)!;
-					runningServices [service.ComponentType] = instance;
+				if (!runningServices.TryGetValue (serviceType, out instance!)) {
+					instance = (Android.App.Service) Activator.CreateInstance (serviceType)!;
+					runningServices [serviceType] = instance;
 					instance.OnCreate ();
 				}
 			}
-			conn.OnServiceConnected (service.Component, instance.OnBind (service));
-			return true;
+			return instance;
 		}
 
 		public virtual void UnbindService (IServiceConnection conn)

@@ -2,9 +2,9 @@
 
 namespace Android.OS
 {
-	/// <summary>The host optimizes no app's battery use.</summary>
 	public partial class PowerManager : Java.Lang.Object
 	{
-		public virtual bool IsIgnoringBatteryOptimizations (string? packageName) => true;
+		/// <summary>The app's battery use is no longer optimized once it has opened that settings screen.</summary>
+		public virtual bool IsIgnoringBatteryOptimizations (string? packageName) => Android.Content.Context.HasOpened (Android.Provider.Settings.ActionRequestIgnoreBatteryOptimizations);
 	}
 }

@@ -32,7 +32,7 @@ namespace Android.Provider
 			public static int GetInt (Android.Content.ContentResolver? cr, string? name, int def) => def;
 		}
 
-		/// <summary>The host lets the app draw over other apps.</summary>
-		public static bool CanDrawOverlays (Android.Content.Context? context) => true;
+		/// <summary>The app may draw over other apps once it has opened that settings screen.</summary>
+		public static bool CanDrawOverlays (Android.Content.Context? context) => Android.Content.Context.HasOpened (ActionManageOverlayPermission);
 	}
 }

@@ -29,13 +29,13 @@ namespace TaxiTabletUniversal.Plugins.Droid
             {
                 if (Preferences.Get(PERMISSION_PREF_NAME, false))
                 {
-                    return PermissionStatus.Denied;
+                    return await CheckStatusAsync();
                 }
                 Preferences.Set(PERMISSION_PREF_NAME, true);
                 Platform.CurrentActivity.RequestPermissions(new[] { Android.Manifest.Permission.AccessBackgroundLocation,
                                                                 }, 7302);
             }
-            return await Task.FromResult(PermissionStatus.Unknown);
+            return await CheckStatusAsync();
         }
 
         public override bool ShouldShowRationale()

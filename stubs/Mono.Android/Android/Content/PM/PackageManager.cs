@@ -31,8 +31,8 @@ namespace Android.Content.PM
 		public virtual Intent? GetLaunchIntentForPackage (string packageName) =>
 			packageName == context.PackageName ? new Intent (Intent.ActionMain) { Package = packageName } : null;
 
-		/// <summary>The host lets the app install packages.</summary>
-		public virtual bool CanRequestPackageInstalls () => true;
+		/// <summary>The app may install packages once it has opened that settings screen.</summary>
+		public virtual bool CanRequestPackageInstalls () => Context.HasOpened (Android.Provider.Settings.ActionManageUnknownAppSources);
 
 		public virtual IList<PackageInfo> GetInstalledPackages (PackageInfoFlags flags) => new List<PackageInfo> { Own };
 
