@@ -3,13 +3,17 @@ using Android.App;
 using Android.Content;
 using Android.Content.PM;
 using Microsoft.Maui.ApplicationModel;
+using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
+using static TaxiTabletUniversal.Core.State.JobState;
 
 namespace TaxiTabletUniversal.Droid;
 
 /// <summary>
 /// The activity hosting MainViewModel's fragments: every page is presented in one of its content
-/// frames.
+/// frames. It starts what runs beside the pages: the location and floating meter service, location
+/// listening once the driver has granted it, the base's keep-alive, the VoIP client and the soft
+/// meter's screen.
 /// </summary>
 [Activity(Label = "Driver App by LORRIRIA", Theme = "@style/Theme.Splash", LaunchMode = LaunchMode.SingleTask, ScreenOrientation = ScreenOrientation.SensorLandscape)]
 public class MainActivity : BaseActivity<MainViewModel>
@@ -21,6 +25,31 @@ public class MainActivity : BaseActivity<MainViewModel>
         base.OnCreate(bundle);
         // The permissions ask the platform through the activity in front.
         Platform.Init(this, bundle);
+        StartForegroundService(new Intent(this, typeof(FloatingMeterService)));
+        // At the period the timer was made with (5 s).
+        AppState.CommsUdp.StartKeepSocketAliveTimer(5);
+        if (AppState.NativeSystem.TryGetVoipClient(out var voipClient))
+            voipClient.Initialize(this, null!);
+        AppState.Jobs.CurrentJobChanged += Jobs_CurrentJobChanged;
+        AppState.NativeSystem.UserPermissionsChanged += NativeSystem_UserPermissionsChanged;
+        NativeSystem_UserPermissionsChanged(this, EventArgs.Empty);
+    }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        AppState.Jobs.CurrentJobChanged -= Jobs_CurrentJobChanged;
+        AppState.NativeSystem.UserPermissionsChanged -= NativeSystem_UserPermissionsChanged;
+    }
+
+    /// <summary>Listening needs background location granted: it starts once the driver has answered.</summary>
+    private void NativeSystem_UserPermissionsChanged(object? sender, EventArgs e) => _ = AppState.Location.StartListeningAsync();
+
+    /// <summary>A soft meter started shows its screen (its activity hands its view to the floating meter).</summary>
+    private void Jobs_CurrentJobChanged(object? sender, JobChangeData e)
+    {
+        if (e.ChangeReason == JobChangeReason.MeterOn && AppState.SoftMeter.IsRunning)
+            _ = AppState.IsIvtVehicle ? AppState.PageNav.NavigateIvtSoftMeterViewModelAsync() : AppState.PageNav.NavigateSoftmeterViewModelAsync();
     }
 
     /// <summary>

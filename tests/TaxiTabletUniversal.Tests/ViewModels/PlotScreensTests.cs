@@ -11,8 +11,8 @@ namespace TaxiTabletUniversal.Tests.ViewModels;
 [Collection("AppState")]
 public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
 {
-    // Area 1, a 0..10000 square, as the AreaVectorFile module carries it.
-    static byte[] AreaVectorFile(bool empty = false)
+    // Area 1 (or the one given), a 0..10000 square, as the AreaVectorFile module carries it.
+    internal static byte[] AreaVectorFile(bool empty = false, short area = 1)
     {
         var s = new MemoryStream();
         int[] corners = empty ? [] : [0, 0, 10000, 0, 10000, 10000, 0, 10000];
@@ -23,7 +23,7 @@ public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
         BinarySerializer.Serialize(empty ? 0 : 1, s);
         if (!empty)
         {
-            BinarySerializer.Serialize((short)1, s);
+            BinarySerializer.Serialize(area, s);
             BinarySerializer.Serialize("City", s);
             s.Write([0, 0, 0, 0]);
             BinarySerializer.Serialize((ushort)4, s);
