@@ -27,7 +27,8 @@ namespace TaxiTabletUniversal.Droid.Boot
         {
             try
             {
-                // The store is created but not used on this path.
+                // The boot receiver reads this store (the secure one cannot be read before the
+                // device is unlocked): it is given the server and auto restart before going down.
                 var pbs = new MvxDroidPrebootStore();
 
                 Log.WriteLine(LogPriority.Debug, TAG, "====== received: " + intent.Action);
@@ -37,6 +38,8 @@ namespace TaxiTabletUniversal.Droid.Boot
                     intent.Action.Equals("android.intent.action.QUICKBOOT_POWEROFF"))
                 {
                     Log.WriteLine(LogPriority.Debug, TAG, "pwoot pwoot... going down");
+                    pbs.DispatchServerUri = AppState.StorageSecure.DispatchServerUri;
+                    pbs.AutoRestart = AppState.StorageSecure.AutoRestart;
                     // Not awaited: OnReceive returns while the logoff is still running, and any
                     // failure after the first await is not caught here.
                     AppState.Vehicle.AutoLogoffAsync(TaxiTabletUniversal.Core.State.VehicleState.LogoffReason.AutoLogoff_PowerDown);

@@ -5,6 +5,7 @@ using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Droid;
 using TaxiTabletUniversal.Droid.Boot;
 using TaxiTabletUniversal.Plugins.Droid;
+using TaxiTabletUniversal.Tests.Jobs;
 
 namespace TaxiTabletUniversal.Tests.Droid;
 
@@ -19,6 +20,31 @@ public class AppStartTests(AppStartFixture app)
         Assert.True(AppState.Permissions.Contains(PermissionType.BackgroundLocation) && AppState.Permissions.Contains(PermissionType.Overlay));
         Assert.True(AppState.Permissions.IsAllGranted);
         app.WaitForScreen<SetupViewModel>(1);
+    }
+
+    [Fact]
+    public async Task Boot_after_setup_and_a_power_down_starts_the_app()
+    {
+        using var dispatch = await DispatchBase.ConnectAsync();
+        var alreadyRunning = typeof(SplashScreen).GetProperty(nameof(SplashScreen.AlreadyRunning))!;
+        int before;
+        lock (Context.StartedActivities) before = Context.StartedActivities.Count;
+        try
+        {
+            new PowerReceiver().OnReceive(Application.Context, new Intent(Intent.ActionShutdown));
+            alreadyRunning.SetValue(null, false); // as after a boot: the app's process is new
+            new BootReceiver().OnReceive(Application.Context, new Intent(Intent.ActionBootCompleted));
+
+            lock (Context.StartedActivities)
+                Assert.Contains(Context.StartedActivities.Skip(before), i => i.ComponentType == typeof(SplashScreen));
+            if (SpinWait.SpinUntil(() => BootReportService.Instance != null, TimeSpan.FromSeconds(5)))
+                BootReportService.Instance.StopWork();
+        }
+        finally
+        {
+            alreadyRunning.SetValue(null, true);
+            _ = new MvxDroidPrebootStore { AutoRestart = false, DispatchServerUri = "" };
+        }
     }
 
     [Theory]
