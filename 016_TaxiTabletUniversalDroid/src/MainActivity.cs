@@ -25,9 +25,9 @@ public class MainActivity : BaseActivity<MainViewModel>
         base.OnCreate(bundle);
         // The permissions ask the platform through the activity in front.
         Platform.Init(this, bundle);
-        StartForegroundService(new Intent(this, typeof(FloatingMeterService)));
         // At the period the timer was made with (5 s).
         AppState.CommsUdp.StartKeepSocketAliveTimer(5);
+        // Nothing here acts on a direct call starting or ending: the client tells the base itself.
         if (AppState.NativeSystem.TryGetVoipClient(out var voipClient))
             voipClient.Initialize(this, null!);
         AppState.Jobs.CurrentJobChanged += Jobs_CurrentJobChanged;
@@ -42,8 +42,16 @@ public class MainActivity : BaseActivity<MainViewModel>
         AppState.NativeSystem.UserPermissionsChanged -= NativeSystem_UserPermissionsChanged;
     }
 
-    /// <summary>Listening needs background location granted: it starts once the driver has answered.</summary>
-    private void NativeSystem_UserPermissionsChanged(object? sender, EventArgs e) => _ = AppState.Location.StartListeningAsync();
+    /// <summary>
+    /// The location service (a location foreground service) and the listening (background
+    /// location) need location granted: they start once the driver has answered.
+    /// </summary>
+    private void NativeSystem_UserPermissionsChanged(object? sender, EventArgs e)
+    {
+        if (AppState.Permissions.ForegroundLocation.IsGranted)
+            StartForegroundService(new Intent(this, typeof(FloatingMeterService)));
+        _ = AppState.Location.StartListeningAsync();
+    }
 
     /// <summary>A soft meter started shows its screen (its activity hands its view to the floating meter).</summary>
     private void Jobs_CurrentJobChanged(object? sender, JobChangeData e)

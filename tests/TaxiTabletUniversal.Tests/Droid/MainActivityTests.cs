@@ -8,6 +8,7 @@ using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Droid;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Plugins.Droid;
 using TaxiTabletUniversal.Tests.ViewModels;
@@ -78,6 +79,7 @@ public class MainActivityTests(AppStartFixture app) : ScreenTests(app)
             job.StartMeterCommand.Execute(null);
 
             var softMeter = Screen<SoftMeterViewModel>(shown);
+            Assert.True(GeolocationService.TryGetInstance(out var service) && service is FloatingMeterService);
             await SendAsync(server, MessageType.ACK, [], (await ReceiveAsync(server, MessageType.JOB_METER_ON))!.SequenceNumber);
             shown = ScreensShown;
             softMeter.MeterOffCommand.Execute(null);

@@ -10,6 +10,6 @@ namespace Android.App
 		public virtual AppOpsManagerMode UnsafeCheckOpNoThrow (string op, int uid, string packageName) => CheckOpNoThrow (op, uid, packageName);
 
 		public virtual AppOpsManagerMode CheckOpNoThrow (string op, int uid, string packageName) =>
-			op != OpstrGetUsageStats || Android.Content.Context.HasOpened (Android.Provider.Settings.ActionUsageAccessSettings) ? AppOpsManagerMode.Allowed : AppOpsManagerMode.Default;
+			Android.Content.Context.HasOpened (Android.Provider.Settings.ActionUsageAccessSettings) ? AppOpsManagerMode.Allowed : AppOpsManagerMode.Default;
 	}
 }
