@@ -2,18 +2,63 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
+using Microsoft.Maui.ApplicationModel;
+using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
+using static TaxiTabletUniversal.Core.State.JobState;
 
 namespace TaxiTabletUniversal.Droid;
 
 /// <summary>
 /// The activity hosting MainViewModel's fragments: every page is presented in one of its content
-/// frames.
+/// frames. It starts what runs beside the pages: the location and floating meter service, location
+/// listening once the driver has granted it, the base's keep-alive, the VoIP client and the soft
+/// meter's screen.
 /// </summary>
 [Activity(Label = "Driver App by LORRIRIA", Theme = "@style/Theme.Splash", LaunchMode = LaunchMode.SingleTask, ScreenOrientation = ScreenOrientation.SensorLandscape)]
 public class MainActivity : BaseActivity<MainViewModel>
 {
     protected override int ActivityLayoutId => Resource.Layout.MainView_Page;
+
+    protected override void OnCreate(Bundle bundle)
+    {
+        base.OnCreate(bundle);
+        // The permissions ask the platform through the activity in front.
+        Platform.Init(this, bundle);
+        // At the period the timer was made with (5 s).
+        AppState.CommsUdp.StartKeepSocketAliveTimer(5);
+        // Nothing here acts on a direct call starting or ending: the client tells the base itself.
+        if (AppState.NativeSystem.TryGetVoipClient(out var voipClient))
+            voipClient.Initialize(this, null!);
+        AppState.Jobs.CurrentJobChanged += Jobs_CurrentJobChanged;
+        AppState.NativeSystem.UserPermissionsChanged += NativeSystem_UserPermissionsChanged;
+        NativeSystem_UserPermissionsChanged(this, EventArgs.Empty);
+    }
+
+    protected override void OnDestroy()
+    {
+        base.OnDestroy();
+        AppState.Jobs.CurrentJobChanged -= Jobs_CurrentJobChanged;
+        AppState.NativeSystem.UserPermissionsChanged -= NativeSystem_UserPermissionsChanged;
+    }
+
+    /// <summary>
+    /// The location service (a location foreground service) and the listening (background
+    /// location) need location granted: they start once the driver has answered.
+    /// </summary>
+    private void NativeSystem_UserPermissionsChanged(object? sender, EventArgs e)
+    {
+        if (AppState.Permissions.ForegroundLocation.IsGranted)
+            StartForegroundService(new Intent(this, typeof(FloatingMeterService)));
+        _ = AppState.Location.StartListeningAsync();
+    }
+
+    /// <summary>A soft meter started shows its screen (its activity hands its view to the floating meter).</summary>
+    private void Jobs_CurrentJobChanged(object? sender, JobChangeData e)
+    {
+        if (e.ChangeReason == JobChangeReason.MeterOn && AppState.SoftMeter.IsRunning)
+            _ = AppState.IsIvtVehicle ? AppState.PageNav.NavigateIvtSoftMeterViewModelAsync() : AppState.PageNav.NavigateSoftmeterViewModelAsync();
+    }
 
     /// <summary>
     /// Brings the app's main screen back in front of other apps (from a service or the floating

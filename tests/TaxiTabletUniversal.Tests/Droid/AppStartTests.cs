@@ -1,9 +1,11 @@
 using Android.App;
 using Android.Content;
+using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Droid;
 using TaxiTabletUniversal.Droid.Boot;
 using TaxiTabletUniversal.Plugins.Droid;
+using TaxiTabletUniversal.Tests.Jobs;
 
 namespace TaxiTabletUniversal.Tests.Droid;
 
@@ -11,9 +13,38 @@ namespace TaxiTabletUniversal.Tests.Droid;
 public class AppStartTests(AppStartFixture app)
 {
     [Fact]
-    public void Start_on_a_clean_device_shows_Setup_first()
+    public void Start_on_a_clean_device_shows_Permissions_first_and_the_drivers_grants_lead_on_to_Setup()
     {
-        Assert.Equal(typeof(SetupViewModel), app.Shown[0].ViewModelType);
+        Assert.Equal(typeof(PermissionsViewModel), app.Shown[0].ViewModelType);
+        // A runtime permission (background location) and a settings screen one (overlay) were asked for and read back granted.
+        Assert.True(AppState.Permissions.Contains(PermissionType.BackgroundLocation) && AppState.Permissions.Contains(PermissionType.Overlay));
+        Assert.True(AppState.Permissions.IsAllGranted);
+        app.WaitForScreen<SetupViewModel>(1);
+    }
+
+    [Fact]
+    public async Task Boot_after_setup_and_a_power_down_starts_the_app()
+    {
+        using var dispatch = await DispatchBase.ConnectAsync();
+        var alreadyRunning = typeof(SplashScreen).GetProperty(nameof(SplashScreen.AlreadyRunning))!;
+        int before;
+        lock (Context.StartedActivities) before = Context.StartedActivities.Count;
+        try
+        {
+            new PowerReceiver().OnReceive(Application.Context, new Intent(Intent.ActionShutdown));
+            alreadyRunning.SetValue(null, false); // as after a boot: the app's process is new
+            new BootReceiver().OnReceive(Application.Context, new Intent(Intent.ActionBootCompleted));
+
+            lock (Context.StartedActivities)
+                Assert.Contains(Context.StartedActivities.Skip(before), i => i.ComponentType == typeof(SplashScreen));
+            if (SpinWait.SpinUntil(() => BootReportService.Instance != null, TimeSpan.FromSeconds(5)))
+                BootReportService.Instance.StopWork();
+        }
+        finally
+        {
+            alreadyRunning.SetValue(null, true);
+            _ = new MvxDroidPrebootStore { AutoRestart = false, DispatchServerUri = "" };
+        }
     }
 
     [Theory]
