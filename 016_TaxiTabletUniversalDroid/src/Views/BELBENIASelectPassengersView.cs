@@ -1,0 +1,17 @@
+using MvvmCross.Platforms.Android.Presenters.Attributes;
+using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Core.ViewModels.BELBENIA;
+
+namespace TaxiTabletUniversal.Droid.Views
+{
+    /// <summary>
+    /// Shown in MainViewModel's content frame; Back will not return here.
+    /// </summary>
+    [MvxFragmentPresentation(typeof(MainViewModel), Resource.Id.fragment_main_content_frame, false)]
+    public class BELBENIASelectPassengersView : BaseFragmentView<BELBENIASelectPassengersViewModel>
+    {
+        public BELBENIASelectPassengersView() : base(Resource.Layout.FragmentBELBENIASelectPassengers)
+        {
+        }
+    }
+}
