@@ -1,6 +1,4 @@
-using MvvmCross;
 using MvvmCross.Commands;
-using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ViewModels;
@@ -16,8 +14,7 @@ public class LogOffScreensTests(AppStartFixture app) : ScreenTests(app)
     {
         using var server = await DispatchServerAsync();
         await LogOnAsync(server);
-        // The repository holds no view for this screen, so it is loaded as navigation would, without a presenter.
-        var wait = (WaitForShiftResultViewModel)Mvx.IoCProvider!.Resolve<IMvxViewModelLoader>().LoadViewModel(new MvxViewModelRequest(typeof(WaitForShiftResultViewModel)));
+        var wait = await ShowAsync<WaitForShiftResultViewModel>();
         Assert.True(wait.IsWaiting);
 
         await ((MvxAsyncCommand)wait.CompleteLogoffCommand).ExecuteAsync();

@@ -12,7 +12,7 @@ namespace TaxiTabletUniversal.Tests.ViewModels;
 public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
 {
     // Area 1, a 0..10000 square, as the AreaVectorFile module carries it.
-    static byte[] AreaVectorFile(bool empty = false)
+    internal static byte[] AreaVectorFile(bool empty = false)
     {
         var s = new MemoryStream();
         int[] corners = empty ? [] : [0, 0, 10000, 0, 10000, 10000, 0, 10000];

@@ -42,6 +42,19 @@ public abstract class ScreenTests(AppStartFixture app)
 
     protected static ushort Port(UdpClient server) => (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;
 
+    /// <summary>An HTTP server on 127.0.0.1 on a free port, started; <paramref name="url"/> is its address.</summary>
+    protected static HttpListener WebServer(out string url)
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
+        probe.Stop();
+        var server = new HttpListener();
+        server.Prefixes.Add(url);
+        server.Start();
+        return server;
+    }
+
     /// <summary>A dispatch server the app is pointed at through its stored settings.</summary>
     protected static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
     {

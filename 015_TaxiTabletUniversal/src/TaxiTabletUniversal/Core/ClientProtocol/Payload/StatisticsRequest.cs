@@ -98,7 +98,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
             _Flags = (StatisticsRequestFlag)SourceBytes[index++];
 
             if (HasAreaNumber)
-                AreaNumber = SourceBytes[index++];
+                AreaNumber = (SourceBytes[index++] << 8) | SourceBytes[index++];
             else
                 AreaNumber = 0;
 
