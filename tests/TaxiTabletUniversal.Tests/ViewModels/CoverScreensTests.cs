@@ -27,6 +27,11 @@ public class CoverScreensTests(AppStartFixture app) : ScreenTests(app)
             var request = new GPSManCoverRequest();
             request.Parse((await ReceiveAsync(server, MessageType.GPS_MANCOVER_RESPONSE))!.Payload);
             Assert.Equal(33, request.JobIndex);
+            // The base answers that another taxi won it, which ends the wait for it.
+            await SendAsync(server, MessageType.GPS_COVER_NOTAV, new CoverNotAvResponse { JobIndex = 33, WinningVehicleID = 999 }.ToByte());
+            await UntilAsync(() => AppState.Messages.VisibleMessage != null);
+            Assert.Equal(AppState.Language.This_cover_job_was_accepted_by_another_taxi, AppState.Messages.VisibleMessage?.MessageText);
+            DismissMessages();
         }
         finally
         {

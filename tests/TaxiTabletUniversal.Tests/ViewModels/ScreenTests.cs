@@ -122,11 +122,11 @@ public abstract class ScreenTests(AppStartFixture app)
         DismissMessages();
     }
 
-    /// <summary>The base offers a job, the driver accepts it on the job offer screen and the base acknowledges the JOB_ACCEPT.</summary>
-    protected static async Task<JobAccept> AcceptJobAsync(UdpClient server, ushort jobIndex)
+    /// <summary>The base offers a job (a bare one unless its packet is given), the driver accepts it on the job offer screen and the base acknowledges the JOB_ACCEPT.</summary>
+    protected static async Task<JobAccept> AcceptJobAsync(UdpClient server, ushort jobIndex, byte[]? jobPacket = null)
     {
         var offer = Mvx.IoCProvider!.Resolve<JobOfferViewModel>();
-        await SendAsync(server, MessageType.JOB_PACKET, new JobPacket { JobIndex = jobIndex }.ToByte());
+        await SendAsync(server, MessageType.JOB_PACKET, jobPacket ?? new JobPacket { JobIndex = jobIndex }.ToByte());
         await UntilAsync(() => offer.JobOffer?.JobIndex == jobIndex);
         offer.AcceptJobOfferCommand.Execute(null);
         var packet = (await ReceiveAsync(server, MessageType.JOB_ACCEPT))!;
