@@ -44,6 +44,7 @@ public class BelbeniaScreensTests(AppStartFixture app) : ScreenTests(app)
 
         await SendAsync(server, MessageType.JOB_DEALLOCATE, new JobDeallocateResponse { IndexNumber = 21 }.ToByte());
         await UntilAsync(() => !AppState.Jobs.IsOnJob);
+        Assert.False(AppState.Jobs.IsOnJob);
         await LogOffAsync(server);
     }
 }

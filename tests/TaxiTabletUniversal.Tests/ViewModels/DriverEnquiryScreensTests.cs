@@ -42,12 +42,4 @@ public class DriverEnquiryScreensTests(AppStartFixture app) : ScreenTests(app)
         }
         await LogOffAsync(server);
     }
-
-    /// <summary>Stores the city's settings file and has the app read it, as a new fleet's settings are.</summary>
-    private static void LoadCitySettings(string xml)
-    {
-        AppState.Storage.SaveClientSettingsFile("9902.xml", xml);
-        AppState.CityFleetSettings.ResetUpdatedTime();
-        AppState.CityFleetSettings.UpdateSettingsAsync("", 9902, 0, "").Wait();
-    }
 }

@@ -55,6 +55,14 @@ public abstract class ScreenTests(AppStartFixture app)
         return server;
     }
 
+    /// <summary>Stores the city's settings file and has the app read it, as a new fleet's settings are.</summary>
+    protected static void LoadCitySettings(string xml)
+    {
+        AppState.Storage.SaveClientSettingsFile("9902.xml", xml);
+        AppState.CityFleetSettings.ResetUpdatedTime();
+        AppState.CityFleetSettings.UpdateSettingsAsync("", 9902, 0, "").Wait();
+    }
+
     /// <summary>A dispatch server the app is pointed at through its stored settings.</summary>
     protected static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
     {
