@@ -44,6 +44,27 @@ public abstract class ScreenTests(AppStartFixture app)
 
     protected static ushort Port(UdpClient server) => (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;
 
+    /// <summary>An HTTP server on 127.0.0.1 on a free port, started; <paramref name="url"/> is its address.</summary>
+    protected static HttpListener WebServer(out string url)
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
+        probe.Stop();
+        var server = new HttpListener();
+        server.Prefixes.Add(url);
+        server.Start();
+        return server;
+    }
+
+    /// <summary>Stores the city's settings file and has the app read it, as a new fleet's settings are.</summary>
+    protected static void LoadCitySettings(string xml)
+    {
+        AppState.Storage.SaveClientSettingsFile("9902.xml", xml);
+        AppState.CityFleetSettings.ResetUpdatedTime();
+        AppState.CityFleetSettings.UpdateSettingsAsync("", 9902, 0, "").Wait();
+    }
+
     /// <summary>A dispatch server the app is pointed at through its stored settings.</summary>
     protected static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
     {
@@ -111,11 +132,11 @@ public abstract class ScreenTests(AppStartFixture app)
         DismissMessages();
     }
 
-    /// <summary>The base offers a job, the driver accepts it on the job offer screen and the base acknowledges the JOB_ACCEPT.</summary>
-    protected static async Task<JobAccept> AcceptJobAsync(UdpClient server, ushort jobIndex)
+    /// <summary>The base offers a job (a bare one unless its packet is given), the driver accepts it on the job offer screen and the base acknowledges the JOB_ACCEPT.</summary>
+    protected static async Task<JobAccept> AcceptJobAsync(UdpClient server, ushort jobIndex, byte[]? jobPacket = null)
     {
         var offer = Mvx.IoCProvider!.Resolve<JobOfferViewModel>();
-        await SendAsync(server, MessageType.JOB_PACKET, new JobPacket { JobIndex = jobIndex }.ToByte());
+        await SendAsync(server, MessageType.JOB_PACKET, jobPacket ?? new JobPacket { JobIndex = jobIndex }.ToByte());
         await UntilAsync(() => offer.JobOffer?.JobIndex == jobIndex);
         offer.AcceptJobOfferCommand.Execute(null);
         var packet = (await ReceiveAsync(server, MessageType.JOB_ACCEPT))!;
