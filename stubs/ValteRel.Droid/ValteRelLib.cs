@@ -6,14 +6,14 @@ namespace ValteRel.Droid;
 /// <summary>
 /// The SIP endpoint. The host has no SIP server or far end: registration of a user that has been
 /// set succeeds at once (reported through the events), a call gets a new session ID and stays
-/// unanswered until it is hung up. Without a licence the SDK runs as a trial.
+/// unanswered until it is hung up. A licence check always refuses: every key is answered as a wrong licence.
 /// </summary>
 public class ValteRelLib
 {
     public const int ECoreNotInitialized = -60001;
     public const int ECoreUserNotSet = -60002;
     public const int ECoreSessionNotFound = -60003;
-    public const int ECoreTrialVersionLicenseKey = -60087;
+    public const int ECoreWrongLicenseKey = -60086;
 
     private readonly IValteRelEvents events;
     private readonly List<AUDIOCODEC_TYPE> audioCodecs = new();
@@ -47,7 +47,7 @@ public class ValteRelLib
         }
     }
 
-    public int setLicenseKey(string key) => ECoreTrialVersionLicenseKey;
+    public int setLicenseKey(string key) => ECoreWrongLicenseKey;
 
     public int setSrtpPolicy(SRTP_POLICY srtpPolicy) => initialized ? 0 : ECoreNotInitialized;
 

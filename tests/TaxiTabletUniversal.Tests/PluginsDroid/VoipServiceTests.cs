@@ -1,14 +1,18 @@
 using Android.Content;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Plugins.Droid.ValteRel.Voip;
+using TaxiTabletUniversal.Shared;
 
 namespace TaxiTabletUniversal.Tests.PluginsDroid;
 
 public class VoipServiceTests
 {
     [Fact]
-    public async Task VoipService_registers_the_user_and_broadcasts_the_registered_state()
+    public async Task VoipService_registers_the_user_and_broadcasts_the_registered_state_with_the_licence_refused()
     {
+        var logged = new List<string>();
+        EventHandler<(LogType, string message, string, string, LogPriority, Exception?, Dictionary<string, object>?, string, string, int)> log = (_, e) => { lock (logged) logged.Add(e.message); };
+        PluginLogger.OnLogRequest += log;
         var service = new ValteRelService();
         service.OnCreate();
         var binder = (ValteRelService.MyBinder)service.OnBind(new Intent());
@@ -23,9 +27,11 @@ public class VoipServiceTests
 
             Assert.True(await registered.Task.WaitAsync(TimeSpan.FromSeconds(5)));
             Assert.True(binder.GetCallManager().regist);
+            lock (logged) Assert.Contains("Using Wrong VOIP License", logged);
         }
         finally
         {
+            PluginLogger.OnLogRequest -= log;
             service.UnregisterReceiver(receiver);
             service.OnDestroy();
         }
