@@ -2,6 +2,7 @@ using MvvmCross;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
+using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Tests.Droid;
 
@@ -30,6 +31,23 @@ public class MessageScreensTests(AppStartFixture app) : ScreenTests(app)
         message.AcknowledgeMessageCommand.Execute(null);
         Assert.Null(AppState.Messages.VisibleMessage);
         Assert.True(Assert.Single(AppState.Messages.MessageHistory, m => m.MessageID == 12345).IsRead);
+        await LogOffAsync(server);
+    }
+
+    [Fact]
+    public async Task Mark_all_read_on_the_message_history_leaves_nothing_unread_though_the_driver_sent_a_message()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        var history = await ShowAsync<MessageHistoryViewModel>();
+
+        history.MessageCommand.Execute(new VIMNode { NodeID = 7, MessageText = "Running late", ResponseType = VIMDataType.FixedMessage });
+        Mvx.IoCProvider!.Resolve<MessageViewModel>().MessageResponseCommand.Execute("1");
+        Assert.NotNull(await ReceiveAsync(server, MessageType.VEHICLE_INITIATED_MESSAGE));
+        history.MarkAllAsReadCommand.Execute(null);
+
+        Assert.Contains(AppState.Messages.MessageHistory, m => m.IsFromVehicle);
+        Assert.False(history.HasUnreadMessages);
         await LogOffAsync(server);
     }
 }

@@ -22,7 +22,7 @@ namespace TaxiTabletUniversal.Core
         [DataMember] public DateTime MessageDateTime { get; set; } = DateTime.Now;
         [DataMember] public PriorityMessageType PriorityType { get; set; }
         [DataMember] public bool IsRead { get; set; }
-        public bool IsUnread => !IsRead;
+        public bool IsUnread => !IsRead && !IsFromVehicle;
         [DataMember] public bool IsFromVehicle { get; set; }
         [DataMember] public bool IsMonospaced { get; set; }
         [DataMember] public bool PlayMessageSound { get; set; }
