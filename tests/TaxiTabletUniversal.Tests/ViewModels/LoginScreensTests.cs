@@ -44,4 +44,27 @@ public class LoginScreensTests(AppStartFixture app) : ScreenTests(app)
         message.AcknowledgeMessageCommand.Execute(null);
         Assert.False(AppState.Vehicle.IsLoggedOn);
     }
+
+    [Fact]
+    public async Task Forgot_pin_with_no_web_api_address_from_the_base_shows_the_short_connection_error()
+    {
+        var webApi = AppState.Vehicle.WebApiBaseUrl;
+        AppState.Vehicle.WebApiBaseUrl = "";
+        try
+        {
+            var login = await ShowAsync<LoginViewModel>();
+            var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
+            DismissMessages();
+            login.ForgotPINCommand.Execute(null);
+            message.MessageResponseCommand.Execute("1");
+            await UntilAsync(() => message.MessageTitle == AppState.Language.Reset_PIN);
+
+            Assert.Equal((AppState.Language.Reset_PIN, "An API call to DispatchWebAPI failed to connect or timed out."), (message.MessageTitle, message.MessageText));
+            message.AcknowledgeMessageCommand.Execute(null);
+        }
+        finally
+        {
+            AppState.Vehicle.WebApiBaseUrl = webApi;
+        }
+    }
 }

@@ -94,7 +94,7 @@ public sealed class DispatchWebAPI
             if (!result)
             {
                 Logger.LogWarning(EventName, $"{relativeUrl}: {result.Error?.FullErrorMessage}");
-                return (ErrorCode.General_UnknownFailure, default, result.Error?.FullErrorMessage ?? string.Empty);
+                return (ErrorCode.General_UnknownFailure, default, result.Error?.Message ?? string.Empty);
             }
 
             var header = result.Value?.Header;
@@ -115,7 +115,7 @@ public sealed class DispatchWebAPI
             var result = await Client.Post("mobile/session/login", MakeRequest(logonRequest)).AsData<MobileResponse<LoginResponseData>>();
             if (!result)
             {
-                return (LoginResult.ServerUnreachable, result.Error?.FullErrorMessage ?? string.Empty, null!);
+                return (LoginResult.ServerUnreachable, result.Error?.Message ?? string.Empty, null!);
             }
 
             var error = result.Value?.Header is null ? ErrorCode.Success : (ErrorCode)(int)result.Value.Header.ErrorCode;
@@ -278,7 +278,7 @@ public sealed class DispatchWebAPI
         try
         {
             var outcome = await MakeClient(serviceUri, "Ocp-Apim-Subscription-Key", subscriptionKey).Post(string.Empty, enquiry).AsOutcome();
-            return (outcome, outcome.Error?.FullErrorMessage ?? string.Empty);
+            return (outcome, outcome.Error?.Message ?? string.Empty);
         }
         catch (Exception ex)
         {
