@@ -1,6 +1,8 @@
+using MvvmCross;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Tests.Droid;
 
@@ -29,5 +31,34 @@ public class SetupScreensTests(AppStartFixture app) : ScreenTests(app)
         await SendAsync(server, MessageType.VALIDATE_VEHICLE_RESPONSE, [0, 0, 0x03, 0x09, 1]);
         await UntilAsync(() => AppState.PageNav.CurrentViewModelType == typeof(LoginViewModel));
         Assert.Equal(typeof(LoginViewModel), AppState.PageNav.CurrentViewModelType);
+    }
+
+    [Fact]
+    public async Task Connect_with_an_asset_the_base_does_not_know_answered_cancel_keeps_setup_when_the_base_connects()
+    {
+        var stored = (AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.StorageSecure.AssetId);
+        using var server = DispatchServer();
+        var setup = await ShowAsync<SetupViewModel>();
+        (setup.Address, setup.Port, setup.AssetId) = ("127.0.0.1", Port(server), 778);
+        var connected = new TaskCompletionSource();
+        EventHandler<ConnectionStatus> handler = (_, status) => { if (status == ConnectionStatus.Connected) connected.TrySetResult(); };
+        AppState.CommsUdp.BaseConnectivityChanged += handler;
+        try
+        {
+            await ((MvvmCross.Commands.MvxAsyncCommand)setup.ConnectCommand).ExecuteAsync();
+            Assert.NotNull(await ReceiveAsync(server, MessageType.VALIDATE_VEHICLE));
+            await SendAsync(server, MessageType.VALIDATE_VEHICLE_RESPONSE, [0, 0, 0x03, 0x0A, 0]);
+            await connected.Task.WaitAsync(TimeSpan.FromSeconds(10));
+
+            var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
+            Assert.EndsWith("Continue anyway?", message.MessageText);
+            message.MessageResponseCommand.Execute("0");
+            Assert.Equal(typeof(SetupViewModel), AppState.PageNav.CurrentViewModelType);
+        }
+        finally
+        {
+            AppState.CommsUdp.BaseConnectivityChanged -= handler;
+            (AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.StorageSecure.AssetId) = stored;
+        }
     }
 }

@@ -41,6 +41,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         private string _Address = "";
         private ushort _Port;
         private uint _AssetId;
+        private bool _IsAssetUnknown;
 
         private string _CityID = "";
 
@@ -446,6 +447,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             // ignored.
             if (IsValidating)
             {
+                _IsAssetUnknown = !isAssetKnown;
                 if (isAssetKnown)
                 {
                     AppState.PageNav.NavigateAsync(AppState.Vehicle.InitialViewModelType, true);
@@ -489,7 +491,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 {
                     AppState.PageNav.GoHomeAsync();
                 }
-                else if (status == ConnectionStatus.Connected && !IsValidating) 
+                else if (status == ConnectionStatus.Connected && !IsValidating && !_IsAssetUnknown) 
                 {
                     AppState.PageNav.NavigateAsync(AppState.Vehicle.InitialViewModelType, true);
                 }
