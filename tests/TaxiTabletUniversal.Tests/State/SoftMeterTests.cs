@@ -11,10 +11,7 @@ public class SoftMeterTests
     [Fact]
     public async Task Fare_is_flag_fall_plus_distance_while_moving_plus_time_while_stopped()
     {
-        // Tariff 1 as the base writes it (km): flag fall 400c, drop interval 1c, speed threshold
-        // 3 km/h, 200c a km, 60c a minute.
-        var tariff = new SoftMeterTariff();
-        tariff.Parse([0, 0, 0x01, 0x90, 0, 0, 0, 1, 0, 0, 0x75, 0x30, 0x4E, 0x20, 0x17, 0x70, 1]);
+        var tariff = Tariff();
         var start = DateTime.UtcNow.Ticks;
         var second = 0;
         void Fix(double speed_mps, int seconds)
@@ -36,5 +33,36 @@ public class SoftMeterTests
         Assert.Equal(100m, AppState.SoftMeter.TotalDistance);
         Assert.Equal(400m + 20m + 5m, AppState.SoftMeter.FlagFallAndFare);
         AppState.SoftMeter.MeterOff(cancelFare: true);
+    }
+
+    [Fact]
+    public async Task Meter_started_with_no_gps_fix_counts_lost_gps_time_from_its_start()
+    {
+        await UntilAsync(() => AppState.SoftMeter.IsGpsLost);
+        var on = DateTime.UtcNow;
+        AppState.SoftMeter.MeterOn(Tariff(), true);
+        try
+        {
+            await UntilAsync(() => AppState.SoftMeter.FareTime > 0);  // the meter's one-second tick counts the lost time
+            Assert.InRange(AppState.SoftMeter.FareTime, 0.5m, (decimal)(DateTime.UtcNow - on).TotalSeconds);
+        }
+        finally
+        {
+            AppState.SoftMeter.MeterOff(cancelFare: true);
+        }
+    }
+
+    /// <summary>Tariff 1 as the base writes it (km): flag fall 400c, drop interval 1c, speed threshold 3 km/h, 200c a km, 60c a minute.</summary>
+    private static SoftMeterTariff Tariff()
+    {
+        var tariff = new SoftMeterTariff();
+        tariff.Parse([0, 0, 0x01, 0x90, 0, 0, 0, 1, 0, 0, 0x75, 0x30, 0x4E, 0x20, 0x17, 0x70, 1]);
+        return tariff;
+    }
+
+    private static async Task UntilAsync(Func<bool> done)
+    {
+        for (var i = 0; i < 100 && !done(); i++)
+            await Task.Delay(100);
     }
 }

@@ -1347,6 +1347,7 @@ namespace TaxiTabletUniversal.Core.State
             ReturnToBoundaryFeeCents = returnToBoundaryFeeCents;
             ExtendedExtraCents = extendedExtraCents;
             _StartTime = DateTime.UtcNow;
+            _LastWatchdogAlert = _StartTime;
             _WatchDogTimer.Start();
         }
 
