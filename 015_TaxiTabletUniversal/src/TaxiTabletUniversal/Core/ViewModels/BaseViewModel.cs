@@ -725,7 +725,11 @@ namespace TaxiTabletUniversal.Core.ViewModels
                     return;
                 }
 
-                AppState.Jobs.TrySetMeterOff();
+                // A running soft meter stops with the job's meter and hands it its totals.
+                if (AppState.SoftMeter.IsRunning)
+                    AppState.SoftMeter.MeterOff();
+                else
+                    AppState.Jobs.TrySetMeterOff();
             }
         });
 
