@@ -110,10 +110,10 @@ public abstract class ScreenTests(AppStartFixture app)
     }
 
     /// <summary>The base offers a job, the driver accepts it on the job offer screen and the base acknowledges the JOB_ACCEPT.</summary>
-    protected static async Task<JobAccept> AcceptJobAsync(UdpClient server, ushort jobIndex)
+    protected static async Task<JobAccept> AcceptJobAsync(UdpClient server, ushort jobIndex, JobPacket? job = null)
     {
         var offer = Mvx.IoCProvider!.Resolve<JobOfferViewModel>();
-        await SendAsync(server, MessageType.JOB_PACKET, new JobPacket { JobIndex = jobIndex }.ToByte());
+        await SendAsync(server, MessageType.JOB_PACKET, (job ?? new JobPacket { JobIndex = jobIndex }).ToByte());
         await UntilAsync(() => offer.JobOffer?.JobIndex == jobIndex);
         offer.AcceptJobOfferCommand.Execute(null);
         var packet = (await ReceiveAsync(server, MessageType.JOB_ACCEPT))!;
