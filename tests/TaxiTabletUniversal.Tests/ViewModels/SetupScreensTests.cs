@@ -37,14 +37,17 @@ public class SetupScreensTests(AppStartFixture app) : ScreenTests(app)
     public async Task Connect_with_an_asset_the_base_does_not_know_answered_cancel_keeps_setup_when_the_base_connects()
     {
         var stored = (AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.StorageSecure.AssetId);
-        using var server = DispatchServer();
-        var setup = await ShowAsync<SetupViewModel>();
-        (setup.Address, setup.Port, setup.AssetId) = ("127.0.0.1", Port(server), 778);
         var connected = new TaskCompletionSource();
         EventHandler<ConnectionStatus> handler = (_, status) => { if (status == ConnectionStatus.Connected) connected.TrySetResult(); };
-        AppState.CommsUdp.BaseConnectivityChanged += handler;
+        using var server = DispatchServer();
         try
         {
+            AppState.StorageSecure.DispatchServerUri = "";
+            await AppState.PageNav.GoHomeAsync(); // with no server stored, the start's first screen is Setup
+            var setup = await ShowAsync<SetupViewModel>();
+            (setup.Address, setup.Port, setup.AssetId) = ("127.0.0.1", Port(server), 778);
+            DismissMessages();
+            AppState.CommsUdp.BaseConnectivityChanged += handler;
             await ((MvvmCross.Commands.MvxAsyncCommand)setup.ConnectCommand).ExecuteAsync();
             Assert.NotNull(await ReceiveAsync(server, MessageType.VALIDATE_VEHICLE));
             await SendAsync(server, MessageType.VALIDATE_VEHICLE_RESPONSE, [0, 0, 0x03, 0x0A, 0]);
