@@ -1,6 +1,7 @@
 using System.Collections.Concurrent;
 using System.Collections.Immutable;
 using System.Globalization;
+using System.Text;
 using System.Xml.Linq;
 using TaxiTabletUniversal.Core.ClientProtocol.Configuration;
 using TaxiTabletUniversal.Core.Entities;
@@ -51,39 +52,66 @@ public sealed class CitySettings
     public bool IsSettingsFileLoaded => !string.IsNullOrEmpty(LoadedCustomerConfigurationFile);
 
     /// <summary>
-    /// Loads the most specific stored settings file of the car, fleet or city; once a file is
+    /// Fetches and loads the most specific settings file of the car, fleet or city; once a file is
     /// loaded it is read again only after ResetUpdatedTime.
     /// </summary>
-    public Task UpdateSettingsAsync(string dispatchServerUri, int cityId, int fleetSequenceNumber, string carNumber)
+    public async Task UpdateSettingsAsync(string dispatchServerUri, int cityId, int fleetSequenceNumber, string carNumber)
     {
         if (_UpdatedTime_Utc > DateTime.MinValue)
         {
-            return Task.CompletedTask;
+            return;
         }
 
         foreach (var fileName in new[] { $"{cityId}_{fleetSequenceNumber}_{carNumber}.xml", $"{cityId}_{fleetSequenceNumber}.xml", $"{cityId}.xml" })
         {
+            await TryFetchAsync(fileName);
             if (TryLoad(fileName))
             {
                 _UpdatedTime_Utc = DateTime.UtcNow;
                 break;
             }
         }
-        return Task.CompletedTask;
     }
 
     /// <summary>
-    /// The fleet's settings file, read when the fleet changes and before the car is known.
+    /// The fleet's settings file, fetched and read when the fleet changes and before the car is known.
     /// </summary>
-    public Task CheckWebServerVehicleModulesAsync(string dispatchServerUri, int cityId, int fleetSequenceNumber)
+    public async Task CheckWebServerVehicleModulesAsync(string dispatchServerUri, int cityId, int fleetSequenceNumber)
     {
+        await TryFetchAsync($"{cityId}_{fleetSequenceNumber}.xml");
         TryLoad($"{cityId}_{fleetSequenceNumber}.xml");
-        return Task.CompletedTask;
     }
 
     public void ResetUpdatedTime()
     {
         _UpdatedTime_Utc = DateTime.MinValue;
+    }
+
+    /// <summary>
+    /// Fetches the settings file from the dispatch server's web server, under ClientConfig/ at the
+    /// Web API base address the server gave (validate response or dispatch system entry), and keeps
+    /// it in local storage; when it cannot be fetched the copy kept before stays.
+    /// </summary>
+    private static async Task TryFetchAsync(string fileName)
+    {
+        var baseUrl = AppState.Vehicle.WebApiBaseUrl;
+        if (string.IsNullOrWhiteSpace(baseUrl) || !AppState.TryResolveIoCProvider<IWebClient>(out var webClient))
+        {
+            return;
+        }
+
+        try
+        {
+            var content = await webClient.DownloadDataAsync($"{baseUrl.TrimEnd('/')}/ClientConfig/{fileName}");
+            if (content != null)
+            {
+                AppState.Storage.SaveClientSettingsFile(fileName, Encoding.UTF8.GetString(content));
+            }
+        }
+        catch (Exception ex)
+        {
+            Logger.LogWarning(EventName, $"Settings file {fileName} not fetched: {ex.Message}");
+        }
     }
 
     private bool TryLoad(string fileName)
