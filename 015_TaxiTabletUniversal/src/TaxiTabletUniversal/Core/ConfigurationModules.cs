@@ -154,6 +154,25 @@ public sealed class ConfigurationModules
     public bool TryGetAreaVector(LatLon latLon, [NotNullWhen(true)] out AreaVector? areaVector, bool excludeAreaOnlyVectors = false) =>
         TryGetAreaVector(new MIF(latLon, AppState.Location.RefLatLon, AppState.Location.MultLatLon).ToPointI(), out areaVector, excludeAreaOnlyVectors);
 
+    /// <summary>
+    /// Keeps the map reference and multipliers, has the location count positions from them and
+    /// builds again the held modules whose points were placed with the old ones.
+    /// </summary>
+    private void ApplyMapSettings(MapSettings mapSettings)
+    {
+        var secure = AppState.StorageSecure;
+        (secure.RefLatLonX, secure.RefLatLonY) = (mapSettings.RefLatLon.X, mapSettings.RefLatLon.Y);
+        (secure.MultLatLonX, secure.MultLatLonY) = (mapSettings.MultLatLon.X, mapSettings.MultLatLon.Y);
+        AppState.Location.ReloadReferenceData();
+        foreach (var moduleType in new[] { VehicleModuleType.AreaVectorFile, VehicleModuleType.ServiceAreaFile, VehicleModuleType.TollPricingFile })
+        {
+            if (ModuleVersions.TryGetValue(moduleType, out var held))
+            {
+                Apply(held);
+            }
+        }
+    }
+
     private bool Apply(ConfigSet configSet)
     {
         var data = configSet.SourceBytes;
@@ -169,6 +188,7 @@ public sealed class ConfigurationModules
                 case VehicleModuleType.ExtendedConditionSettings: ExtendedConditionSettings = new ExtendedConditionSettings(data); break;
                 case VehicleModuleType.ConditionSettings: StandardConditionSettings = new StandardConditionSettings(data); break;
                 case VehicleModuleType.FenceVectorFile: FenceFile = new FenceFile(data); break;
+                case VehicleModuleType.MapSettings: ApplyMapSettings(new MapSettings(data)); break;
                 case VehicleModuleType.FleetNames: FleetsSettings = new FleetsSettings(); FleetsSettings.Parse(data); break;
                 case VehicleModuleType.DownloadableListModule: ListManager = new ListManager(data); break;
                 case VehicleModuleType.Lorriria8020MeterFirmware: LorririaMeterFirmware = new LorririaMeterFirmwareModule(data); break;
