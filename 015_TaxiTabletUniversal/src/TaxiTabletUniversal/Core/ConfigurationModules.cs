@@ -88,6 +88,7 @@ public sealed class ConfigurationModules
     /// </summary>
     public void LoadStoredModules(string dispatchServerUri, int cityId, int fleetSequenceNumber)
     {
+        ModuleVersions.Clear();
         foreach (var configSet in AppState.Storage.RetrieveConfigSets(dispatchServerUri, cityId, fleetSequenceNumber))
         {
             Apply(configSet);
