@@ -1,5 +1,6 @@
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -89,8 +90,52 @@ public abstract class ScreenTests(AppStartFixture app)
         return server.SendAsync(datagram, datagram.Length, App).WaitAsync(TimeSpan.FromSeconds(5));
     }
 
+    /// <summary>Setup is pointed at a base on 127.0.0.1, which knows the asset and names its city and web server.</summary>
+    protected async Task<UdpClient> SetUpAsync(int cityId, WebServer web)
+    {
+        var server = DispatchServer();
+        var setup = await ShowAsync<SetupViewModel>();
+        (setup.Address, setup.Port, setup.AssetId) = ("127.0.0.1", Port(server), 4321);
+        await ((MvxAsyncCommand)setup.ConnectCommand).ExecuteAsync();
+        Assert.NotNull(await ReceiveAsync(server, MessageType.VALIDATE_VEHICLE));
+        await SendAsync(server, MessageType.VALIDATE_VEHICLE_RESPONSE, [0, 0, 0x10, 0xE1, 1, .. "S1\0"u8, (byte)cityId, .. Encoding.UTF8.GetBytes(web.Url + "\0")]);
+        await UntilAsync(() => AppState.Vehicle.WebApiBaseUrl == web.Url);
+        return server;
+    }
+
+    /// <summary>
+    /// Setup and driver 42's logon to a fleet of city 7 whose settings file the web server holds: the app fetches and reads it.
+    /// Each test takes its own fleet, as the app fetches a fleet's file when the fleet changes.
+    /// </summary>
+    protected async Task<UdpClient> LogOnToFleetAsync(WebServer web, int fleet, string settings, Action<LogonResponse>? confirm = null)
+    {
+        web.Files[$"/ClientConfig/7_{fleet}.xml"] = settings;
+        var server = await SetUpAsync(7, web);
+        await LogOnAsync(server, c => { (c.CityID, c.FleetSequenceNumber) = (7, fleet); confirm?.Invoke(c); });
+        await UntilAsync(() => AppState.CityFleetSettings.LoadedCustomerConfigurationFile == $"7_{fleet}.xml");
+        return server;
+    }
+
+    /// <summary>Has the app read an empty settings file for the fleet and forget the web server, as before the test.</summary>
+    protected static async Task ClearSettingsAsync(WebServer web, int fleet)
+    {
+        web.Files[$"/ClientConfig/7_{fleet}.xml"] = "<Settings/>";
+        await AppState.CityFleetSettings.CheckWebServerVehicleModulesAsync("127.0.0.1", 7, fleet);
+        AppState.Vehicle.WebApiBaseUrl = "";
+    }
+
+    /// <summary>The base sends a configuration module in one CONFIG_SET packet; waits until the app holds it.</summary>
+    protected static async Task SendModuleAsync(UdpClient server, VehicleModuleType type, uint version, byte[] data)
+    {
+        var packet = new ConfigResponse(data.Length) { ModuleType = type, PacketNumber = 1, TotalPacketCount = 1, CheckSum = (short)data.Sum(b => b), VersionNumber = version };
+        var offset = 0;
+        packet.DataCopy(data, ref offset, data.Length);
+        await SendAsync(server, MessageType.CONFIG_SET, packet.ToByte());
+        await UntilAsync(() => AppState.ConfigModules.ModuleVersions.TryGetValue(type, out var set) && set.SourceBytes.SequenceEqual(data));
+    }
+
     /// <summary>Driver 42 logs on at the login screen and the base confirms it.</summary>
-    protected async Task LogOnAsync(UdpClient server)
+    protected async Task LogOnAsync(UdpClient server, Action<LogonResponse>? with = null)
     {
         var login = await ShowAsync<LoginViewModel>();
         login.DriverNumberText = "42";
@@ -99,6 +144,7 @@ public abstract class ScreenTests(AppStartFixture app)
         var loggingOn = ((MvxAsyncCommand)login.LoginCommand).ExecuteAsync();
         Assert.NotNull(await ReceiveAsync(server, MessageType.LOGON));
         var confirm = new LogonResponse { Result = LogonResponse.LogonResponseType.LogonSuccessful, SerialNumber = (int)AppState.StorageSecure.AssetId, DriverNumber = 42, VehicleID = 220, CarNumber = "T1" };
+        with?.Invoke(confirm);
         var confirmed = new TaskCompletionSource<bool>();
         EventHandler<(bool Accepted, string DeviceMessage)> handler = (_, e) => confirmed.TrySetResult(e.Accepted);
         AppState.Vehicle.LoginResponseReceived += handler;

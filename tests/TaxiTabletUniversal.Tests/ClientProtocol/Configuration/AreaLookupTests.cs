@@ -9,7 +9,7 @@ namespace TaxiTabletUniversal.Tests.ClientProtocol.Configuration;
 public class AreaLookupTests
 {
     // Area 1 (0..10000 square) holding rank 2 (2000..4000 square), as the AreaVectorFile module carries them.
-    static byte[] AreaVectorFile(bool empty = false)
+    internal static byte[] AreaVectorFile(bool empty = false)
     {
         var s = new MemoryStream();
         int[] corners = empty ? [] : [0, 0, 10000, 0, 10000, 10000, 0, 10000, 2000, 2000, 4000, 2000, 4000, 4000, 2000, 4000];
