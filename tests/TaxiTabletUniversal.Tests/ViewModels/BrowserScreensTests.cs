@@ -8,18 +8,26 @@ namespace TaxiTabletUniversal.Tests.ViewModels;
 public class BrowserScreensTests(AppStartFixture app) : ScreenTests(app)
 {
     [Fact]
-    public async Task Driver_portal_opens_in_the_browser_posting_the_logged_on_drivers_number_and_pin()
+    public async Task Driver_portal_opens_the_settings_files_address_in_the_browser_posting_the_logged_on_drivers_number_and_pin()
     {
-        using var server = await DispatchServerAsync();
-        await LogOnAsync(server);
-        var settings = await ShowAsync<SettingsViewModel>();
-        var after = app.Shown.Count;
+        using var web = new WebServer();
+        try
+        {
+            using var server = await LogOnToFleetAsync(web, 36, $"<Settings><DriverPortalLoginUri>{web.Url}portal</DriverPortalLoginUri></Settings>");
+            var settings = await ShowAsync<SettingsViewModel>();
+            var after = app.Shown.Count;
 
-        await ((MvxAsyncCommand)settings.NavigateDriverPortalCommand).ExecuteAsync();
+            await ((MvxAsyncCommand)settings.NavigateDriverPortalCommand).ExecuteAsync();
 
-        var browser = Screen<BrowserViewModel>(after);
-        Assert.True(browser.BrowserTarget.IsPostRequest);
-        Assert.Contains("&DriverNumber=42&Pin=1234&", browser.BrowserTarget.PostData);
-        await LogOffAsync(server);
+            var browser = Screen<BrowserViewModel>(after);
+            Assert.Equal(web.Url + "portal", browser.BrowserTarget.Uri);
+            Assert.True(browser.BrowserTarget.IsPostRequest);
+            Assert.Contains("&DriverNumber=42&Pin=1234&", browser.BrowserTarget.PostData);
+            await LogOffAsync(server);
+        }
+        finally
+        {
+            await ClearSettingsAsync(web, 36);
+        }
     }
 }

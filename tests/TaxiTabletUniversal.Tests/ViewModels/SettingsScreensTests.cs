@@ -1,3 +1,4 @@
+using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Tests.Droid;
@@ -16,5 +17,29 @@ public class SettingsScreensTests(AppStartFixture app) : ScreenTests(app)
         settings.UpdateAllConfigModulesCommand.Execute(null);
 
         Assert.NotNull(await ReceiveAsync(server, MessageType.CONFIG_REQUEST));
+    }
+
+    [Fact]
+    public async Task Admin_login_with_the_settings_files_pin_succeeds_and_a_wrong_pin_is_refused()
+    {
+        using var web = new WebServer();
+        try
+        {
+            using var server = await LogOnToFleetAsync(web, 35, "<Settings><AdminPIN>2468</AdminPIN></Settings>");
+            var settings = await ShowAsync<SettingsViewModel>();
+            settings.AdminCommand.Execute(null);
+
+            settings.AdminPIN = "1357";
+            Assert.False(settings.IsAdmin);
+            settings.AdminPIN = "2468";
+            Assert.True(settings.IsAdmin);
+            Assert.False(settings.IsAdminPINViewVisible);
+            await LogOffAsync(server);
+        }
+        finally
+        {
+            AppState.CityFleetSettings.LogOffAdmin();
+            await ClearSettingsAsync(web, 35);
+        }
     }
 }

@@ -36,4 +36,34 @@ public class ShiftFormsScreensTests(AppStartFixture app) : ScreenTests(app)
             AppState.Vehicle.IsPreShiftReportCompleted = false;
         }
     }
+
+    [Fact]
+    public async Task Pre_shift_defect_report_entered_is_uploaded_and_the_wizard_moves_on()
+    {
+        using var web = new WebServer();
+        try
+        {
+            var after = ScreensShown;
+            using var server = await LogOnToFleetAsync(web, 37, $"<Settings><UploadBaseURI>{web.Url}upload</UploadBaseURI></Settings>",
+                c => (c.Control2FlagPresent, c.VehicleMaintenanceFlagsPresent, c.DefectReportEnabled) = (true, true, true));
+            var wizard = Screen<FormsWizardViewModel>(after);
+            Assert.Equal(AppState.Language.Is_the_car_in_working_order, wizard.QuestionText);
+            wizard.MCNoCommand.Execute(null);
+            Assert.Equal(AppState.Language.What_is_wrong_with_the_Car, wizard.QuestionText);
+
+            wizard.ValueText = "Brake light out";
+            await ((MvxAsyncCommand)wizard.NextCommand).ExecuteAsync();
+
+            Assert.True(AppState.Vehicle.IsPreShiftReportCompleted);
+            await UntilAsync(() => !web.Received.IsEmpty);
+            var (path, _, body) = Assert.Single(web.Received);
+            Assert.StartsWith("/upload/UploadVehicleMaintenanceReport/", path);
+            Assert.Equal("Brake light out", body);
+            await LogOffAsync(server);
+        }
+        finally
+        {
+            await ClearSettingsAsync(web, 37);
+        }
+    }
 }
