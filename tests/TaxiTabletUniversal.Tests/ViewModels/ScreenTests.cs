@@ -116,12 +116,12 @@ public abstract class ScreenTests(AppStartFixture app)
         return server;
     }
 
-    /// <summary>Has the app read an empty settings file for the fleet and forget the web server, as before the test.</summary>
+    /// <summary>Has the app read an empty settings file for the fleet and forget the system, city and web server, as before the test.</summary>
     protected static async Task ClearSettingsAsync(WebServer web, int fleet)
     {
         web.Files[$"/ClientConfig/7_{fleet}.xml"] = "<Settings/>";
         await AppState.CityFleetSettings.CheckWebServerVehicleModulesAsync("127.0.0.1", 7, fleet);
-        AppState.Vehicle.WebApiBaseUrl = "";
+        (AppState.Vehicle.SystemId, AppState.Vehicle.CityId, AppState.Vehicle.WebApiBaseUrl) = ("", 0, "");
     }
 
     /// <summary>The base sends a configuration module in one CONFIG_SET packet; waits until the app holds it.</summary>
