@@ -1,3 +1,4 @@
+using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.SettlementServices.Models;
@@ -13,13 +14,14 @@ public class BackgroundUploadTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task Trip_record_is_posted_to_the_settlement_service_with_its_key_and_then_dropped()
     {
-        using var web = new WebServer();
+        using var web = new HttpServer();
         var meter = AppState.ConfigModules.VehicleSettings.MeterSettings;
         var index = 0;
         meter.Parse([0x01, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0], ref index, 13); // soft meter on
+        UdpClient? server = null;
         try
         {
-            using var server = await LogOnToFleetAsync(web, 38, $"<Settings><IsIvtVehicle>true</IsIvtVehicle><SettlementServiceBaseUri>{web.Url}settle</SettlementServiceBaseUri>"
+            server = await LogOnToFleetAsync(web, 38, $"<Settings><IsIvtVehicle>true</IsIvtVehicle><SettlementServiceBaseUri>{web.Url}settle</SettlementServiceBaseUri>"
                 + "<SettlementServiceTripDataApi>trips</SettlementServiceTripDataApi><SettlementServiceApiKeyName>X-Key</SettlementServiceApiKeyName>"
                 + "<SettlementServiceApiKeyValue>k1</SettlementServiceApiKeyValue></Settings>");
 
@@ -31,13 +33,12 @@ public class BackgroundUploadTests(AppStartFixture app) : ScreenTests(app)
             Assert.Equal(("/settle/trips", "k1"), (path, headers["X-Key"]));
             Assert.Equal(("job_end", "T-77"), ((string?)body["action"], (string?)body["tripNumber"]));
             Assert.True(SpinWait.SpinUntil(() => AppState.Storage.RetrieveSettlementTrips().Count == 0, TimeSpan.FromSeconds(5)));
-            await LogOffAsync(server);
         }
         finally
         {
             index = 0;
             meter.Parse([0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0], ref index, 13);
-            await ClearSettingsAsync(web, 38);
+            await LeaveFleetAsync(web, 38, server);
         }
     }
 }

@@ -17,19 +17,19 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
     public async Task Settings_file_of_the_fleet_logged_on_to_is_fetched_from_the_dispatch_web_server_kept_and_read()
     {
         const string settings = "<Settings><NoTipsAllowed>true</NoTipsAllowed></Settings>";
-        using var web = new WebServer();
+        using var web = new HttpServer();
+        UdpClient? server = null;
         try
         {
-            using var server = await LogOnToFleetAsync(web, 31, settings);
+            server = await LogOnToFleetAsync(web, 31, settings);
 
             Assert.Equal((7, 31), (AppState.Vehicle.CityId, AppState.Vehicle.PrimaryFleetSequenceNumber));
             Assert.Equal(settings, AppState.Storage.RetrieveClientSettingsFile("7_31.xml"));
             Assert.True(AppState.CityFleetSettings.NoTipsAllowed);
-            await LogOffAsync(server);
         }
         finally
         {
-            await ClearSettingsAsync(web, 31);
+            await LeaveFleetAsync(web, 31, server);
         }
     }
 
@@ -39,11 +39,12 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task Config_request_refresh_follows_the_fleet_logged_on_to()
     {
-        using var web = new WebServer();
+        using var web = new HttpServer();
         web.Files["/ClientConfig/7_33.xml"] = "<Settings/>";
+        UdpClient? server = null;
         try
         {
-            using var server = await LogOnToFleetAsync(web, 32, "<Settings/>");
+            server = await LogOnToFleetAsync(web, 32, "<Settings/>");
             Assert.NotNull(await ReceiveAsync(server, MessageType.CONFIG_REQUEST));
             await SendModuleAsync(server, VehicleModuleType.MapSettings, 5, MapSettings);
             await LogOffAsync(server);
@@ -54,23 +55,23 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
 
             await LogOnAsync(server, c => (c.CityID, c.FleetSequenceNumber) = (7, 32));
             Assert.Contains(VehicleModuleType.MapSettings, await ConfigRequestAsync(server));
-            await LogOffAsync(server);
         }
         finally
         {
             AppState.ConfigModules.RemoveConfigSet(VehicleModuleType.MapSettings);
             ClearMapReference();
-            await ClearSettingsAsync(web, 32);
+            await LeaveFleetAsync(web, 32, server);
         }
     }
 
     [Fact(Skip = "waits on issue 13's GPS join")]
     public async Task Fix_inside_area_1_sent_by_config_set_with_the_map_settings_makes_area_1_current()
     {
-        using var web = new WebServer();
+        using var web = new HttpServer();
+        UdpClient? server = null;
         try
         {
-            using var server = await LogOnToFleetAsync(web, 34, "<Settings/>");
+            server = await LogOnToFleetAsync(web, 34, "<Settings/>");
             Assert.NotNull(await ReceiveAsync(server, MessageType.CONFIG_REQUEST));
             await SendModuleAsync(server, VehicleModuleType.AreaVectorFile, 3, AreaLookupTests.AreaVectorFile());
             await SendModuleAsync(server, VehicleModuleType.MapSettings, 5, MapSettings);
@@ -80,7 +81,6 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
                 CrossGeolocator.Current.ReportPosition(new Position { Timestamp = DateTimeOffset.UtcNow.AddSeconds(-second), Latitude = -37.2, Longitude = 144.2, Accuracy = 5 });
 
             Assert.Equal((short)1, AppState.Location.Current.AreaNumber);
-            await LogOffAsync(server);
         }
         finally
         {
@@ -88,7 +88,7 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
             AppState.ConfigModules.RemoveConfigSet(VehicleModuleType.MapSettings);
             AppState.ConfigModules.AreaManager.Parse(AreaLookupTests.AreaVectorFile(empty: true));
             ClearMapReference();
-            await ClearSettingsAsync(web, 34);
+            await LeaveFleetAsync(web, 34, server);
         }
     }
 

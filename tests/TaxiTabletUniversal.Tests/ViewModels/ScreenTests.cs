@@ -91,7 +91,7 @@ public abstract class ScreenTests(AppStartFixture app)
     }
 
     /// <summary>Setup is pointed at a base on 127.0.0.1, which knows the asset and names its city and web server.</summary>
-    protected async Task<UdpClient> SetUpAsync(int cityId, WebServer web)
+    protected async Task<UdpClient> SetUpAsync(int cityId, HttpServer web)
     {
         var server = DispatchServer();
         var setup = await ShowAsync<SetupViewModel>();
@@ -100,6 +100,7 @@ public abstract class ScreenTests(AppStartFixture app)
         Assert.NotNull(await ReceiveAsync(server, MessageType.VALIDATE_VEHICLE));
         await SendAsync(server, MessageType.VALIDATE_VEHICLE_RESPONSE, [0, 0, 0x10, 0xE1, 1, .. "S1\0"u8, (byte)cityId, .. Encoding.UTF8.GetBytes(web.Url + "\0")]);
         await UntilAsync(() => AppState.Vehicle.WebApiBaseUrl == web.Url);
+        Assert.Equal(web.Url, AppState.Vehicle.WebApiBaseUrl);
         return server;
     }
 
@@ -107,18 +108,25 @@ public abstract class ScreenTests(AppStartFixture app)
     /// Setup and driver 42's logon to a fleet of city 7 whose settings file the web server holds: the app fetches and reads it.
     /// Each test takes its own fleet, as the app fetches a fleet's file when the fleet changes.
     /// </summary>
-    protected async Task<UdpClient> LogOnToFleetAsync(WebServer web, int fleet, string settings, Action<LogonResponse>? confirm = null)
+    protected async Task<UdpClient> LogOnToFleetAsync(HttpServer web, int fleet, string settings, Action<LogonResponse>? confirm = null)
     {
         web.Files[$"/ClientConfig/7_{fleet}.xml"] = settings;
         var server = await SetUpAsync(7, web);
         await LogOnAsync(server, c => { (c.CityID, c.FleetSequenceNumber) = (7, fleet); confirm?.Invoke(c); });
         await UntilAsync(() => AppState.CityFleetSettings.LoadedCustomerConfigurationFile == $"7_{fleet}.xml");
+        Assert.Equal($"7_{fleet}.xml", AppState.CityFleetSettings.LoadedCustomerConfigurationFile);
         return server;
     }
 
-    /// <summary>Has the app read an empty settings file for the fleet and forget the system, city and web server, as before the test.</summary>
-    protected static async Task ClearSettingsAsync(WebServer web, int fleet)
+    /// <summary>
+    /// Driver 42 logs off (when logged on) and the app reads an empty settings file for the fleet and forgets the system,
+    /// city and web server, as before the test.
+    /// </summary>
+    protected async Task LeaveFleetAsync(HttpServer web, int fleet, UdpClient? server)
     {
+        if (server != null && AppState.Vehicle.IsLoggedOn)
+            await LogOffAsync(server);
+        server?.Dispose();
         web.Files[$"/ClientConfig/7_{fleet}.xml"] = "<Settings/>";
         await AppState.CityFleetSettings.CheckWebServerVehicleModulesAsync("127.0.0.1", 7, fleet);
         (AppState.Vehicle.SystemId, AppState.Vehicle.CityId, AppState.Vehicle.WebApiBaseUrl) = ("", 0, "");
@@ -132,6 +140,7 @@ public abstract class ScreenTests(AppStartFixture app)
         packet.DataCopy(data, ref offset, data.Length);
         await SendAsync(server, MessageType.CONFIG_SET, packet.ToByte());
         await UntilAsync(() => AppState.ConfigModules.ModuleVersions.TryGetValue(type, out var set) && set.SourceBytes.SequenceEqual(data));
+        Assert.Equal(data, AppState.ConfigModules.ModuleVersions[type].SourceBytes);
     }
 
     /// <summary>Driver 42 logs on at the login screen and the base confirms it.</summary>

@@ -1,3 +1,4 @@
+using System.Net.Sockets;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ViewModels;
@@ -22,10 +23,11 @@ public class SettingsScreensTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task Admin_login_with_the_settings_files_pin_succeeds_and_a_wrong_pin_is_refused()
     {
-        using var web = new WebServer();
+        using var web = new HttpServer();
+        UdpClient? server = null;
         try
         {
-            using var server = await LogOnToFleetAsync(web, 35, "<Settings><AdminPIN>2468</AdminPIN></Settings>");
+            server = await LogOnToFleetAsync(web, 35, "<Settings><AdminPIN>2468</AdminPIN></Settings>");
             var settings = await ShowAsync<SettingsViewModel>();
             settings.AdminCommand.Execute(null);
 
@@ -34,12 +36,11 @@ public class SettingsScreensTests(AppStartFixture app) : ScreenTests(app)
             settings.AdminPIN = "2468";
             Assert.True(settings.IsAdmin);
             Assert.False(settings.IsAdminPINViewVisible);
-            await LogOffAsync(server);
         }
         finally
         {
             AppState.CityFleetSettings.LogOffAdmin();
-            await ClearSettingsAsync(web, 35);
+            await LeaveFleetAsync(web, 35, server);
         }
     }
 }

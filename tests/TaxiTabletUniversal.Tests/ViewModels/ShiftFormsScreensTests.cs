@@ -1,3 +1,4 @@
+using System.Net.Sockets;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -40,11 +41,12 @@ public class ShiftFormsScreensTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task Pre_shift_defect_report_entered_is_uploaded_and_the_wizard_moves_on()
     {
-        using var web = new WebServer();
+        using var web = new HttpServer();
+        var (server, usage) = ((UdpClient?)null, FormsWizardViewModel.FormUsage);
         try
         {
             var after = ScreensShown;
-            using var server = await LogOnToFleetAsync(web, 37, $"<Settings><UploadBaseURI>{web.Url}upload</UploadBaseURI></Settings>",
+            server = await LogOnToFleetAsync(web, 37, $"<Settings><UploadBaseURI>{web.Url}upload</UploadBaseURI></Settings>",
                 c => (c.Control2FlagPresent, c.VehicleMaintenanceFlagsPresent, c.DefectReportEnabled) = (true, true, true));
             var wizard = Screen<FormsWizardViewModel>(after);
             Assert.Equal(AppState.Language.Is_the_car_in_working_order, wizard.QuestionText);
@@ -59,11 +61,11 @@ public class ShiftFormsScreensTests(AppStartFixture app) : ScreenTests(app)
             var (path, _, body) = Assert.Single(web.Received);
             Assert.StartsWith("/upload/UploadVehicleMaintenanceReport/", path);
             Assert.Equal("Brake light out", body);
-            await LogOffAsync(server);
         }
         finally
         {
-            await ClearSettingsAsync(web, 37);
+            FormsWizardViewModel.FormUsage = usage;
+            await LeaveFleetAsync(web, 37, server);
         }
     }
 }

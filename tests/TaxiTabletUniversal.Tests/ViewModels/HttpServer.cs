@@ -9,11 +9,11 @@ namespace TaxiTabletUniversal.Tests.ViewModels;
 /// An HTTP server on 127.0.0.1 (a free port) until disposed: a GET is answered with the file held
 /// for its path (404 without one), any other request is kept with its headers and body.
 /// </summary>
-public sealed class WebServer : IDisposable
+public sealed class HttpServer : IDisposable
 {
     private readonly HttpListener _Listener = new();
 
-    public WebServer()
+    public HttpServer()
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
