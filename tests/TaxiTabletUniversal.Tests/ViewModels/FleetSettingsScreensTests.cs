@@ -64,7 +64,7 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
         }
     }
 
-    [Fact(Skip = "waits on issue 13's GPS join")]
+    [Fact]
     public async Task Fix_inside_area_1_sent_by_config_set_with_the_map_settings_makes_area_1_current()
     {
         using var web = new HttpServer();
@@ -76,9 +76,10 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
             await SendModuleAsync(server, VehicleModuleType.AreaVectorFile, 3, AreaLookupTests.AreaVectorFile());
             await SendModuleAsync(server, VehicleModuleType.MapSettings, 5, MapSettings);
 
-            // 37.2 S, 144.2 E: map point 1200, 4800, in area 1 outside its rank. A fix counts once two fixes in the 10 s before it agree.
-            for (var second = 2; second >= 0; second--)
-                CrossGeolocator.Current.ReportPosition(new Position { Timestamp = DateTimeOffset.UtcNow.AddSeconds(-second), Latitude = -37.2, Longitude = 144.2, Accuracy = 5 });
+            // 37.2 S, 144.2 E: map point 1200, 4800, in area 1 outside its rank. A fix counts once two fixes in the 10 s before it agree; these follow the last one.
+            var start = Math.Max(DateTime.UtcNow.Ticks, AppState.Location.Current.GpsLocation.Ticks);
+            for (var second = 1; second <= 3; second++)
+                CrossGeolocator.Current.ReportPosition(new Position { Timestamp = new DateTimeOffset(start + second * TimeSpan.TicksPerSecond, TimeSpan.Zero), Latitude = -37.2, Longitude = 144.2, Accuracy = 5 });
 
             Assert.Equal((short)1, AppState.Location.Current.AreaNumber);
         }
