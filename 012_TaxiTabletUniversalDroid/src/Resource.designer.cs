@@ -1487,6 +1487,7 @@ namespace TaxiTabletUniversal.Droid {
             public const int FragmentWaitForShiftResult = 2131427429;
             public const int HoldView = 2131427371;
             public const int HomeView = 2131427372;
+            public const int IvtSoftMeterView_Page = 2131427430;
             public const int job_fragment_view = 2131427373;
             public const int JobHistoryView = 2131427374;
             public const int JobView = 2131427375;
