@@ -205,7 +205,7 @@ public class DeviceManager
 
     public IEnumerable<IRoofLightControl> ConnectedRoofLightControlDevices => Connected.OfType<IRoofLightControl>();
 
-    public IEnumerable<IODevice> ConnectedJobBridges => IODevices.Values.Where(x => x.IsConnected && x is IJobBridge);
+    public IEnumerable<Device> ConnectedJobBridges => Connected.Where(x => x is IJobBridge);
 
     public IEnumerable<ISemiIntegratedPaymentTerminal> ConnectedSemiIntegratedPaymentTerminals => Connected.OfType<ISemiIntegratedPaymentTerminal>();
 
@@ -230,7 +230,7 @@ public class DeviceManager
     public bool IsAnyAlarmConfigured => IODevices.Values.Any(x => x.IsAlarm);
     public bool IsAnyConfiguredAlarmDisconnected => IODevices.Values.Any(x => x.IsAlarm && !x.IsConnected);
     public bool IsAnySupportedDeviceDisconnected => IODevices.Values.Any(x => x.IsConfigured && !x.IsConnected);
-    public bool IsJobBridgeSupported => IODevices.Values.Any(x => x is IJobBridge);
+    public bool IsJobBridgeSupported => AllDevices.Any(x => x is IJobBridge);
     public bool IsLorririaBle8035Configured => IODevices.ContainsKey(typeof(LorririaBLE8035));
     public bool IsPlatformSerialDeviceCapable => GlobalState.IsAndroid;
 
