@@ -270,7 +270,7 @@ public sealed class DispatchUdpAPI
     {
         if (alarmStatus == VehicleState.AlarmStatuses.Real)
         {
-            _AlarmContinueTimer.Start(true, false);
+            _AlarmContinueTimer.Start();
         }
         else
         {
