@@ -23,7 +23,9 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
         }
         finally
         {
-            AppState.Vehicle.SetAlarmTestTimeRemaining(0);
+            // Leaving the screen ends the test window, about a second after.
+            await ShowAsync<HomeViewModel>();
+            await UntilAsync(() => !AppState.Vehicle.IsInTestAlarmMode);
         }
     }
 }
