@@ -30,11 +30,12 @@ public abstract class ScreenTests(AppStartFixture app)
 
     protected int ScreensShown => app.Shown.Count;
 
-    /// <summary>Waits (10 s at most) for what the app does in the background.</summary>
+    /// <summary>Waits (10 s at most) for what the app does in the background, and fails if it is not done by then.</summary>
     protected static async Task UntilAsync(Func<bool> done)
     {
         for (var i = 0; i < 100 && !done(); i++)
             await Task.Delay(100);
+        Assert.True(done(), "Not done within 10 s");
     }
 
     /// <summary>A UDP dispatch server on 127.0.0.1.</summary>
