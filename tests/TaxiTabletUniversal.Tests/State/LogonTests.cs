@@ -87,6 +87,7 @@ public class LogonTests : IDisposable
     {
         // The dispatch link exists before the server is stored, so this connect is the only one.
         _ = AppState.CommsUdp;
+        AppState.CommsUdp.DeleteAllPersistedMessages(); // what the app still resends to an earlier test's base is not this base's
         AppState.StorageSecure.AssetId = 4321;
         AppState.StorageSecure.DispatchServerUri = "127.0.0.1";
         AppState.StorageSecure.DispatchServerPort = (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;

@@ -27,6 +27,11 @@ public class CoverScreensTests(AppStartFixture app) : ScreenTests(app)
             var request = new GPSManCoverRequest();
             request.Parse((await ReceiveAsync(server, MessageType.GPS_MANCOVER_RESPONSE))!.Payload);
             Assert.Equal(33, request.JobIndex);
+
+            // Another taxi wins it: the app no longer waits for the job and tells the driver.
+            await SendAsync(server, MessageType.GPS_COVER_NOTAV, new CoverNotAvResponse { JobIndex = 33, WinningVehicleID = 221 }.ToByte());
+            await UntilAsync(() => AppState.Messages.VisibleMessage?.MessageText == AppState.Language.This_cover_job_was_accepted_by_another_taxi);
+            DismissMessages();
         }
         finally
         {

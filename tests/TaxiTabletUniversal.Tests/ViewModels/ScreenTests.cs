@@ -47,6 +47,7 @@ public abstract class ScreenTests(AppStartFixture app)
     protected static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
     {
         var server = DispatchServer();
+        AppState.CommsUdp.DeleteAllPersistedMessages(); // what the app still resends to an earlier test's base is not this base's
         AppState.StorageSecure.AssetId = assetId;
         AppState.StorageSecure.DispatchServerUri = "127.0.0.1";
         AppState.StorageSecure.DispatchServerPort = Port(server);
