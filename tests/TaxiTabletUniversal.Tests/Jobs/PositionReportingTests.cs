@@ -8,8 +8,10 @@ namespace TaxiTabletUniversal.Tests.Jobs;
 
 /// <summary>Position reporting (N3): the status timer sends the latest fix to the base.</summary>
 [Collection("AppState")]
-public class PositionReportingTests(AppStartFixture app)
+public class PositionReportingTests(AppStartFixture app) : IDisposable
 {
+    private readonly (float, float, int, int) _Reference = (AppState.StorageSecure.RefLatLonX, AppState.StorageSecure.RefLatLonY, AppState.StorageSecure.MultLatLonX, AppState.StorageSecure.MultLatLonY);
+
     [Fact]
     public async Task Status_timer_reports_the_latest_fix_to_the_base()
     {
@@ -28,9 +30,14 @@ public class PositionReportingTests(AppStartFixture app)
         // The timer ticks each standard report period (60 s unless the base sets one).
         var report = await dispatch.ReceiveAsync(MessageType.STATUS_REPORT, 65);
 
-        (secure.RefLatLonX, secure.RefLatLonY, secure.MultLatLonX, secure.MultLatLonY) = (0, 0, 0, 0);
-        AppState.Location.ReloadReferenceData();
         Assert.NotEqual((0, 0), (fix.X, fix.Y));
         Assert.Equal((fix.X, fix.Y), (report.Mif.X, report.Mif.Y));
+    }
+
+    public void Dispose()
+    {
+        var secure = AppState.StorageSecure;
+        (secure.RefLatLonX, secure.RefLatLonY, secure.MultLatLonX, secure.MultLatLonY) = _Reference;
+        AppState.Location.ReloadReferenceData();
     }
 }

@@ -21,12 +21,18 @@ public class RemoteControlTests(AppStartFixture app)
         await dispatch.ReceiveAsync(MessageType.PING_REQUEST);
         Assert.False(Logger.IsTemporaryRemoteLoggingEnabled("Plot"));
 
-        dispatch.Send(MessageType.MESSAGE_PACKET, MessagePayload("remotelog", "remotelog|Plot,Meter|10"));
+        try
+        {
+            dispatch.Send(MessageType.MESSAGE_PACKET, MessagePayload("remotelog", "remotelog|Plot,Meter|10"));
 
-        Assert.True(SpinWait.SpinUntil(() => Logger.IsTemporaryRemoteLoggingEnabled("Plot"), TimeSpan.FromSeconds(10)));
-        Assert.True(Logger.IsTemporaryRemoteLoggingEnabled("Meter"));
-        Assert.Empty(AppState.Messages.MessageHistory.Where(m => m.MessageText.Contains("remotelog")));
-        Logger.AddTemporaryRemoteLogging(["Plot", "Meter"], 0);
+            Assert.True(SpinWait.SpinUntil(() => Logger.IsTemporaryRemoteLoggingEnabled("Plot"), TimeSpan.FromSeconds(10)));
+            Assert.True(Logger.IsTemporaryRemoteLoggingEnabled("Meter"));
+            Assert.Empty(AppState.Messages.MessageHistory.Where(m => m.MessageText.Contains("remotelog")));
+        }
+        finally
+        {
+            Logger.AddTemporaryRemoteLogging(["Plot", "Meter"], 0);
+        }
     }
 
     [Fact]

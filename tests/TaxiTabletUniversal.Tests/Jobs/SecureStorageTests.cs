@@ -14,14 +14,21 @@ public class SecureStorageTests(AppStartFixture app)
     {
         var before = AppState.StorageSecure;
         var saved = (before.DispatchServerUri, before.DispatchServerPort, before.AssetId, before.RefLatLonX, before.MultLatLonY);
-        (before.DispatchServerUri, before.DispatchServerPort, before.AssetId, before.RefLatLonX, before.MultLatLonY) = ("127.0.0.1", 3210, 4321u, 144.5f, 250);
-        AppState.PrebootStorage.DispatchServerUri = "127.0.0.1";
+        var savedPreboot = AppState.PrebootStorage.DispatchServerUri;
+        try
+        {
+            (before.DispatchServerUri, before.DispatchServerPort, before.AssetId, before.RefLatLonX, before.MultLatLonY) = ("127.0.0.1", 3210, 4321u, 144.5f, 250);
+            AppState.PrebootStorage.DispatchServerUri = "127.0.0.1";
 
-        var after = (LocalStorageSecure)Activator.CreateInstance(typeof(LocalStorageSecure), nonPublic: true)!;
+            var after = (LocalStorageSecure)Activator.CreateInstance(typeof(LocalStorageSecure), nonPublic: true)!;
 
-        Assert.Equal(("127.0.0.1", (ushort)3210, 4321u, 144.5f, 250), (after.DispatchServerUri, after.DispatchServerPort, after.AssetId, after.RefLatLonX, after.MultLatLonY));
-        Assert.Equal("127.0.0.1", new MvxDroidPrebootStore().DispatchServerUri);
-        (before.DispatchServerUri, before.DispatchServerPort, before.AssetId, before.RefLatLonX, before.MultLatLonY) = saved;
-        AppState.PrebootStorage.DispatchServerUri = "";
+            Assert.Equal(("127.0.0.1", (ushort)3210, 4321u, 144.5f, 250), (after.DispatchServerUri, after.DispatchServerPort, after.AssetId, after.RefLatLonX, after.MultLatLonY));
+            Assert.Equal("127.0.0.1", new MvxDroidPrebootStore().DispatchServerUri);
+        }
+        finally
+        {
+            (before.DispatchServerUri, before.DispatchServerPort, before.AssetId, before.RefLatLonX, before.MultLatLonY) = saved;
+            AppState.PrebootStorage.DispatchServerUri = savedPreboot;
+        }
     }
 }

@@ -49,21 +49,27 @@ public class LogonTests : IDisposable
         var answered = ExpectLoginResponse();
 
         await AppState.Vehicle.InitiateLogonAsync(42, 9999, false);
-        var (_, vehicle) = await ReceiveAsync(MessageType.LOGON);
-        Reply(vehicle, MessageType.LOGON_CONFIRM, new LogonResponse
+        try
         {
-            Result = LogonResponse.LogonResponseType.WrongPinNumber, SerialNumber = 4321, DriverNumber = 42, LogonMessage = "Check your PIN",
-        }.ToByte());
+            var (_, vehicle) = await ReceiveAsync(MessageType.LOGON);
+            Reply(vehicle, MessageType.LOGON_CONFIRM, new LogonResponse
+            {
+                Result = LogonResponse.LogonResponseType.WrongPinNumber, SerialNumber = 4321, DriverNumber = 42, LogonMessage = "Check your PIN",
+            }.ToByte());
 
-        var (accepted, message) = await answered;
-        Assert.False(accepted);
-        Assert.Contains("Check your PIN", message);
-        Assert.False(AppState.Vehicle.IsLoggedOn);
-        Assert.Equal(VehicleState.BaseLogonStatuses.LoggedOff, AppState.Vehicle.BaseLogonStatus);
+            var (accepted, message) = await answered;
+            Assert.False(accepted);
+            Assert.Contains("Check your PIN", message);
+            Assert.False(AppState.Vehicle.IsLoggedOn);
+            Assert.Equal(VehicleState.BaseLogonStatuses.LoggedOff, AppState.Vehicle.BaseLogonStatus);
 
-        await AppState.Vehicle.InitiateLogonAsync(42, 1234, false);
-        Assert.Equal(MessageType.LOGON, (await ReceiveAsync(MessageType.LOGON)).Packet.MessageType);
-        await AppState.Vehicle.HandleBaseLogonDeclineAsync("");
+            await AppState.Vehicle.InitiateLogonAsync(42, 1234, false);
+            Assert.Equal(MessageType.LOGON, (await ReceiveAsync(MessageType.LOGON)).Packet.MessageType);
+        }
+        finally
+        {
+            await AppState.Vehicle.HandleBaseLogonDeclineAsync("");
+        }
     }
 
     [Fact]

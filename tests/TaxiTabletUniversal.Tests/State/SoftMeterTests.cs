@@ -6,7 +6,7 @@ namespace TaxiTabletUniversal.Tests.State;
 
 /// <summary>The soft meter (J12) metering a recorded GPS track with a tariff.</summary>
 [Collection("AppState")]
-public class SoftMeterTests
+public class SoftMeterTests : IDisposable
 {
     [Fact]
     public async Task Fare_is_flag_fall_plus_distance_while_moving_plus_time_while_stopped()
@@ -35,6 +35,7 @@ public class SoftMeterTests
 
         Assert.Equal(100m, AppState.SoftMeter.TotalDistance);
         Assert.Equal(400m + 20m + 5m, AppState.SoftMeter.FlagFallAndFare);
-        AppState.SoftMeter.MeterOff(cancelFare: true);
     }
+
+    public void Dispose() => AppState.SoftMeter.MeterOff(cancelFare: true);
 }

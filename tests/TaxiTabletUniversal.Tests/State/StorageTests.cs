@@ -12,17 +12,23 @@ public class StorageTests
     {
         var before = Restart();
         var cityId = before.LatestCityId;
-        before.LatestCityId = 7;
-        before.SaveDriverSettings(7, 42, new() { LastVerifiedPinSHA1 = [1, 2, 3] });
-        before.SaveLastSessionCrashLog("NullReferenceException in JobState");
+        try
+        {
+            before.LatestCityId = 7;
+            before.SaveDriverSettings(7, 42, new() { LastVerifiedPinSHA1 = [1, 2, 3] });
+            before.SaveLastSessionCrashLog("NullReferenceException in JobState");
 
-        var after = Restart();
+            var after = Restart();
 
-        Assert.Equal(7, after.LatestCityId);
-        Assert.Equal([1, 2, 3], after.GetDriverSettings(7, 42).LastVerifiedPinSHA1);
-        Assert.Equal("NullReferenceException in JobState", after.LastSessionCrashLog);
-        Assert.Equal("", Restart().LastSessionCrashLog);
-        after.LatestCityId = cityId;
+            Assert.Equal(7, after.LatestCityId);
+            Assert.Equal([1, 2, 3], after.GetDriverSettings(7, 42).LastVerifiedPinSHA1);
+            Assert.Equal("NullReferenceException in JobState", after.LastSessionCrashLog);
+            Assert.Equal("", Restart().LastSessionCrashLog);
+        }
+        finally
+        {
+            before.LatestCityId = cityId;
+        }
     }
 
     /// <summary>A new LocalStorage over the same app data folder, as the next start of the app makes.</summary>

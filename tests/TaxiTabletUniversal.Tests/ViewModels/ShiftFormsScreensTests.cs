@@ -13,7 +13,7 @@ public class ShiftFormsScreensTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task Pre_shift_odometer_reading_entered_is_kept_and_completes_the_report()
     {
-        var finished = false;
+        var (finished, usage) = (false, FormsWizardViewModel.FormUsage);
         FormsWizardViewModel.FormUsage = FormUsageType.PreShift;
         AppState.Vehicle.ShiftStartOdometerReadingsRequired = true;
         try
@@ -31,6 +31,7 @@ public class ShiftFormsScreensTests(AppStartFixture app) : ScreenTests(app)
         }
         finally
         {
+            FormsWizardViewModel.FormUsage = usage;
             AppState.Vehicle.ShiftStartOdometerReadingsRequired = false;
             AppState.Vehicle.OdometerReadingBeginningOfShift = -1;
             AppState.Vehicle.IsPreShiftReportCompleted = false;
