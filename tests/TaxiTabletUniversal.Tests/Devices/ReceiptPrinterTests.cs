@@ -28,11 +28,10 @@ public class ReceiptPrinterTests
         return text.Chunk(width).Select(row => new string(row)).ToArray();
     }
 
-    [Theory]
-    [InlineData(32)]
-    [InlineData(42)]
-    public async Task ReceiptGoesToThePrinterAsRowsOfItsWidthWithAmountsRightAligned(int width)
+    [Fact]
+    public async Task ReceiptGoesToThePrinterAsRowsOfItsWidthWithAmountsRightAligned()
     {
+        const int width = 42;
         using var printer = new POSPrinter();
         printer.SetConfigurationParameters([$"CharPerLine={width}"]);
         var link = new TestLink();

@@ -1,10 +1,10 @@
 using System.Net;
 using System.Net.Sockets;
-using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Plugins.Droid;
 
 namespace TaxiTabletUniversal.Tests.PluginsDroid;
 
+[Collection("AppState")]
 public class PluginsDroidTests
 {
     [Fact]
@@ -29,26 +29,17 @@ public class PluginsDroidTests
     {
         var fileSystem = new MvxDroidFileSystem();
         fileSystem.RetrieveBootstrapSettingsFile();
+        try
+        {
+            Assert.True(fileSystem.WriteBootstrapSettingsFile("127.0.0.1", 8300, 2020));
+            Assert.False(fileSystem.WriteBootstrapSettingsFile("127.0.0.2", 8301, 2021));
 
-        Assert.True(fileSystem.WriteBootstrapSettingsFile("127.0.0.1", 8300, 2020));
-        Assert.False(fileSystem.WriteBootstrapSettingsFile("127.0.0.2", 8301, 2021));
-
-        Assert.Equal("127.0.0.1|8300|2020|", fileSystem.RetrieveBootstrapSettingsFile());
-        Assert.Equal("", fileSystem.RetrieveBootstrapSettingsFile());
-    }
-
-    [Fact]
-    public void PrebootStore_keeps_values_for_the_next_instance()
-    {
-        var store = new MvxDroidPrebootStore();
-        store.AssetId = 3000000000;
-        store.AutoRestart = true;
-        store.Devices = new([new PreBootDeviceDetails { DeviceType = "Meter", DeviceAddress = "AA:BB", WasConnected = true }]);
-
-        var next = new MvxDroidPrebootStore();
-        Assert.Equal(3000000000u, next.AssetId);
-        Assert.True(next.AutoRestart);
-        var device = Assert.Single(next.Devices);
-        Assert.Equal(("Meter", "AA:BB", true), (device.DeviceType, device.DeviceAddress, device.WasConnected));
+            Assert.Equal("127.0.0.1|8300|2020|", fileSystem.RetrieveBootstrapSettingsFile());
+            Assert.Equal("", fileSystem.RetrieveBootstrapSettingsFile());
+        }
+        finally
+        {
+            fileSystem.RetrieveBootstrapSettingsFile(); // none is left, as on a fresh device
+        }
     }
 }

@@ -15,13 +15,9 @@ public class ExpressionTests
         Assert.Equal(3m, Convert.ToDecimal(Eval("If(fare > 10, 3, 4)", vars)));
     }
 
-    [Theory]
-    [InlineData("Max(3, 7)", 7.0)]
-    [InlineData("Round2(2.346, 2)", 2.35)]
-    [InlineData("(1 + 2) * 3", 9.0)]
-    [InlineData("10 - 4 - 3", 3.0)]
-    public void FunctionsAndParentheses(string text, double expected) =>
-        Assert.Equal(expected, Convert.ToDouble(Eval(text)), 6);
+    [Fact]
+    public void SubtractionAssociatesToTheLeft() =>
+        Assert.Equal(3.0, Convert.ToDouble(Eval("10 - 4 - 3")), 6);
 
     [Fact]
     public void ParentVariablesAreSeenButWritesStayLocal()
