@@ -6,7 +6,7 @@ namespace TaxiTabletUniversal.Tests.State;
 
 /// <summary>The soft meter (J12) metering a recorded GPS track with a tariff.</summary>
 [Collection("AppState")]
-public class SoftMeterTests
+public class SoftMeterTests : IDisposable
 {
     [Fact]
     public async Task Fare_is_flag_fall_plus_distance_while_moving_plus_time_while_stopped()
@@ -32,7 +32,6 @@ public class SoftMeterTests
 
         Assert.Equal(100m, AppState.SoftMeter.TotalDistance);
         Assert.Equal(400m + 20m + 5m, AppState.SoftMeter.FlagFallAndFare);
-        AppState.SoftMeter.MeterOff(cancelFare: true);
     }
 
     [Fact]
@@ -64,5 +63,8 @@ public class SoftMeterTests
     {
         for (var i = 0; i < 100 && !done(); i++)
             await Task.Delay(100);
+        Assert.True(done());
     }
+
+    public void Dispose() => AppState.SoftMeter.MeterOff(cancelFare: true);
 }

@@ -33,11 +33,12 @@ public abstract class ScreenTests(AppStartFixture app)
 
     protected int ScreensShown => app.Shown.Count;
 
-    /// <summary>Waits (10 s at most) for what the app does in the background.</summary>
+    /// <summary>Waits (10 s at most) for what the app does in the background, and fails if it is not done by then.</summary>
     protected static async Task UntilAsync(Func<bool> done)
     {
         for (var i = 0; i < 100 && !done(); i++)
             await Task.Delay(100);
+        Assert.True(done(), "Not done within 10 s");
     }
 
     /// <summary>A UDP dispatch server on 127.0.0.1.</summary>
@@ -70,6 +71,7 @@ public abstract class ScreenTests(AppStartFixture app)
     protected static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
     {
         var server = DispatchServer();
+        AppState.CommsUdp.DeleteAllPersistedMessages(); // what the app still resends to an earlier test's base is not this base's
         AppState.StorageSecure.AssetId = assetId;
         AppState.StorageSecure.DispatchServerUri = "127.0.0.1";
         AppState.StorageSecure.DispatchServerPort = Port(server);
