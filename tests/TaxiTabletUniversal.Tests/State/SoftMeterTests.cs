@@ -1,26 +1,30 @@
+using Plugin.Geolocator;
+using Plugin.Geolocator.Abstractions;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.State;
-using TaxiTabletUniversal.Shared;
+using TaxiTabletUniversal.Tests.Droid;
+using TaxiTabletUniversal.Tests.ViewModels;
 
 namespace TaxiTabletUniversal.Tests.State;
 
-/// <summary>The soft meter (J12) metering a recorded GPS track with a tariff.</summary>
+/// <summary>The soft meter (J12) metering a GPS track the host reports, with a tariff.</summary>
 [Collection("AppState")]
-public class SoftMeterTests : IDisposable
+public class SoftMeterTests(AppStartFixture app) : ScreenTests(app), IDisposable
 {
     [Fact]
     public async Task Fare_is_flag_fall_plus_distance_while_moving_plus_time_while_stopped()
     {
         var tariff = Tariff();
-        var start = DateTime.UtcNow.Ticks;
+        // The track follows the last fix the app has.
+        var start = Math.Max(DateTime.UtcNow.Ticks, AppState.Location.Current.GpsLocation.Ticks) + TimeSpan.TicksPerSecond;
         var second = 0;
         void Fix(double speed_mps, int seconds)
         {
             for (var i = 0; i < seconds; i++, second++)
-                AppState.Location.ExternalGpsLocationUpdateAction(new GPSLocation
+                CrossGeolocator.Current.ReportPosition(new Position
                 {
-                    Ticks = start + TimeSpan.TicksPerSecond * second, Latitude = -37.8 - 0.00009 * Math.Min(second, 13), Longitude = 144.96,
-                    Speed_mps = speed_mps, ErrorRadius_m = 5,
+                    Timestamp = new DateTimeOffset(start + TimeSpan.TicksPerSecond * second, TimeSpan.Zero), Latitude = -37.8 - 0.00009 * Math.Min(second, 13), Longitude = 144.96,
+                    Speed = speed_mps, Accuracy = 5,
                 });
         }
 
@@ -57,13 +61,6 @@ public class SoftMeterTests : IDisposable
         var tariff = new SoftMeterTariff();
         tariff.Parse([0, 0, 0x01, 0x90, 0, 0, 0, 1, 0, 0, 0x75, 0x30, 0x4E, 0x20, 0x17, 0x70, 1]);
         return tariff;
-    }
-
-    private static async Task UntilAsync(Func<bool> done)
-    {
-        for (var i = 0; i < 100 && !done(); i++)
-            await Task.Delay(100);
-        Assert.True(done());
     }
 
     public void Dispose() => AppState.SoftMeter.MeterOff(cancelFare: true);

@@ -34,7 +34,7 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
     }
 
     // Map settings: reference 144 E, 38 S; 100 map units a minute, so area 1 (0..10000) spans 144..145.66 E, 38..36.33 S.
-    static readonly byte[] MapSettings = [0x43, 0x10, 0, 0, 0xC2, 0x18, 0, 0, 0, 0, 0, 100, 0, 0, 0, 100];
+    internal static readonly byte[] MapSettings = [0x43, 0x10, 0, 0, 0xC2, 0x18, 0, 0, 0, 0, 0, 100, 0, 0, 0, 100];
 
     [Fact]
     public async Task Config_request_refresh_follows_the_fleet_logged_on_to()
@@ -101,7 +101,7 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
         return request.VehicleConfigs.Select(x => x.ConfigType).ToArray();
     }
 
-    private static void ClearMapReference()
+    internal static void ClearMapReference()
     {
         var secure = AppState.StorageSecure;
         (secure.RefLatLonX, secure.RefLatLonY, secure.MultLatLonX, secure.MultLatLonY) = (0, 0, 0, 0);

@@ -1,9 +1,10 @@
 using MvvmCross.Commands;
+using Plugin.Geolocator;
+using Plugin.Geolocator.Abstractions;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
-using TaxiTabletUniversal.Shared;
 using TaxiTabletUniversal.Tests.Droid;
 
 namespace TaxiTabletUniversal.Tests.ViewModels;
@@ -41,12 +42,11 @@ public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
         var modules = AppState.ConfigModules;
         modules.AreaManager.Parse(AreaVectorFile());
         modules.AreaManager.ConstructAreaVectorData(AppState.Location.RefLatLon, AppState.Location.MultLatLon);
-        // Location granted, as read back after the driver answers the platform's request.
-        await AppState.Permissions.ForegroundLocation.CheckStatusAsync();
-        await AppState.Permissions.BackgroundLocation.CheckStatusAsync();
         modules.AreaSettings.Parse([0, 1, 3, 0, 1, 0x00]);
-        AppState.Location.SetAdminFakeGPS(new LatLon(0.5, 0.5));
-        AppState.Location.IsGpsValid = true;
+        // The car is in area 1: a fix counts once two fixes in the 10 s before it agree with it; these follow the last one.
+        var start = Math.Max(DateTime.UtcNow.Ticks, AppState.Location.Current.GpsLocation.Ticks);
+        for (var second = 1; second <= 3; second++)
+            CrossGeolocator.Current.ReportPosition(new Position { Timestamp = new DateTimeOffset(start + second * TimeSpan.TicksPerSecond, TimeSpan.Zero), Latitude = 0.5, Longitude = 0.5, Accuracy = 5 });
         try
         {
             var plot = await ShowAsync<PlotViewModel>();
@@ -59,8 +59,6 @@ public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
         }
         finally
         {
-            AppState.Location.IsGpsValid = false;
-            AppState.Location.ClearAdminFakeGPS();
             modules.AreaManager.Parse(AreaVectorFile(empty: true));
         }
         await LogOffAsync(server);
