@@ -1,3 +1,4 @@
+using System.Net.Sockets;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
@@ -35,18 +36,18 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task Mitax_meter_chosen_on_the_devices_screen_puts_its_fare_on_the_job()
     {
-        using var server = await DispatchServerAsync();
+        using var web = new HttpServer();
         using var meterEnd = new DeviceEnd("MITAX 1");
-        LoadDevices("MitaxMeter");
+        UdpClient? server = null;
         try
         {
+            server = await LogOnToFleetAsync(web, 41, "<Settings><Devices>MitaxMeter</Devices></Settings>");
             var devices = await ShowAsync<DevicesViewModel>();
             var link = await ConnectAsync(Assert.IsType<MitaxMeter>(Assert.Single(devices.Devices)), meterEnd);
             var versionQuery = new byte[Mitax("VQ").Length];
             await link.ReadExactlyAsync(versionQuery).AsTask().WaitAsync(TimeSpan.FromSeconds(10));
             Assert.Equal(Mitax("VQ"), versionQuery);
             Assert.Equal(meterEnd.Address, AppState.PrebootStorage.PrebootDevices.Single(x => x.DeviceType == typeof(MitaxMeter).FullName).DeviceAddress);
-            await LogOnAsync(server);
             await AcceptJobAsync(server, 18);
 
             await link.WriteAsync(Mitax("MSHR2,1250,37"));
@@ -59,28 +60,27 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
         }
         finally
         {
-            LoadDevices("");
             AppState.Jobs.ClearDriver();
             AppState.Jobs.PersistOnboardJobs();
-            await LogOffAsync(server);
+            await LeaveFleetAsync(web, 41, server);
         }
     }
 
     [Fact]
     public async Task Metered_job_is_paid_by_card_through_the_Verifone_terminal_for_its_amount()
     {
-        using var server = await DispatchServerAsync();
+        using var web = new HttpServer();
         using var meterEnd = new DeviceEnd("MITAX 2");
-        LoadDevices("MitaxMeter\nVerifoneVimTerminal");
+        UdpClient? server = null;
         try
         {
+            server = await LogOnToFleetAsync(web, 42, "<Settings><Devices>MitaxMeter\nVerifoneVimTerminal</Devices></Settings>");
             var devices = await ShowAsync<DevicesViewModel>();
             var link = await ConnectAsync((IODevice)devices.Devices.Single(x => x is MitaxMeter), meterEnd);
             var terminal = (VerifoneVimTerminal)devices.Devices.Single(x => x is VerifoneVimTerminal);
             terminal.SelectedDeviceAddressData = terminal.BondedDeviceAddresses.Single(x => x.Name == AppState.Language.External);
             await ((MvxAsyncCommand)terminal.ConnectCommand).ExecuteAsync();
             await UntilAsync(() => terminal.IsConnected);
-            await LogOnAsync(server);
             await AcceptJobAsync(server, 19);
 
             await link.WriteAsync(Mitax("MSHR2,1550,37"));
@@ -95,19 +95,20 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
         }
         finally
         {
-            LoadDevices("");
             AppState.Jobs.ClearDriver();
             AppState.Jobs.PersistOnboardJobs();
-            await LogOffAsync(server);
+            await LeaveFleetAsync(web, 42, server);
         }
     }
 
     [Fact]
     public async Task Square_Reader_and_Link_2500_named_by_the_fleet_are_listed_and_the_reader_takes_the_point_of_sale()
     {
-        LoadDevices("SquareReader|ShowPassengerTipOptions\nSybenoLink2500");
+        using var web = new HttpServer();
+        UdpClient? server = null;
         try
         {
+            server = await LogOnToFleetAsync(web, 43, "<Settings><Devices>SquareReader|ShowPassengerTipOptions\nSybenoLink2500</Devices></Settings>");
             var devices = await ShowAsync<DevicesViewModel>();
 
             Assert.Equal(["Square Reader", "Sybeno link 2500"], devices.Devices.Select(x => x.DeviceName).Order());
@@ -115,7 +116,7 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
         }
         finally
         {
-            LoadDevices("");
+            await LeaveFleetAsync(web, 43, server);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Text;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
@@ -13,23 +12,18 @@ public class DispatchSystemScreensTests(AppStartFixture app) : ScreenTests(app)
     public async Task Assetless_setup_lists_the_dispatch_systems_of_the_web_api_and_the_one_chosen_is_stored_as_the_server()
     {
         using var server = DispatchServer();
-        using var web = WebServer(out var url);
-        var stored = (AppState.StorageSecure.AssetId, AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.Vehicle.WebApiBaseUrl);
+        using var web = new HttpServer();
+        web.Files["/mobile/dispatchsystems"] = $"{{\"Header\":{{\"ErrorCode\":0}},\"Data\":[{{\"name\":\"Metro\",\"dispatchServerUri\":\"127.0.0.1\",\"dispatchServerPort\":{Port(server)},\"webAPIBaseUrl\":\"{web.Url}\",\"systemID\":\"S1\"}}]}}";
+        var stored = (AppState.StorageSecure.AssetId, AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.Vehicle.WebApiBaseUrl, AppState.Vehicle.SystemId, AppState.Vehicle.CityId);
         try
         {
             // The Web API address the vehicle has from its base (a validate response or a dispatch system chosen before).
-            AppState.Vehicle.WebApiBaseUrl = url;
+            AppState.Vehicle.WebApiBaseUrl = web.Url;
             var setup = await ShowAsync<SetupViewModel>();
             var shown = ScreensShown;
             await ((MvxAsyncCommand)setup.SwitchToAssetlessLoginCommand).ExecuteAsync();
 
             var selection = Screen<DispatchSystemSelectionViewModel>(shown);
-            var context = await web.GetContextAsync().WaitAsync(TimeSpan.FromSeconds(10));
-            Assert.Equal("/mobile/dispatchsystems", context.Request.Url!.AbsolutePath);
-            var answer = Encoding.UTF8.GetBytes($"{{\"Header\":{{\"ErrorCode\":0}},\"Data\":[{{\"name\":\"Metro\",\"dispatchServerUri\":\"127.0.0.1\",\"dispatchServerPort\":{Port(server)},\"webAPIBaseUrl\":\"{url}\",\"systemID\":\"S1\"}}]}}");
-            context.Response.ContentType = "application/json";
-            await context.Response.OutputStream.WriteAsync(answer);
-            context.Response.Close();
             await UntilAsync(() => selection.SelectedDispatchSystem != null);
             Assert.Equal("Metro", selection.SelectedDispatchSystem?.name);
 
@@ -42,7 +36,7 @@ public class DispatchSystemScreensTests(AppStartFixture app) : ScreenTests(app)
         }
         finally
         {
-            (AppState.StorageSecure.AssetId, AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.Vehicle.WebApiBaseUrl) = stored;
+            (AppState.StorageSecure.AssetId, AppState.StorageSecure.DispatchServerUri, AppState.StorageSecure.DispatchServerPort, AppState.Vehicle.WebApiBaseUrl, AppState.Vehicle.SystemId, AppState.Vehicle.CityId) = stored;
             AppState.Vehicle.UseWebAPILogin = false;
             AppState.Vehicle.SelectedDispatchSystem = null!;
             AppState.Vehicle.AvailableDispatchSystems = [];

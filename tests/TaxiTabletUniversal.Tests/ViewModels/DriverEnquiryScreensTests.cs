@@ -1,3 +1,4 @@
+using System.Net.Sockets;
 using MvvmCross.Commands;
 using Newtonsoft.Json.Linq;
 using TaxiTabletUniversal.Core;
@@ -12,34 +13,29 @@ public class DriverEnquiryScreensTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task Driver_enquiry_sent_from_home_reaches_the_enquiry_service_of_the_settings()
     {
-        using var web = WebServer(out var url);
-        LoadCitySettings($"<Settings><DriverEnquiryServiceUri>{url}enquiry</DriverEnquiryServiceUri><DriverEnquiryServiceSubscriptionKey>k1</DriverEnquiryServiceSubscriptionKey></Settings>");
-        using var server = await DispatchServerAsync();
-        await LogOnAsync(server);
+        using var web = new HttpServer();
+        UdpClient? server = null;
         try
         {
+            server = await LogOnToFleetAsync(web, 46, $"<Settings><DriverEnquiryServiceUri>{web.Url}enquiry</DriverEnquiryServiceUri><DriverEnquiryServiceSubscriptionKey>k1</DriverEnquiryServiceSubscriptionKey></Settings>");
             var home = await ShowAsync<HomeViewModel>();
             var shown = ScreensShown;
             home.DriverEnquiryCommand.Execute(null);
             var enquiry = Screen<DriverEnquiryViewModel>(shown);
             enquiry.SelectCategoryCommand.Execute(enquiry.Categories[0]);
             enquiry.NextCommand.Execute(null);
-            var sending = ((MvxAsyncCommand)enquiry.SubmitCommand).ExecuteAsync();
+            await ((MvxAsyncCommand)enquiry.SubmitCommand).ExecuteAsync();
 
-            var context = await web.GetContextAsync().WaitAsync(TimeSpan.FromSeconds(10));
-            using var reader = new StreamReader(context.Request.InputStream);
-            var body = JObject.Parse(await reader.ReadToEndAsync());
-            context.Response.Close();
-            await sending;
-            Assert.Equal(("/enquiry", "k1"), (context.Request.Url!.AbsolutePath, context.Request.Headers["Ocp-Apim-Subscription-Key"]));
+            var (_, headers, text) = Assert.Single(web.Received, r => r.Path == "/enquiry");
+            var body = JObject.Parse(text);
+            Assert.Equal("k1", headers["Ocp-Apim-Subscription-Key"]);
             Assert.Equal(("42", "Cradle Issue"), ((string?)body["driver"]?["driverNumber"], (string?)body["categorisation"]?.Last));
             Assert.Contains("submitted", AppState.Messages.VisibleMessage?.MessageText);
             DismissMessages();
         }
         finally
         {
-            LoadCitySettings("<Settings/>");
+            await LeaveFleetAsync(web, 46, server);
         }
-        await LogOffAsync(server);
     }
 }

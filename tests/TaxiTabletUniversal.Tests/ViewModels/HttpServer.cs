@@ -6,8 +6,8 @@ using System.Text;
 namespace TaxiTabletUniversal.Tests.ViewModels;
 
 /// <summary>
-/// An HTTP server on 127.0.0.1 (a free port) until disposed: a GET is answered with the file held
-/// for its path (404 without one), any other request is kept with its headers and body.
+/// An HTTP server on 127.0.0.1 (a free port) until disposed: a request is answered with the file held
+/// for its path (a GET without one with 404), and any request but a GET is kept with its headers and body.
 /// </summary>
 public sealed class HttpServer : IDisposable
 {
@@ -49,11 +49,11 @@ public sealed class HttpServer : IDisposable
                 using var reader = new StreamReader(context.Request.InputStream);
                 Received.Enqueue((path, (WebHeaderCollection)context.Request.Headers, await reader.ReadToEndAsync()));
             }
-            else if (Files.TryGetValue(path, out var file))
+            if (Files.TryGetValue(path, out var file))
             {
                 await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes(file));
             }
-            else
+            else if (context.Request.HttpMethod == "GET")
             {
                 context.Response.StatusCode = 404;
             }

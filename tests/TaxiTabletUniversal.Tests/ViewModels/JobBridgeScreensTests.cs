@@ -1,3 +1,4 @@
+using System.Net.Sockets;
 using MvvmCross.Commands;
 using Newtonsoft.Json.Linq;
 using TaxiTabletUniversal.Core;
@@ -13,12 +14,12 @@ public class JobBridgeScreensTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task Job_bridge_named_by_the_fleet_asks_its_PIN_server_for_the_job_and_the_base_offers_the_job_of_that_PIN()
     {
-        using var pinServer = WebServer(out var url);
-        LoadDevices($"LorririaJobBridge|PinServerUrl={url}|JobApi=pin");
-        using var server = await DispatchServerAsync();
-        await LogOnAsync(server);
+        using var web = new HttpServer();
+        web.Files["/pin"] = "{\"message\":\"\",\"errors\":[]}";
+        UdpClient? server = null;
         try
         {
+            server = await LogOnToFleetAsync(web, 45, $"<Settings><Devices>LorririaJobBridge|PinServerUrl={web.Url}|JobApi=pin</Devices></Settings>");
             var home = await ShowAsync<HomeViewModel>();
             Assert.True(home.JobBridgeCommand.CanExecute(null));
             var shown = ScreensShown;
@@ -26,15 +27,10 @@ public class JobBridgeScreensTests(AppStartFixture app) : ScreenTests(app)
             var bridge = Screen<JobBridgeViewModel>(shown);
             bridge.JobPin = 1234;
             shown = ScreensShown;
-            var submitting = ((MvxAsyncCommand)bridge.SubmitCommand).ExecuteAsync();
+            await ((MvxAsyncCommand)bridge.SubmitCommand).ExecuteAsync();
 
-            var context = await pinServer.GetContextAsync().WaitAsync(TimeSpan.FromSeconds(10));
-            using var reader = new StreamReader(context.Request.InputStream);
-            var body = JObject.Parse(await reader.ReadToEndAsync());
-            await context.Response.OutputStream.WriteAsync("{\"message\":\"\",\"errors\":[]}"u8.ToArray());
-            context.Response.Close();
-            await submitting;
-            Assert.Equal(("/pin", 1234, 42), (context.Request.Url!.AbsolutePath, (int?)body["bookingPin"], (int?)body["driverNumber"]));
+            var body = JObject.Parse(Assert.Single(web.Received, r => r.Path == "/pin").Body);
+            Assert.Equal((1234, 42), ((int?)body["bookingPin"], (int?)body["driverNumber"]));
             Screen<HomeViewModel>(shown);
             Assert.True(AppState.Vehicle.IsWaitingPinRequestedJob);
 
@@ -45,10 +41,9 @@ public class JobBridgeScreensTests(AppStartFixture app) : ScreenTests(app)
         finally
         {
             AppState.Vehicle.ClearPendingRequestPinJob();
-            LoadDevices("");
             AppState.Jobs.ClearDriver();
             AppState.Jobs.PersistOnboardJobs();
+            await LeaveFleetAsync(web, 45, server);
         }
-        await LogOffAsync(server);
     }
 }

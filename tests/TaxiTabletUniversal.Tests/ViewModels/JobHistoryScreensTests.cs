@@ -39,18 +39,18 @@ public class JobHistoryScreensTests(AppStartFixture app) : ScreenTests(app)
     [Fact]
     public async Task A_receipt_reprinted_from_the_job_history_reaches_the_printer_in_rows_of_the_width_the_fleet_sets()
     {
-        using var server = await DispatchServerAsync();
+        using var web = new HttpServer();
         using var printerEnd = new DeviceEnd("PRINTER");
-        LoadDevices("POSPrinter|CharPerLine=42");
+        UdpClient? server = null;
         var job = new JobData(new JobPacket { JobIndex = 92, JobNumber = 9200 }.ToByte(), 0)
         {
             MeterFareData = new MeterFares { FlagFallCents = 330, FareCents = 1070, ExtrasCents = 150 }
         };
         try
         {
+            server = await LogOnToFleetAsync(web, 44, "<Settings><Devices>POSPrinter|CharPerLine=42</Devices></Settings>");
             var devices = await ShowAsync<DevicesViewModel>();
             var link = await ConnectAsync(Assert.IsType<POSPrinter>(Assert.Single(devices.Devices)), printerEnd);
-            await LogOnAsync(server);
             AppState.Jobs.CompletedJobs[job.JobIndex] = job;
             var history = await ShowAsync<JobHistoryViewModel>();
             var after = ScreensShown;
@@ -69,8 +69,7 @@ public class JobHistoryScreensTests(AppStartFixture app) : ScreenTests(app)
         finally
         {
             AppState.Jobs.CompletedJobs.TryRemove(job.JobIndex, out _);
-            LoadDevices("");
-            await LogOffAsync(server);
+            await LeaveFleetAsync(web, 44, server);
         }
     }
 

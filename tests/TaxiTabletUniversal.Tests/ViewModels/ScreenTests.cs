@@ -46,27 +46,6 @@ public abstract class ScreenTests(AppStartFixture app)
 
     protected static ushort Port(UdpClient server) => (ushort)((IPEndPoint)server.Client.LocalEndPoint!).Port;
 
-    /// <summary>An HTTP server on 127.0.0.1 on a free port, started; <paramref name="url"/> is its address.</summary>
-    protected static HttpListener WebServer(out string url)
-    {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
-        probe.Stop();
-        var server = new HttpListener();
-        server.Prefixes.Add(url);
-        server.Start();
-        return server;
-    }
-
-    /// <summary>Stores the city's settings file and has the app read it, as a new fleet's settings are.</summary>
-    protected static void LoadCitySettings(string xml)
-    {
-        AppState.Storage.SaveClientSettingsFile("9902.xml", xml);
-        AppState.CityFleetSettings.ResetUpdatedTime();
-        AppState.CityFleetSettings.UpdateSettingsAsync("", 9902, 0, "").Wait();
-    }
-
     /// <summary>A dispatch server the app is pointed at through its stored settings.</summary>
     protected static async Task<UdpClient> DispatchServerAsync(uint assetId = 4321)
     {
@@ -144,16 +123,19 @@ public abstract class ScreenTests(AppStartFixture app)
     }
 
     /// <summary>
-    /// Driver 42 logs off (when logged on) and the app reads an empty settings file for the fleet and forgets the system,
-    /// city and web server, as before the test.
+    /// The app reads an empty settings file for the fleet (so its devices and the addresses saved for them are dropped, and
+    /// nothing is reported to the services the fleet named), driver 42 logs off (when logged on) and the app forgets the
+    /// system, city and web server, as before the test.
     /// </summary>
     protected async Task LeaveFleetAsync(HttpServer web, int fleet, UdpClient? server)
     {
+        foreach (var type in AppState.Devices.IODevices.Keys)
+            AppState.Storage.RemoveSavedDeviceAddress(type);
+        web.Files[$"/ClientConfig/7_{fleet}.xml"] = "<Settings/>";
+        await AppState.CityFleetSettings.CheckWebServerVehicleModulesAsync("127.0.0.1", 7, fleet);
         if (server != null && AppState.Vehicle.IsLoggedOn)
             await LogOffAsync(server);
         server?.Dispose();
-        web.Files[$"/ClientConfig/7_{fleet}.xml"] = "<Settings/>";
-        await AppState.CityFleetSettings.CheckWebServerVehicleModulesAsync("127.0.0.1", 7, fleet);
         (AppState.Vehicle.SystemId, AppState.Vehicle.CityId, AppState.Vehicle.WebApiBaseUrl) = ("", 0, "");
     }
 
@@ -213,19 +195,6 @@ public abstract class ScreenTests(AppStartFixture app)
         message.MessageResponseCommand.Execute("1");
         Assert.NotNull(await ReceiveAsync(server, MessageType.LOGOFF));
         Assert.False(AppState.Vehicle.IsLoggedOn);
-    }
-
-    /// <summary>
-    /// The vehicle's devices as the fleet's settings name them (one definition a line), read as a
-    /// new fleet's settings are; none drops the devices and the addresses saved for them.
-    /// </summary>
-    protected static void LoadDevices(string definitions)
-    {
-        foreach (var type in definitions == "" ? AppState.Devices.IODevices.Keys : [])
-            AppState.Storage.RemoveSavedDeviceAddress(type);
-        AppState.Storage.SaveClientSettingsFile("9902.xml", $"<Settings><Devices>{definitions}</Devices></Settings>");
-        AppState.CityFleetSettings.ResetUpdatedTime();
-        AppState.CityFleetSettings.UpdateSettingsAsync("", 9902, 0, "").Wait();
     }
 
     /// <summary>The driver chooses the device's address on the devices screen and connects it; the device's end takes the link.</summary>
