@@ -65,7 +65,7 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
     }
 
     [Fact]
-    public async Task Fix_inside_area_1_sent_by_config_set_with_the_map_settings_makes_area_1_current()
+    public async Task Fixes_the_host_reports_inside_area_1_sent_by_config_set_with_the_map_settings_make_area_1_current_and_move_the_odometer()
     {
         using var web = new HttpServer();
         UdpClient? server = null;
@@ -76,12 +76,16 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
             await SendModuleAsync(server, VehicleModuleType.AreaVectorFile, 3, AreaLookupTests.AreaVectorFile());
             await SendModuleAsync(server, VehicleModuleType.MapSettings, 5, MapSettings);
 
-            // 37.2 S, 144.2 E: map point 1200, 4800, in area 1 outside its rank. A fix counts once two fixes in the 10 s before it agree; these follow the last one.
+            var odometer = AppState.Location.OdometerMeters;
+
+            // 37.2 S, 144.2 E: map point 1200, 4800, in area 1 outside its rank, at 10 m/s. A fix counts once two fixes in the 10 s before
+            // it agree, and moves the odometer by its speed once it follows a counted one; these follow the last one.
             var start = Math.Max(DateTime.UtcNow.Ticks, AppState.Location.Current.GpsLocation.Ticks);
-            for (var second = 1; second <= 3; second++)
-                CrossGeolocator.Current.ReportPosition(new Position { Timestamp = new DateTimeOffset(start + second * TimeSpan.TicksPerSecond, TimeSpan.Zero), Latitude = -37.2, Longitude = 144.2, Accuracy = 5 });
+            for (var second = 1; second <= 4; second++)
+                CrossGeolocator.Current.ReportPosition(new Position { Timestamp = new DateTimeOffset(start + second * TimeSpan.TicksPerSecond, TimeSpan.Zero), Latitude = -37.2, Longitude = 144.2, Speed = 10, Accuracy = 5 });
 
             Assert.Equal((short)1, AppState.Location.Current.AreaNumber);
+            Assert.True(AppState.Location.OdometerMeters >= odometer + 10);
         }
         finally
         {
