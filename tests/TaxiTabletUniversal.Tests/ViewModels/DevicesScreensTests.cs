@@ -34,70 +34,45 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
     }
 
     [Fact]
-    public async Task Mitax_meter_chosen_on_the_devices_screen_puts_its_fare_on_the_job()
+    public async Task Mitax_meter_chosen_on_the_devices_screen_puts_its_fare_on_the_job_which_is_paid_by_card_through_the_Verifone_terminal()
     {
         using var web = new HttpServer();
         using var meterEnd = new DeviceEnd("MITAX 1");
         UdpClient? server = null;
         try
         {
-            server = await LogOnToFleetAsync(web, 41, "<Settings><Devices>MitaxMeter</Devices></Settings>");
+            server = await LogOnToFleetAsync(web, 41, "<Settings><Devices>MitaxMeter\nVerifoneVimTerminal</Devices></Settings>");
             var devices = await ShowAsync<DevicesViewModel>();
-            var link = await ConnectAsync(Assert.IsType<MitaxMeter>(Assert.Single(devices.Devices)), meterEnd);
+            var link = await ConnectAsync((IODevice)devices.Devices.Single(x => x is MitaxMeter), meterEnd);
             var versionQuery = new byte[Mitax("VQ").Length];
             await link.ReadExactlyAsync(versionQuery).AsTask().WaitAsync(TimeSpan.FromSeconds(10));
             Assert.Equal(Mitax("VQ"), versionQuery);
             Assert.Equal(meterEnd.Address, AppState.PrebootStorage.PrebootDevices.Single(x => x.DeviceType == typeof(MitaxMeter).FullName).DeviceAddress);
+            var terminal = (VerifoneVimTerminal)devices.Devices.Single(x => x is VerifoneVimTerminal);
+            terminal.SelectedDeviceAddressData = terminal.BondedDeviceAddresses.Single(x => x.Name == AppState.Language.External);
+            await ((MvxAsyncCommand)terminal.ConnectCommand).ExecuteAsync();
+            await UntilAsync(() => terminal.IsConnected);
             await AcceptJobAsync(server, 18);
 
             await link.WriteAsync(Mitax("MSHR2,1250,37"));
             await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.MeterFareData?.TotalCents == 1250);
             await link.WriteAsync(Mitax("MSTOP,15.50,3.7,3.30,E:1.50"));
             await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.MeterFareData?.FareCents == 1070);
-
             Assert.True(AppState.Jobs.TryGetCurrentJob(out var trip) && trip.JobIndex == 18);
             Assert.Equal((330m, 1070m, 150m, 3700m), (trip.MeterFareData.FlagFallCents, trip.MeterFareData.FareCents, trip.MeterFareData.ExtrasCents, trip.MeterFareData.TotalDistanceMeters));
-        }
-        finally
-        {
-            AppState.Jobs.ClearDriver();
-            AppState.Jobs.PersistOnboardJobs();
-            await LeaveFleetAsync(web, 41, server);
-        }
-    }
-
-    [Fact]
-    public async Task Metered_job_is_paid_by_card_through_the_Verifone_terminal_for_its_amount()
-    {
-        using var web = new HttpServer();
-        using var meterEnd = new DeviceEnd("MITAX 2");
-        UdpClient? server = null;
-        try
-        {
-            server = await LogOnToFleetAsync(web, 42, "<Settings><Devices>MitaxMeter\nVerifoneVimTerminal</Devices></Settings>");
-            var devices = await ShowAsync<DevicesViewModel>();
-            var link = await ConnectAsync((IODevice)devices.Devices.Single(x => x is MitaxMeter), meterEnd);
-            var terminal = (VerifoneVimTerminal)devices.Devices.Single(x => x is VerifoneVimTerminal);
-            terminal.SelectedDeviceAddressData = terminal.BondedDeviceAddresses.Single(x => x.Name == AppState.Language.External);
-            await ((MvxAsyncCommand)terminal.ConnectCommand).ExecuteAsync();
-            await UntilAsync(() => terminal.IsConnected);
-            await AcceptJobAsync(server, 19);
-
-            await link.WriteAsync(Mitax("MSHR2,1550,37"));
-            await UntilAsync(() => AppState.Jobs.IsMeterOn);
             var shown = ScreensShown;
             await link.WriteAsync(Mitax("MSFR"));
             Screen<PaymentViewModel>(shown);
             await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.FinalizedCreditCards.Any());
 
-            Assert.True(AppState.Jobs.TryGetCurrentJob(out var paid) && paid.JobIndex == 19);
+            Assert.True(AppState.Jobs.TryGetCurrentJob(out var paid) && paid.JobIndex == 18);
             Assert.Equal(15.50m, Assert.Single(paid.FinalizedCreditCards).AuthorizationResult.TransactedCardAmount);
         }
         finally
         {
             AppState.Jobs.ClearDriver();
             AppState.Jobs.PersistOnboardJobs();
-            await LeaveFleetAsync(web, 42, server);
+            await LeaveFleetAsync(web, 41, server);
         }
     }
 
