@@ -36,22 +36,22 @@ public class AppStartTests(AppStartFixture app)
             new BootReceiver().OnReceive(Application.Context, new Intent(Intent.ActionBootCompleted));
 
             lock (Context.StartedActivities)
-                Assert.Contains(Context.StartedActivities.Skip(before), i => i.ComponentType == typeof(SplashScreen));
-            if (SpinWait.SpinUntil(() => BootReportService.Instance != null, TimeSpan.FromSeconds(5)))
-                BootReportService.Instance.StopWork();
+                Assert.Contains(Context.StartedActivities.Skip(before), i => i.ComponentType == typeof(SplashScreen) && i.Flags.HasFlag(ActivityFlags.NewTask));
+            // The boot's job that connects the devices again runs.
+            Assert.True(SpinWait.SpinUntil(() => BootReportService.Instance != null, TimeSpan.FromSeconds(5)));
         }
         finally
         {
+            BootReportService.Instance?.StopWork();
             alreadyRunning.SetValue(null, true);
             _ = new MvxDroidPrebootStore { AutoRestart = false, DispatchServerUri = "" };
         }
     }
 
     [Theory]
-    [InlineData(true, "127.0.0.1", true)]
-    [InlineData(true, "", false)]
-    [InlineData(false, "127.0.0.1", false)]
-    public void BootReceiver_starts_the_app_only_with_AutoRestart_and_a_server_stored(bool autoRestart, string server, bool starts)
+    [InlineData(true, "")]
+    [InlineData(false, "127.0.0.1")]
+    public void BootReceiver_does_not_start_the_app_without_AutoRestart_or_a_server_stored(bool autoRestart, string server)
     {
         var store = new MvxDroidPrebootStore { AutoRestart = autoRestart, DispatchServerUri = server };
         var alreadyRunning = typeof(SplashScreen).GetProperty(nameof(SplashScreen.AlreadyRunning))!;
@@ -62,11 +62,8 @@ public class AppStartTests(AppStartFixture app)
         {
             new BootReceiver().OnReceive(Application.Context, new Intent(Intent.ActionBootCompleted));
 
-            List<Intent> started;
-            lock (Context.StartedActivities) started = Context.StartedActivities.Skip(before).ToList();
-            Assert.Equal(starts, started.Any(i => i.ComponentType == typeof(SplashScreen) && i.Flags.HasFlag(ActivityFlags.NewTask)));
-            if (starts && SpinWait.SpinUntil(() => BootReportService.Instance != null, TimeSpan.FromSeconds(5)))
-                BootReportService.Instance.StopWork();
+            lock (Context.StartedActivities)
+                Assert.DoesNotContain(Context.StartedActivities.Skip(before), i => i.ComponentType == typeof(SplashScreen));
         }
         finally
         {
