@@ -10,6 +10,7 @@ using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.Devices;
+using TaxiTabletUniversal.Core.State;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Tests.Droid;
 
@@ -18,9 +19,18 @@ namespace TaxiTabletUniversal.Tests.ViewModels;
 /// <summary>
 /// The screens of the started program (h7's AppStartFixture): shown through its navigation,
 /// which builds each view model through IoC, Prepare and Initialize and hands it to the presenter.
+/// A driver a test leaves logged on (as when it fails before its logoff) is logged off after it.
 /// </summary>
-public abstract class ScreenTests(AppStartFixture app)
+public abstract class ScreenTests(AppStartFixture app) : IAsyncLifetime
 {
+    public Task InitializeAsync() => Task.CompletedTask;
+
+    public async Task DisposeAsync()
+    {
+        if (AppState.Vehicle.IsLoggedOn)
+            await AppState.Vehicle.TryInitiateLogOffAsync(VehicleState.LogoffReason.StandardLogoff);
+    }
+
     protected async Task<T> ShowAsync<T>() where T : IMvxViewModel
     {
         var after = app.Shown.Count;
