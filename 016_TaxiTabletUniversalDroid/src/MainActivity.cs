@@ -32,6 +32,7 @@ public class MainActivity : BaseActivity<MainViewModel>
             voipClient.Initialize(this, null!);
         AppState.Jobs.CurrentJobChanged += Jobs_CurrentJobChanged;
         AppState.NativeSystem.UserPermissionsChanged += NativeSystem_UserPermissionsChanged;
+        AppState.Permissions.PermissionsListUpdated += NativeSystem_UserPermissionsChanged;
         NativeSystem_UserPermissionsChanged(this, EventArgs.Empty);
     }
 
@@ -40,11 +41,13 @@ public class MainActivity : BaseActivity<MainViewModel>
         base.OnDestroy();
         AppState.Jobs.CurrentJobChanged -= Jobs_CurrentJobChanged;
         AppState.NativeSystem.UserPermissionsChanged -= NativeSystem_UserPermissionsChanged;
+        AppState.Permissions.PermissionsListUpdated -= NativeSystem_UserPermissionsChanged;
     }
 
     /// <summary>
     /// The location service (a location foreground service) and the listening (background
-    /// location) need location granted: they start once the driver has answered.
+    /// location) need location granted: they start once the driver has answered (each answer on
+    /// the permissions screen updates the list).
     /// </summary>
     private void NativeSystem_UserPermissionsChanged(object? sender, EventArgs e)
     {
