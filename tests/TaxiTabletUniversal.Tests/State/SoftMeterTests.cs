@@ -63,5 +63,9 @@ public class SoftMeterTests(AppStartFixture app) : ScreenTests(app), IDisposable
         return tariff;
     }
 
-    public void Dispose() => AppState.SoftMeter.MeterOff(cancelFare: true);
+    public void Dispose()
+    {
+        AppState.SoftMeter.MeterOff(cancelFare: true);
+        AppState.Location.ReloadReferenceData(); // the track's last fix is forgotten, as before the test
+    }
 }

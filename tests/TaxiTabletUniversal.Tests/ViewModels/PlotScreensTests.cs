@@ -35,24 +35,31 @@ public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
     }
 
     [Fact]
-    public async Task Manual_plot_into_the_area_the_car_is_in_sends_the_plot_request()
+    public async Task Manual_plot_into_the_area_the_car_is_in_reports_the_cars_latest_fix_and_sends_the_plot_request()
     {
         using var server = await DispatchServerAsync();
         await LogOnAsync(server);
         var modules = AppState.ConfigModules;
-        modules.AreaManager.Parse(AreaVectorFile());
-        modules.AreaManager.ConstructAreaVectorData(AppState.Location.RefLatLon, AppState.Location.MultLatLon);
-        modules.AreaSettings.Parse([0, 1, 3, 0, 1, 0x00]);
-        // The car is in area 1: a fix counts once two fixes in the 10 s before it agree with it; these follow the last one.
-        var start = Math.Max(DateTime.UtcNow.Ticks, AppState.Location.Current.GpsLocation.Ticks);
-        for (var second = 1; second <= 3; second++)
-            CrossGeolocator.Current.ReportPosition(new Position { Timestamp = new DateTimeOffset(start + second * TimeSpan.TicksPerSecond, TimeSpan.Zero), Latitude = 0.5, Longitude = 0.5, Accuracy = 5 });
         try
         {
+            await SendModuleAsync(server, VehicleModuleType.MapSettings, 5, FleetSettingsScreensTests.MapSettings);
+            modules.AreaManager.Parse(AreaVectorFile());
+            modules.AreaManager.ConstructAreaVectorData(AppState.Location.RefLatLon, AppState.Location.MultLatLon);
+            modules.AreaSettings.Parse([0, 1, 3, 0, 1, 0x00]);
+            // The car is in area 1 (37.2 S, 144.2 E): a fix counts once two fixes in the 10 s before it agree with it; these follow the last one.
+            var start = Math.Max(DateTime.UtcNow.Ticks, AppState.Location.Current.GpsLocation.Ticks);
+            for (var second = 1; second <= 3; second++)
+                CrossGeolocator.Current.ReportPosition(new Position { Timestamp = new DateTimeOffset(start + second * TimeSpan.TicksPerSecond, TimeSpan.Zero), Latitude = -37.2, Longitude = 144.2, Accuracy = 5 });
+            var fix = AppState.Location.Current.Mif;
             var plot = await ShowAsync<PlotViewModel>();
             plot.ManualAreaRankEntry = 1;
+
             await ((MvxAsyncCommand)plot.ManualPlotCommand).ExecuteAsync();
 
+            // Going available for GPS work before the plot, the car reports its latest fix to the base (N3).
+            var report = (await ReceiveAsync(server, MessageType.STATUS_REPORT))!;
+            Assert.NotEqual((0, 0), (fix.X, fix.Y));
+            Assert.Equal((fix.X, fix.Y), (report.Mif.X, report.Mif.Y));
             var request = new PlotRequest();
             request.Parse((await ReceiveAsync(server, MessageType.PLOT_RANK_AREA_DISTRICT))!.Payload);
             Assert.Equal(1, request.AreaNumber);
@@ -60,6 +67,8 @@ public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
         finally
         {
             modules.AreaManager.Parse(AreaVectorFile(empty: true));
+            modules.RemoveConfigSet(VehicleModuleType.MapSettings);
+            FleetSettingsScreensTests.ClearMapReference();
         }
         await LogOffAsync(server);
     }
