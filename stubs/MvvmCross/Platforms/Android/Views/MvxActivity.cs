@@ -28,6 +28,9 @@ public abstract class MvxActivity : AppCompatActivity
         ViewModel?.ViewCreated();
     }
 
+    /// <summary>The layout is inflated and then set as the activity's view (SetContentView(View)).</summary>
+    public override void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
+
     protected override void OnStart()
     {
         base.OnStart();
