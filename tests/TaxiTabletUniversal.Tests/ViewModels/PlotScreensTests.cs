@@ -1,3 +1,6 @@
+using System.Buffers.Binary;
+using Android.Widget;
+using Microsoft.Maui.ApplicationModel;
 using MvvmCross.Commands;
 using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
@@ -5,6 +8,7 @@ using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Droid;
 using TaxiTabletUniversal.Tests.Droid;
 
 namespace TaxiTabletUniversal.Tests.ViewModels;
@@ -69,6 +73,40 @@ public class PlotScreensTests(AppStartFixture app) : ScreenTests(app)
             modules.AreaManager.Parse(AreaVectorFile(empty: true));
             modules.RemoveConfigSet(VehicleModuleType.MapSettings);
             FleetSettingsScreensTests.ClearMapReference();
+        }
+        await LogOffAsync(server);
+    }
+
+    [Fact]
+    public async Task Driver_destination_to_an_area_and_local_destination_set_on_the_plot_screen_reach_the_base()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        var areas = AppState.ConfigModules.AreaManager;
+        try
+        {
+            areas.Parse(AreaVectorFile(area: 2));
+            areas.ConstructAreaVectorData(AppState.Location.RefLatLon, AppState.Location.MultLatLon);
+            var plot = await ShowAsync<PlotViewModel>();
+            plot.DriverDestinationCommand.Execute(null);
+            plot.SelectDriverDestinationAreaCommand.Execute(null);
+            plot.DriverDestinationAreaKeypadItems.Single(k => k.ButtonText == "2").ClickCommand.Execute(null);
+            plot.ConfirmDriverDestinationAreaNumberCommand.Execute(null);
+            plot.ConfirmDriverDestinationCommand.Execute(null);
+            var destination = new DriverDestinationRecord();
+            destination.Parse((await ReceiveAsync(server, MessageType.SET_DRIVER_DESTINATION_REQUEST))!.Payload);
+            Assert.Equal(2, destination.AreaNumber);
+
+            plot.LocalDestinationCommand.Execute(null);
+            Platform.CurrentActivity!.FindViewById<SeekBar>(Resource.Id.seekbar)!.Progress = 2500;
+            plot.ConfirmLocalDestinationCommand.Execute(null);
+            var local = (await ReceiveAsync(server, MessageType.SET_DRIVER_DESTINATION_REQUEST))!.Payload;
+            Assert.Equal(2500, BinaryPrimitives.ReadInt32BigEndian(local.AsSpan(^4)));
+        }
+        finally
+        {
+            areas.Parse(AreaVectorFile(empty: true));
+            areas.ConstructAreaVectorData(AppState.Location.RefLatLon, AppState.Location.MultLatLon);
         }
         await LogOffAsync(server);
     }
