@@ -11,7 +11,8 @@ using Xamarin.Controls;
 namespace TaxiTabletUniversal.Droid.Views
 {
     /// <summary>
-    /// Carries no presentation attribute; it supplies only its layout to the base.
+    /// No presentation attribute: an overlay declared as a fragment in MainView's layout, which
+    /// MainViewModel shows and hides.
     /// </summary>
     public class DispatchRingLostView : BaseFragmentView<DispatchRingLostViewModel>
     {

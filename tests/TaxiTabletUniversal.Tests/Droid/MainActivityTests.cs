@@ -1,8 +1,14 @@
 using System.Text;
+using Microsoft.Maui.ApplicationModel;
 using MvvmCross;
+using Plugin.Geolocator;
+using Plugin.Geolocator.Abstractions;
+using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Droid;
+using TaxiTabletUniversal.Droid.Views;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Plugins.Droid;
 using TaxiTabletUniversal.Tests.ViewModels;
@@ -40,11 +46,49 @@ public class MainActivityTests(AppStartFixture app) : ScreenTests(app)
         Assert.True(voip.callManager.findProcessingCall()?.sessionID > 0);
         Assert.True(Mvx.IoCProvider.Resolve<MainViewModel>().IsCallControlsVisible);
 
-        Mvx.IoCProvider.IoCConstruct<CallViewModel>().HangupCommand.Execute(null);
+        // The call controls are MainView's CallView overlay: its volume and mute are the client's.
+        var call = Overlay<CallView>().ViewModel!;
+        call.VolumeMidCommand.Execute(null);
+        call.MuteMicrophoneCommand.Execute(null);
+        Assert.Equal((40, true), (voip.CurrentState.CurrentVolumePercentage, voip.CurrentState.IsMicrophoneMuted));
+        call.HangupCommand.Execute(null);
 
         await UntilAsync(() => voip.CurrentState.State == VoipState.LoggedIn);
         Assert.Equal(VoipState.LoggedIn, voip.CurrentState.State);
         Assert.False(Mvx.IoCProvider.Resolve<MainViewModel>().IsCallControlsVisible);
         await LogOffAsync(server);
     }
+
+    [Fact]
+    public async Task Dispatch_ring_offer_requested_on_its_overlay_sends_the_request()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        try
+        {
+            await SendModuleAsync(server, VehicleModuleType.MapSettings, 5, FleetSettingsScreensTests.MapSettings);
+            var start = Math.Max(DateTime.UtcNow.Ticks, AppState.Location.Current.GpsLocation.Ticks);
+            for (var second = 1; second <= 3; second++)
+                CrossGeolocator.Current.ReportPosition(new Position { Timestamp = new DateTimeOffset(start + second * TimeSpan.TicksPerSecond, TimeSpan.Zero), Latitude = -37.2, Longitude = 144.2, Accuracy = 5 });
+            // The base makes the car available for GPS work and rings job 23 to cars within 1638 km.
+            await SendAsync(server, MessageType.RESET_VACANT, [0, 0, 1, 0, 0, 0]);
+            await SendAsync(server, MessageType.GPS_DISPATCH_RING, [0, 23, .. new byte[8], 0x7F, 0xFF, .. new byte[19]]);
+            await UntilAsync(() => Mvx.IoCProvider!.Resolve<MainViewModel>().IsFastestFingerOfferVisible);
+
+            Overlay<DispatchRingOfferView>().ViewModel!.RequestDispatchRingCommand.Execute(null);
+
+            var request = new GPSDispatchRingRequest();
+            request.Parse((await ReceiveAsync(server, MessageType.GPS_DISPATCH_RING_REQUEST))!.Payload);
+            Assert.Equal(23, request.JobIndex);
+        }
+        finally
+        {
+            AppState.ConfigModules.RemoveConfigSet(VehicleModuleType.MapSettings);
+            FleetSettingsScreensTests.ClearMapReference();
+        }
+        await LogOffAsync(server);
+    }
+
+    /// <summary>The overlay fragment MainView's layout declares.</summary>
+    internal static T Overlay<T>() => ((MainActivity)Platform.CurrentActivity!).SupportFragmentManager.Fragments.OfType<T>().Single();
 }

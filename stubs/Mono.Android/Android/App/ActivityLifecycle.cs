@@ -113,6 +113,12 @@ namespace Android.App
 				Content.AddView (view);
 		}
 
+		/// <summary>
+		/// The inflater asks the activity first for each element's view (the activity is its
+		/// factory, LayoutInflater.IFactory2); null lets the inflater create the view itself.
+		/// </summary>
+		public virtual View? OnCreateView (View? parent, string name, Context context, Android.Util.IAttributeSet attrs) => null;
+
 		public View? FindViewById (int id) => Content.FindViewById (id);
 
 		public T? FindViewById<T> (int id) where T : View => Content.FindViewById<T> (id);

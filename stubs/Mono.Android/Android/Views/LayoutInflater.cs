@@ -12,6 +12,8 @@ namespace Android.Views
 	/// the assembly whose Resource.Layout class names the id) give one element a view, an element's
 	/// name the view's class (a short name is an Android.Widget, Android.Views or Android.Webkit class,
 	/// a dotted one a full class name), android:id="@+id/NAME" the id from the same Resource.Id class.
+	/// The activity the inflater is for is asked first for each element's view (it creates a
+	/// fragment element's fragment and gives its view).
 	/// </summary>
 	public partial class LayoutInflater : Java.Lang.Object
 	{
@@ -43,14 +45,11 @@ namespace Android.Views
 			return view;
 		}
 
-		View CreateView (XElement element, Type resourceClass)
+		View CreateView (XElement element, Type resourceClass, ViewGroup? parent = null)
 		{
-			var type = FindViewClass (element.Name.LocalName)
-				?? throw new InvalidOperationException ($"Binary XML file: Error inflating class {element.Name.LocalName}");
 			var attrs = new XmlAttributeSet (element);
-			var view = (View) (type.GetConstructor (new [] { typeof (Context), typeof (IAttributeSet) }) is ConstructorInfo withAttrs
-				? withAttrs.Invoke (new object [] { Context, attrs })
-				: Activator.CreateInstance (type, Context)!);
+			var view = (Context as Android.App.Activity)?.OnCreateView (parent, element.Name.LocalName, Context, attrs)
+				?? CreateView (element.Name.LocalName, attrs);
 			var id = element.Attribute (XName.Get ("id", AndroidNs))?.Value;
 			if (id != null) {
 				var idName = id.Substring (id.IndexOf ('/') + 1);
@@ -59,9 +58,18 @@ namespace Android.Views
 			}
 			if (view is ViewGroup group) {
 				foreach (var child in element.Elements ())
-					group.AddView (CreateView (child, resourceClass));
+					group.AddView (CreateView (child, resourceClass, group));
 			}
 			return view;
+		}
+
+		View CreateView (string name, IAttributeSet attrs)
+		{
+			var type = FindViewClass (name)
+				?? throw new InvalidOperationException ($"Binary XML file: Error inflating class {name}");
+			return (View) (type.GetConstructor (new [] { typeof (Context), typeof (IAttributeSet) }) is ConstructorInfo withAttrs
+				? withAttrs.Invoke (new object [] { Context, attrs })
+				: Activator.CreateInstance (type, Context)!);
 		}
 
 		static Type? FindViewClass (string name)

@@ -4,5 +4,6 @@ namespace AndroidX.Fragment.App
 {
 	public partial class FragmentActivity : Android.App.Activity
 	{
+		public FragmentManager SupportFragmentManager { get; } = new FragmentManager ();
 	}
 }

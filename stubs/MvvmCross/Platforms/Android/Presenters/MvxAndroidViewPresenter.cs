@@ -89,7 +89,9 @@ public class MvxAndroidViewPresenter : IMvxViewPresenter
         _Activities.Add(activity);
         _Instrumentation.CallActivityOnCreate(activity, null);
         _Instrumentation.CallActivityOnStart(activity);
+        ForEachFragmentOf(activity, f => f.OnStart());
         _Instrumentation.CallActivityOnResume(activity);
+        ForEachFragmentOf(activity, f => f.OnResume());
     }
 
     private void ShowFragment(Type viewType, IMvxViewModel viewModel)
@@ -111,11 +113,9 @@ public class MvxAndroidViewPresenter : IMvxViewPresenter
 
         var fragment = (MvxFragment)Activator.CreateInstance(viewType)!;
         fragment.ViewModel = viewModel;
-        fragment.Activity = host;
         _Fragments[(host, attribute.FragmentContentId)] = fragment;
-        fragment.OnCreate(null);
         var container = host.FindViewById(attribute.FragmentContentId) as ViewGroup;
-        fragment.PerformCreateView(host.LayoutInflater, container);
+        host.AddFragment(fragment, container);
         if (fragment.View is not null)
             container?.AddView(fragment.View);
         fragment.OnStart();
@@ -130,11 +130,12 @@ public class MvxAndroidViewPresenter : IMvxViewPresenter
         if (fragment.View?.Parent is ViewGroup container)
             container.RemoveView(fragment.View);
         fragment.OnDestroy();
+        fragment.Activity?.SupportFragmentManager.Fragments.Remove(fragment);
     }
 
     private void ForEachFragmentOf(MvxActivity host, Action<MvxFragment> action)
     {
-        foreach (var fragment in _Fragments.Where(f => f.Key.Host == host).Select(f => f.Value).ToList())
+        foreach (var fragment in host.SupportFragmentManager.Fragments.OfType<MvxFragment>().ToList())
             action(fragment);
     }
 

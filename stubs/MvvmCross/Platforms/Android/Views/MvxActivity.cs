@@ -1,6 +1,10 @@
 // Stand-in for MvvmCross (not served here): only the members this project calls.
+using Android.Content;
 using Android.OS;
+using Android.Util;
+using Android.Views;
 using AndroidX.AppCompat.App;
+using MvvmCross.Platforms.Android.Views.Fragments;
 using MvvmCross.ViewModels;
 
 namespace MvvmCross.Platforms.Android.Views;
@@ -30,6 +34,32 @@ public abstract class MvxActivity : AppCompatActivity
 
     /// <summary>The layout is inflated and then set as the activity's view (SetContentView(View)).</summary>
     public override void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
+
+    /// <summary>
+    /// A fragment element of the layout (its class in class or android:name) is created in the
+    /// activity, as Android's fragment manager does, and its view stands for the element.
+    /// </summary>
+    public override View? OnCreateView(View? parent, string name, Context context, IAttributeSet attrs)
+    {
+        if (name != "fragment")
+            return base.OnCreateView(parent, name, context, attrs);
+        var className = attrs.GetAttributeValue(null, "class") ?? attrs.GetAttributeValue("http://schemas.android.com/apk/res/android", "name");
+        var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className!)).First(t => t is not null)!;
+        return AddFragment((MvxFragment)Activator.CreateInstance(type)!, parent as ViewGroup).View;
+    }
+
+    /// <summary>
+    /// What Android's fragment manager does to a fragment it adds: it is attached to the activity,
+    /// created (loading its view model when it has none) and its view created for the container.
+    /// </summary>
+    internal MvxFragment AddFragment(MvxFragment fragment, ViewGroup? container)
+    {
+        fragment.Activity = this;
+        SupportFragmentManager.Fragments.Add(fragment);
+        fragment.OnCreate(null);
+        fragment.PerformCreateView(LayoutInflater, container);
+        return fragment;
+    }
 
     protected override void OnStart()
     {

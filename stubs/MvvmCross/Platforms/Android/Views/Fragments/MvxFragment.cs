@@ -80,7 +80,7 @@ public abstract class MvxFragment : Fragment
         ViewModel?.ViewDestroy(true);
     }
 
-    // What Android's fragment manager does to a fragment it adds to a container; the presenter calls it.
+    // What Android's fragment manager does to a fragment it adds to a container; MvxActivity.AddFragment calls it.
     internal void PerformCreateView(LayoutInflater inflater, ViewGroup? container)
     {
         _View = OnCreateView(inflater, container, null);
