@@ -482,6 +482,7 @@ namespace TaxiTabletUniversal.Core.State
             {
                 if (currentJob.IsMeterStarted)
                 {
+                    IsMeterOn = false;
                     if (currentJob.IsTAXA435Booking)
                     {
                         foreach (var jobLocation in currentJob.PickupLocations.Where(l => !l.IsPerformed))
