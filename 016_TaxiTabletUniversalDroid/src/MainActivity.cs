@@ -13,12 +13,15 @@ namespace TaxiTabletUniversal.Droid;
 /// The activity hosting MainViewModel's fragments: every page is presented in one of its content
 /// frames. It starts what runs beside the pages: the location and floating meter service, location
 /// listening once the driver has granted it, the base's keep-alive, the VoIP client and the soft
-/// meter's screen.
+/// meter's screen. While it is resumed the app is in the foreground, and it brings the app back in
+/// front when the core asks.
 /// </summary>
 [Activity(Label = "Driver App by LORRIRIA", Theme = "@style/Theme.Splash", LaunchMode = LaunchMode.SingleTask, ScreenOrientation = ScreenOrientation.SensorLandscape)]
 public class MainActivity : BaseActivity<MainViewModel>
 {
     protected override int ActivityLayoutId => Resource.Layout.MainView_Page;
+
+    private Action? _OnAppRestored;
 
     protected override void OnCreate(Bundle bundle)
     {
@@ -33,7 +36,22 @@ public class MainActivity : BaseActivity<MainViewModel>
         AppState.Jobs.CurrentJobChanged += Jobs_CurrentJobChanged;
         AppState.NativeSystem.UserPermissionsChanged += NativeSystem_UserPermissionsChanged;
         AppState.Permissions.PermissionsListUpdated += NativeSystem_UserPermissionsChanged;
+        AppState.PageNav.BringAppToForegroundRequested += PageNav_BringAppToForegroundRequested;
         NativeSystem_UserPermissionsChanged(this, EventArgs.Empty);
+    }
+
+    /// <summary>The app is in front while its main screen is resumed; the action a bring-to-front request handed runs once it is back.</summary>
+    protected override void OnResume()
+    {
+        base.OnResume();
+        AppState.PageNav.IsAppInForeground = true;
+        Interlocked.Exchange(ref _OnAppRestored, null)?.Invoke();
+    }
+
+    protected override void OnPause()
+    {
+        base.OnPause();
+        AppState.PageNav.IsAppInForeground = false;
     }
 
     protected override void OnDestroy()
@@ -42,6 +60,14 @@ public class MainActivity : BaseActivity<MainViewModel>
         AppState.Jobs.CurrentJobChanged -= Jobs_CurrentJobChanged;
         AppState.NativeSystem.UserPermissionsChanged -= NativeSystem_UserPermissionsChanged;
         AppState.Permissions.PermissionsListUpdated -= NativeSystem_UserPermissionsChanged;
+        AppState.PageNav.BringAppToForegroundRequested -= PageNav_BringAppToForegroundRequested;
+    }
+
+    /// <summary>Brings the app back in front (the job offer, a meter off, the soft meter's back to app), keeping the action to run once it is.</summary>
+    private void PageNav_BringAppToForegroundRequested(object? sender, Action? onAppRestored)
+    {
+        _OnAppRestored = onAppRestored;
+        _ = BringToForegroundAsync();
     }
 
     /// <summary>

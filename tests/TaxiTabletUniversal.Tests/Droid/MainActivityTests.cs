@@ -1,5 +1,8 @@
 using System.Text;
+using Android.App;
+using Microsoft.Maui.ApplicationModel;
 using MvvmCross;
+using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
@@ -22,6 +25,23 @@ public class MainActivityTests(AppStartFixture app) : ScreenTests(app)
         var frame = new GPRSPacket();
         using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(10));
         while (!(frame.TryParse((await server.ReceiveAsync(timeout.Token)).Buffer) && frame.IsAckPacket && frame.GprsSequenceNumber == 0)) { }
+    }
+
+    [Fact]
+    public async Task A_job_offer_while_another_app_is_in_front_brings_the_app_forward()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        // Another app comes in front: Android pauses and stops the main activity.
+        var system = new Instrumentation();
+        system.CallActivityOnPause(Platform.CurrentActivity!);
+        system.CallActivityOnStop(Platform.CurrentActivity!);
+
+        await SendAsync(server, MessageType.JOB_PACKET, new JobPacket { JobIndex = 25 }.ToByte());
+
+        await UntilAsync(() => AppState.PageNav.IsAppInForeground);
+        Mvx.IoCProvider!.Resolve<JobOfferViewModel>().RejectJobOfferCommand.Execute(null);
+        await LogOffAsync(server);
     }
 
     [Fact]

@@ -7,12 +7,17 @@ using Android.Views;
 namespace Android.App
 {
 	/// <summary>
-	/// The activity's lifecycle methods, which the host calls (Android's part); its content view is a
-	/// frame the layout inflater fills.
+	/// The activity's lifecycle methods, which the host calls (Android's part), each once per step
+	/// (a started activity is not started again, nor a paused one paused); its content view is a
+	/// frame the layout inflater fills. A created activity reordered to the front is started and
+	/// resumed, the one in front paused and stopped.
 	/// </summary>
 	public partial class Activity : Android.Content.ContextWrapper
 	{
+		static readonly List<Activity> created = new ();
+		static Activity? front;
 		Android.Widget.FrameLayout? content;
+		bool started, resumed;
 
 		public Activity ()
 		{
@@ -117,17 +122,68 @@ namespace Android.App
 
 		public T? FindViewById<T> (int id) where T : View => Content.FindViewById<T> (id);
 
-		internal void PerformCreate (Bundle? savedInstanceState) => OnCreate (savedInstanceState);
+		internal void PerformCreate (Bundle? savedInstanceState)
+		{
+			OnCreate (savedInstanceState);
+			lock (created)
+				created.Add (this);
+		}
 
-		internal void PerformStart () => OnStart ();
+		internal void PerformStart ()
+		{
+			if (!started) {
+				started = true;
+				OnStart ();
+			}
+		}
 
-		internal void PerformResume () => OnResume ();
+		internal void PerformResume ()
+		{
+			if (!resumed) {
+				resumed = true;
+				front = this;
+				OnResume ();
+			}
+		}
 
-		internal void PerformPause () => OnPause ();
+		internal void PerformPause ()
+		{
+			if (resumed) {
+				resumed = false;
+				OnPause ();
+			}
+		}
 
-		internal void PerformStop () => OnStop ();
+		internal void PerformStop ()
+		{
+			if (started) {
+				started = false;
+				OnStop ();
+			}
+		}
 
-		internal void PerformDestroy () => OnDestroy ();
+		internal void PerformDestroy ()
+		{
+			lock (created)
+				created.Remove (this);
+			OnDestroy ();
+		}
+
+		/// <summary>The created activity of this type, if any, comes to the front.</summary>
+		internal static void ReorderToFront (Type? type)
+		{
+			Activity? activity;
+			lock (created)
+				activity = created.LastOrDefault (a => a.GetType () == type);
+			if (activity == null || activity.resumed)
+				return;
+			if (front is { resumed: true } previous) {
+				previous.PerformPause ();
+				previous.PerformStop ();
+			}
+			activity.PerformStart ();
+			activity.PerformResume ();
+		}
 
 		/// <summary>No UI thread here: the action runs on the caller's thread.</summary>
 		public void RunOnUiThread (Action action) => action ();

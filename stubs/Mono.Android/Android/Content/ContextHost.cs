@@ -72,13 +72,15 @@ namespace Android.Content
 			}
 		}
 
-		/// <summary>Activities started are kept, in order, for the host to run.</summary>
+		/// <summary>Activities started are kept, in order, for the host to run; one of this app already created is brought to the front when the intent asks.</summary>
 		public static List<Intent> StartedActivities { get; } = new ();
 
 		public virtual void StartActivity (Intent intent)
 		{
 			lock (StartedActivities)
 				StartedActivities.Add (intent);
+			if (intent.Flags.HasFlag (ActivityFlags.ReorderToFront))
+				Android.App.Activity.ReorderToFront (intent.ComponentType);
 		}
 
 		static readonly HashSet<string> grantedPermissions = new ();
