@@ -6,12 +6,13 @@ using TaxiTabletUniversal.Core.ClientProtocol.Compression;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 
 using TaxiTabletUniversal.Tests.Droid;
+using TaxiTabletUniversal.Tests.ViewModels;
 
 namespace TaxiTabletUniversal.Tests.Jobs;
 
 /// <summary>Remote control through messages from the base (N9).</summary>
 [Collection("AppState")]
-public class RemoteControlTests(AppStartFixture app)
+public class RemoteControlTests(AppStartFixture app) : ScreenTests(app)
 {
     [Fact]
     public async Task Remotelog_message_turns_on_remote_logging_of_the_tags_named()
@@ -32,6 +33,26 @@ public class RemoteControlTests(AppStartFixture app)
         finally
         {
             Logger.AddTemporaryRemoteLogging(["Plot", "Meter"], 0);
+        }
+    }
+
+    [Fact]
+    public async Task Remotelog_message_for_the_current_settings_posts_their_summary_to_the_settings_files_web_logger()
+    {
+        Environment.SetEnvironmentVariable("REMOTE_LOG_PING_HOST", "127.0.0.1"); // the logger's internet check pings this machine
+        using var web = new HttpServer();
+        UdpClient? server = null;
+        try
+        {
+            server = await LogOnToFleetAsync(web, 50, $"<Settings><IsSupportObsoleteLoggingSystem>true</IsSupportObsoleteLoggingSystem><WebLoggerUri>{web.Url}log</WebLoggerUri></Settings>");
+
+            await SendAsync(server, MessageType.MESSAGE_PACKET, MessagePayload("remotelog", "remotelog|CurrentSettings|10"));
+
+            await UntilAsync(() => web.Received.Any(r => r.Path == "/log" && r.Body.Contains("Summary of current settings")));
+        }
+        finally
+        {
+            await LeaveFleetAsync(web, 50, server);
         }
     }
 

@@ -14,6 +14,7 @@ public class AppStart : MvxAppStart
 
     protected override Task<object?> ApplicationStartup(object? hint = null)
     {
+        Logger.Initialize();
         return base.ApplicationStartup(hint);
     }
 

@@ -744,7 +744,7 @@ namespace TaxiTabletUniversal.Core
 
             var succeeded = TryGetNetworkManager(out var nwm);
             if (succeeded)
-                succeeded = await nwm.Ping("driverapp.example");
+                succeeded = await nwm.Ping(Environment.GetEnvironmentVariable("REMOTE_LOG_PING_HOST") ?? "driverapp.example");
 
             if (succeeded)
             {
