@@ -97,6 +97,34 @@ public class FleetSettingsScreensTests(AppStartFixture app) : ScreenTests(app)
         }
     }
 
+    [Fact]
+    public async Task Map_settings_arriving_between_two_fixes_leave_the_odometer_moving_by_the_distance_driven()
+    {
+        using var web = new HttpServer();
+        UdpClient? server = null;
+        try
+        {
+            server = await LogOnToFleetAsync(web, 51, "<Settings/>");
+            Assert.NotNull(await ReceiveAsync(server, MessageType.CONFIG_REQUEST));
+            // Fixes a second apart at 10 m/s; the third counts (two before it agree), so the fourth adds 10 m.
+            var start = Math.Max(DateTime.UtcNow.Ticks, AppState.Location.Current.GpsLocation.Ticks);
+            void Fix(int second) => CrossGeolocator.Current.ReportPosition(new Position { Timestamp = new DateTimeOffset(start + second * TimeSpan.TicksPerSecond, TimeSpan.Zero), Latitude = -37.2, Longitude = 144.2, Speed = 10, Accuracy = 5 });
+            Fix(1); Fix(2); Fix(3);
+            var odometer = AppState.Location.OdometerMeters;
+
+            await SendModuleAsync(server, VehicleModuleType.MapSettings, 5, MapSettings);
+            Fix(4);
+
+            Assert.Equal(odometer + 10, AppState.Location.OdometerMeters, 0.001);
+        }
+        finally
+        {
+            AppState.ConfigModules.RemoveConfigSet(VehicleModuleType.MapSettings);
+            ClearMapReference();
+            await LeaveFleetAsync(web, 51, server);
+        }
+    }
+
     /// <summary>The module types the next CONFIG_REQUEST of the app names.</summary>
     private static async Task<VehicleModuleType[]> ConfigRequestAsync(UdpClient server)
     {

@@ -164,7 +164,7 @@ public sealed class ConfigurationModules
         var secure = AppState.StorageSecure;
         (secure.RefLatLonX, secure.RefLatLonY) = (mapSettings.RefLatLon.X, mapSettings.RefLatLon.Y);
         (secure.MultLatLonX, secure.MultLatLonY) = (mapSettings.MultLatLon.X, mapSettings.MultLatLon.Y);
-        AppState.Location.ReloadReferenceData();
+        AppState.Location.UpdateCenterPoint(mapSettings.RefLatLon, mapSettings.MultLatLon);
         foreach (var moduleType in new[] { VehicleModuleType.AreaVectorFile, VehicleModuleType.ServiceAreaFile, VehicleModuleType.TollPricingFile })
         {
             if (ModuleVersions.TryGetValue(moduleType, out var held))
