@@ -46,6 +46,28 @@ public class LoginScreensTests(AppStartFixture app) : ScreenTests(app)
     }
 
     [Fact]
+    public async Task With_the_base_silent_a_wrong_pin_is_refused_offline_and_the_right_one_then_logs_the_driver_on_offline()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server); // the base confirms 42's PIN 1234, which the tablet keeps
+        await LogOffAsync(server);
+        var login = await ShowAsync<LoginViewModel>();
+        var command = (MvxAsyncCommand)login.LoginCommand;
+        login.DriverNumberText = "42";
+        await command.ExecuteAsync();
+
+        login.DriverPINText = "9999";
+        await command.ExecuteAsync(); // the offline check follows the base's 5 s silence
+        Assert.Equal(AppState.Language.Pin_validation_failed_offline_mode, AppState.Messages.VisibleMessage?.MessageTitle);
+        Assert.False(AppState.Vehicle.IsLoggedOn);
+        DismissMessages();
+        login.DriverPINText = "1234";
+        await command.ExecuteAsync();
+
+        Assert.True(AppState.Vehicle.IsOfflineLoggedOn);
+    }
+
+    [Fact]
     public async Task Forgot_pin_with_no_web_api_address_from_the_base_shows_the_short_connection_error()
     {
         var webApi = AppState.Vehicle.WebApiBaseUrl;

@@ -35,6 +35,7 @@ namespace TaxiTabletUniversal.Core.State
                         AppState.Language.Please_log_in_with_the_PIN_that_you_last_used_on_this_device, -1,
                         PriorityMessageType.None );
                     pinVerified = false;
+                    BaseLogonStatus = BaseLogonStatuses.LoggedOff;
                     break;
             }
 
