@@ -55,12 +55,12 @@ namespace TaxiTabletUniversal.Shared
         public int MaxTicks { get; set; }
 
         /// <summary>
-        /// A new period takes effect from the next tick.
+        /// A running timer given a different period is re-armed with it: its next tick is one new period from now.
         /// </summary>
         public TimeSpan Period
         {
             get { lock (_Lock) { return _Period; } }
-            set { lock (_Lock) { _Period = value; } }
+            set { lock (_Lock) { if (_Period != value) { _Period = value; _Timer?.Change(DueTime(), Timeout.InfiniteTimeSpan); } } }
         }
 
         public double Period_ms
