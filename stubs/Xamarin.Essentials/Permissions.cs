@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Essentials (not served here): only the members this project calls.
-// There is no Android permission system here: the platform permissions answer Granted.
+// A platform permission is the Android permissions it stands for, checked and asked for on the Android host
+// (through the activity in front, as Microsoft.Maui.Essentials does).
 using System.Threading.Tasks;
 
 namespace Xamarin.Essentials
@@ -28,9 +29,18 @@ namespace Xamarin.Essentials
 
         public class BasePlatformPermission : BasePermission
         {
-            public override Task<PermissionStatus> CheckStatusAsync() => Task.FromResult(PermissionStatus.Granted);
+            protected virtual string[] RequiredPermissions => new string[0];
 
-            public override Task<PermissionStatus> RequestAsync() => Task.FromResult(PermissionStatus.Granted);
+            public override Task<PermissionStatus> CheckStatusAsync() =>
+                Task.FromResult(RequiredPermissions.All(p => Android.App.Application.Context.CheckSelfPermission(p) == Android.Content.PM.Permission.Granted)
+                    ? PermissionStatus.Granted : PermissionStatus.Denied);
+
+            /// <summary>Asks through the activity in front and reads the answer back.</summary>
+            public override Task<PermissionStatus> RequestAsync()
+            {
+                Microsoft.Maui.ApplicationModel.Platform.CurrentActivity?.RequestPermissions(RequiredPermissions, 0);
+                return CheckStatusAsync();
+            }
 
             public override void EnsureDeclared()
             {
@@ -41,22 +51,27 @@ namespace Xamarin.Essentials
 
         public class LocationWhenInUse : BasePlatformPermission
         {
+            protected override string[] RequiredPermissions => new[] { Android.Manifest.Permission.AccessCoarseLocation, Android.Manifest.Permission.AccessFineLocation };
         }
 
         public class Microphone : BasePlatformPermission
         {
+            protected override string[] RequiredPermissions => new[] { Android.Manifest.Permission.RecordAudio };
         }
 
         public class Phone : BasePlatformPermission
         {
+            protected override string[] RequiredPermissions => new[] { Android.Manifest.Permission.ReadPhoneState };
         }
 
         public class StorageRead : BasePlatformPermission
         {
+            protected override string[] RequiredPermissions => new[] { Android.Manifest.Permission.ReadExternalStorage };
         }
 
         public class StorageWrite : BasePlatformPermission
         {
+            protected override string[] RequiredPermissions => new[] { Android.Manifest.Permission.WriteExternalStorage };
         }
     }
 }

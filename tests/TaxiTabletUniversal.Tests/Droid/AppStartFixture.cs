@@ -7,6 +7,7 @@ using MvvmCross.IoC;
 using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
 using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.Permissions;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Droid;
 
@@ -48,11 +49,17 @@ public sealed class AppStartFixture
         system.CallActivityOnResume(Splash);
         var permissions = (PermissionsViewModel)((MvxViewModelInstanceRequest)WaitForScreen<PermissionsViewModel>()).ViewModelInstance;
         for (var i = 0; i < 20 && !AppState.Permissions.IsAllGranted; i++)
+        {
+            Asked.AddRange(AppState.Permissions.PendingPermissions.Take(1));
             ((MvxAsyncCommand)permissions.RequestPermissionsCommand).ExecuteAsync().Wait();
+        }
         WaitForScreen<SetupViewModel>();
     }
 
     public MainApplication Application { get; }
+
+    /// <summary>The permissions the driver's Requests asked for, in order: each one pending (not granted) before its Request.</summary>
+    public List<Permission> Asked { get; } = new();
 
     public SplashScreen Splash { get; }
 

@@ -1,6 +1,7 @@
 using Android.App;
 using Android.Content;
 using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.Permissions;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Droid;
 using TaxiTabletUniversal.Droid.Boot;
@@ -18,6 +19,8 @@ public class AppStartTests(AppStartFixture app)
         Assert.Equal(typeof(PermissionsViewModel), app.Shown[0].ViewModelType);
         // A runtime permission (background location) and a settings screen one (overlay) were asked for and read back granted.
         Assert.True(AppState.Permissions.Contains(PermissionType.BackgroundLocation) && AppState.Permissions.Contains(PermissionType.Overlay));
+        // Phone, microphone and usage stats were each pending until the driver's Request asked for them.
+        Assert.Subset(app.Asked.ToHashSet(), new HashSet<Permission> { AppState.Permissions.Phone, AppState.Permissions.Microphone, AppState.Permissions.PackageUsageStatistics });
         Assert.True(AppState.Permissions.IsAllGranted);
         app.WaitForScreen<SetupViewModel>(1);
     }

@@ -45,6 +45,8 @@ namespace TaxiTabletUniversal.Plugins.Droid
             Mvx.IoCProvider.RegisterType<IMachineToMachineTT>(() => new MvxDroidMachineToMachineTT());
             Mvx.IoCProvider.RegisterType<IInstallPackagesPermission>(() => new InstallPackagesPermission());
             Mvx.IoCProvider.RegisterType<IOverlayPermission>(() => new OverlayPermission());
+            Mvx.IoCProvider.RegisterType<IPackageUsageStatisticsPermission>(() => new PackageUsageStatisticsPermission());
+            Mvx.IoCProvider.RegisterType<IReadWriteStoragePermission>(() => new ReadWriteStoragePermission());
 
 
             // Android 11 and later use a separate background location permission implementation;
