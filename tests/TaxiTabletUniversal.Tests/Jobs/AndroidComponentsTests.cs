@@ -2,6 +2,7 @@ using Android.App;
 using Android.Content;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Droid;
 using TaxiTabletUniversal.Droid.Boot;
 
 using TaxiTabletUniversal.Tests.Droid;
@@ -23,5 +24,25 @@ public class AndroidComponentsTests(AppStartFixture app)
         notification.Parse((await dispatch.ReceiveAsync(MessageType.EVENT_NOTIFICATION)).Payload);
         Assert.Equal((EventNotification.EventType.Application, EventNotification.ActionType.Closed, "AutoLogoff_PowerDown"),
             (notification.NotificationEvent, notification.NotificationAction, notification.Description));
+    }
+
+    [Fact]
+    public void Swiping_the_app_away_shows_the_app_close_screen()
+    {
+        // The floating meter service the main activity started stops itself when the task is removed.
+        Assert.True(GeolocationService.TryGetInstance(out var service));
+        int before;
+        lock (Context.StartedActivities) before = Context.StartedActivities.Count;
+        try
+        {
+            service.OnTaskRemoved(null);
+
+            lock (Context.StartedActivities)
+                Assert.Contains(Context.StartedActivities.Skip(before), i => i.ComponentType == typeof(AppCloseActivity));
+        }
+        finally
+        {
+            Application.Context.StartForegroundService(new Intent(Application.Context, typeof(FloatingMeterService)));
+        }
     }
 }

@@ -25,9 +25,8 @@ namespace Android.App
 
 		public void StopForeground (StopForegroundFlags flags) => ForegroundNotification = null;
 
-		public bool IsStopped { get; private set; }
-
-		public void StopSelf () => IsStopped = true;
+		/// <summary>A started service that stops itself is destroyed (its OnDestroy runs).</summary>
+		public void StopSelf () => Android.Content.Context.Destroy (this);
 
 		public virtual bool StopService (Intent? name) => true;
 	}

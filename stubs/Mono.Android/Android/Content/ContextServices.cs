@@ -4,8 +4,8 @@ namespace Android.Content
 {
 	/// <summary>
 	/// Starting and binding services: a service of this app is created (once), then handed each
-	/// start command, or bound and handed to the connection at once; another app's service is not
-	/// installed on the host, so binding fails.
+	/// start command, or bound and handed to the connection at once, until it stops itself; another
+	/// app's service is not installed on the host, so binding fails.
 	/// </summary>
 	public abstract partial class Context
 	{
@@ -38,6 +38,17 @@ namespace Android.Content
 				}
 			}
 			return instance;
+		}
+
+		/// <summary>A started service is destroyed: it runs no more, and a later start creates it again.</summary>
+		internal static void Destroy (Android.App.Service service)
+		{
+			lock (runningServices) {
+				if (!runningServices.TryGetValue (service.GetType (), out var running) || running != service)
+					return;
+				runningServices.Remove (service.GetType ());
+			}
+			service.OnDestroy ();
 		}
 
 		public virtual void UnbindService (IServiceConnection conn)
