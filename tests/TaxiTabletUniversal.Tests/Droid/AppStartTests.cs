@@ -26,7 +26,7 @@ public class AppStartTests(AppStartFixture app)
     }
 
     [Fact]
-    public async Task Boot_after_setup_and_a_power_down_starts_the_app()
+    public async Task Boot_after_setup_and_a_power_down_starts_the_app_past_Permissions_to_Login()
     {
         using var dispatch = await DispatchBase.ConnectAsync();
         var alreadyRunning = typeof(SplashScreen).GetProperty(nameof(SplashScreen.AlreadyRunning))!;
@@ -39,9 +39,16 @@ public class AppStartTests(AppStartFixture app)
             new BootReceiver().OnReceive(Application.Context, new Intent(Intent.ActionBootCompleted));
 
             lock (Context.StartedActivities)
+            {
                 Assert.Contains(Context.StartedActivities.Skip(before), i => i.ComponentType == typeof(SplashScreen) && i.Flags.HasFlag(ActivityFlags.NewTask));
+                Context.StartedActivities.Clear(); // the new process has opened no screen yet
+            }
             // The boot's job that connects the devices again runs.
             Assert.True(SpinWait.SpinUntil(() => BootReportService.Instance != null, TimeSpan.FromSeconds(5)));
+            // The new process's start finds the driver's grants on the device and goes past Permissions to Login.
+            var after = app.Shown.Count;
+            await app.IoC.IoCConstruct<AppStart>().StartAsync();
+            Assert.Equal(typeof(LoginViewModel), app.WaitForScreen(_ => true, after).ViewModelType);
         }
         finally
         {

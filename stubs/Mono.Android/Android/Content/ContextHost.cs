@@ -79,29 +79,33 @@ namespace Android.Content
 		{
 			lock (StartedActivities)
 				StartedActivities.Add (intent);
+			if (intent.Action?.StartsWith ("android.settings.") == true)
+				Grant ([intent.Action]);
 		}
 
-		static readonly HashSet<string> grantedPermissions = new ();
+		/// <summary>
+		/// What the driver granted (the runtime permissions asked for, the settings screens opened), kept
+		/// with the device's state in the files folder: it lasts across the app's restarts and a reboot.
+		/// </summary>
+		static string GrantsFile => Path.Combine (System.Environment.GetFolderPath (System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), "granted_permissions");
+
+		static bool IsGranted (string name)
+		{
+			lock (StartedActivities)
+				return File.Exists (GrantsFile) && File.ReadLines (GrantsFile).Contains (name);
+		}
 
 		/// <summary>A runtime permission is granted once the app has asked for it (the driver grants what is asked).</summary>
-		public virtual PM.Permission CheckSelfPermission (string permission)
-		{
-			lock (grantedPermissions)
-				return grantedPermissions.Contains (permission) ? PM.Permission.Granted : PM.Permission.Denied;
-		}
+		public virtual PM.Permission CheckSelfPermission (string permission) => IsGranted (permission) ? PM.Permission.Granted : PM.Permission.Denied;
 
 		internal static void Grant (IEnumerable<string> permissions)
 		{
-			lock (grantedPermissions)
-				grantedPermissions.UnionWith (permissions);
+			lock (StartedActivities)
+				File.AppendAllLines (GrantsFile, permissions.Where (p => !IsGranted (p)).ToList ());
 		}
 
 		/// <summary>Whether the app has opened the system screen of this action: a special permission reads granted once its settings screen was opened.</summary>
-		internal static bool HasOpened (string action)
-		{
-			lock (StartedActivities)
-				return StartedActivities.Any (i => i.Action == action);
-		}
+		internal static bool HasOpened (string action) => IsGranted (action);
 
 		public virtual Context CreateDeviceProtectedStorageContext () => this;
 
