@@ -46,9 +46,8 @@ public class AppStartTests(AppStartFixture app)
             // The boot's job that connects the devices again runs.
             Assert.True(SpinWait.SpinUntil(() => BootReportService.Instance != null, TimeSpan.FromSeconds(5)));
             // The new process's start finds the driver's grants on the device and goes past Permissions to Login.
-            var after = app.Shown.Count;
             await app.IoC.IoCConstruct<AppStart>().StartAsync();
-            Assert.Equal(typeof(LoginViewModel), app.WaitForScreen(_ => true, after).ViewModelType);
+            Assert.Equal(typeof(LoginViewModel), AppState.PageNav.CurrentViewModelType);
         }
         finally
         {
