@@ -34,7 +34,7 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
     }
 
     [Fact]
-    public async Task Mitax_meter_chosen_on_the_devices_screen_puts_its_fare_on_the_job_which_is_paid_by_card_through_the_Verifone_terminal()
+    public async Task Mitax_meter_chosen_on_the_devices_screen_puts_its_fare_on_the_job_which_is_paid_by_card_through_the_Verifone_terminal_then_takes_the_next_hire()
     {
         using var web = new HttpServer();
         using var meterEnd = new DeviceEnd("MITAX 1");
@@ -56,17 +56,25 @@ public class DevicesScreensTests(AppStartFixture app) : ScreenTests(app)
 
             await link.WriteAsync(Mitax("MSHR2,1250,37"));
             await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.MeterFareData?.TotalCents == 1250);
+            await SendAsync(server, MessageType.ACK, [], (await ReceiveAsync(server, MessageType.JOB_METER_ON))!.SequenceNumber);
             await link.WriteAsync(Mitax("MSTOP,15.50,3.7,3.30,E:1.50"));
             await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.MeterFareData?.FareCents == 1070);
             Assert.True(AppState.Jobs.TryGetCurrentJob(out var trip) && trip.JobIndex == 18);
             Assert.Equal((330m, 1070m, 150m, 3700m), (trip.MeterFareData.FlagFallCents, trip.MeterFareData.FareCents, trip.MeterFareData.ExtrasCents, trip.MeterFareData.TotalDistanceMeters));
             var shown = ScreensShown;
             await link.WriteAsync(Mitax("MSFR"));
-            Screen<PaymentViewModel>(shown);
+            var payment = Screen<PaymentViewModel>(shown);
             await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.FinalizedCreditCards.Any());
 
             Assert.True(AppState.Jobs.TryGetCurrentJob(out var paid) && paid.JobIndex == 18);
             Assert.Equal(15.50m, Assert.Single(paid.FinalizedCreditCards).AuthorizationResult.TransactedCardAmount);
+            await ((MvxAsyncCommand)payment.FinalizeCommand).ExecuteAsync();
+            await SendAsync(server, MessageType.ACK, [], (await ReceiveAsync(server, MessageType.JOB_METER_OFF))!.SequenceNumber);
+            // Stopped and paid, the vehicle is no longer METER_ON: the meter's next hire is a new trip.
+            await link.WriteAsync(Mitax("MSHR2,900,37"));
+            await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.JobIndex != 18 && job.MeterFareData?.TotalCents == 900);
+            await link.WriteAsync(Mitax("MSFR"));
+            await UntilAsync(() => !AppState.Jobs.IsMeterOn);
         }
         finally
         {
