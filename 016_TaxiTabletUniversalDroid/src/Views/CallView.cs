@@ -9,8 +9,8 @@ using Xamarin.Controls;
 namespace TaxiTabletUniversal.Droid.Views
 {
     /// <summary>
-    /// No presentation attribute: an overlay declared as a fragment in MainView's layout, which
-    /// MainViewModel shows and hides.
+    /// Unlike most screens here it carries no fragment presentation attribute, so it is not shown
+    /// in the main content frame through that attribute.
     /// </summary>
     public class CallView : BaseFragmentView<CallViewModel>
     {

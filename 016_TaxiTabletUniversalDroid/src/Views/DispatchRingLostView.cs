@@ -11,8 +11,7 @@ using Xamarin.Controls;
 namespace TaxiTabletUniversal.Droid.Views
 {
     /// <summary>
-    /// No presentation attribute: an overlay declared as a fragment in MainView's layout, which
-    /// MainViewModel shows and hides.
+    /// Carries no presentation attribute; it supplies only its layout to the base.
     /// </summary>
     public class DispatchRingLostView : BaseFragmentView<DispatchRingLostViewModel>
     {

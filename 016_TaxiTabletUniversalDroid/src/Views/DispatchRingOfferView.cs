@@ -3,8 +3,8 @@ using TaxiTabletUniversal.Core.ViewModels;
 namespace TaxiTabletUniversal.Droid.Views
 {
     /// <summary>
-    /// No presentation attribute: an overlay declared as a fragment in MainView's layout, which
-    /// MainViewModel shows and hides.
+    /// No presentation attribute, so this view is only presented where the presenter is set up for
+    /// it elsewhere.
     /// </summary>
     public class DispatchRingOfferView : BaseFragmentView<DispatchRingOfferViewModel>
     {

@@ -16,8 +16,8 @@ using Xamarin.Controls;
 namespace TaxiTabletUniversal.Droid.Views
 {
     /// <summary>
-    /// No presentation attribute: an overlay declared as a fragment in MainView's layout, which
-    /// MainViewModel shows and hides.
+    /// Carries no presentation attribute, so it is not placed in the main content frame through
+    /// one.
     /// </summary>
     public class PassengerTipView : BaseFragmentView<PassengerTipViewModel>
     {
