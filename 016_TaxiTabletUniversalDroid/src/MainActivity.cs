@@ -5,6 +5,7 @@ using Android.Content.PM;
 using Microsoft.Maui.ApplicationModel;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
+using TaxiTabletUniversal.Plugins;
 using static TaxiTabletUniversal.Core.State.JobState;
 
 namespace TaxiTabletUniversal.Droid;
@@ -12,9 +13,9 @@ namespace TaxiTabletUniversal.Droid;
 /// <summary>
 /// The activity hosting MainViewModel's fragments: every page is presented in one of its content
 /// frames. It starts what runs beside the pages: the location and floating meter service, location
-/// listening once the driver has granted it, the base's keep-alive, the VoIP client and the soft
-/// meter's screen. While it is resumed the app is in the foreground, and it brings the app back in
-/// front when the core asks.
+/// listening once the driver has granted it, the base's keep-alive, the VoIP client, the hardware
+/// monitor (its SIM state sent to the core) and the soft meter's screen. While it is resumed the
+/// app is in the foreground, and it brings the app back in front when the core asks.
 /// </summary>
 [Activity(Label = "Driver App by LORRIRIA", Theme = "@style/Theme.Splash", LaunchMode = LaunchMode.SingleTask, ScreenOrientation = ScreenOrientation.SensorLandscape)]
 public class MainActivity : BaseActivity<MainViewModel>
@@ -37,6 +38,8 @@ public class MainActivity : BaseActivity<MainViewModel>
         AppState.NativeSystem.UserPermissionsChanged += NativeSystem_UserPermissionsChanged;
         AppState.Permissions.PermissionsListUpdated += NativeSystem_UserPermissionsChanged;
         AppState.PageNav.BringAppToForegroundRequested += PageNav_BringAppToForegroundRequested;
+        if (AppState.TryResolveIoCProvider(out IHardwareAndFeatureMonitor? monitor))
+            monitor.SimStateChanged += HardwareAndFeatureMonitor_SimStateChanged;
         NativeSystem_UserPermissionsChanged(this, EventArgs.Empty);
     }
 
@@ -61,7 +64,13 @@ public class MainActivity : BaseActivity<MainViewModel>
         AppState.NativeSystem.UserPermissionsChanged -= NativeSystem_UserPermissionsChanged;
         AppState.Permissions.PermissionsListUpdated -= NativeSystem_UserPermissionsChanged;
         AppState.PageNav.BringAppToForegroundRequested -= PageNav_BringAppToForegroundRequested;
+        if (AppState.TryResolveIoCProvider(out IHardwareAndFeatureMonitor? monitor))
+            monitor.SimStateChanged -= HardwareAndFeatureMonitor_SimStateChanged;
     }
+
+    /// <summary>The SIM's state goes to the core as its System message (SamsungKnox asks its server again once it is ready).</summary>
+    private void HardwareAndFeatureMonitor_SimStateChanged(object? sender, string state) =>
+        AppState.MessageService?.BroadcastMessage(Message.Enums.Category.System, Message.Enums.System.Sim, state);
 
     /// <summary>Brings the app back in front (the job offer, a meter off, the soft meter's back to app), keeping the action to run once it is.</summary>
     private void PageNav_BringAppToForegroundRequested(object? sender, Action? onAppRestored)

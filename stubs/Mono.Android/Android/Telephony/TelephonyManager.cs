@@ -7,7 +7,18 @@ namespace Android.Telephony
 	{
 		public virtual PhoneType PhoneType => PhoneType.None;
 
-		public virtual SimState SimState => SimState.Absent;
+		/// <summary>The SIM card's state: absent until the host changes it.</summary>
+		public virtual SimState SimState { get; private set; } = SimState.Absent;
+
+		/// <summary>
+		/// The host's SIM changes state (e.g. inserted and unlocked: Ready): as on Android, the change is
+		/// broadcast as SIM_STATE_CHANGED, its "ss" extra the state's name ("READY", "ABSENT").
+		/// </summary>
+		public void ChangeSimState (SimState state)
+		{
+			SimState = state;
+			Android.App.Application.Context.SendBroadcast (new Android.Content.Intent ("android.intent.action.SIM_STATE_CHANGED").PutExtra ("ss", state.ToString ().ToUpperInvariant ()));
+		}
 
 		/// <summary>No phone: no IMEI, operator or SIM.</summary>
 		public virtual string? Imei => null;

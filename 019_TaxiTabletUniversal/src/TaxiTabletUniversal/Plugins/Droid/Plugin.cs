@@ -29,6 +29,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             Mvx.IoCProvider.RegisterSingleton<ISquarePOS>(() => new MvxDroidSquarePOS());
             Mvx.IoCProvider.RegisterSingleton<ILink2500POS>(() => new MvxDroidSybenoLinkPOS());
             Mvx.IoCProvider.RegisterSingleton<IMobileNetworkLocation>(() => new MvxDroidMobileNetworkLocation());
+            Mvx.IoCProvider.RegisterSingleton<IHardwareAndFeatureMonitor>(() => new MvxDroidHardwareAndFeatureMonitor());
 
             // RegisterType gives each resolve a fresh instance, so cipher and permission objects
             // never share state.
