@@ -7,7 +7,7 @@ namespace Android.Bluetooth
 	{
 		public virtual BluetoothAdapter? Adapter => BluetoothAdapter.DefaultAdapter;
 
-		/// <summary>The host's radio reaches no device: every link is down.</summary>
+		/// <summary>The host keeps no profile connection state: it answers disconnected (only logged).</summary>
 		public virtual ProfileState GetConnectionState (BluetoothDevice? device, ProfileType profile) => ProfileState.Disconnected;
 	}
 }
