@@ -1808,7 +1808,7 @@ public sealed class DispatchUdpAPI
     {
         return AppState.HasInternetConnection
             && TryGetNetworkManager(out var networkManager)
-            && await networkManager.Ping("driverapp.dispatch.example");
+            && await networkManager.Ping(Environment.GetEnvironmentVariable("OFFLINE_MODE_PING_HOST") ?? "driverapp.dispatch.example");
     }
 
     async Task<bool> SendUdpDataAsync(byte[] data)
