@@ -1,8 +1,10 @@
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.ViewModels;
+using Serilog;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Brokers;
 using TaxiTabletUniversal.Core.Devices.DALRIVIO.Services;
+using TaxiTabletUniversal.Core.Logging;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Core.ViewModels.DALRIVIO;
 using TaxiTabletUniversal.Message.Interfaces;
@@ -47,6 +49,14 @@ public class App : MvxApplication
         // through an interface.
         Mvx.IoCProvider!.RegisterSingleton<SuburbNameService>(() => new SuburbNameService());
         Mvx.IoCProvider!.RegisterSingleton<DataMeshPinpadBroker>(() => new DataMeshPinpadBroker());
+
+        // The log server (Seq) LOG_SERVER_URL names: each log line and analytics record is also
+        // written to it, and the data usage report asks its health. Without it none is registered.
+        var logServerUrl = Environment.GetEnvironmentVariable("LOG_SERVER_URL");
+        if (!string.IsNullOrEmpty(logServerUrl))
+        {
+            Mvx.IoCProvider!.RegisterSingleton<LoggingService>(new LoggingService(new LoggerConfiguration().MinimumLevel.Debug().WriteTo.Seq(logServerUrl).CreateLogger(), logServerUrl));
+        }
         
         // Without this the framework would not use AppStart to pick the first screen.
         RegisterCustomAppStart<AppStart>();
