@@ -7,5 +7,8 @@ namespace Android.Hardware.Usb
 		public virtual int MaxPacketSize { get; init; } = 64;
 
 		public virtual int Interval { get; init; }
+
+		/// <summary>Whether data comes in from the device (else it goes out to it).</summary>
+		internal bool IsIn { get; init; }
 	}
 }
