@@ -214,8 +214,9 @@ namespace Sybeno.RBA.SDK.Workflow
 
         private void CardRead()
         {
-            SetStage(StageEnum.Processing);
+            // The card goes out while the stage is still a card read: the device takes it only then.
             OnCardDataReceived?.Invoke(_Context);
+            SetStage(StageEnum.Processing);
         }
 
         /// <summary>
