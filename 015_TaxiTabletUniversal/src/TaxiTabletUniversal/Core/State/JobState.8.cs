@@ -146,8 +146,6 @@ namespace TaxiTabletUniversal.Core.State
             PromotionAdded,
             PromotionRemoved,
             DigitalReceiptUpdated,
-            JobAdded,
-            JobDispatched,
             JobCompleted,
             JobDeallocated,
             JobDeclined,
@@ -157,6 +155,9 @@ namespace TaxiTabletUniversal.Core.State
             JobLocationChanged = JobLocationPerform,
             JobLegListChanged = JobModified,
             CurrentJobChanged = JobPromotedToCurrent,
+            // The job put on board once accepted (a booking the base dispatched, or another job).
+            JobAdded = JobAccepted,
+            JobDispatched = JobAccepted,
         }
 
         public enum PaymentStatusTypes
