@@ -35,6 +35,7 @@ public sealed class CitySettings
     private AuthorizationService? _RideCardAuthorizationService;
     private FixedPriceMatrix? _FixedPriceMatrix;
     private DateTime _UpdatedTime_Utc = DateTime.MinValue;
+    private readonly Lock _LoadLock = new();
 
     private CitySettings()
     {
@@ -116,6 +117,8 @@ public sealed class CitySettings
 
     private bool TryLoad(string fileName)
     {
+        // The fleet's check and the settings update run on two tasks at logon: one file is read and its devices configured at a time.
+        using var loading = _LoadLock.EnterScope();
         var content = AppState.Storage.RetrieveClientSettingsFile(fileName);
         if (string.IsNullOrWhiteSpace(content))
         {
