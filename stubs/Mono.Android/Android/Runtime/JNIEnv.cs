@@ -1,11 +1,14 @@
 // Stand-in for the Android host (Mono.Android / Java.Interop, not available here): only the members this project calls.
 
+using Java.Interop;
+
 namespace Android.Runtime
 {
 	/// <summary>
-	/// The JNI calls the bindings make. There is no Java VM behind this stand-in: references are
-	/// null handles, a call returns the default of its type, and arrays and strings read back from
-	/// a null handle are null.
+	/// The JNI calls the bindings make. There is no Java VM behind this stand-in: a call by method
+	/// id returns the default of its type; strings and arrays sent are kept behind handles
+	/// (Java.Interop.JavaObjects) for the device's stand-ins to read, and read back from them; a
+	/// null handle reads null.
 	/// </summary>
 	public static class JNIEnv
 	{
@@ -39,6 +42,7 @@ namespace Android.Runtime
 
 		public static void DeleteLocalRef (IntPtr jobject)
 		{
+			JavaObjects.Release (jobject);
 		}
 
 		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => IntPtr.Zero;
@@ -67,25 +71,56 @@ namespace Android.Runtime
 
 		public static IntPtr ToLocalJniHandle (IJavaObject? value) => value == null ? IntPtr.Zero : value.Handle;
 
-		public static IntPtr NewString (string? text) => IntPtr.Zero;
+		public static IntPtr NewString (string? text) => JavaObjects.ToHandle (text);
 
-		public static string? GetString (IntPtr value, JniHandleOwnership transfer) => null;
+		public static string? GetString (IntPtr value, JniHandleOwnership transfer)
+		{
+			var text = JavaObjects.FromHandle (value) as string;
+			if (transfer != JniHandleOwnership.DoNotTransfer)
+				JavaObjects.Release (value);
+			return text;
+		}
 
-		public static IntPtr NewArray<T> (T []? array) => IntPtr.Zero;
+		/// <summary>A Java array of the elements: primitives and strings as they are, a peer as the stand-in's object behind it.</summary>
+		public static IntPtr NewArray<T> (T []? array)
+		{
+			if (array == null)
+				return IntPtr.Zero;
+			if (typeof (T).IsPrimitive || typeof (T) == typeof (string))
+				return JavaObjects.ToHandle (array.Clone ());
+			return JavaObjects.ToHandle (Array.ConvertAll (array, e => JavaObjects.ToJava (e)));
+		}
 
-		public static Array? GetArray (IntPtr array_ptr, JniHandleOwnership transfer, Type? element_type) => null;
+		public static Array? GetArray (IntPtr array_ptr, JniHandleOwnership transfer, Type? element_type)
+		{
+			var array = JavaObjects.FromHandle (array_ptr) as Array;
+			if (transfer != JniHandleOwnership.DoNotTransfer)
+				JavaObjects.Release (array_ptr);
+			if (array == null || element_type == null || element_type.IsAssignableFrom (array.GetType ().GetElementType ()))
+				return array;
+			var managed = Array.CreateInstance (element_type, array.Length);
+			for (int i = 0; i < array.Length; i++)
+				managed.SetValue (JavaObjects.ToManaged (array.GetValue (i), element_type), i);
+			return managed;
+		}
 
 		/// <summary>Copies a Java array into a managed one; a null Java array leaves the managed one as it is.</summary>
 		public static void CopyArray<T> (IntPtr src, T [] dest)
 		{
 			if (dest == null)
 				throw new ArgumentNullException (nameof (dest));
+			if (JavaObjects.FromHandle (src) is Array array)
+				for (int i = 0; i < Math.Min (array.Length, dest.Length); i++)
+					dest [i] = (T) JavaObjects.ToManaged (array.GetValue (i), typeof (T))!;
 		}
 
 		public static void CopyArray<T> (T [] src, IntPtr dest)
 		{
 			if (src == null)
 				throw new ArgumentNullException (nameof (src));
+			if (JavaObjects.FromHandle (dest) is Array array)
+				for (int i = 0; i < Math.Min (array.Length, src.Length); i++)
+					array.SetValue (typeof (T).IsPrimitive ? src [i] : JavaObjects.ToJava (src [i]), i);
 		}
 	}
 }

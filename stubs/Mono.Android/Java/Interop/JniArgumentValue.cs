@@ -8,14 +8,14 @@ namespace Java.Interop
 	[StructLayout (LayoutKind.Explicit)]
 	public struct JniArgumentValue
 	{
-		[FieldOffset (0)] bool z;
-		[FieldOffset (0)] sbyte b;
-		[FieldOffset (0)] char c;
-		[FieldOffset (0)] short s;
-		[FieldOffset (0)] int i;
-		[FieldOffset (0)] long j;
-		[FieldOffset (0)] float f;
-		[FieldOffset (0)] double d;
+		[FieldOffset (0)] internal bool z;
+		[FieldOffset (0)] internal sbyte b;
+		[FieldOffset (0)] internal char c;
+		[FieldOffset (0)] internal short s;
+		[FieldOffset (0)] internal int i;
+		[FieldOffset (0)] internal long j;
+		[FieldOffset (0)] internal float f;
+		[FieldOffset (0)] internal double d;
 		[FieldOffset (0)] public IntPtr l;
 
 		public JniArgumentValue (bool value) : this () { z = value; }

@@ -6,8 +6,9 @@ using Java.Interop;
 namespace Java.Lang
 {
 	/// <summary>
-	/// The managed peer of a Java object. With no Java VM here a peer is made without a Java
-	/// object (Handle is IntPtr.Zero); a peer given a handle is found again by that handle.
+	/// The managed peer of a Java object. With no Java VM here a peer made in C# gets a handle of
+	/// its own and no Java object behind it; a peer is found again by its handle, and a handle of
+	/// an object of the stand-in device (JavaObjects) gets a new peer of the type asked.
 	/// </summary>
 	[Register ("java/lang/Object", DoNotGenerateAcw = true)]
 	public partial class Object : IJavaObject, IJavaPeerable, IDisposable
@@ -16,10 +17,13 @@ namespace Java.Lang
 
 		static readonly Dictionary<IntPtr, WeakReference<IJavaPeerable>> peers = new Dictionary<IntPtr, WeakReference<IJavaPeerable>> ();
 
+		static int prune = 1024;
+
 		IntPtr handle;
 
 		public Object ()
 		{
+			SetHandle (JavaObjects.NewHandle (), JniHandleOwnership.TransferLocalRef);
 		}
 
 		public Object (IntPtr handle, JniHandleOwnership transfer)
@@ -48,8 +52,14 @@ namespace Java.Lang
 		{
 			if (value == IntPtr.Zero)
 				return;
-			lock (peers)
+			lock (peers) {
 				peers [value] = new WeakReference<IJavaPeerable> (peer);
+				if (peers.Count > prune) {
+					foreach (var dead in peers.Where (p => !p.Value.TryGetTarget (out _)).Select (p => p.Key).ToList ())
+						peers.Remove (dead);
+					prune = Math.Max (1024, peers.Count * 2);
+				}
+			}
 		}
 
 		internal static void Unregister (IntPtr value)
@@ -60,7 +70,7 @@ namespace Java.Lang
 				peers.Remove (value);
 		}
 
-		/// <summary>The peer registered for a handle; null for a null handle or one with no peer.</summary>
+		/// <summary>The peer registered for a handle, or a new one for a stand-in's object; null for a null handle or one with neither.</summary>
 		public static T? GetObject<T> (IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
 		{
 			return GetObject (handle, transfer, typeof (T)) as T;
@@ -79,8 +89,11 @@ namespace Java.Lang
 				if (peers.TryGetValue (handle, out var weak) && weak.TryGetTarget (out var peer) && (type == null || type.IsInstanceOfType (peer)))
 					return peer;
 			}
-			return null;
+			return JavaObjects.NewPeer (handle, type ?? typeof (Object));
 		}
+
+		/// <summary>The Java object's toString: the stand-in's object's, where one is behind the handle.</summary>
+		public override string ToString () => JavaObjects.StandInAt (handle)?.ToString () ?? base.ToString ()!;
 
 		public void Dispose ()
 		{
