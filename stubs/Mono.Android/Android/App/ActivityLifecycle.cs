@@ -86,6 +86,7 @@ namespace Android.App
 		public virtual void Finish ()
 		{
 			IsFinishing = true;
+			ReturnResult ();
 		}
 
 		public virtual void FinishAffinity ()
