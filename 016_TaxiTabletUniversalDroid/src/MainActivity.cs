@@ -4,6 +4,7 @@ using Android.Content;
 using Android.Content.PM;
 using Microsoft.Maui.ApplicationModel;
 using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.ViewModels;
 using static TaxiTabletUniversal.Core.State.JobState;
 
@@ -80,6 +81,13 @@ public class MainActivity : BaseActivity<MainViewModel>
         if (AppState.Permissions.ForegroundLocation.IsGranted)
             StartForegroundService(new Intent(this, typeof(FloatingMeterService)));
         _ = AppState.Location.StartListeningAsync();
+    }
+
+    /// <summary>An app started for a result (the Square app's charge) answers the connected point-of-sale device whose request code it carries.</summary>
+    protected override void OnActivityResult(int requestCode, Result resultCode, Intent? data)
+    {
+        base.OnActivityResult(requestCode, resultCode, data);
+        AppState.Devices.AllDevices.Where(x => x.IsConnected).OfType<IPointOfSaleDevice>().FirstOrDefault(x => x.RequestCode == requestCode)?.HandlePointOfSaleResponse(resultCode == Result.Ok, data!);
     }
 
     /// <summary>A soft meter started shows its screen (its activity hands its view to the floating meter).</summary>
