@@ -31,7 +31,7 @@ namespace Java.Interop
 		{
 			if (typeof (T) == typeof (JniObjectReference))
 				return (T) (object) new JniObjectReference (JavaObjects.ToHandle (result));
-			return result == null ? default! : (T) Convert.ChangeType (result, typeof (T));
+			return result is T value ? value : result == null ? default! : (T) Convert.ChangeType (result, typeof (T));
 		}
 
 		public string JniPeerTypeName { get; }
