@@ -5,7 +5,7 @@ namespace Android.Content
 	/// <summary>
 	/// Starting and binding services: a service of this app is created (once), then handed each
 	/// start command, or bound and handed to the connection at once, until it stops itself; another
-	/// app's service is not installed on the host, so binding fails.
+	/// app's service is bound by its component name when the device has that app (DeviceApps), else binding fails.
 	/// </summary>
 	public abstract partial class Context
 	{
@@ -14,6 +14,10 @@ namespace Android.Content
 
 		public virtual bool BindService (Intent service, IServiceConnection conn, Bind flags)
 		{
+			if (service.ComponentType == null && DeviceApps.BoundServices.Bind (service.Component) is { } binder) {
+				conn.OnServiceConnected (service.Component, binder);
+				return true;
+			}
 			if (service.ComponentType == null || !typeof (Android.App.Service).IsAssignableFrom (service.ComponentType))
 				return false;
 
