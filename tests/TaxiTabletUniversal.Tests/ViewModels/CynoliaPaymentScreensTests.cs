@@ -20,6 +20,7 @@ public class CynoliaPaymentScreensTests(AppStartFixture app) : ScreenTests(app)
         UdpClient? server = null;
         try
         {
+            AppState.CommsUdp.DeleteAllPersistedMessages(); // what the app still resends to an earlier test's base is not this base's
             server = await LogOnToFleetAsync(web, 47, "<Settings><Devices>MitaxMeter\nCynoliaTerminal</Devices></Settings>");
             var devices = await ShowAsync<DevicesViewModel>();
             var link = await ConnectAsync((IODevice)devices.Devices.Single(x => x is MitaxMeter), meterEnd);
@@ -27,7 +28,7 @@ public class CynoliaPaymentScreensTests(AppStartFixture app) : ScreenTests(app)
             terminal.SelectedDeviceAddressData = terminal.BondedDeviceAddresses.Single(x => x.Name == AppState.Language.External);
             await ((MvxAsyncCommand)terminal.ConnectCommand).ExecuteAsync();
             await UntilAsync(() => terminal.IsConnected);
-            await AcceptJobAsync(server, 18);
+            await AcceptJobAsync(server, 28);
 
             await link.WriteAsync(Mitax("MSHR2,1250,37"));
             await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.MeterFareData?.TotalCents == 1250);
@@ -37,12 +38,14 @@ public class CynoliaPaymentScreensTests(AppStartFixture app) : ScreenTests(app)
             var shown = ScreensShown;
             await link.WriteAsync(Mitax("MSFR"));
             var payment = Screen<PaymentViewModel>(shown);
-            await UntilAsync(() => AppState.Jobs.TryGetCurrentJob(out var job) && job.FinalizedCreditCards.Any());
+            JobData? paid = null;
+            await UntilAsync(() => AppState.Jobs.TryGetJob(28, false, out paid) && paid.FinalizedCreditCards.Any());
 
-            Assert.True(AppState.Jobs.TryGetCurrentJob(out var paid) && paid.JobIndex == 18);
-            var card = Assert.Single(paid.FinalizedCreditCards).AuthorizationResult;
+            var card = Assert.Single(paid!.FinalizedCreditCards).AuthorizationResult;
             Assert.Equal((15.50m, paid.JobNumber), (card.TransactedCardAmount, card.JobNumber));
-            await ((MvxAsyncCommand)payment.FinalizeCommand).ExecuteAsync();
+            // Paid in full once the meter is off, the trip closes by itself; approved before that, the driver closes it.
+            if (AppState.Jobs.TryGetCurrentJob(out var current) && current.JobIndex == 28)
+                await ((MvxAsyncCommand)payment.FinalizeCommand).ExecuteAsync();
             await SendAsync(server, MessageType.ACK, [], (await ReceiveAsync(server, MessageType.JOB_METER_OFF))!.SequenceNumber);
         }
         finally
