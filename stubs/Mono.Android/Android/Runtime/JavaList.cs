@@ -20,12 +20,14 @@ namespace Android.Runtime
 		}
 	}
 
-	/// <summary>Converts between a .NET collection and its Java handle; with no Java VM only a peer has a handle.</summary>
+	/// <summary>Converts between a .NET collection and its Java handle; with no Java VM only a peer has a handle, and a list the device's stand-ins return is read as its items' peers.</summary>
 	[Register ("java/util/ArrayList", DoNotGenerateAcw = true)]
 	public partial class JavaList<T> : Java.Lang.Object
 	{
 		public static IList<T>? FromJniHandle (IntPtr handle, JniHandleOwnership transfer)
 		{
+			if (Java.Interop.JavaObjects.StandInAt (handle) is IList items)
+				return items.Cast<object?> ().Select (item => (T) Java.Interop.JavaObjects.ToManaged (item, typeof (T))!).ToList ();
 			return handle == IntPtr.Zero ? null : (IList<T>?) Java.Lang.Object.GetObject (handle, transfer);
 		}
 

@@ -1,0 +1,27 @@
+// Stand-in for the Link2500 card terminal the Cynolia SDK drives over Bluetooth (not served here): only what this project's payments ask of it.
+
+using Android.Bluetooth;
+
+namespace DeviceApps.Cynolia
+{
+	/// <summary>
+	/// The terminal of a paired reader: it reads the card presented and approves each
+	/// purchase for the amount sent, numbering its transactions (STAN).
+	/// </summary>
+	sealed class Link2500Terminal (BluetoothDevice reader)
+	{
+		static int stan;
+
+		/// <summary>The card the customer presents: its truncated number and issuer.</summary>
+		static readonly (string TruncatedPan, string IssuerName) presentedCard = ("492500******0004", "VISA");
+
+		/// <summary>How long the terminal takes to read the card and have the purchase authorised.</summary>
+		static readonly TimeSpan authorisation = TimeSpan.FromSeconds (1);
+
+		public async Task<LocalModeEventArgs> PurchaseAsync (TransferAmountArgs args)
+		{
+			await Task.Delay (authorisation);
+			return new LocalModeEventArgs (0, "00", args.Amount1, presentedCard.TruncatedPan, presentedCard.IssuerName, Interlocked.Increment (ref stan).ToString ("D6"), reader.Address?.Replace (":", ""));
+		}
+	}
+}
