@@ -45,6 +45,8 @@ public class Link2500ScreensTests(AppStartFixture app) : ScreenTests(app)
             Assert.NotEmpty(card.TruncatedPAN);
             Assert.NotEmpty(card.CardType);
             await SendAsync(server, MessageType.ACK, [], (await ReceiveAsync(server, MessageType.JOB_METER_OFF))!.SequenceNumber);
+            // What the payment left on the message screen is acknowledged before the driver logs off.
+            DismissMessages();
         }
         finally
         {
