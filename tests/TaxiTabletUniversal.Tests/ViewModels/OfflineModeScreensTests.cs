@@ -1,3 +1,4 @@
+using MvvmCross;
 using MvvmCross.Commands;
 using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ViewModels;
@@ -32,6 +33,15 @@ public class OfflineModeScreensTests(AppStartFixture app) : ScreenTests(app)
             login.DriverPINText = "1234";
             await ((MvxAsyncCommand)login.LoginCommand).ExecuteAsync();
             Assert.True(AppState.Vehicle.IsOfflineLoggedOn);
+
+            // An offline logon ends locally: the driver logs off without telling the base.
+            DismissMessages();
+            (await ShowAsync<HomeViewModel>()).LogoffCommand.Execute(null);
+            var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
+            Assert.Equal(AppState.Language.Do_you_want_to_log_off, message.MessageTitle);
+            message.MessageResponseCommand.Execute("1");
+            await UntilAsync(() => !AppState.Vehicle.IsLoggedOn);
+            Assert.False(AppState.Vehicle.IsLoggedOn);
         }
         finally
         {
