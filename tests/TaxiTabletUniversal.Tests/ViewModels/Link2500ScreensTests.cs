@@ -41,6 +41,7 @@ public class Link2500ScreensTests(AppStartFixture app) : ScreenTests(app)
             Assert.Equal(18, past.SelectedJobData.JobIndex);
             var card = Assert.Single(past.SelectedJobData.FinalizedCreditCards).AuthorizationResult;
             Assert.True(card.IsAuthorized);
+            Assert.Equal(15.50m, card.TransactedCardAmount); // the terminal's total, in cents as the fare was sent
             Assert.NotEmpty(card.TransactionId);
             Assert.NotEmpty(card.TruncatedPAN);
             Assert.NotEmpty(card.CardType);

@@ -111,7 +111,7 @@ public class SybenoLink2500 : Device, ISemiIntegratedPaymentTerminal, IPaymentDe
                     JobNumber = job?.JobNumber ?? 0,
                     TransactionId = terminalInfo.TerminalPayment?.StanAuth ?? "",
                     TransactionKey = terminalInfo.TerminalPayment?.StanAuth ?? "",
-                    TransactedCardAmount = terminalInfo.TerminalPayment?.TotalFare ?? decimal.Zero,
+                    TransactedCardAmount = Money.DecimalFromCents(terminalInfo.TerminalPayment?.TotalFare ?? decimal.Zero, AppState.CurrentCulture),
                     TruncatedPAN = terminalInfo.TerminalPayment?.TruncatedPan ?? "",
                     CardType = terminalInfo.TerminalPayment?.AccountType ?? "",
                     IsAuthorized = true,
