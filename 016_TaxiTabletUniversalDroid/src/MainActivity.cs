@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Content.PM;
 using Microsoft.Maui.ApplicationModel;
 using TaxiTabletUniversal.Core;
-using TaxiTabletUniversal.Core.Devices;
 using TaxiTabletUniversal.Core.ViewModels;
 using TaxiTabletUniversal.Plugins;
 using static TaxiTabletUniversal.Core.State.JobState;
@@ -96,7 +95,7 @@ public class MainActivity : BaseActivity<MainViewModel>
     protected override void OnActivityResult(int requestCode, Result resultCode, Intent? data)
     {
         base.OnActivityResult(requestCode, resultCode, data);
-        AppState.Devices.AllDevices.Where(x => x.IsConnected).OfType<IPointOfSaleDevice>().FirstOrDefault(x => x.RequestCode == requestCode)?.HandlePointOfSaleResponse(resultCode == Result.Ok, data!);
+        AppState.Devices.ConnectedPointOfSaleDevices.FirstOrDefault(x => x.RequestCode == requestCode)?.HandlePointOfSaleResponse(resultCode == Result.Ok, data!);
     }
 
     /// <summary>A soft meter started shows its screen (its activity hands its view to the floating meter).</summary>

@@ -15,9 +15,5 @@ namespace DeviceApps.Square
 		public CurrencyCode Currency { get; }
 		public string? Note { get; set; }
 		public string? Metadata { get; set; }
-		public string? CustomerId { get; set; }
-		public string? LocationId { get; set; }
-		public long AutoReturnMillis { get; set; }
-		public List<TenderType>? TenderTypes { get; set; }
 	}
 }

@@ -2,6 +2,10 @@
 
 namespace DeviceApps.Square
 {
+	/// <summary>
+	/// Builds a charge: the amount, currency, note and metadata go to the Point of Sale app; the customer,
+	/// location, auto-return and tender choices are taken and not carried (the app takes a card and answers).
+	/// </summary>
 	[Java.Interop.JavaClass ("com/squareup/sdk/pos/ChargeRequest$Builder")]
 	sealed class ChargeRequestBuilder
 	{
@@ -26,26 +30,21 @@ namespace DeviceApps.Square
 
 		public ChargeRequestBuilder customerId (string? customerId)
 		{
-			request.CustomerId = customerId;
 			return this;
 		}
 
 		public ChargeRequestBuilder enforceBusinessLocation (string? locationId)
 		{
-			request.LocationId = locationId;
 			return this;
 		}
 
-		/// <summary>The timeout in the unit given; the unit (java.util.concurrent.TimeUnit, no stand-in) reads as milliseconds.</summary>
 		public ChargeRequestBuilder autoReturn (long timeout, object? unit)
 		{
-			request.AutoReturnMillis = timeout;
 			return this;
 		}
 
 		public ChargeRequestBuilder restrictTendersTo (object? []? tenderTypes)
 		{
-			request.TenderTypes = tenderTypes?.OfType<TenderType> ().ToList ();
 			return this;
 		}
 

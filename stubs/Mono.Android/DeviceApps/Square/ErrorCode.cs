@@ -2,7 +2,7 @@
 
 namespace DeviceApps.Square
 {
-	/// <summary>The ChargeRequest.ErrorCode enum: the constant named by an answer's error code (its name after "ERROR_").</summary>
+	/// <summary>The ChargeRequest.ErrorCode enum: the constant named by an answer's error code.</summary>
 	sealed class ErrorCode
 	{
 		static readonly Dictionary<string, ErrorCode> constants = new ();
@@ -16,7 +16,7 @@ namespace DeviceApps.Square
 
 		internal static ErrorCode Named (string? resultErrorCode)
 		{
-			var name = resultErrorCode?.Split (".ERROR_").Last () ?? "NO_RESULT";
+			var name = resultErrorCode ?? "NO_RESULT";
 			lock (constants) {
 				if (!constants.TryGetValue (name, out var constant))
 					constants [name] = constant = new ErrorCode (name);

@@ -10,27 +10,21 @@ namespace DeviceApps.Square
 	/// </summary>
 	sealed class PosClient
 	{
-		internal const string ActionCharge = "com.squareup.pos.action.CHARGE";
-		internal const string ExtraClientId = "com.squareup.pos.CLIENT_ID";
-		internal const string ExtraTotalAmount = "com.squareup.pos.TOTAL_AMOUNT";
-		internal const string ExtraCurrencyCode = "com.squareup.pos.CURRENCY_CODE";
-		internal const string ExtraNote = "com.squareup.pos.NOTE";
-		internal const string ExtraRequestMetadata = "com.squareup.pos.REQUEST_METADATA";
-		internal const string ExtraCustomerId = "com.squareup.pos.CUSTOMER_ID";
-		internal const string ExtraLocationId = "com.squareup.pos.LOCATION_ID";
-		internal const string ExtraAutoReturnTimeoutMs = "com.squareup.pos.AUTO_RETURN_TIMEOUT_MS";
-		internal const string ResultClientTransactionId = "com.squareup.pos.CLIENT_TRANSACTION_ID";
-		internal const string ResultServerTransactionId = "com.squareup.pos.SERVER_TRANSACTION_ID";
-		internal const string ResultErrorCode = "com.squareup.pos.ERROR_CODE";
-		internal const string ResultErrorDescription = "com.squareup.pos.ERROR_DESCRIPTION";
+		internal const string ActionCharge = "DeviceApps.Square.CHARGE";
+		internal const string ExtraTotalAmount = "amount";
+		internal const string ExtraCurrencyCode = "currency";
+		internal const string ExtraNote = "note";
+		internal const string ExtraRequestMetadata = "metadata";
+		internal const string ResultClientTransactionId = "client_transaction_id";
+		internal const string ResultServerTransactionId = "server_transaction_id";
+		internal const string ResultErrorCode = "error_code";
+		internal const string ResultErrorDescription = "error_description";
 
 		readonly Context context;
-		readonly string clientId;
 
-		public PosClient (Context context, string clientId)
+		public PosClient (Context context)
 		{
 			this.context = context;
-			this.clientId = clientId;
 		}
 
 		public bool isPointOfSaleInstalled () => true;
@@ -38,14 +32,10 @@ namespace DeviceApps.Square
 		public Intent createChargeIntent (ChargeRequest request)
 		{
 			return new Intent (ActionCharge) { Package = "com.squareup" }
-				.PutExtra (ExtraClientId, clientId)
 				.PutExtra (ExtraTotalAmount, request.Amount)
 				.PutExtra (ExtraCurrencyCode, request.Currency.ToString ())
 				.PutExtra (ExtraNote, request.Note)
-				.PutExtra (ExtraRequestMetadata, request.Metadata)
-				.PutExtra (ExtraCustomerId, request.CustomerId)
-				.PutExtra (ExtraLocationId, request.LocationId)
-				.PutExtra (ExtraAutoReturnTimeoutMs, request.AutoReturnMillis);
+				.PutExtra (ExtraRequestMetadata, request.Metadata);
 		}
 
 		public ChargeSuccess parseChargeSuccess (Intent data)

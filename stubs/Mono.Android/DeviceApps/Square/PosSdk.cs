@@ -7,6 +7,6 @@ namespace DeviceApps.Square
 	[JavaClass ("com/squareup/sdk/pos/PosSdk")]
 	sealed class PosSdk
 	{
-		public static PosClient createClient (Android.Content.Context context, string clientId) => new PosClient (context, clientId);
+		public static PosClient createClient (Android.Content.Context context, string clientId) => new PosClient (context);
 	}
 }

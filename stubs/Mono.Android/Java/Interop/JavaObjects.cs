@@ -26,13 +26,6 @@ namespace Java.Interop
 
 		internal static IntPtr NewHandle () => (IntPtr) Interlocked.Increment (ref lastHandle);
 
-		/// <summary>Names a class as a Java type's stand-in (the classes of this assembly marked [JavaClass] need not be).</summary>
-		public static void Register (string jniTypeName, Type type)
-		{
-			lock (classes)
-				classes [jniTypeName] = type;
-		}
-
 		static Type? ClassOf (string jniTypeName)
 		{
 			lock (classes) {
@@ -40,7 +33,7 @@ namespace Java.Interop
 					scanned = true;
 					foreach (var type in typeof (JavaObjects).Assembly.GetTypes ())
 						foreach (var a in type.GetCustomAttributes<JavaClassAttribute> (false))
-							classes.TryAdd (a.JniTypeName, type);
+							classes [a.JniTypeName] = type;
 				}
 				return classes.TryGetValue (jniTypeName, out var found) ? found : null;
 			}

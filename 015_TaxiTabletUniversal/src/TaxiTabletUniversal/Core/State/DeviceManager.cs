@@ -211,7 +211,7 @@ public class DeviceManager
 
     private IEnumerable<IFullyIntegratedPaymentTerminal> ConnectedFullyIntegratedPaymentTerminals => Connected.OfType<IFullyIntegratedPaymentTerminal>();
 
-    private IEnumerable<IPointOfSaleDevice> ConnectedPointOfSaleDevices => Connected.OfType<IPointOfSaleDevice>();
+    public IEnumerable<IPointOfSaleDevice> ConnectedPointOfSaleDevices => Connected.OfType<IPointOfSaleDevice>();
 
     public bool IsMeterConfigured => IODevices.Values.Any(x => x.IsMeter);
     public bool IsMeterConnected => ConnectedMeters.Any();
