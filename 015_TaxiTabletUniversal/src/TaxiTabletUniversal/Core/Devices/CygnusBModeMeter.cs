@@ -81,10 +81,8 @@ namespace TaxiTabletUniversal.Core.Devices
         public CygnusBModeMeter()
            : base(false)
         {
-            // This is a single shot after 1000 ms: recurring is false. No code shown in this class
-            // restarts the timer.
             _PollTimer = new PCLTimer(PollMeter, 1000);
-            _PollTimer.Start(startImmediately: false, runOnce: true);
+            _PollTimer.Start(startImmediately: false, runOnce: false);
             
             incomingMessage = new List<byte>();
         }

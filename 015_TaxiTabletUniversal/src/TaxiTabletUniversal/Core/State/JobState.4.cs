@@ -427,9 +427,8 @@ namespace TaxiTabletUniversal.Core.State
                             }
                             if (currentJob.PendingCreditCard is { } creditCard)
                             {
-                                // The callback falls back to cash-out with the lock already held,
-                                // which is why it passes isReEntrant true.
-                                await TryAuthorizeCreditCardAsync(currentJob, creditCard, new Action(() => TryAuthorizeCashPayment(currentJob, true)));
+                                // An approval puts the card on the job, which finalises once paid in full.
+                                await TryAuthorizeCreditCardAsync(currentJob, creditCard, new Action(() => TrySetApprovedCreditCardOnJob(creditCard, out _)));
                                 // The pending card is removed after every attempt, approved or
                                 // not, so a failed card is not retried automatically.
                                 currentJob.RemovePendingCardCard();
