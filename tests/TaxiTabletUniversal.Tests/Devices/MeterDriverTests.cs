@@ -75,7 +75,7 @@ public class MeterDriverTests : IDisposable
     /// A Cygnus enhanced journey frame: SOH STX ML CMD, 24 data bytes led by the reason code,
     /// then the two's complement of 0x55 plus ML, CMD and the data.
     /// </summary>
-    private static byte[] Cygnus(byte reason, int fareCents = 0, short extrasCents = 0)
+    internal static byte[] Cygnus(byte reason, int fareCents = 0, short extrasCents = 0)
     {
         var data = new byte[24];
         data[0] = reason;
