@@ -1,5 +1,7 @@
+using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using MvvmCross.Commands;
+using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
 using TaxiTabletUniversal.Core.ViewModels;
@@ -39,10 +41,31 @@ public class LogServerTests(AppStartFixture app) : ScreenTests(app)
         await loggingOn;
         DismissMessages();
 
-        // Seq's ingestion endpoint takes each event as a line of compact JSON.
-        string[] Events() => LogServer.Received.Where(r => r.Path == "/api/events/raw").SelectMany(r => r.Body.Split('\n')).ToArray();
         await UntilAsync(() => Events().Any(e => e.Contains("Logon not successful") && e.Contains("Refused for the log server")));
         // The packet's analytics record follows its handling.
         await UntilAsync(() => Events().SkipWhile(e => !e.Contains("Refused for the log server")).Any(e => e.Contains("\"AnalyticsEvent\":\"LOGON_CONFIRM\"") && e.Contains("\"an\":\"DriverApp\"")));
     }
+
+    [Fact]
+    public async Task An_analytics_record_after_a_logon_carries_the_dispatch_fleet_and_shift_sections()
+    {
+        using var web = new HttpServer();
+        UdpClient? server = null;
+        try
+        {
+            server = await LogOnToFleetAsync(web, 92, "<Settings/>");
+            var shift = AppState.Vehicle.DriverShiftId;
+            Assert.NotEqual(Guid.Empty, shift);
+            // The base's system and asset, the fleet it gave, and the vehicle and shift logged on.
+            await UntilAsync(() => Events().Any(e => e.Contains("\"AnalyticsEvent\":") && e.Contains("\"sdi\":\"S1\"") && e.Contains("\"aid\":4321")
+                && e.Contains("\"fleet\":{\"id\":92") && e.Contains("\"vid\":220,\"cn\":\"T1\"") && e.Contains($"\"sid\":\"{shift}\"")));
+        }
+        finally
+        {
+            await LeaveFleetAsync(web, 92, server);
+        }
+    }
+
+    /// <summary>Seq's ingestion endpoint takes each event as a line of compact JSON.</summary>
+    private static string[] Events() => LogServer.Received.Where(r => r.Path == "/api/events/raw").SelectMany(r => r.Body.Split('\n')).ToArray();
 }

@@ -122,6 +122,7 @@ public sealed class AppAnalyticsService
 
     public void Report(AppAnalyticsType type, string eventName, string message, Dictionary<string, object>? data = null)
     {
+        InitAppAnalytic();
         AppAnalytics current;
         lock (_Sync)
         {
