@@ -21,6 +21,9 @@ public sealed class AppAnalyticsService
     private AppAnalytics _Current = new AppAnalytics();
     private LoggingService? _LoggingService;
 
+    [ThreadStatic]
+    private static bool _IsTakingSections;
+
     private AppAnalyticsService()
     {
     }
@@ -122,7 +125,19 @@ public sealed class AppAnalyticsService
 
     public void Report(AppAnalyticsType type, string eventName, string message, Dictionary<string, object>? data = null)
     {
-        InitAppAnalytic();
+        // A section read that logs an error reports again; that record keeps the sections already taken.
+        if (!_IsTakingSections)
+        {
+            _IsTakingSections = true;
+            try
+            {
+                InitAppAnalytic();
+            }
+            finally
+            {
+                _IsTakingSections = false;
+            }
+        }
         AppAnalytics current;
         lock (_Sync)
         {
