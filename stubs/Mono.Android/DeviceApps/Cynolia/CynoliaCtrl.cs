@@ -8,13 +8,15 @@ namespace DeviceApps.Cynolia
 	/// The SDK's controller. Its serial driver is "sybeno" (a terminal over Bluetooth); opened, it links
 	/// to the terminal of the reader PCLReader made current, and its listeners hear the terminal:
 	/// OnConnected once the link is up (a listener added later hears it then), OnLocalMode with the
-	/// terminal's answer to each amount transferred. A call refused returns 0 and leaves its reason in
+	/// terminal's answer to each amount transferred (administration 0x3132 cancels the transfer not yet
+	/// answered, so that answer is unapproved). A call refused returns 0 and leaves its reason in
 	/// the method reject code (the binding's MethodReject numbers).
 	/// </summary>
 	[JavaClass ("eu/nets/cynolia/client/CynoliaCtrl")]
 	sealed class CynoliaCtrl
 	{
 		const int NotSet = -1, AlreadyOpen = 7102, NotActive = 7103;
+		const int CancelTransfer = 0x3132;
 
 		readonly List<IJavaPeerable> listeners = new ();
 		Link2500Terminal? terminal;
@@ -72,8 +74,9 @@ namespace DeviceApps.Cynolia
 		{
 			if (terminal is not { } linked)
 				return Refuse (NotActive);
+			var purchase = linked.PurchaseAsync (args);
 			Task.Run (async () => {
-				var answer = await linked.PurchaseAsync (args);
+				var answer = await purchase;
 				lock (listeners)
 					foreach (var listener in listeners)
 						Tell (listener, "OnLocalMode", answer);
@@ -81,7 +84,14 @@ namespace DeviceApps.Cynolia
 			return Accept ();
 		}
 
-		public int administration (AdministrationArgs args) => terminal == null ? Refuse (NotActive) : Accept ();
+		public int administration (AdministrationArgs args)
+		{
+			if (terminal is not { } linked)
+				return Refuse (NotActive);
+			if (args.AdmCode == CancelTransfer)
+				linked.CancelPurchase ();
+			return Accept ();
+		}
 
 		int Accept ()
 		{

@@ -6,11 +6,15 @@ namespace DeviceApps.Cynolia
 {
 	/// <summary>
 	/// The terminal of a paired reader: it reads the card presented and approves each
-	/// purchase for the amount sent, numbering its transactions (STAN).
+	/// purchase for the amount sent, numbering its transactions (STAN); a purchase cancelled
+	/// before it is answered ends unapproved (result 1, no response code).
 	/// </summary>
 	sealed class Link2500Terminal (BluetoothDevice reader)
 	{
 		static int stan;
+
+		/// <summary>Completed when the purchase in progress is cancelled.</summary>
+		TaskCompletionSource? cancelled;
 
 		/// <summary>The card the customer presents: its truncated number and issuer.</summary>
 		static readonly (string TruncatedPan, string IssuerName) presentedCard = ("492500******0004", "VISA");
@@ -20,8 +24,12 @@ namespace DeviceApps.Cynolia
 
 		public async Task<LocalModeEventArgs> PurchaseAsync (TransferAmountArgs args)
 		{
-			await Task.Delay (authorisation);
+			var cancel = cancelled = new TaskCompletionSource ();
+			if (await Task.WhenAny (Task.Delay (authorisation), cancel.Task) == cancel.Task)
+				return new LocalModeEventArgs (1, null, 0, null, null, null, reader.Address?.Replace (":", ""));
 			return new LocalModeEventArgs (0, "00", args.Amount1, presentedCard.TruncatedPan, presentedCard.IssuerName, Interlocked.Increment (ref stan).ToString ("D6"), reader.Address?.Replace (":", ""));
 		}
+
+		public void CancelPurchase () => cancelled?.TrySetResult ();
 	}
 }
