@@ -61,6 +61,9 @@ public class SybenoUsbScreensTests(AppStartFixture app) : ScreenTests(app)
             await UntilAsync(() => !AppState.Jobs.IsOnJob);
             await SendAsync(server, MessageType.ACK, [], (await ReceiveAsync(server, MessageType.JOB_METER_OFF))!.SequenceNumber);
             await UntilAsync(() => AppState.Jobs.CompletedJobs.TryGetValue(28, out var paid) && paid.RemainderDue_Total == 0);
+            // Paid by the approved card, not cashed out.
+            Assert.Equal(15.50m, Assert.Single(AppState.Jobs.CompletedJobs[28].FinalizedCreditCards).AuthorizationResult.TransactedCardAmount);
+            Assert.Empty(AppState.Jobs.CompletedJobs[28].CashPayments);
             Assert.True(web.Received.Count(x => x.Path == "/nbb") >= 2, "declined, then approved by the gateway");
             Assert.Contains(web.Received, x => x.Path == "/nbb" && x.Body.Contains("<CardNumber>4111111111111111</CardNumber>") && x.Body.Contains("<Amount>15.5</Amount>"));
         }
