@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Sybeno.RBA.SDK.Message;
 using TaxiTabletUniversal.Core;
+using TaxiTabletUniversal.Core.Payment;
 using TaxiTabletUniversal.Core.Sybeno;
 
 namespace Sybeno.RBA.SDK.Workflow
@@ -35,6 +36,7 @@ namespace Sybeno.RBA.SDK.Workflow
         private readonly bool _ManuallyChooseCreditOrDebit;
         private readonly TipType _TipType;
         private PaymentContext _Context;
+        private Action _OnEMVConfirmed;
 
         public event Action<CancelEnum> OnCancel;
         public event Action<PaymentContext> OnCardDataReceived;
@@ -116,7 +118,7 @@ namespace Sybeno.RBA.SDK.Workflow
 
         public Task StartPaymentAsync(PaymentData paymentData, SybenoCardData cardData)
         {
-            _Context = new PaymentContext(paymentData, cardData);
+            _Context = new PaymentContext(paymentData, cardData) { PaymentApprovedAction = Approve, PaymentDeclinedAction = DeclineAsync };
             if (_TipType == TipType.None || paymentData.IsTipEntryForbidden)
                 ConfirmTotal();
             else if (_TipType == TipType.Manual || !paymentData.IsAnyPresetTipOptionAvailable)
@@ -131,7 +133,7 @@ namespace Sybeno.RBA.SDK.Workflow
         /// </summary>
         public Task ShowPreAuthAsync(PaymentData paymentData, SybenoCardData cardData)
         {
-            _Context = new PaymentContext(paymentData, cardData);
+            _Context = new PaymentContext(paymentData, cardData) { PaymentApprovedAction = Approve, PaymentDeclinedAction = DeclineAsync };
             ReadCard();
             return Task.CompletedTask;
         }
@@ -195,6 +197,7 @@ namespace Sybeno.RBA.SDK.Workflow
             {
                 _Context.CardData.EMVDetails = details;
                 OnUpdate?.Invoke(_Context.CardData);
+                _OnEMVConfirmed?.Invoke();
             };
             screen.OnBadRead += _ => SetStage(StageEnum.MSRCardSwipe);
             Hook(screen, StageEnum.ReadingCard, () =>
@@ -205,6 +208,29 @@ namespace Sybeno.RBA.SDK.Workflow
                 else
                     CardRead();
             });
+        }
+
+        /// <summary>
+        /// Sends the host's approval to the terminal (33.04, ARC 00); the terminal's confirmation
+        /// (33.05) calls back once its EMV details are on the card data.
+        /// </summary>
+        private void Approve(AuthorizationResult authorizationResult, Action onConfirmed)
+        {
+            _OnEMVConfirmed = onConfirmed;
+            var response = new x33_EMV.x04_TerminalAuthorizationResponse { PacketNumber = 1 };
+            response.TagData.Add(new x33_EMV.TagData(true, "8A", "00"));
+            _Terminal.Queue(response);
+        }
+
+        /// <summary>
+        /// Shows the decline on the payment status form for 5 seconds, then resets the terminal.
+        /// </summary>
+        private async Task DeclineAsync(string displayText, AuthorizationResult authorizationResult, Action reset)
+        {
+            Show(new FormEntryScreen(_Terminal, _Strings, _Strings.Form(Forms.PAYMENT_STATUS_FORM)), false);
+            _Terminal.Queue(new x70_UpdateFormElement.Request { ElementId = "lbl1", Value = displayText });
+            await Task.Delay(5000);
+            reset();
         }
 
         private void EnterPIN()
