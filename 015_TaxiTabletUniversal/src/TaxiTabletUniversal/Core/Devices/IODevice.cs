@@ -892,6 +892,8 @@ namespace TaxiTabletUniversal.Core.Devices
                 {
                     _UsbManager.UsbDeviceAttached -= UsbManager_UsbDeviceAttached;
                     _UsbManager.UsbDeviceDetached -= UsbManager_UsbDeviceDetached;
+                    // Its receiver still hears a later device's permission granted: a disposed device is not connected again.
+                    _UsbManager.ConnectAction = null;
                 }
 
                 _Z064?.Dispose();
