@@ -21,9 +21,7 @@ public class PosPrinterReaderScreensTests(AppStartFixture app) : ScreenTests(app
         UdpClient? server = null;
         try
         {
-            web.Files["/nbb"] = "<soap:Envelope xmlns:soap=\"http://www.w3.org/2003/05/soap-envelope\"><soap:Body><GetPLCCardApprovalResponse><GetPLCCardApprovalResult>" +
-                "<ResponseCode>A12345</ResponseCode><ResponseMsg>Approved</ResponseMsg><CardNumber>4111111111111111</CardNumber><Amount>15.50</Amount>" +
-                "</GetPLCCardApprovalResult></GetPLCCardApprovalResponse></soap:Body></soap:Envelope>";
+            web.Files["/nbb"] = SybenoUsbScreensTests.NbbAnswer("A12345", "Approved");
             server = await LogOnToFleetAsync(web, 93, "<Settings><Devices>MitaxMeter\nPOSPrinterCardeader</Devices>" +
                 $"<CardAuthorizationService>NBB</CardAuthorizationService><CardAuthorizationServiceParameters>{web.Url}nbb</CardAuthorizationServiceParameters></Settings>");
             var devices = await ShowAsync<DevicesViewModel>();

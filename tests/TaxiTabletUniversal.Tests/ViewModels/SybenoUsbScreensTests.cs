@@ -125,7 +125,7 @@ public class SybenoUsbScreensTests(AppStartFixture app) : ScreenTests(app)
     }
 
     /// <summary>The card gateway's answer to an approval request (approved when the code has 6 characters).</summary>
-    private static string NbbAnswer(string code, string message) =>
+    internal static string NbbAnswer(string code, string message) =>
         "<soap:Envelope xmlns:soap=\"http://www.w3.org/2003/05/soap-envelope\"><soap:Body><GetPLCCardApprovalResponse><GetPLCCardApprovalResult>" +
         $"<ResponseCode>{code}</ResponseCode><ResponseMsg>{message}</ResponseMsg><CardNumber>4111111111111111</CardNumber><Amount>15.50</Amount>" +
         "</GetPLCCardApprovalResult></GetPLCCardApprovalResponse></soap:Body></soap:Envelope>";
