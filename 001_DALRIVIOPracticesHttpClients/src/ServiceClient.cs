@@ -29,7 +29,7 @@ namespace DALRIVIO.Practices.HttpClients
         {
             // The whole body is buffered as one string before parsing starts.
             var contentText = await content.ReadAsStringAsync();
-            T? payload = JsonConvert.DeserializeObject<T>(contentText);
+            T? payload = JsonConvert.DeserializeObject<T>(contentText, customSerialiserSettings);
             return payload;
         }
     }
