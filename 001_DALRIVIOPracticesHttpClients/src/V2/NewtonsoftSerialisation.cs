@@ -28,9 +28,8 @@ namespace DALRIVIO.Practices.HttpClients.V2
         {
             // The whole body is buffered as a string before parsing.
             var contentText = await content.ReadAsStringAsync();
-            // The custom settings are applied only when writing, so reading always uses Newtonsoft
-            // defaults.
-            var payload = JsonConvert.DeserializeObject<T>(contentText);
+            // The custom settings are applied when reading as well as when writing.
+            var payload = JsonConvert.DeserializeObject<T>(contentText, customSerialiserSettings);
             return payload;
         }
     }
