@@ -1984,7 +1984,7 @@ namespace Org.Ini4j
 			public unsafe void PutAll (global::System.Collections.IDictionary? m)
 			{
 				if (id_putAll_LSystem_Collections_IDictionary_ == IntPtr.Zero)
-					id_putAll_LSystem_Collections_IDictionary_ = JNIEnv.GetMethodID (class_ref, "putAll", "(LSystem/Collections/IDictionary;)V");
+					id_putAll_LSystem_Collections_IDictionary_ = JNIEnv.GetMethodID (class_ref, "putAll", "(Ljava/util/Map;)V");
 				// The dictionary is converted into a local reference, which is deleted after the
 				// call.
 				IntPtr native_m = global::Android.Runtime.JavaDictionary.ToLocalJniHandle (m);
