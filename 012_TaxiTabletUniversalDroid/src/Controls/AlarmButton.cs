@@ -59,7 +59,7 @@ namespace TaxiTabletUniversal.Droid.Controls
         }
 
         /// <summary>
-        /// The alarm is raised while the finger is down and cleared when it lifts; any other
+        /// The alarm is raised while the finger is down and cleared when it lifts or the gesture is cancelled; any other
         /// action, such as Move, changes nothing.
         /// </summary>
         private void AlarmButton_Touch(object sender, View.TouchEventArgs e)
@@ -68,7 +68,7 @@ namespace TaxiTabletUniversal.Droid.Controls
             {
                 Core.AppState.Vehicle.AlarmButtonPress();
             }
-            else if (e.Event.Action == MotionEventActions.Up)
+            else if (e.Event.Action == MotionEventActions.Up || e.Event.Action == MotionEventActions.Cancel)
             {
                 Core.AppState.Vehicle.AlarmButtonRelease();
             }
