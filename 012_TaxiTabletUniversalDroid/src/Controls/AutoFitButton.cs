@@ -100,13 +100,18 @@ namespace TaxiTabletUniversal.Droid.Controls
             }
             else
             {
-                RefitText(inText, textWidth);
+                float newtSize = RefitText(inText, textWidth);
+
+                if (newtSize > 0)
+                {
+                    SetTextSize(ComplexUnitType.Px, newtSize);
+                }
             }
         }
 
         /// <summary>
         /// Steps down 1 px at a time from maxTextSize until the text fits the width inside the
-        /// padding or reaches minTextSize. Returns the size it applied, or 0 when textWidth is 0 or
+        /// padding or reaches minTextSize. Returns the fitting size, or 0 when textWidth is 0 or
         /// less.
         /// </summary>
         private float RefitText(string text, int textWidth)
@@ -117,12 +122,13 @@ namespace TaxiTabletUniversal.Droid.Controls
             {
                 int availableWidth = textWidth - PaddingLeft - PaddingRight;
                 float trySize = maxTextSize;
+                Android.Text.TextPaint measurePaint = new Android.Text.TextPaint(Paint);
 
                 // The size must be set before each MeasureText call, because Paint measures at the
                 // current text size.
-                SetTextSize(ComplexUnitType.Px, trySize);
+                measurePaint.TextSize = trySize;
 
-                while ((trySize > minTextSize) && (Paint.MeasureText(text) > availableWidth))
+                while ((trySize > minTextSize) && (measurePaint.MeasureText(text) > availableWidth))
                 {
                     trySize -= 1f;
 
@@ -135,10 +141,8 @@ namespace TaxiTabletUniversal.Droid.Controls
                         break;
                     }
 
-                    SetTextSize(ComplexUnitType.Px, trySize);
+                    measurePaint.TextSize = trySize;
                 }
-
-                SetTextSize(ComplexUnitType.Px, trySize);
 
                 newtSize = trySize;
             }
@@ -172,6 +176,8 @@ namespace TaxiTabletUniversal.Droid.Controls
             int parentWidth = MeasureSpec.GetSize(widthMeasureSpec);
 
             RefitTextWithCarriageReturn(Text, parentWidth);
+
+            base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
         }
 
         public float getMinTextSize()
