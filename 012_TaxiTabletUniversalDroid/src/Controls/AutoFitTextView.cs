@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using Android.Content;
 using Android.Runtime;
+using Android.Text;
 using Android.Util;
 using Android.Widget;
 
@@ -152,10 +153,11 @@ namespace TaxiTabletUniversal.Droid.Controls
                 int availableWidth = textWidth - PaddingLeft - PaddingRight;
                 float trySize = maxTextSize;
 
-                // Paint measures at the current size, so it is set before the first check.
-                SetTextSize(ComplexUnitType.Px, trySize);
+                // A copy of Paint is measured at each size, so the view's own size is set only once.
+                TextPaint paint = new TextPaint(Paint);
+                paint.TextSize = trySize;
 
-                while ((trySize > minTextSize) && (Paint.MeasureText(text) > availableWidth))
+                while ((trySize > minTextSize) && (paint.MeasureText(text) > availableWidth))
                 {
                     trySize -= 1f;
 
@@ -167,7 +169,7 @@ namespace TaxiTabletUniversal.Droid.Controls
                         break;
                     }
 
-                    SetTextSize(ComplexUnitType.Px, trySize);
+                    paint.TextSize = trySize;
                 }
 
                 SetTextSize(ComplexUnitType.Px, trySize);
@@ -195,13 +197,13 @@ namespace TaxiTabletUniversal.Droid.Controls
 
         protected override void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
         {
-            base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
-
             // Uses the width offered in the measure spec, which can be larger than the width
             // finally laid out.
             int parentWidth = MeasureSpec.GetSize(widthMeasureSpec);
 
             RefitTextWithCarriageReturn(Text, parentWidth);
+
+            base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
         }
 
         public float getMinTextSize()
