@@ -87,7 +87,7 @@ public class GeolocationService : Service
                     this,
                     0,
                     intent,
-                    0);
+                    PendingIntentFlags.Immutable);
 
                 var notification = notificationBuilder
                     .SetOngoing(true)
