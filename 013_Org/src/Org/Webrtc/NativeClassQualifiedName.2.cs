@@ -49,6 +49,14 @@ namespace Org.Webrtc {
 			}
 		}
 
+		protected override void Dispose (bool disposing)
+		{
+			if (this.class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (this.class_ref);
+			this.class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
 		public global::Java.Lang.Class? AnnotationType ()
 		{
 			// The ID is looked up lazily on first call; two threads racing here both store the
@@ -74,7 +82,7 @@ namespace Org.Webrtc {
 		static Delegate GetValueHandler ()
 		{
 			if (cb_value == null)
-				cb_value = JNINativeWrapper.CreateDelegate ((_JniMarshal_PPL_L) n_Value);
+				cb_value = JNINativeWrapper.CreateDelegate ((_JniMarshal_PP_L) n_Value);
 			return cb_value;
 		}
 
