@@ -79,6 +79,14 @@ namespace Org.Webrtc {
 			}
 		}
 
+		protected override void Dispose (bool disposing)
+		{
+			if (class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (class_ref);
+			class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
 		public void OnByteBufferFrameCaptured (byte[] p0, int p1, int p2, int p3, long p4)
 		{
 			if (id_onByteBufferFrameCaptured_arrayBIIIJ == IntPtr.Zero)
