@@ -67,7 +67,7 @@ public class ShiftDataExtended : ShiftData
     /// A meter total distance of zero is read as "no meter data yet", because new totals start at
     /// zero.
     /// </summary>
-    public bool HasMeterData => ShiftStartInfo.TotalDistanceMeters != 0;
+    public bool HasMeterData => ShiftEndInfo.TotalDistanceMeters != 0;
 
     /// <summary>
     /// The shift has ended but the meter totals have not arrived. Shifts with ShiftNumber 0 are
