@@ -81,9 +81,9 @@ namespace Sybeno.RBA.SDK.Message
                 // IndexOf returns -1 for a letter outside "ABCDEFG", which casts to an undefined
                 // PaymentTypeEnum value rather than throwing.
                 PaymentType = (PaymentTypeEnum)(PaymentTypeString.IndexOf(reader.ReadStringFixed(1)));
-                // The amount is a variable-length field read as a raw number; WriteTo sends cents,
-                // so a value written and read back comes back in cents.
-                Amount = reader.ReadDecimalField();
+                // The amount is a variable-length field holding whole cents, as WriteTo sends it,
+                // so it is converted back to currency units.
+                Amount = reader.ReadDecimalField() / 100m;
             }
 
             protected override void WriteTo(RBAByteWriter writer)
@@ -160,7 +160,7 @@ namespace Sybeno.RBA.SDK.Message
                 // does not name.
                 ForcePaymentType = (ForcePaymentTypeEnum)reader.ReadDecimalFixed(1);
                 PaymentType = (PaymentTypeEnum)(PaymentTypeString.IndexOf(reader.ReadStringFixed(1)));
-                Amount = reader.ReadDecimalField();
+                Amount = reader.ReadDecimalField() / 100m;
             }
 
             protected override void WriteTo(RBAByteWriter writer)
