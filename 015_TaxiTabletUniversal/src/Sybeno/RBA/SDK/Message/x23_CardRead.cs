@@ -61,6 +61,8 @@ namespace Sybeno.RBA.SDK.Message
                 if (EnableReaders)
                 {
                     writer.WriteFieldSeperator();
+                    if (Options == OptionsEnum.None)
+                        writer.WriteFieldSeperator();
                     writer.Write((EnableMSR ? "M" : "") + (EnableContactless ? "C" : "") + (EnableSCR ? "S" : ""));
                 }
             }
