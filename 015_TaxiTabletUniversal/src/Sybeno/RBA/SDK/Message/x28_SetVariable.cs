@@ -47,7 +47,7 @@ namespace Sybeno.RBA.SDK.Message
             {
                 // Any SendResponse other than true goes out as "9", and ReadFrom maps every
                 // character except "1" back to false.
-                writer.Write(179m, SendResponse ? "1" : "9");
+                writer.Write(SendResponse ? "1" : "9");
                 writer.Write("0");
                 // The id is written as six fixed digits, so 1 is sent as "000001".
                 writer.Write(VariableId, 6);
@@ -89,9 +89,8 @@ namespace Sybeno.RBA.SDK.Message
                 Status = (StatusEnum)reader.ReadDecimalFixed(1);
                 if (reader.ReadStringFixed(1) == "0")
                 {
-                    // This reads the id as a delimited field, while WriteTo sends it as six fixed
-                    // digits.
-                    VariableId = (int)reader.ReadDecimalField();
+                    // This reads the id as six fixed digits, as WriteTo sends it.
+                    VariableId = (int)reader.ReadDecimalFixed(6);
                 }
             }
 
