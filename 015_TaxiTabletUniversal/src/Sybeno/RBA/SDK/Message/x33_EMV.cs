@@ -597,6 +597,10 @@ namespace Sybeno.RBA.SDK.Message
                 // Tags come first and stop at a field separator. The final preparation tag is the
                 // field after it.
                 TagData.ReadFrom(reader);
+                if (reader.More && reader.IsOnFieldSeperator)
+                {
+                    reader.ReadStringField();
+                }
                 FinalTransactionPreparationTag = reader.ReadStringField();
             }
 
