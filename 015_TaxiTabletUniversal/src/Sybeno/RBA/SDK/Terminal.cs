@@ -448,10 +448,11 @@ namespace Sybeno.RBA.SDK
                     FrameGenerator gen = new FrameGenerator();
                     gen.Push(msg);
                     byte[] txData = gen.FrameBytes;
+                    // Retries drop once per send, even when no frame bytes were produced. They
+                    // drop before the write, so an ACK that comes back at once finds the head sent.
+                    msg.Retries--;
                     if (txData != null)
                         SerialIO?.TxBytes(txData, 0, TaxiTabletUniversal.Shared.WriteType.BlockingBoundedTimed);
-                    // Retries drop once per send, even when no frame bytes were produced.
-                    msg.Retries--;
                 }
             }
             catch (Exception ex)
@@ -560,9 +561,9 @@ namespace Sybeno.RBA.SDK
                 OnRawResponse?.Invoke(new byte[] { 6 });
                 lock (_outgoing)
                 {
-                    // An ACK removes the head, taken to be the message just sent. The count check
-                    // keeps an unexpected ACK on an empty queue from throwing.
-                    if (_outgoing.Count > 0)
+                    // An ACK removes the head, taken to be the message just sent. The count and
+                    // retry checks keep an unexpected ACK from removing a head never sent.
+                    if (_outgoing.Count > 0 && _outgoing.Peek().Retries < 3)
                     {
                         _outgoing.Dequeue();
                         RaiseQueueChange();
@@ -619,6 +620,7 @@ namespace Sybeno.RBA.SDK
                 _disposed = true;
                 this.SerialIO = null;
                 _outgoingNotEmpty.Set();
+                _outgoingEmpty.Set();
                 _outgoingNotEmpty.Dispose();
                 _responseEvent.Set();
                 _responseEvent.Dispose();
