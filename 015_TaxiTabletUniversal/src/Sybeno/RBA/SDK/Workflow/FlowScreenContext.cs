@@ -43,7 +43,7 @@ namespace Sybeno.RBA.SDK.Workflow
                      word = elements[1];
                  }
 
-                 var value = Strings.Get(type ?? Strings.LanguageCode, word);
+                 var value = Strings.Get(string.IsNullOrEmpty(type) ? Strings.LanguageCode : type, word, null);
 
                  // Flow variables are consulted only when the string lookup returns null. If
                  // neither has a value, the placeholder becomes empty.
