@@ -85,6 +85,12 @@ ${ZOOMIN}";
 		/// </summary>
 		private async void UpdateCarPosition()
 		{
+			// Until the first zoom there is no map rectangle; Show renders the stored position later
+			if (_currentZoom == -1)
+			{
+				return;
+			}
+
 			// Work out if the car is within the 'fuzzy' redraw window, if so, recenter onto the car
 			// then recalculate, else fall back to the 'strict' map rectangle for screen coords
 			bool redrawMap =
