@@ -15,9 +15,9 @@ namespace Sybeno.RBA.SDK.Workflow
 		private SybenoFileManager _fileManager;
 		private string _languageCode;
 
-		private double[] _zoomMetres = new double[] { 8.98319245e-05*1000,
-                                                      8.98319245e-05*5000,
-                                                      8.98319245e-05*20000 };
+		private double[] _zoomMetres = new double[] { 8.98319245e-06*1000,
+                                                      8.98319245e-06*5000,
+                                                      8.98319245e-06*20000 };
 		private const double DegreesLongitudePerMetre = 8.98319245E-06;
 
 		private MapFocus _focus = null;
