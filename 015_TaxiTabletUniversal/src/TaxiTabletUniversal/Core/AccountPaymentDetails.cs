@@ -290,13 +290,15 @@ namespace TaxiTabletUniversal.Core
                 _AccountName = aliases.Elements("AN").Select(x => x.Value).FirstOrDefault();
                 _DriverPickupInfo = aliases.Elements("ADPI").Select(x => x.Value).FirstOrDefault();
                 // A failed or absent parse sets the field to 0, overriding the defaults above. A
-                // missing AP or PF therefore becomes 0, not 100.
+                // missing AP or PF is restored to 100.
                 decimal.TryParse(aliases.Elements("FF").Select(x => x.Value).FirstOrDefault(), out _FixedFee);
                 decimal.TryParse(aliases.Elements("UL").Select(x => x.Value).FirstOrDefault(), out _MaximumChargeAmount);
                 decimal.TryParse(aliases.Elements("LL").Select(x => x.Value).FirstOrDefault(), out _MinimumChargeAmount);
                 decimal.TryParse(aliases.Elements("CF").Select(x => x.Value).FirstOrDefault(), out _CustomerPaysFirst);
-                decimal.TryParse(aliases.Elements("AP").Select(x => x.Value).FirstOrDefault(), out _AccountPercentRatio);
-                decimal.TryParse(aliases.Elements("PF").Select(x => x.Value).FirstOrDefault(), out _PercentFee);
+                if (!decimal.TryParse(aliases.Elements("AP").Select(x => x.Value).FirstOrDefault(), out _AccountPercentRatio))
+                    _AccountPercentRatio = 100m;
+                if (!decimal.TryParse(aliases.Elements("PF").Select(x => x.Value).FirstOrDefault(), out _PercentFee))
+                    _PercentFee = 100m;
             }
             else
             {
