@@ -62,10 +62,19 @@ namespace TaxiTabletUniversal.Core
                 // RegionInfo built from the culture name needs a region. The first culture seen
                 // for a currency code is kept (TryAdd), so later cultures sharing that code never
                 // replace it.
-                foreach ((CultureInfo culture, RegionInfo regionInfo) in CultureInfo.GetCultures(CultureTypes.AllCultures)
-                    .Where(culture => !culture.Equals(CultureInfo.InvariantCulture) && !culture.IsNeutralCulture)
-                    .Select(culture => (culture, new RegionInfo(culture.Name))))
+                foreach (CultureInfo culture in CultureInfo.GetCultures(CultureTypes.AllCultures)
+                    .Where(culture => !culture.Equals(CultureInfo.InvariantCulture) && !culture.IsNeutralCulture))
                 {
+                    RegionInfo regionInfo;
+                    try
+                    {
+                        regionInfo = new RegionInfo(culture.Name);
+                    }
+                    catch (ArgumentException)
+                    {
+                        // Cultures whose name does not yield a region are skipped.
+                        continue;
+                    }
                     ISOCurrencySymbolDictionary.TryAdd(regionInfo.ISOCurrencySymbol, (culture, regionInfo));
                 }
                 // Touching Location forces its singleton to be created during AppState
