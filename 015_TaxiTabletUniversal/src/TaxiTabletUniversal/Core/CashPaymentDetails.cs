@@ -32,9 +32,9 @@ namespace TaxiTabletUniversal.Core
                 breakdownText = AppendNonZeroPaymentToString(breakdownText, " - ", AppState.Language.Change, ChangeGiven);
                 if (!string.IsNullOrEmpty(breakdownText))
                 {
-                    // Shown amount is the fare less change, followed by "+ tip" and "- change"
+                    // Shown amount is the fare plus change, followed by "+ tip" and "- change"
                     // parts; empty when both are zero.
-                    breakdownText = Money.DecimalToCurrencyString(AuthorizedPaymentExTip - ChangeGiven, AppState.CurrentCulture) + " " + breakdownText;
+                    breakdownText = Money.DecimalToCurrencyString(AuthorizedPaymentExTip + ChangeGiven, AppState.CurrentCulture) + " " + breakdownText;
                 }
 
                 return breakdownText;
