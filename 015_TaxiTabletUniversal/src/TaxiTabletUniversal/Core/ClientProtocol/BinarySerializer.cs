@@ -56,14 +56,23 @@ namespace TaxiTabletUniversal.Core.ClientProtocol
         }
 
         /// <summary>
-        /// The length prefix is one byte, so a UTF-8 text of 300 bytes gets the prefix 44 (300 mod
-        /// 256) and only its first 44 bytes are written.
+        /// The length prefix is one byte, so a UTF-8 text longer than 255 bytes is cut to at most
+        /// 255 bytes, ending on a whole character.
         /// </summary>
         public static void Serialize(string value, Stream stream)
         {
             var byteValue = Encoding.UTF8.GetBytes(value);
-            stream.WriteByte((byte)byteValue.Length);
-            stream.Write(byteValue, 0, (byte)byteValue.Length);
+            int length = byteValue.Length;
+            if (length > 255)
+            {
+                length = 255;
+                while ((byteValue[length] & 0xC0) == 0x80)
+                {
+                    length--;
+                }
+            }
+            stream.WriteByte((byte)length);
+            stream.Write(byteValue, 0, length);
         }
 
         /// <summary>
