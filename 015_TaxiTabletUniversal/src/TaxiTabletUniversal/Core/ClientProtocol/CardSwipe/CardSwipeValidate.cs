@@ -75,8 +75,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.CardSwipe
 				CardSwipeRecord.Track track = cardSwipeRecord[i];
 				if (track != null)
 				{
-					// The count byte includes null segments, which are then not written, so the
-					// receiver would expect more strings than are present.
+					// The count byte includes null segments, which are written as empty strings so
+					// the receiver finds as many strings as the count states.
 					num += packet.WriteBigEndian(stream, (byte)track.Count);
 					foreach (string text in track)
 					{
@@ -84,7 +84,15 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.CardSwipe
 						{
 							num += packet.WriteUTF8NullTerminatedString(stream, text.TrimEnd(), 0);
 						}
+						else
+						{
+							num += packet.WriteUTF8NullTerminatedString(stream, string.Empty, 0);
+						}
 					}
+				}
+				else
+				{
+					num += packet.WriteBigEndian(stream, (byte)0);
 				}
 			}
 			return num;
