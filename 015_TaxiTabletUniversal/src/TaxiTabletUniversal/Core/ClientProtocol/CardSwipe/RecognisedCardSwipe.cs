@@ -86,7 +86,7 @@ public class RecognisedCardSwipe : IEnumerable, Expression.IVariableProvider {
     public static bool Equal(RecognisedCardSwipe A, RecognisedCardSwipe B) {
         foreach (Field field in A) {
             if (field.Required || field.Expected) {
-                var other = B[field.Id];
+                var other = B._extracted.TryGetValue(field.Id, out Field ob) ? ob : null;
                 if (other == null) {
                     return false;
                 }
@@ -97,7 +97,7 @@ public class RecognisedCardSwipe : IEnumerable, Expression.IVariableProvider {
         }
         foreach (Field field in B) {
             if (field.Required || field.Expected) {
-                var other = A[field.Id];
+                var other = A._extracted.TryGetValue(field.Id, out Field oa) ? oa : null;
                 if (other == null) {
                     return false;
                 }
@@ -369,20 +369,20 @@ public class RecognisedCardSwipe : IEnumerable, Expression.IVariableProvider {
             if (i >= 0) {
                 var var = variableName.Substring(0, i);
                 var field = variableName.Substring(i + 1);
-                return this[var][field];
+                return _extracted.TryGetValue(var.ToLower(), out Field f) ? f[field] : null;
             }
-            return this[variableName];
+            return _extracted.TryGetValue(variableName.ToLower(), out Field g) ? g : null;
         }
         set {
         }
     }
 
     public bool Has(string variableName) {
-        return this[variableName] != null;
+        return ((Expression.IVariableProvider)this)[variableName] != null;
     }
 
     public bool TryGetValue(string variableName, [NotNullWhen(true)] out object value) {
-        value = this[variableName];
+        value = ((Expression.IVariableProvider)this)[variableName];
         return value != null;
     }
 
