@@ -25,7 +25,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Compression
             {
                 text = text.Replace("  ", " ");
             }
-            var words = text.Split(' ');
+            var words = text.Length == 0 ? Array.Empty<string>() : text.Split(' ');
             byte wordCount = (byte)words.Length;
 
             outputStream.WriteByte(wordCount);
