@@ -198,7 +198,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
         {
             var filteredTables = MeterTarifTables
                 .Where(x => (x.Country == country && x.State == state && x.Region == region))
-                .OrderByDescending(o => o.Version.RawVersion);
+                .OrderByDescending(o => o.Version.Year)
+                .ThenByDescending(o => o.Version.Month)
+                .ThenByDescending(o => o.Version.Major)
+                .ThenByDescending(o => o.Version.Minor);
 
             if (filteredTables.Count() > 0)
             {
