@@ -93,8 +93,8 @@ public class MeterExtrasModule : BasePacket, IConfigPacket
                             if (!_MutuallyExclusiveExtrasByID.TryGetValue(primaryId, out var secondaryIds))
                             {
                                 secondaryIds = new List<int>();
-                                // Example: groups {1,2,3} and {3,4} give 3 -> [1,2] from the first
-                                // group only.
+                                // Example: groups {1,2,3} and {3,4} give 3 -> [1,2,4] once both
+                                // groups are merged.
                                 secondaryIds = secondaryIds.Union(exs.ExtraIDs).ToList();
                                 secondaryIds.Remove(primaryId);
 
@@ -102,11 +102,11 @@ public class MeterExtrasModule : BasePacket, IConfigPacket
                             }
                             else
                             {
-                                // The union is assigned to a new list that is never stored back,
-                                // so the dictionary keeps only the list built from the first group
-                                // an ID appears in.
+                                // The union is assigned to a new list that is stored back, so the
+                                // dictionary keeps the exclusions from every group an ID appears in.
                                 secondaryIds = secondaryIds.Union(exs.ExtraIDs).ToList();
                                 secondaryIds.Remove(primaryId);
+                                _MutuallyExclusiveExtrasByID[primaryId] = secondaryIds;
                             }
                         }
                     }
