@@ -108,8 +108,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
             {
                 return activeTariffs.Where(x =>
                         x.Key == tariffId ||
-                        x.Value.IsManualSelectionScheduleExceptionPresent ||
-                        x.Value.IsManualSelectionAllowed && scheduledTariffIds.Contains(x.Key)
+                        x.Value.IsManualSelectionAllowed &&
+                        (x.Value.IsManualSelectionScheduleExceptionPresent || scheduledTariffIds.Contains(x.Key))
                 ).ToImmutableDictionary();
             }
 
