@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 
 namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
@@ -119,8 +120,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
         /// <returns>specialfields or an empty array</returns>
         public SpecialField[] GetForType(Type assignToType)
         {
-            // Every registered field is returned, whatever argument is passed.
-            return _acceptedSpecialFields.Values.ToArray();
+            // Only fields whose accepted type the supplied type inherits from are returned.
+            return _acceptedSpecialFields.Values
+                .Where(field => field.FieldType.GetTypeInfo().IsAssignableFrom(assignToType.GetTypeInfo()))
+                .ToArray();
         }
 
         /// <summary>
