@@ -377,7 +377,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
         {
             if (type == typeof(int))
                 return PrecisionOfType.Integer;
-            if (type == typeof(long) || type == typeof(ulong))
+            if (type == typeof(long) || type == typeof(ulong) || type == typeof(uint))
                 return PrecisionOfType.Long;
             if (type == typeof(float))
                 return PrecisionOfType.Float;
