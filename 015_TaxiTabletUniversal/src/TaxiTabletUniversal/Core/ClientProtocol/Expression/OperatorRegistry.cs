@@ -7,7 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
 {
     /// <summary>
-    /// Add is serialised by the lock but TryGetValue is not. Changing CaseInsensitive after adding
+    /// Add and TryGetValue are serialised by the lock. Changing CaseInsensitive after adding
     /// entries makes existing keys with upper-case letters unreachable.
     /// </summary>
     public class OperatorRegistry
@@ -36,7 +36,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
         {
             if (_caseInsensitive)
                 operatorToken = operatorToken.ToLower();
-            return _registry.TryGetValue(operatorToken, out value);
+            lock (_sync)
+            {
+                return _registry.TryGetValue(operatorToken, out value);
+            }
         }
 
         public void LoadOperators(Stream stream, String syntax)
