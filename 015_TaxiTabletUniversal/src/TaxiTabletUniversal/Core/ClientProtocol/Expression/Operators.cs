@@ -178,8 +178,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
 		}
 	}
 	/// <summary>
-	/// Mirrors equality, except it has no enum branch, so enum operands fall to the double
-	/// comparison.
+	/// Mirrors equality, including its enum branch, so enum operands are compared by member as
+	/// there.
 	/// </summary>
 	public class OperatorNotEquality : BinaryOperator, IOperatorPrecedence
 	{
@@ -210,6 +210,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
 			else if (targetType == typeof(bool))
 			{
 				return !(Convert.ToBoolean(arguments[0]) == Convert.ToBoolean(arguments[1]));
+			}
+			else if (targetType.GetTypeInfo().IsEnum)
+			{
+				return (int)Enum.Parse(targetType, arguments[0].ToString(), true) != (int)Enum.Parse(targetType, arguments[1].ToString(), true);
 			}
 			else
 			{
