@@ -76,7 +76,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
             {
                 sb.Append(NextToken(1));
                 // Ordinary text runs until the next separator or the end of input.
-                while (HasMore() && IsSeperatorThenGet() == null)
+                while (HasMore() && _row == startRow && IsSeperatorThenGet() == null)
                 {
                     sb.Append(NextToken(1));
                 }
@@ -134,6 +134,12 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
 
         private String NextToken(int length)
         {
+            if (_expression[_row].Length == 0)
+            {
+                _col = 0;
+                ++_row;
+                return "";
+            }
             String result = _expression[_row].Substring(_col, length);
             // Reaching the end of a line moves to the next row, so tokens never span lines. A line
             // break also ends a word, even with no separator.
