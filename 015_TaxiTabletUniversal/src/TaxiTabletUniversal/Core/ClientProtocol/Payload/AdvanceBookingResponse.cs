@@ -174,14 +174,14 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
         /// <summary>
         /// Ratings are in half-star steps from 0 to 10; each star covers two steps starting at
-        /// startRating, so equal means empty, one above means half, and anything else, including no
+        /// startRating, so at or below means empty, one above means half, and anything else, including no
         /// rating, shows full.
         /// </summary>
         private string GetCustomerRatingImage(int startRating)
         {
             if (HasCustomerRating)
             {
-                if (CustomerRating == startRating) return "res:gold_star_empty";
+                if (CustomerRating <= startRating) return "res:gold_star_empty";
                 if (CustomerRating == (startRating + 1)) return "res:gold_star_half";
             }
 
