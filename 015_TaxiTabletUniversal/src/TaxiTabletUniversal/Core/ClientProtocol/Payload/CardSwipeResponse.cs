@@ -163,7 +163,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
             // Only the booking id and POC template bits are computed from the data. The other bits
             // keep whatever Flags held from an earlier Parse, so a freshly built object writes no
             // sign-on-glass, discount or card-type fields.
-            byte yob = 0;
+            byte yob = (byte)(this.Flags & ~(ExtraFields.BookingIdPresent | ExtraFields.POCTemplateIdPresent));
             if (this._bookingId != 0)
             {
                 yob |= (int)ExtraFields.BookingIdPresent;
@@ -174,6 +174,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
                 yob |= (int)ExtraFields.POCTemplateIdPresent;
             }
             WriteBigEndian(stream, yob);
+            this.Flags = (ExtraFields)yob;
 
             if (this.BookingIdPresent)
             {
