@@ -295,7 +295,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         private string GetCustomerRatingImage(int startRating)
         {
             return HasCustomerRating
-                ? (CustomerRating == startRating) ? "res:gold_star_empty" : (CustomerRating == startRating + 1) ? "res:gold_star_half" : "res:gold_star_full"
+                ? (CustomerRating <= startRating) ? "res:gold_star_empty" : (CustomerRating == startRating + 1) ? "res:gold_star_half" : "res:gold_star_full"
                 : "res:gold_star_full";
         }
 
