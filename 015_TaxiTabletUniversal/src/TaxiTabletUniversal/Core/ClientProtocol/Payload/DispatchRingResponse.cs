@@ -210,15 +210,15 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         private int _cityID = 1;
 
         /// <summary>
-        /// The rating is in half stars from 0 to 10. Star n is empty when the rating equals its
+        /// The rating is in half stars from 0 to 10. Star n is empty when the rating is at or below its
         /// start and half when it equals the start plus one, so a rating of 5 gives two full stars,
-        /// a half third star, then full for the rest. Without a rating, every star is full.
+        /// a half third star, then empty for the rest. Without a rating, every star is full.
         /// </summary>
         private string GetCustomerRatingImage(int startRating)
         {
             if (HasCustomerRating)
             {
-                if (CustomerRating == startRating)
+                if (CustomerRating <= startRating)
                     return "res:gold_star_empty";
                 if (CustomerRating == startRating + 1)
                     return "res:gold_star_half";
