@@ -68,7 +68,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
             // Jumps to the end given by the length prefix, so trailing bytes a sender adds to an
             // extra are skipped and the next extra still lines up.
-            byteIndex = startIndex + length;
+            byteIndex = startIndex + sizeof(UInt16) + length;
         }
     }
 }
