@@ -78,7 +78,7 @@ public class JobUpdate : BasePacket
 
             // The index is moved to the end of the declared block no matter how much the extended
             // parse read, so the next field starts at the right place.
-            byteIndex = configStartByteIndex + extendedConfigLength;
+            byteIndex = configStartByteIndex + entireSoftMeterSettingsLength;
         }
     }
 }
