@@ -81,8 +81,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
         }
 
         /// <summary>
-        /// The voice-channel bit is set from the start, while the voice byte itself depends on
-        /// SupportedVoiceChannel. Setting LogonFlags directly can desynchronise the flags from the
+        /// The voice-channel bit is set from the start, and the voice byte follows that bit.
+        /// Setting LogonFlags directly can desynchronise the flags from the
         /// written sections.
         /// </summary>
         private LogonFlags _logonFlags = LogonFlags.SupportedVoiceChannelTypesPresent;
@@ -164,10 +164,9 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
                     nt.ToStream(ms);
                 }
 
-                // The voice byte is written based on the channel value, not the
-                // SupportedVoiceChannelTypesPresent flag. A reader that follows the flag could
-                // misalign if the two disagree.
-                if (SupportedVoiceChannel != SupportedVoiceChannelType.none)
+                // The voice byte is written based on the SupportedVoiceChannelTypesPresent flag,
+                // so the flags and the written sections agree.
+                if (Convert.ToBoolean(_logonFlags & LogonFlags.SupportedVoiceChannelTypesPresent))
                 {
                     ms.WriteByte((byte)SupportedVoiceChannel);
                 }
