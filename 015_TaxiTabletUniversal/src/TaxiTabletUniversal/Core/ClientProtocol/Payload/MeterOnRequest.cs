@@ -351,6 +351,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
             if (_indexNumber > 0)
             {
+                _isStreetHail = false;
                 _distanceToPickup_Meters = (sourceBytes[offset++] << 8);
                 _distanceToPickup_Meters |= sourceBytes[offset++];
                 _distanceToPickup_Meters *= 50;
