@@ -148,7 +148,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
             {
                 Accuracy = _accuracy,
                     IsGPSValid = _isGPSValid,
-                    Speed_mps = (int) _speed_kph,
+                    Speed_mps = (int) (_speed_kph / 3.6),
                     Bearing = (int) _bearing * 8,
                     X = X, Y = Y
             };
