@@ -71,10 +71,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
             price_cents.Parse(sourceBytes, ref byteIndex);
             PriceCents = price_cents.ToUInt32();
 
-            // The jump is measured from the start of the prefix, not from the end of it, and does
-            // not add the 2 prefix bytes. For example, with byteIndex 10 and a totalLength of 5,
-            // the next field starts at 15.
-            byteIndex = expectedIndex + totalLength;
+            // The jump is measured from the start of the prefix and adds the 2 prefix bytes.
+            // For example, with byteIndex 10 and a totalLength of 5,
+            // the next field starts at 17.
+            byteIndex = expectedIndex + sizeof(UInt16) + totalLength;
 
         }
 
