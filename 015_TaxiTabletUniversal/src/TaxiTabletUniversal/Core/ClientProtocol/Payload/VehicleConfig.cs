@@ -37,17 +37,16 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
 
 
         /// <summary>
-        /// Values are ORed into the current fields instead of assigned, so this gives the wire
-        /// values only on a new object; parsing twice mixes the two entries.
+        /// Values are assigned from the wire, replacing the current fields.
         /// </summary>
         public void Parse(byte[] sourceBytes, ref int byteIndex)
         {
-            this._configType = this._configType | sourceBytes[byteIndex++];
-            this.VersionNumber = this.VersionNumber | (uint)((uint)sourceBytes[byteIndex++] << 8);
+            this._configType = sourceBytes[byteIndex++];
+            this.VersionNumber = (uint)((uint)sourceBytes[byteIndex++] << 8);
             this.VersionNumber = this.VersionNumber | sourceBytes[byteIndex++];
-            this.DormantVersionNumber = this.DormantVersionNumber | (int)((int)sourceBytes[byteIndex++] << 8);
+            this.DormantVersionNumber = (int)((int)sourceBytes[byteIndex++] << 8);
             this.DormantVersionNumber = this.DormantVersionNumber | sourceBytes[byteIndex++];
-            this.DownloadPercentage = this.DownloadPercentage | sourceBytes[byteIndex++];
+            this.DownloadPercentage = sourceBytes[byteIndex++];
             _configActivation.Parse(sourceBytes, ref byteIndex);
 
         }
