@@ -60,27 +60,30 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion
 
         /// <summary>
         /// Exact matches come before assignable ones. With inherit set, the first registered base
-        /// type that fits wins, in insertion order. This method takes no lock, so calls from
-        /// outside Add are not synchronised with writers.
+        /// type that fits wins, in insertion order. This method takes the same lock as Add,
+        /// so lookups are synchronised with writers.
         /// </summary>
         public InstanceEditor Get(Type editorInterface, Type instanceType, bool inherit)
         {
-            foreach (var item in _instanceEditors)
-            {
-                if (item.EditorInterface == editorInterface && item.InstanceType == instanceType)
-                    return item;
-            }
-
-            if (inherit)
+            lock (_sync)
             {
                 foreach (var item in _instanceEditors)
                 {
-                    if (item.EditorInterface == editorInterface && item.InstanceType.GetTypeInfo().IsAssignableFrom(instanceType.GetTypeInfo()))
+                    if (item.EditorInterface == editorInterface && item.InstanceType == instanceType)
                         return item;
                 }
-            }
 
-            return null;
+                if (inherit)
+                {
+                    foreach (var item in _instanceEditors)
+                    {
+                        if (item.EditorInterface == editorInterface && item.InstanceType.GetTypeInfo().IsAssignableFrom(instanceType.GetTypeInfo()))
+                            return item;
+                    }
+                }
+
+                return null;
+            }
         }
 
         public InstanceEditor[] GetEditorTypes(Type instanceType)
