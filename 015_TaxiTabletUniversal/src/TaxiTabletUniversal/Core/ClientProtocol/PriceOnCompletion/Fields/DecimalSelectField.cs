@@ -136,9 +136,9 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
             public override void Save(XElement choiceElement)
             {
                 base.Save(choiceElement);
-                // Written with the current culture, so a culture using a comma decimal separator
-                // may not read back through the invariant-culture Load.
-                choiceElement.SetAttributeValue(Field.XmlValueAttribute, Value.ToString());
+                // Written with the invariant culture, so it reads back through the
+                // invariant-culture Load.
+                choiceElement.SetAttributeValue(Field.XmlValueAttribute, Value.ToString(CultureInfo.InvariantCulture));
             }
 
             public override void ParseValue(string text)
