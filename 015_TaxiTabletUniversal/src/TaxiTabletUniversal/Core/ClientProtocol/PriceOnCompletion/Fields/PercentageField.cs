@@ -25,9 +25,9 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion.Fields
         {
             get
             {
-                // The "p" format multiplies by 100, so a stored 15 shows as 1,500.00 % in most
-                // cultures.
-                return string.Format("{0:p}", Value);
+                // The "p" format multiplies by 100, so the stored 0 to 100 value is divided by 100
+                // first.
+                return string.Format("{0:p}", Value / 100);
             }
         }
     }
