@@ -499,7 +499,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.PriceOnCompletion
             xDoc.Add(root);
             this.Save(root);
 
-            template.Load((XElement)(xDoc.Document.FirstNode));
+            template.Load(root.Element(_XmlTemplateElement));
             // The clone has no manager, so Version would otherwise fall back to its own default.
             // The value is copied here.
             template._version = Version;
