@@ -187,8 +187,8 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls
         }
 
         /// <summary>
-        /// Rebuilds running totals from events saved before a restart. Each event adds only to its
-        /// own road, not to parent roads, and levy events are counted in the total too. Activation
+        /// Rebuilds running totals from events saved before a restart. Each event adds to its own
+        /// road and its parent roads, and levy events are left out of the total. Activation
         /// counts are not restored.
         /// </summary>
         public void Restore(List<ITollEvent> tollEvents)
@@ -202,12 +202,16 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls
             {
                 if (tollEvent.IsEnabled)
                 {
-                    TotalPriceCents += tollEvent.ExtraPriceCents;
+                    if (tollEvent.TollTrigger?.IsLevy != true)
+                    {
+                        TotalPriceCents += tollEvent.ExtraPriceCents;
+                    }
 
                     var tollRoad = TollRoads.Values.FirstOrDefault(tr => tr.ID == tollEvent.TollRoad.ID);
-                    if (tollRoad != null)
+                    while (tollRoad != null)
                     {
                         tollRoad.RunningPriceCents += tollEvent.ExtraPriceCents;
+                        tollRoad = TollRoads.Values.FirstOrDefault(x => x.ID == tollRoad.ParentTollRoadID);
                     }
                 }
             }
@@ -259,6 +263,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls
             if (tollEvent == null && distanceCompensationMeters == 0 && triggeredTollGantryID > 0)
             {
                 _TriggeredGeoFenceTollGantries.TryAdd(triggeredTollGantryID, currentTime);
+                WriteGeoFenceGantryCrossingHistoryState();
+            }
+            else if (triggeredTollGantryID > 0)
+            {
                 WriteGeoFenceGantryCrossingHistoryState();
             }
 
@@ -891,11 +899,10 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Tolls
                     roadCapCents = tollSchedulePrice.PriceCents;
                 }
 
-                // This assumes RunningPriceCents never exceeds the cap. If it did, the ushort
-                // subtraction would wrap around to a large price.
+                // If RunningPriceCents already reaches the cap, no further price is added.
                 if (roadCapCents != 0 && roadCapCents < (tmpTollRoad.RunningPriceCents + priceCents))
                 {
-                    priceCents = (ushort)(roadCapCents - tmpTollRoad.RunningPriceCents);
+                    priceCents = tmpTollRoad.RunningPriceCents >= roadCapCents ? (ushort)0 : (ushort)(roadCapCents - tmpTollRoad.RunningPriceCents);
                 }
 
                 // The loop ends when no road has the parent ID; ID 0 is normally absent. A cycle
