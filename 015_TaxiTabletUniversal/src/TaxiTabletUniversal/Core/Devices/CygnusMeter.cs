@@ -458,10 +458,10 @@ namespace TaxiTabletUniversal.Core.Devices
 
             if (dataSegmentLength > 0)
             {
-                Array.Copy(dataSegment, 0, packet, 3, dataSegmentLength);
+                Array.Copy(dataSegment, 0, packet, 4, dataSegmentLength);
             }
 
-            packet[packet.Length - 2] = command;
+            packet[3] = command;
             packet[packet.Length - 1] = ComputeChecksum(packet, 0);
 
             return packet;
