@@ -500,6 +500,11 @@ namespace TaxiTabletUniversal.Core.Devices
             if (result == 101)
             {
                 AppState.Devices.RaiseCardReaderStatusChanged("Busy", 0, 0);
+                if (IsInTransaction)
+                {
+                    IsInTransaction = false;
+                    _restartPayment = true;
+                }
                 RestartTransactionWithDelay(12);
                 return;
             }
