@@ -95,10 +95,10 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
         {
             base.SetConfigurationParameters(configParameters);
 
-            // Each parameter is split on '=' and keyed by its first part with its last part as
-            // value, so "a=b=c" yields key "a" with value "c". A repeated key makes ToDictionary
+            // Each parameter is split at its first '=' and keyed by the part before it with the
+            // rest as value, so "a=b=c" yields key "a" with value "b=c". A repeated key makes ToDictionary
             // throw, which aborts configuration before the reporter is initialised.
-            var values = configParameters?.Select(i => i.Split('='))?.ToDictionary(i => i?.First(), i => i?.Last());
+            var values = configParameters?.Select(i => i.Split(new[] { '=' }, 2))?.ToDictionary(i => i?.First(), i => i?.Last());
 
             if (values != null)
             {
@@ -411,13 +411,14 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
         {
             // Runs under its own lock, separate from the update lock, so saving never blocks a
             // waypoint append. Saves are queued and may run after later appends.
+            var current = _tracking;
             Task.Run(async () =>
             {
                 await _saveLock.WaitAsync();
                 try
                 {
                     //Prevent frequent save will cause performance issue
-                    var tracking = TryGetOrCreateTrackingItem();
+                    var tracking = current ?? TryGetOrCreateTrackingItem();
 
                     // Approach points are saved only when the count is a multiple of 24, e.g.
                     // every 24th point, which is two minutes at a 5 second interval. Other reasons
