@@ -374,6 +374,13 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                 };
 
                 var json = JsonSerializer.Serialize(authRequest, JsonOptions);
+                var logJson = JsonSerializer.Serialize(new AuthRequest()
+                {
+                    DriverNumber = authRequest.DriverNumber,
+                    DriverPin = 0,
+                    DispatchSystemId = authRequest.DispatchSystemId,
+                    CityId = authRequest.CityId
+                }, JsonOptions);
                 using HttpClient httpClient = new HttpClient();
                 using HttpContent requestContent = new StringContent(json, Encoding.UTF8, "application/json");
                 using HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, apiUrl);
@@ -384,7 +391,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                     // The trailing numbers are the module's own result codes for the trace: 204
                     // means no content, 422 means unparseable content, 500 means an exception, and
                     // -1 as status means no HTTP status is available.
-                    Logger.LogWarning(EventName, "Request auth token api response is null", GetAuthTokenTraceData(apiUrl, -1, json, null, 204));
+                    Logger.LogWarning(EventName, "Request auth token api response is null", GetAuthTokenTraceData(apiUrl, -1, logJson, null, 204));
                     return false;
                 }
 
@@ -393,14 +400,14 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                 {
                     if (string.IsNullOrEmpty(responseContent))
                     {
-                        Logger.LogWarning(EventName, "Request auth token api response is empty", GetAuthTokenTraceData(apiUrl, (int)response.StatusCode, json, null, 204));
+                        Logger.LogWarning(EventName, "Request auth token api response is empty", GetAuthTokenTraceData(apiUrl, (int)response.StatusCode, logJson, null, 204));
                         return false;
                     }
 
                     AuthResponse authResponse = JsonSerializer.Deserialize<AuthResponse>(responseContent, JsonOptions);
                     if (authResponse == null)
                     {
-                        Logger.LogWarning(EventName, "Failed to parse request auth token api response", GetAuthTokenTraceData(apiUrl, (int)response.StatusCode, json, responseContent, 422));
+                        Logger.LogWarning(EventName, "Failed to parse request auth token api response", GetAuthTokenTraceData(apiUrl, (int)response.StatusCode, logJson, responseContent, 422));
                         return false;
                     }
 
@@ -409,7 +416,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                     // "****", then 6 characters. Shorter or empty tokens are logged as empty. The
                     // full response is logged only when debug logging is enabled.
                     string tokenLogged = !string.IsNullOrEmpty(authResponse.Token) && authResponse.Token.Length > 12 ? $"{authResponse.Token.Substring(0, 6)}****{authResponse.Token.Substring(authResponse.Token.Length - 6, 6)}" : string.Empty;
-                    Logger.LogInformation(EventName, "Request auth token api success", GetAuthTokenTraceData(apiUrl, (int)response.StatusCode, json, IsDebugLoggingEnabled ? responseContent : $"{{\"Token\":\"{tokenLogged}\",\"Expiry\":{authResponse.Expiry}}}", 200));
+                    Logger.LogInformation(EventName, "Request auth token api success", GetAuthTokenTraceData(apiUrl, (int)response.StatusCode, logJson, IsDebugLoggingEnabled ? responseContent : $"{{\"Token\":\"{tokenLogged}\",\"Expiry\":{authResponse.Expiry}}}", 200));
                     // The token is stored so RequestJobAsync can reuse it until it expires,
                     // without logging in again.
                     AppState.Storage.SaveJobBridgeAuthResponse(authResponse);
@@ -417,7 +424,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                 }
                 else
                 {
-                    Logger.LogWarning(EventName, "Request auth token api failed", GetAuthTokenTraceData(apiUrl, (int)response.StatusCode, json, responseContent, (int)response.StatusCode));
+                    Logger.LogWarning(EventName, "Request auth token api failed", GetAuthTokenTraceData(apiUrl, (int)response.StatusCode, logJson, responseContent, (int)response.StatusCode));
                 }
             }
             catch (Exception ex)
@@ -486,6 +493,20 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                     }
 
                     var json = JsonSerializer.Serialize(jobRequest, JsonOptions);
+                    var logJson = JsonSerializer.Serialize(new JobRequest()
+                    {
+                        BookingPin = jobRequest.BookingPin,
+                        DispatchSystemId = jobRequest.DispatchSystemId,
+                        CityId = jobRequest.CityId,
+                        PrimaryFleetSequence = jobRequest.PrimaryFleetSequence,
+                        PrimaryFleetName = jobRequest.PrimaryFleetName,
+                        DriverNumber = jobRequest.DriverNumber,
+                        DriverPin = 0,
+                        CarNumber = jobRequest.CarNumber,
+                        Latitude = jobRequest.Latitude,
+                        Longitude = jobRequest.Longitude,
+                        WorkingConditions = jobRequest.WorkingConditions
+                    }, JsonOptions);
                     using (HttpContent requestContent = new StringContent(json, Encoding.UTF8, "application/json"))
                     {
                         using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, apiUrl))
@@ -494,7 +515,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                             HttpResponseMessage response = await httpClient.SendAsync(requestMessage);
                             if (response == null)
                             {
-                                Logger.LogWarning(EventName, "Request job api response is null", GetRequestJobTraceData(apiUrl, -1, json, null, pin, 204));
+                                Logger.LogWarning(EventName, "Request job api response is null", GetRequestJobTraceData(apiUrl, -1, logJson, null, pin, 204));
                                 return (false, null, null);
                             }
 
@@ -504,24 +525,24 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                             var responseContent = response.Content != null ? await response.Content.ReadAsStringAsync() : string.Empty;
                             if (string.IsNullOrEmpty(responseContent))
                             {
-                                Logger.LogWarning(EventName, "Request job api response is empty", GetRequestJobTraceData(apiUrl, (int)response.StatusCode, json, null, pin, 204));
+                                Logger.LogWarning(EventName, "Request job api response is empty", GetRequestJobTraceData(apiUrl, (int)response.StatusCode, logJson, null, pin, 204));
                                 return (false, null, null);
                             }
 
                             JobResponse jobResponse = JsonSerializer.Deserialize<JobResponse>(responseContent, JsonOptions);
                             if (jobResponse == null)
                             {
-                                Logger.LogWarning(EventName, "Failed to parse request job api response", GetRequestJobTraceData(apiUrl, (int)response.StatusCode, json, responseContent, pin, 422));
+                                Logger.LogWarning(EventName, "Failed to parse request job api response", GetRequestJobTraceData(apiUrl, (int)response.StatusCode, logJson, responseContent, pin, 422));
                                 return (false, null, null);
                             }
 
                             if (response.IsSuccessStatusCode)
                             {
-                                Logger.LogInformation(EventName, "Request job api success", GetRequestJobTraceData(apiUrl, (int)response.StatusCode, json, responseContent, pin, 200));
+                                Logger.LogInformation(EventName, "Request job api success", GetRequestJobTraceData(apiUrl, (int)response.StatusCode, logJson, responseContent, pin, 200));
                             }
                             else
                             {
-                                Logger.LogWarning(EventName, "Request job api failed", GetRequestJobTraceData(apiUrl, (int)response.StatusCode, json, responseContent, pin, (int)response.StatusCode));
+                                Logger.LogWarning(EventName, "Request job api failed", GetRequestJobTraceData(apiUrl, (int)response.StatusCode, logJson, responseContent, pin, (int)response.StatusCode));
                             }
 
                             // The errors array is never null here, so callers can enumerate it
