@@ -40,6 +40,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
         private long _messageId = 0L;
         private CancellationTokenSource _messageQueueCts = null;
         private TaskCompletionSource<long> _requestMessageTcs = null;
+        private long _requestMessageId = -1L;
 
         private Guid _hostUniqueKey = Guid.Empty;
         private DateTime _beginTimeoutTimestamp = DateTime.MinValue;
@@ -392,10 +393,11 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
             }
             finally
             {
-                // Completes the send wait in MessageQueueWorkerAsync for every parsed handshake or
-                // heartbeat reply, including rejects and missing keys, so those count as answered
-                // and never as timeouts. The id is -1 only when the response was null.
-                _requestMessageTcs?.SetResult(messageId);
+                // Completes the send wait in MessageQueueWorkerAsync for a handshake or heartbeat
+                // reply whose id matches the pending request, including rejects and missing keys,
+                // so those count as answered and never as timeouts. The id is -1 only when the response was null.
+                if (messageId == _requestMessageId)
+                    _requestMessageTcs?.TrySetResult(messageId);
             }
         }
 
@@ -460,6 +462,7 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
                     }
 
                     var request = (BaseMessage)qObject;
+                    _requestMessageId = request.Id;
                     _requestMessageTcs = new TaskCompletionSource<long>();
                     SendRequestMessage(request);
 
