@@ -91,12 +91,12 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
 
             try
             {
-                // Each entry is split on every '=', and the key is the first piece and the value
-                // is the last, so a value that itself contains '=' keeps only its part after the
-                // final '='. An entry with no '=' maps its text to itself. A repeated key makes
+                // Each entry is split on its first '=' only, and the key is the first piece and
+                // the value is the rest, so a value may itself contain '='.
+                // An entry with no '=' maps its text to itself. A repeated key makes
                 // ToDictionary throw, which the catch below logs, and then none of the settings
                 // are applied.
-                Dictionary<string, string>? config = configParameters?.Select(i => i.Split('=')).ToDictionary(i => i.First(), i => i.Last());
+                Dictionary<string, string>? config = configParameters?.Select(i => i.Split('=', 2)).ToDictionary(i => i.First(), i => i.Last());
 
                 if (config != null)
                 {
@@ -353,10 +353,10 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
 
             try
             {
-                // Values go into the form body without URL encoding, so a secret containing '&' or
-                // '=' would split into extra fields. The plain secret is sent while only
+                // Values go into the form body URL encoded, so a secret containing '&' or
+                // '=' stays a single field. The plain secret is sent while only
                 // logRequest is written to logs.
-                string request = $"grant_type={_grantType}&client_id={_clientId}&client_secret={_clientSecret}";
+                string request = $"grant_type={Uri.EscapeDataString(_grantType)}&client_id={Uri.EscapeDataString(_clientId)}&client_secret={Uri.EscapeDataString(_clientSecret)}";
                 string logRequest = $"grant_type={_grantType}&client_id={_clientId}&client_secret=****";
 
                 using HttpClient httpClient = new HttpClient();
