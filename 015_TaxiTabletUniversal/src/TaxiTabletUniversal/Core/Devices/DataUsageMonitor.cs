@@ -304,7 +304,7 @@ namespace TaxiTabletUniversal.Core.Devices
 
         /// <summary>
         /// The start is the stored end of the last reported period. If nothing is stored, it is the
-        /// start of the current period, which for Every2Hours is two hours before the current hour.
+        /// start of the last closed period, which for Every2Hours is two hours before the current hour.
         /// The end is always the start plus one period, so consecutive calls walk forward.
         /// </summary>
         private bool TryGetDataUsagePeriodRange(out DateTime startTime, out DateTime endTime)
@@ -321,9 +321,9 @@ namespace TaxiTabletUniversal.Core.Devices
                     startTime = _monitorPeriod switch
                     {
                         PeriodType.Every2Hours => localDateTime.AddHours(DateTime.Now.Hour).AddHours(-2),
-                        PeriodType.Daily => localDateTime,
-                        PeriodType.Weekly => localDateTime.AddDays(-1 * ((7 + (localDateTime.DayOfWeek - DayOfWeek.Sunday)) % 7)),
-                        PeriodType.Monthly => new DateTime(localDateTime.Year, localDateTime.Month, 1),
+                        PeriodType.Daily => localDateTime.AddDays(-1),
+                        PeriodType.Weekly => localDateTime.AddDays(-1 * ((7 + (localDateTime.DayOfWeek - DayOfWeek.Sunday)) % 7)).AddDays(-7),
+                        PeriodType.Monthly => new DateTime(localDateTime.Year, localDateTime.Month, 1).AddMonths(-1),
                         _ => DateTime.MinValue,
                     };
                 }
