@@ -168,19 +168,19 @@ namespace TaxiTabletUniversal.Core.Devices
 
                 if (_ConfigurationParameters.TryGetValue("HideMeterButton", out var hideMeterButton) || _ConfigurationParameters.TryGetValue("HideMeterButtonWhenConnected", out hideMeterButton))
                 {
-                    // Uses |=, so once this is true, a later configuration without the key cannot
-                    // turn it off.
-                    HideMeterButtonWhenConnected |= string.IsNullOrEmpty(hideMeterButton) || hideMeterButton.Trim().ToLower() == "true";
+                    // Assigned directly, so a later configuration without the key cannot turn it
+                    // off.
+                    HideMeterButtonWhenConnected = string.IsNullOrEmpty(hideMeterButton) || hideMeterButton.Trim().ToLower() == "true";
                 }
 
                 if (_ConfigurationParameters.TryGetValue("HideMeterButtonUnconditionally", out var hideUnconditionally))
                 {
-                    HideMeterButtonUnconditionally |= string.IsNullOrEmpty(hideUnconditionally) || hideUnconditionally.Trim().ToLower() == "true";
+                    HideMeterButtonUnconditionally = string.IsNullOrEmpty(hideUnconditionally) || hideUnconditionally.Trim().ToLower() == "true";
                 }
 
                 if (_ConfigurationParameters.TryGetValue("ProhibitDriverLogonUntilConnected", out var prohibitDriverLogon))
                 {
-                    // Unlike the hide flags, these are assigned directly, but they keep their old
+                    // Like the hide flags, these are assigned directly, but they keep their old
                     // value when the key is absent.
                     ProhibitDriverLogonUntilConnected = string.IsNullOrEmpty(prohibitDriverLogon) || prohibitDriverLogon.Trim().ToLower() == "true";
                 }
