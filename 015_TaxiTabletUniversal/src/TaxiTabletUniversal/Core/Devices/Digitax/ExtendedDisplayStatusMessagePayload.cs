@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 
 namespace TaxiTabletUniversal.Core.Devices.Digitax;
@@ -52,10 +53,10 @@ public class ExtendedDisplayStatusMessagePayload : BasicMessagePayload
                 var tripDistanceIntegerPart = DigitaxASCIIByteConverter.Read1ByteValue(payload, ref offset);
                 var tripDistanceDecimalPart = DigitaxASCIIByteConverter.Read1ByteValue(payload, ref offset);
                 // Distance is built as text, so integer 3 with decimal part 5 gives 3.5, and
-                // decimal part 50 gives 3.50. Convert.ToDecimal uses the current culture, where a
-                // comma decimal separator may fail or misread it.
+                // decimal part 50 gives 3.50. Convert.ToDecimal uses the invariant culture, so the
+                // dot is always the decimal separator.
                 string distanceAsString = $"{tripDistanceIntegerPart}.{tripDistanceDecimalPart}";
-                TripDistance = Convert.ToDecimal(distanceAsString);
+                TripDistance = Convert.ToDecimal(distanceAsString, CultureInfo.InvariantCulture);
                 // Any nonzero value counts as a passenger.
                 PassengerDetected = Convert.ToBoolean(DigitaxASCIIByteConverter.Read1ByteValue(payload, ref offset));
                 CountingMode = (CountingModeType)DigitaxASCIIByteConverter.Read1ByteValue(payload, ref offset);
@@ -108,9 +109,9 @@ public class ExtendedDisplayStatusMessagePayload : BasicMessagePayload
                 ReadLittleEndian(payload, ref offset, out byte tripDistanceIntegerPart);
                 ReadLittleEndian(payload, ref offset, out byte tripDistanceDecimalPart);
                 string distanceAsString = $"{tripDistanceIntegerPart}.{tripDistanceDecimalPart}";
-                // Built the same way as the ASCII distance, with the same dependence on the
-                // current culture.
-                TripDistance = Convert.ToDecimal(distanceAsString);
+                // Built the same way as the ASCII distance, parsed with the invariant
+                // culture.
+                TripDistance = Convert.ToDecimal(distanceAsString, CultureInfo.InvariantCulture);
                 ReadLittleEndian(payload, ref offset, out byte passengerDetected);
                 PassengerDetected = Convert.ToBoolean(passengerDetected);
                 ReadLittleEndian(payload, ref offset, out byte countingMode);
