@@ -133,7 +133,8 @@ namespace TaxiTabletUniversal.Core.Devices.Digitax
                 // A 2-byte length is read here, then that many bytes are skipped. This lets the
                 // version 2 and 3 fields be found even when the block before them grows. A length
                 // of 0 skips nothing.
-                readByteIndex += DigitaxASCIIByteConverter.Read2ByteValue(payload, ref readByteIndex); // Used to protect future versions
+                int futureBlockLength = DigitaxASCIIByteConverter.Read2ByteValue(payload, ref readByteIndex);
+                readByteIndex += futureBlockLength; // Used to protect future versions
                 // Tax fields appear only from version 2 onwards. Below that, TaxCents and TaxRate
                 // keep their earlier values.
                 if (MessageVersion >= 2)
