@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 
 
@@ -81,11 +82,11 @@ namespace TaxiTabletUniversal.Core.Devices.Digitax
 				// Distance is four integer digits and one tenth digit joined with a dot, so "0123"
 				// and "4" become 123.4.
 				string km = DigitaxASCIIByteConverter.ReadString(payload, ref position, 4) + "." + DigitaxASCIIByteConverter.ReadString(payload, ref position, 1);
-				// Convert.ToDecimal uses the current culture, so the dot is parsed as the decimal
-				// separator only where the culture uses it.
-				TotalDistance = Convert.ToDecimal(km);
+				// Convert.ToDecimal is given the invariant culture, so the dot is always parsed as
+				// the decimal separator.
+				TotalDistance = Convert.ToDecimal(km, CultureInfo.InvariantCulture);
 				km = DigitaxASCIIByteConverter.ReadString(payload, ref position, 4) + "." + DigitaxASCIIByteConverter.ReadString(payload, ref position, 1);
-				HiredDistance = Convert.ToDecimal(km);
+				HiredDistance = Convert.ToDecimal(km, CultureInfo.InvariantCulture);
 				// Trip and payment type are single digits cast directly to the enums without a
 				// range check.
 				TripType = (TypeOfTrip)Convert.ToByte(DigitaxASCIIByteConverter.ReadString(payload, ref position, 1));
@@ -129,9 +130,9 @@ namespace TaxiTabletUniversal.Core.Devices.Digitax
 				endMinute = Convert.ToInt32(DigitaxASCIIByteConverter.ReadShortString(payload, ref position, 2));
 				TripEndTime = new DateTime(year, month, day, endHour, endMinute, 0);
 				string km = DigitaxASCIIByteConverter.ReadShortString(payload, ref position, 4) + "." + DigitaxASCIIByteConverter.ReadShortString(payload, ref position, 1);
-				TotalDistance = Convert.ToDecimal(km);
+				TotalDistance = Convert.ToDecimal(km, CultureInfo.InvariantCulture);
 				km = DigitaxASCIIByteConverter.ReadShortString(payload, ref position, 4) + "." + DigitaxASCIIByteConverter.ReadShortString(payload, ref position, 1);
-				HiredDistance = Convert.ToDecimal(km);
+				HiredDistance = Convert.ToDecimal(km, CultureInfo.InvariantCulture);
 				TripType = (TypeOfTrip)Convert.ToByte(DigitaxASCIIByteConverter.ReadShortString(payload, ref position, 1));
 				PaymentType = (TypeOfPayment)Convert.ToByte(DigitaxASCIIByteConverter.ReadShortString(payload, ref position, 1));
 			}
