@@ -157,9 +157,9 @@ namespace TaxiTabletUniversal.Core.Devices
 			{
 				// Characters above 255 are truncated to their low byte.
 				byte byteVal = (byte)b;
-				// Format "X" has no padding, so values below 0x10 produce one character, not two;
+				// Format "X2" pads to two characters, so values below 0x10 also produce two;
 				// 'A' (65) gives "41".
-				string hexString = byteVal.ToString("X");
+				string hexString = byteVal.ToString("X2");
 				foreach (var c in hexString)
 				{
 					stream.WriteByte((byte)c);
