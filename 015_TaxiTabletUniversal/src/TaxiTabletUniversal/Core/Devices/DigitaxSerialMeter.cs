@@ -1233,8 +1233,8 @@ namespace TaxiTabletUniversal.Core.Devices
                                                 {
                                                     TotalDistanceMeters = extendedMeterState.TripDistanceMeters,
                                                     PickupTimeSeconds = extendedMeterState.PickupTimeSeconds,
-                                                    IsNullFareByDistance = _ValidTripDistanceThreshold.Value > 0 &&
-                                                                           extendedMeterState.TripDistanceMeters < _ValidTripDistanceThreshold.Value,
+                                                    IsNullFareByDistance = _ValidTripDistanceThreshold.GetValueOrDefault() > 0 &&
+                                                                           extendedMeterState.TripDistanceMeters < _ValidTripDistanceThreshold.GetValueOrDefault(),
                                                     FlagFallCents = currentJob.FlagFallCents > 0 ? currentJob.FlagFallCents : fareCents,
                                                     FareCents = (fareCents - currentJob.FlagFallCents),
                                                     ExtrasCents = extendedMeterState.ExtrasCents
@@ -1887,6 +1887,7 @@ namespace TaxiTabletUniversal.Core.Devices
             catch (Exception ex)
             {
                 logMessage = $"Handle Message: {ex.Message}";
+                Logger.LogException(EventName, logMessage, ex);
             }
         }
 
