@@ -459,7 +459,7 @@ namespace TaxiTabletUniversal.Core.Devices
                 // The four candidates only change the two lowest bits of byte 32, and the byte is
                 // rewritten on each try. After a successful check, those two bits are what line
                 // 440 reads back as sigBits.
-                Ed25519_signature[32] = (byte)(Ed25519_signature_Byte32 | permutation);
+                Ed25519_signature[32] = (byte)((Ed25519_signature_Byte32 & 0xFC) | permutation);
                 return Chaos.NaCl.Ed25519.Verify(Ed25519_signature, ed25519Message.ToArray(), ed25519PublicKey);
               }
 
