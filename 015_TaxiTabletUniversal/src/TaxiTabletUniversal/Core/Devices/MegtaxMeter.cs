@@ -362,7 +362,8 @@ namespace TaxiTabletUniversal.Core.Devices
                             // after the app completes logon OK.
                             if ((DateTime.UtcNow - lastLogonSend).TotalSeconds > 5.0 &&
                                 ((AppState.ConfigModules.VehicleSettings.DriverLogonSettings.IsDriverTermsAndConditionsInUse && AppState.Vehicle.IsTermsAndConditionsAccepted) ||
-                                (!AppState.ConfigModules.VehicleSettings.DriverLogonSettings.IsDriverTermsAndConditionsInUse && AppState.ConfigModules.VehicleSettings.DriverLogonSettings.IsDisclaimerInUse && AppState.Vehicle.IsDisclaimerAccepted)))
+                                (!AppState.ConfigModules.VehicleSettings.DriverLogonSettings.IsDriverTermsAndConditionsInUse && AppState.ConfigModules.VehicleSettings.DriverLogonSettings.IsDisclaimerInUse && AppState.Vehicle.IsDisclaimerAccepted) ||
+                                (!AppState.ConfigModules.VehicleSettings.DriverLogonSettings.IsDriverTermsAndConditionsInUse && !AppState.ConfigModules.VehicleSettings.DriverLogonSettings.IsDisclaimerInUse)))
                             {
                                 lastLogonSend = DateTime.UtcNow;
                                 Logger.LogInformation(nameof(MegtaxMeter), $"TS> MegTax Sending logon {(_DriverId)}");
@@ -631,7 +632,8 @@ namespace TaxiTabletUniversal.Core.Devices
                                         // Only a valid extended-action ACK removes the head of the
                                         // queue, so the actions go to the meter strictly one at a
                                         // time and in order.
-                                        PendingExtendedMeterActions.Dequeue();
+                                        if (PendingExtendedMeterActions.Count > 0)
+                                            PendingExtendedMeterActions.Dequeue();
                                         if (PendingExtendedMeterActions.Count > 0)
                                         {
                                             SendExtendedMeterAction(PendingExtendedMeterActions.Peek());
@@ -1224,9 +1226,8 @@ namespace TaxiTabletUniversal.Core.Devices
             int index = 0;
             foreach (var charValue in value.ToCharArray())
             {
-                // Convert.ToByte throws OverflowException for any character above U+00FF, so a
-                // name or fare string holding such a character makes building the frame throw.
-                bytes[index] = Convert.ToByte(charValue);
+                // Characters above U+00FF do not fit in one byte and are sent as '?'.
+                bytes[index] = charValue <= 0xFF ? Convert.ToByte(charValue) : (byte)'?';
                 index++;
             }
             return bytes;
