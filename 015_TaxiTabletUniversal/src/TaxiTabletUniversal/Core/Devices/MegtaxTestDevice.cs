@@ -376,7 +376,7 @@ namespace TaxiTabletUniversal.Core.Devices
                     // get the command element
                     byte[] workingArray = new byte[MessageLength - 6];
 
-                    Buffer.BlockCopy(MessageData, 5, workingArray, 0, MessageData.Length - 6);
+                    Buffer.BlockCopy(MessageData, 5, workingArray, 0, MessageLength - 6);
 
                     return ToAscci(workingArray);
                 }
@@ -630,7 +630,7 @@ namespace TaxiTabletUniversal.Core.Devices
                     // get the command element
                     byte[] workingArray = new byte[MessageLength - 6];
 
-                    Buffer.BlockCopy(MessageData, 5, workingArray, 0, MessageData.Length - 6);
+                    Buffer.BlockCopy(MessageData, 5, workingArray, 0, MessageLength - 6);
 
                     return ToAscci(workingArray);
                 }
