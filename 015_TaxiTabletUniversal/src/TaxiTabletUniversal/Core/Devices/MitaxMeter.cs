@@ -195,18 +195,18 @@ public class MitaxMeter : BasicSerialDevice<string>, IMeter
                                 // with "E:".
                                 if (payload.Contains(':')) // $3.30:3.7:E0:445'tariff number':0100'10TH number':0'DC' numbe
                                 {
-                                    if (decimal.TryParse(values[2], out var fareCents))
+                                    if (decimal.TryParse(values[1], NumberStyles.Number, CultureInfo.InvariantCulture, out var fareCents))
                                         MeterFareInfo.TotalFareCents = Money.DecimalToCents(fareCents, AppState.CurrentCulture);
-                                    if (decimal.TryParse(values[3], out var distance))
+                                    if (decimal.TryParse(values[2], NumberStyles.Number, CultureInfo.InvariantCulture, out var distance))
                                         MeterFareInfo.DistanceMeters = (int)(distance * 1000);
-                                    if (decimal.TryParse(values[4], out var flagfallCents))
+                                    if (decimal.TryParse(values[3], NumberStyles.Number, CultureInfo.InvariantCulture, out var flagfallCents))
                                         MeterFareInfo.FlagfallCents = Money.DecimalToCents(flagfallCents, AppState.CurrentCulture);
                                     MeterFareInfo.ExtrasCents = 0;
                                     foreach (var value in values)
                                         if (value.StartsWith("E"))  //extras
                                         {
                                             var faresParts = value.Split(':');
-                                            if (faresParts is { Length: 2 } && decimal.TryParse(faresParts[1], out var extraCents))
+                                            if (faresParts is { Length: 2 } && decimal.TryParse(faresParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out var extraCents))
                                                 MeterFareInfo.ExtrasCents += Money.DecimalToCents(extraCents, AppState.CurrentCulture);
                                         }
                                 }
@@ -230,18 +230,18 @@ public class MitaxMeter : BasicSerialDevice<string>, IMeter
                                 MeterFareInfo = new FareInfo();
                                 if (payload.Contains(':')) // $3.30:3.7:E0:445'tariff number':0100'10TH number':0'DC' numbe
                                 {
-                                    if (decimal.TryParse(values[1], out var fareCents))
+                                    if (decimal.TryParse(values[1], NumberStyles.Number, CultureInfo.InvariantCulture, out var fareCents))
                                         MeterFareInfo.TotalFareCents = Money.DecimalToCents(fareCents, AppState.CurrentCulture);
-                                    if (decimal.TryParse(values[2], out var distance))
+                                    if (decimal.TryParse(values[2], NumberStyles.Number, CultureInfo.InvariantCulture, out var distance))
                                         MeterFareInfo.DistanceMeters = (int)(distance * 1000);
-                                    if (decimal.TryParse(values[3], out var flagfallCents))
+                                    if (decimal.TryParse(values[3], NumberStyles.Number, CultureInfo.InvariantCulture, out var flagfallCents))
                                         MeterFareInfo.FlagfallCents = Money.DecimalToCents(flagfallCents, AppState.CurrentCulture);
                                     MeterFareInfo.ExtrasCents = 0;
                                     foreach (var value in values)
                                         if (value.StartsWith("E"))  //extras
                                         {
                                             var faresParts = value.Split(':');
-                                            if (faresParts is { Length: 2 } && decimal.TryParse(faresParts[1], out var extraCents))
+                                            if (faresParts is { Length: 2 } && decimal.TryParse(faresParts[1], NumberStyles.Number, CultureInfo.InvariantCulture, out var extraCents))
                                                 MeterFareInfo.ExtrasCents += Money.DecimalToCents(extraCents, AppState.CurrentCulture);
                                         }
                                 }
