@@ -128,7 +128,7 @@ namespace TaxiTabletUniversal.Core.Devices
                     var dateRanges = date.Split('-');
                     // An entry with more than one '-' matches no branch and is skipped without a
                     // warning.
-                    if (dateRanges.Length == 1 && dateRanges[0].IndexOf("T") == -1)
+                    if (dateRanges.Length == 1 && dateRanges[0].IndexOf("T", Math.Min(9, dateRanges[0].Length)) == -1)
                     {
                         if (!DateTime.TryParseExact(dateRanges[0], "ddMMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out var day))
                         {
