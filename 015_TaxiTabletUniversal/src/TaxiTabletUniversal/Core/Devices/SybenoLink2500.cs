@@ -93,6 +93,7 @@ public class SybenoLink2500 : Device, ISemiIntegratedPaymentTerminal, IPaymentDe
                 break;
 
             case Link2500POSStatus.Cancelled:
+                _isInPayment = false;
                 if (isJobFound)
                 {
                     AppState.Jobs.NotifyPaymentStatusMessage(PaymentStatusTypes.CardPaymentFailed,
