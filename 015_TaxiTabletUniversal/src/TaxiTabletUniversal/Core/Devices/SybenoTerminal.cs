@@ -253,13 +253,14 @@ namespace TaxiTabletUniversal.Core.Devices
         public void StartPaymentProcess(PaymentData paymentData)
         {
             IsAcceptingPayments = false;
+            _PaymentData = paymentData;
 
             if (_TerminalUpdateInProgress)
             {
                 AppState.Messages.DisplayImmediateNotification("Payment Terminal Not Available", "Payment Terminal update in process. Please wait for it to complete before trying to process card payments.",-1);
+                return;
             }
 
-            _PaymentData = paymentData;
             ShowPaymentScreen();
         }
 
