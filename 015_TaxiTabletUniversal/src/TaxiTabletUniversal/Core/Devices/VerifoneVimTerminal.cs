@@ -1360,7 +1360,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 JobNumber = job.JobNumber,
                                 SignatureRequired = signatureRequired,
                                 TransactionId = result.TerminalTransactionId.Id,
-                                AcquirerTransactionId = result.AcquirerTransactionId.Id,
+                                AcquirerTransactionId = result.AcquirerTransactionId?.Id,
                                 TransactedCardAmount = result.AuthorizedAmount,
                                 AuthorisationDate = result.TerminalTransactionId.Timestamp.ToString(AuthorisationDateFormat),
                                 AuthorisationCode = result.ApprovalCode,
