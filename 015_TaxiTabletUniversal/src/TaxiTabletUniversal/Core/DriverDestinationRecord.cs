@@ -78,7 +78,7 @@ public class DriverDestinationRecord : BasePacket
             ReadBigEndian(sourceBytes, ref byteIndex, out ushort value);
             AreaNumber = value;
         }
-        // Min and Max throw on an empty sequence, so a count byte of zero makes this throw.
+        // A count byte of zero gives an all-zero bounding rectangle, which contains no point.
         ComputeBoundingRectangle();
     }
 
@@ -141,9 +141,9 @@ public class DriverDestinationRecord : BasePacket
 
     private void ComputeBoundingRectangle()
     {
-        _MinX = _OutlineMIFs.Select((MIF mif) => mif.X).Min();
-        _MaxX = _OutlineMIFs.Select((MIF mif) => mif.X).Max();
-        _MinY = _OutlineMIFs.Select((MIF mif) => mif.Y).Min();
-        _MaxY = _OutlineMIFs.Select((MIF mif) => mif.Y).Max();
+        _MinX = _OutlineMIFs.Select((MIF mif) => mif.X).DefaultIfEmpty().Min();
+        _MaxX = _OutlineMIFs.Select((MIF mif) => mif.X).DefaultIfEmpty().Max();
+        _MinY = _OutlineMIFs.Select((MIF mif) => mif.Y).DefaultIfEmpty().Min();
+        _MaxY = _OutlineMIFs.Select((MIF mif) => mif.Y).DefaultIfEmpty().Max();
     }
 }
