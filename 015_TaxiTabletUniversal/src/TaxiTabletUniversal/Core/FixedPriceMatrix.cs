@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace TaxiTabletUniversal.Core;
 
 /// <summary>
@@ -52,7 +54,7 @@ public class FixedPriceMatrix
                     {
                         // A cell that is blank or not a number is skipped. A row shorter than the
                         // header throws an index error, which is caught below.
-                        if (decimal.TryParse(array3[j], out var result))
+                        if (decimal.TryParse(array3[j], NumberStyles.Number, CultureInfo.InvariantCulture, out var result))
                         {
                             string item2 = array2[j].Trim();
                             // Later duplicates overwrite earlier ones.
@@ -65,7 +67,7 @@ public class FixedPriceMatrix
             for (int k = 1; k < array.Length; k++)
             {
                 string[] array4 = array[k].Split(',');
-                if (decimal.TryParse(array4[2], out var result2))
+                if (decimal.TryParse(array4[2], NumberStyles.Number, CultureInfo.InvariantCulture, out var result2))
                 {
                     _FixedPrices[(array4[0].Trim(), array4[1].Trim())] = result2;
                 }
