@@ -631,10 +631,9 @@ namespace TaxiTabletUniversal.Core
                             truncatedPAN = truncatedPAN.Substring(Math.Max(0, truncatedPAN.Length - 4));
                         }
 
-                        // A four-character value is replaced by "?" followed by the full
-                        // TruncatedPAN from the authorization, not by the shortened string.
+                        // A four-character value is prefixed with "?".
                         if (truncatedPAN.Length == 4)
-                            truncatedPAN = "?" + x.AuthorizationResult.TruncatedPAN;
+                            truncatedPAN = "?" + truncatedPAN;
                     }
 
                     //Fees track
