@@ -459,10 +459,10 @@ namespace TaxiTabletUniversal.Core
 				for (; jlp < jls; jlp++)
 					JobLocationStates.Remove(jlp);
 			}
-			// FirstPickupLocation is dereferenced, so a packet with no pickup leg throws here.
+			// A packet with no pickup leg leaves the phone number disabled until the meter starts.
 			// Once the meter has started, every leg enables the customer phone number whatever the
 			// setting says.
-			var forceEditable = IsMeterStarted || AppState.ConfigModules.VehicleSettings.JobSettings.CanPhoneNumberBeShown(FirstPickupLocation.LocationMIF);
+			var forceEditable = IsMeterStarted || (FirstPickupLocation != null && AppState.ConfigModules.VehicleSettings.JobSettings.CanPhoneNumberBeShown(FirstPickupLocation.LocationMIF));
 
 			// Update the values in tne JobLocation objects
 			foreach (var jl in JobPacket.JobLocations)
