@@ -49,7 +49,7 @@ namespace TaxiTabletUniversal.Core
             return CreateIntegerKeypadArray(digit =>
             {
                 var currentValue = getter();
-                if (currentValue <= (maxValue - digit) / 10)
+                if (digit <= maxValue && currentValue <= (maxValue - digit) / 10)
                 {
                     setter(currentValue * 10 + digit);
                 }
