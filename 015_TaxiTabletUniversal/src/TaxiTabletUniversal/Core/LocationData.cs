@@ -169,7 +169,7 @@ public struct LocationData
         {
             // Leaving all vectors resets both only if they are not already at their defaults. This
             // keeps Updated false on repeated misses.
-            if (ContainingAreaType != AreaType.GPSOnly || ContainingRankType != RankType.None)
+            if (ContainingAreaType != AreaType.GPSOnly || ContainingRankType != RankType.None || AreaNumber != Int16.MinValue)
             {
                 SetArea(null);
                 SetRank(null);
