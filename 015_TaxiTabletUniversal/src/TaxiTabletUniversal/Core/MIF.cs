@@ -163,8 +163,8 @@ namespace TaxiTabletUniversal.Core
         }
 
         /// <summary>
-        /// Returns -1 when either point is invalid. Deltas run from the target to the origin and
-        /// Atan only spans ±90 degrees, so the result depends on that order and quadrant.
+        /// Returns -1 when either point is invalid. Deltas run from the origin to the target and
+        /// Atan2 resolves the full quadrant.
         /// </summary>
         public static float BearingInDegrees(MIF aFrom, MIF bTo)
         {
@@ -172,11 +172,11 @@ namespace TaxiTabletUniversal.Core
             if (aFrom.IsValidMIF()
                 && bTo.IsValidMIF())
             {
-                double xDelta = aFrom.X - bTo.X;
-                double yDelta = aFrom.Y - bTo.Y;
-                // 57.29577951308232 is 180/π, converting radians to degrees. When yDelta is zero
-                // the division gives ±infinity or NaN rather than throwing.
-                bearing = (float)(Math.Atan(xDelta / yDelta) * 57.29577951308232);
+                double xDelta = bTo.X - aFrom.X;
+                double yDelta = bTo.Y - aFrom.Y;
+                // 57.29577951308232 is 180/π, converting radians to degrees. Identical points
+                // give a bearing of 0.
+                bearing = (float)(Math.Atan2(xDelta, yDelta) * 57.29577951308232);
                 if (bearing < 0f)
                 {
                     bearing = 360.0f + bearing;
