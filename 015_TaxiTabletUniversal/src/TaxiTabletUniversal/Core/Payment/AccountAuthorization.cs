@@ -130,15 +130,15 @@ namespace TaxiTabletUniversal.Core.Payment
 
                 // Clearing previous account values, and restarting the send / response:
                 _VerificationTaskCompletion = new TaskCompletionSource<BalanceInquiryResult>();
+                var verificationTaskCompletion = _VerificationTaskCompletion;
 
                 // Timing out if no response was gotten:
                 _ = Task.Run(async () =>
                 {
                     // This timer is not cancelled; if a reply completes first, its later
-                    // TrySetResult does nothing, though it may still complete a newer inquiry
-                    // started within the window.
+                    // TrySetResult does nothing, and it only completes its own inquiry.
                     await Task.Delay(_AccountVerificationTimeout_ms);
-                    _VerificationTaskCompletion.TrySetResult( new BalanceInquiryResult() { IsError = false, IsAuthorized = false, 
+                    verificationTaskCompletion.TrySetResult( new BalanceInquiryResult() { IsError = false, IsAuthorized = false, 
                         DeclinedReason = AppState.Language.Unable_to_reach_verification_service });
                 });
 
