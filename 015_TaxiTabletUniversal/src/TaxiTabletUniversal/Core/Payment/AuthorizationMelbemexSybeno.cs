@@ -953,7 +953,7 @@ namespace TaxiTabletUniversal.Core.Payment
                     XElement transactionDetails = xmlResponseRoot.Descendants("TransactionDetails").FirstOrDefault();
                     if (transactionDetails == null)
                     {
-                        transactionDetails = new XElement("");
+                        transactionDetails = new XElement("TransactionDetails");
                     }
 
                     string transactionId = transactionDetails.Element("TransactionId")?.Value;
@@ -1042,7 +1042,7 @@ namespace TaxiTabletUniversal.Core.Payment
                     XElement transactionDetails = xmlResponseRoot.Descendants("TransactionDetails").FirstOrDefault();
                     if (transactionDetails == null)
                     {
-                        transactionDetails = new XElement("");
+                        transactionDetails = new XElement("TransactionDetails");
                     }
 
                     string transactionId = transactionDetails.Element("TransactionId")?.Value;
