@@ -212,8 +212,9 @@ namespace TaxiTabletUniversal.Core.Payment
                 // For numbers longer than six characters the type digit is seventh from the end,
                 // e.g. "5303750123400016" -> "0", which is not 3 to 5, so ClientCard. Shorter
                 // numbers use their first character. Enum.TryParse also accepts names and any
-                // integer string, so the result is checked only by the numeric match.
-                if (Enum.TryParse(cardNumber.Length > 6 ? cardNumber.Substring(cardNumber.Length - 7, 1) : cardNumber.FirstOrDefault().ToString(), out CardType parsedCardType))
+                // integer string, so the result is also checked against the defined values.
+                if (Enum.TryParse(cardNumber.Length > 6 ? cardNumber.Substring(cardNumber.Length - 7, 1) : cardNumber.FirstOrDefault().ToString(), out CardType parsedCardType)
+                    && Enum.IsDefined(typeof(CardType), parsedCardType))
                 {
                     cardType = parsedCardType;
                 }
