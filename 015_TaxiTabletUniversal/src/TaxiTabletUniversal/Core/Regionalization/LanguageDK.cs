@@ -1092,7 +1092,7 @@ namespace TaxiTabletUniversal.Core.Regionalization
 		/// {0} is the target the payment would be returned to.
 		/// </summary>
 		public string Would_you_like_to_Reverse_this_payment_for { get { return "Vil du tilbageføre denne betaling til {0}?";  } }
-		public string Would_you_like_to_stop_waiting_for_a_connection { get { return "Vil du vente på forbindelse?";  } }
+		public string Would_you_like_to_stop_waiting_for_a_connection { get { return "Vil du stoppe med at vente på forbindelse?";  } }
 		public string Would_you_like_to_Run_End_of_Shift_Reconciliation_on_the_Payment_Terminal_Now { get { return "Vil du gennemføre afstemning af betalingsterminal for vagten nu?"; } }
 		public string Would_you_like_to_stop_waiting_for_the_operator { get { return "Vil du stoppe med at vente på operatør?";  } }
 		public string Wrong_Address { get { return "Forkert adresse";  } }
@@ -1314,7 +1314,7 @@ namespace TaxiTabletUniversal.Core.Regionalization
 		public string Device_registration_error { get { return "Error registering the device. Please contact the Service Centre"; } }
 		public string Successful_verification_message { get { return "Verification was successful, your device has been registered in the Dispatch System. Please proceed to logon."; } }
 		public string Maximum_verification_attempts_error { get { return "You have reached maximum allowed number of verification attempts. Please try again later"; } }
-		public string Unknown_verification_error { get { return "Unknown error(error code = { 0}). Please contact the Service Centre"; } }
+		public string Unknown_verification_error { get { return "Unknown error(error code = {0}). Please contact the Service Centre"; } }
 		public string Resending_verification_request_please_wait { get { return "Resending verification request, please wait...";  } }
 		/// <summary>
 		/// {0} receives the delivery channel, such as the via_SMS or via_Email text.
