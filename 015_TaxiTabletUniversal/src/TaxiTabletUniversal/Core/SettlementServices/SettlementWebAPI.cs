@@ -114,9 +114,9 @@ namespace TaxiTabletUniversal.Core.SettlementServices
             if (_trips == null || !_trips.Any())
                 return;
 
-            // This check and the later WaitAsync are not atomic. Two callers can both pass the
-            // check, and the second then waits for the lock and resends the record at the head.
-            if(_sendLock.CurrentCount == 0)
+            // The send lock is taken here without waiting, so only one caller starts a sender.
+            // The sender releases it when it finishes.
+            if(!_sendLock.Wait(0))
                 return;
 
             AppState.AppAnalytics.ReportInfo(AppAnalyticsEvent.SettlementService, $"{TryGetVehicleAndDriverNumber(_trips.First())}Pending trips data: {_trips.Count}");
@@ -259,7 +259,7 @@ namespace TaxiTabletUniversal.Core.SettlementServices
         // it will try to send in 60 seconds intervals
         private async Task SendTripDataAsync(TripItem trip)
         {
-            await _sendLock.WaitAsync();
+            // The caller has already taken _sendLock.
          
            // A missing booking id, or one starting with "-", falls back to the trip number for the
            // log label.
