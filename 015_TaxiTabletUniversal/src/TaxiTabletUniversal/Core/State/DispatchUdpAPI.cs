@@ -476,7 +476,7 @@ public sealed class DispatchUdpAPI
         }
 
         var odometer = AppState.Location.OdometerMeters;
-        var distanceSinceLastReport_meters = (byte)(odometer - _LastStatusReportOdometerReading);
+        var distanceSinceLastReport_meters = (byte)Math.Min(odometer - _LastStatusReportOdometerReading, byte.MaxValue);
 
         if (_LastStatusReportOdometerReading == 0 || distanceSinceLastReport_meters > 0)
         {
@@ -2107,6 +2107,7 @@ public sealed class DispatchUdpAPI
         {
             Logger.LogException(EventName, "Socket_MessageReceived: CryptographicException", cexc);
 
+            _AreEncryptionKeysSynced = false;
             await CheckSessionKeysAsync();
         }
         catch (Exception ex)
