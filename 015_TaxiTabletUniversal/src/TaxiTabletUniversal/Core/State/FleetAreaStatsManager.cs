@@ -58,6 +58,7 @@ public class FleetAreaStatsManager
         else if(_Stats.TryGetValue(fleetSequenceNumber, out var stats))
         {
             areaStats = new AreaStats(fleetSequenceNumber, false);  
+            areaStats.AreaNumber = areaNumber;
             areaStats.AddAreaStats(statistics);
             stats.AddAreaStats(areaStats);
         }
