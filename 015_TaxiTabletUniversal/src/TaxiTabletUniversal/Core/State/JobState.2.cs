@@ -198,8 +198,8 @@ public sealed partial class JobState
             var newVersNumber = AppState.ConfigModules.TollPricingFile.VersionNumber;
 
             var toLog = $"Apply new TollPriceFile module: {oldVersNumber} with version: {newVersNumber} on Job: #{currentJob.JobNumber}";
-            // ToDictionary throws when two toll events share a gantry name.
-            var toLogData = currentJob?.TollEvents?.ToDictionary(te => te.TollGantryName, te => te.TotalPriceCents);
+            // Toll events that share a gantry name are summed into one entry.
+            var toLogData = currentJob?.TollEvents?.GroupBy(te => te.TollGantryName).ToDictionary(g => g.Key, g => g.Sum(te => te.TotalPriceCents));
 
             Logger.LogInformation("TollPriceFile", toLog, new Dictionary<string, object>() { { "Data", toLogData! } });
         }
