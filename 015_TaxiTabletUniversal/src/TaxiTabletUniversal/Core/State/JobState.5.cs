@@ -673,10 +673,10 @@ namespace TaxiTabletUniversal.Core.State
 
             if (TryGetCurrentJob(out var currentJob) && currentJob.JobIndex == jobIndex)
             {
-                // The soft meter tariff is replaced only when both the tariff id and the tariff
-                // number differ from the current ones.
+                // The soft meter tariff is replaced when either the tariff id or the tariff
+                // number differs from the current ones.
                 if (PacketFactory.Instance.CreatePacket<JobPacket>().TryParseSoftMeterTariff(jobPacketData, out var updatedSoftMeterTariff) &&
-                    (currentJob.TariffId != updatedSoftMeterTariff.TariffId && currentJob.TariffNumber != updatedSoftMeterTariff.TariffNumber))
+                    (currentJob.TariffId != updatedSoftMeterTariff.TariffId || currentJob.TariffNumber != updatedSoftMeterTariff.TariffNumber))
                 {
                     var oldTariff = $"Id: {currentJob.TariffId}, Number: {currentJob.TariffNumber}";
                     var newTariff = $"Id: {updatedSoftMeterTariff.TariffId}, Number: {updatedSoftMeterTariff.TariffNumber}";
