@@ -5,6 +5,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Runtime.Serialization;
 using System.Text;
@@ -156,6 +157,7 @@ public sealed class LocalStorage
     private readonly ConcurrentDictionary<Guid, ShiftDataExtended> _ShiftDataAwaitingUpload = new ConcurrentDictionary<Guid, ShiftDataExtended>();
 
     private ulong _LastSoftmeterShiftNumber;
+    private int _ShiftDataUploadCheckRunning;
 
     #endregion
 
@@ -1374,6 +1376,9 @@ public sealed class LocalStorage
     /// </summary>
     private async Task CheckShiftDataAwaitingUploadAsync()
     {
+        if (Interlocked.CompareExchange(ref _ShiftDataUploadCheckRunning, 1, 0) != 0)
+            return;
+        bool recheck = false;
         try
         {
             // Uploads run in parallel; each acknowledged shift is removed from the pending set and
@@ -1392,18 +1397,24 @@ public sealed class LocalStorage
                     }
                 }
             }));
-            // Each entry point (SaveShiftData, CloseAllOpenShifts, this recursion) starts its own
-            // loop, so several loops can run concurrently over the same pending set.
+            // Only one loop runs at a time; calls made while it is running return at once and
+            // their shifts are picked up from the pending set by the running loop.
             if (_ShiftDataAwaitingUpload.Any())
             {
                 await Task.Delay(TimeSpan.FromMinutes(2));
-                await CheckShiftDataAwaitingUploadAsync();
+                recheck = true;
             }
         }
         catch (Exception ex)
         {
             Logger.LogException(EventName, nameof(CheckShiftDataAwaitingUploadAsync), ex);
         }
+        finally
+        {
+            Interlocked.Exchange(ref _ShiftDataUploadCheckRunning, 0);
+        }
+        if (recheck)
+            await CheckShiftDataAwaitingUploadAsync();
     }
 
     public ConcurrentDictionary<int, string> GetCarNumberCache(string dispatchServerUri, int cityID)
