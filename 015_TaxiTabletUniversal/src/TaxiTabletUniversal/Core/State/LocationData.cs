@@ -168,7 +168,7 @@ namespace TaxiTabletUniversal.Core.State
             {
                 // Outside every vector: clears only when something other than the default state is
                 // held, so repeated misses do not report a change or log again.
-                if (ContainingAreaType != AreaType.GPSOnly || ContainingRankType != RankType.None)
+                if (AreaNumber != short.MinValue || ContainingAreaType != AreaType.GPSOnly || ContainingRankType != RankType.None)
                 {
                     SetArea(null);
                     SetRank(null);
