@@ -154,7 +154,7 @@ namespace TaxiTabletUniversal.Core.State
                 _AcknowledgedMessages = AppState.Storage.RetrieveMessageHistory(e.Item3.ToString());
                 _SentMessages = AppState.Storage.RetrieveSentMessageHistory(e.Item3.ToString());
             }
-            else
+            else if (!e.Item1)
             {
                 _DriverNumber = 0;
 
