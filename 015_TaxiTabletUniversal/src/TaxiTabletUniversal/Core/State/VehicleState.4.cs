@@ -59,7 +59,7 @@ namespace TaxiTabletUniversal.Core.State
                                 //ensure IVT DoesN't Re-starts shifts, not the current shift.
                                 openNewShift = AppState.Storage.RetrieveShiftHistory(DriverNumber)
                                     .Where(s => !s.IsComplete)
-                                    .Where(s => DateTime.UtcNow.Subtract(s.ShiftStart).TotalMinutes < 1 * 24 * 60 * 60)
+                                    .Where(s => DateTime.UtcNow.Subtract(s.ShiftStart).TotalSeconds < 1 * 24 * 60 * 60)
                                     .Any();
                             }
                         }
