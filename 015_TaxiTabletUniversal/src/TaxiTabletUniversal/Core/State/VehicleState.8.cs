@@ -301,7 +301,7 @@ namespace TaxiTabletUniversal.Core.State
                             }
                         }
 
-                        if ( recoveryResult == RecoveryLogonResults.RecoveredWithLogonSessionExpiry
+                        if ( recoveryResult == RecoveryLogonResults.ReauthenticationWithLogOff
                              || recoveryResult == RecoveryLogonResults.ReauthenticationWithoutLogOff )
                         {
                             return ( false, recoveryResult ); // No LogOn
