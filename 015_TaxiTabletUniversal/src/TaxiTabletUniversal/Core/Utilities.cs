@@ -103,8 +103,8 @@ namespace TaxiTabletUniversal.Core
 
         public string Format(string format, object arg, IFormatProvider formatProvider = null)
         {
-            // FormatArg returns "" rather than null for unknown keys, so the replacer and fallback
-            // branches below are reached only if that changes.
+            // FormatArg returns null for unknown keys, so the replacer and fallback branches below
+            // handle them.
             var result = this.FormatArg(format, arg);
             if (result == null)
             {
@@ -320,7 +320,7 @@ namespace TaxiTabletUniversal.Core
                 return s.Trim();
             default:
                 if (format == null)
-                    break;
+                    return null;
                 // Plugins receive both the lowercase key and the original format string.
                 var lowerKey = format.ToLower();
                 foreach (var plugin in _plugins)
@@ -329,7 +329,7 @@ namespace TaxiTabletUniversal.Core
                     if (pluginResult != null)
                         return pluginResult;
                 }
-                break;
+                return null;
             }
 
             return "";
