@@ -186,7 +186,8 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 Task.Run(async () =>
                 {
                     await Task.Delay(500);
-                    ExitPayments();
+                    if (!IsVisible)
+                        ExitPayments();
                 });
             }
         }
