@@ -854,8 +854,9 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             if (AppState.Jobs.TryGetCurrentJob(out var currentJob))
             {
-                // Time-off is set before any of the checks below. It therefore stays on even when
-                // the timeout or the TSS notice returns early.
+                // Time-off is set before any of the checks below. It is restored if the timeout
+                // refuses the payment, but stays on when the TSS notice returns early.
+                var wasTimeOff = AppState.SoftMeter.IsTimeOff;
                 AppState.SoftMeter.IsTimeOff = true;
 
                 if (currentJob.IsMultiHire)
@@ -875,6 +876,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                             AppState.CityFleetSettings.MidTripPaymentAlertMessage,
                             [ new MessageResponse(AppState.Language.Acknowledge, Color_AlertCritical, () => { })], -1,
                             null, PriorityMessageType.Cross);
+                        AppState.SoftMeter.IsTimeOff = wasTimeOff;
                         return;
                     }
 
