@@ -233,8 +233,8 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
                         var (wasSuccessful, message) = await AppState.CommsWeb.SendChangeDriverPINRequestAsync(request);
 
-                        // Cleared only on the normal path; if the request throws, the catch below
-                        // leaves the busy text set.
+                        // Cleared here on the normal path; if the request throws, the catch below
+                        // clears the busy text.
                         LongRunningTaskText = "";
 
                         if (wasSuccessful)
@@ -251,9 +251,10 @@ namespace TaxiTabletUniversal.Core.ViewModels
                         // empty.
                         ErrorMessage = message;
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // do nothing
+                        LongRunningTaskText = "";
+                        ErrorMessage = ex.Message;
                     }
                 });
             }
