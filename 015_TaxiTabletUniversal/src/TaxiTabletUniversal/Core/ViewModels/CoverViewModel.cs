@@ -496,7 +496,7 @@ public class CoverViewModel : BasePageViewModel<CoverViewDisplayType>
     {
         base.JobState_AdvanceBookingsChanged(sender, e);
         IsSelectionEnabled = false;
-        if (IsUnviewedAdvanceBookingAvailable && IsAdvanceListSelected)
+        if (IsCoverViewModelVisible && IsUnviewedAdvanceBookingAvailable && IsAdvanceListSelected)
         {
             AppState.Jobs.IsUnviewedAdvanceBookingAvailable = false;
         }
