@@ -169,9 +169,9 @@ public class IvtSoftMeterViewModel : SoftMeterViewModel
                     if (job.TaxCents > 0)
                         itemisedItems.Add(new ItemisedItem { Name = "Tax", Amount = job.TaxCents });
                     if (job.DiscountCents > 0)
-                        itemisedItems.Add(new ItemisedItem { Name = "Discount", Amount = job.DiscountCents });
+                        itemisedItems.Add(new ItemisedItem { Name = "Discount", Amount = -job.DiscountCents });
                     if (job.PromotionCents > 0)
-                        itemisedItems.Add(new ItemisedItem { Name = "Promotion - " + job.PromotionCode, Amount = job.PromotionCents });
+                        itemisedItems.Add(new ItemisedItem { Name = "Promotion - " + job.PromotionCode, Amount = -job.PromotionCents });
                 }
 
                 // Auto extras that a driver cannot pick go in the fees list; pickable ones are
@@ -190,8 +190,8 @@ public class IvtSoftMeterViewModel : SoftMeterViewModel
         }
 
         IncludeFeesList = ImmutableArray.ToImmutableArray(itemisedItems);
-        // Discount and promotion are added as positive amounts, so this sum counts them toward
-        // fees rather than subtracting them.
+        // Discount and promotion are added as negative amounts, so this sum subtracts them
+        // from the fees.
         _FeesCents = itemisedItems.Sum(f => f.Amount);
 
         // Only confirmed pickable extras count, plus manual and standard extras. Example: a
