@@ -25,8 +25,8 @@ namespace TaxiTabletUniversal.Core.ViewModels
         public DispatchRingOfferViewModel()
 		{
 			AppState.Jobs.DispatchRingChanged += JobState_DispatchRingChanged;
-            // Subscribed to a static event and never removed, so every instance created stays
-            // attached and receives ticks.
+            // Subscribed to a static event; removed again when the view finishes, so only live
+            // instances receive ticks.
             SecondsCountdown += DispatchRingOfferViewModel_SecondsCountdown;
 		}
 
@@ -109,6 +109,11 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
         public override void ViewDestroy(bool viewFinishing = true)
         {
+            if (viewFinishing)
+            {
+                AppState.Jobs.DispatchRingChanged -= JobState_DispatchRingChanged;
+                SecondsCountdown -= DispatchRingOfferViewModel_SecondsCountdown;
+            }
             base.ViewDestroy(viewFinishing);
         }
 
