@@ -282,6 +282,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             // Choosing a system: with an empty list, the stored system is shown if it is valid.
             // With exactly one entry, that entry is auto-selected. With several, the stored system
             // is matched by name, ignoring case, and the result is null when no name matches.
+            var pendingErrorMessage = _ErrorMessage;
             if (AvailableDispatchSystems.Count == 0)
             {
                 // Nothing from server! Put up the last one already in memory.
@@ -309,6 +310,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                 }
             }
 
+            ErrorMessage = pendingErrorMessage;
             IsAvailableDispatchSystemsRetrievalInProgress = false;
             RaiseAllPropertiesChanged();
         }
