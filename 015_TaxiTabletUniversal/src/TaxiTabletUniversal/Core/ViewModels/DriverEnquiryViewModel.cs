@@ -239,7 +239,13 @@ namespace TaxiTabletUniversal.Core.ViewModels
                             }
 
                         }
-                        catch { }
+                        catch
+                        {
+                            AppState.Messages.DisplayImmediateNotification(
+                                            "Driver Enquiry",
+                                            "Your Enquiry submission failed. Please try again later or contact the Service Centre for further assistance."
+                                    );
+                        }
                     });
             }
         }
