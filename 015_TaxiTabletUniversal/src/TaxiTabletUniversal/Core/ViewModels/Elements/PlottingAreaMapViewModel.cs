@@ -39,6 +39,7 @@ public class PlottingAreaMapViewModel : MvxViewModel
         var frontToBackData = AppState.ConfigModules.AreaManager.FrontToBackAreaData.ToArray();
 
         var plottingAreaDictionary = new Dictionary<short, PlottingAreaViewModel>();
+        _SelectedPlottingArea = null;
 
         foreach (var data in frontToBackData)
         {
@@ -46,7 +47,8 @@ public class PlottingAreaMapViewModel : MvxViewModel
             var plottingArea = new PlottingAreaViewModel(AppState.ConfigModules.AreaManager, data.AreaRankNumber, isSelected);
             // TryAdd keeps the first entry for a repeated area number and quietly drops later
             // ones, so the front-to-back order decides which one survives.
-            plottingAreaDictionary.TryAdd(plottingArea.Id, plottingArea);
+            if (plottingAreaDictionary.TryAdd(plottingArea.Id, plottingArea) && isSelected)
+                _SelectedPlottingArea = plottingArea;
         }
 
         // Swapped in as a whole new dictionary, so readers never see a half-filled set.
