@@ -131,6 +131,7 @@ public class ExternalAvailabilityViewModel : BasePageViewModel
             // or log-off request is pending.
             return !AppState.Vehicle.ExternalSystem_IsAvailable &&
             !AppState.Vehicle.ExternalSystem_IsRequestingBreak &&
+            !AppState.Vehicle.ExternalSystem_IsLoggingOn &&
             !AppState.Vehicle.ExternalSystem_IsLoggingOff;
         }
     }
@@ -143,6 +144,7 @@ public class ExternalAvailabilityViewModel : BasePageViewModel
             return (AppState.Vehicle.ExternalSystem_IsAvailable || 
                 AppState.Vehicle.ExternalSystem_IsOnBreak) &&
                 !AppState.Vehicle.ExternalSystem_IsRequestingBreak &&
+                !AppState.Vehicle.ExternalSystem_IsLoggingOn &&
                 !AppState.Vehicle.ExternalSystem_IsLoggingOff;}
     }
 
@@ -152,6 +154,7 @@ public class ExternalAvailabilityViewModel : BasePageViewModel
             // A break can be requested only while the vehicle is available.
             return AppState.Vehicle.ExternalSystem_IsAvailable &&
                 !AppState.Vehicle.ExternalSystem_IsRequestingBreak &&
+                !AppState.Vehicle.ExternalSystem_IsLoggingOn &&
                 !AppState.Vehicle.ExternalSystem_IsLoggingOff;}
     }
 
