@@ -696,6 +696,10 @@ namespace TaxiTabletUniversal.Core.ViewModels
                                         CurrentPage.PreRenderAction?.Invoke();
                                         RaiseAllPropertiesChanged();
                                     }
+                                    else
+                                    {
+                                        OnFinishedAction?.Invoke();
+                                    }
                                 }
                             }
                             if (!shouldClose)
