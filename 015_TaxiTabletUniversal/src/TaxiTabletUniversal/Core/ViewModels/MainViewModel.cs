@@ -955,9 +955,9 @@ namespace TaxiTabletUniversal.Core.ViewModels
 			// Store this update so the next one can detect the transition.
 			this.lastVoipState = lastVoipState;
 			IsCallControlsVisible = lastVoipState.IsVoipDialogVisible;
-			// The indicator means a call is active but its dialog is hidden; silent calls, alarms
-			// and calls already in progress do not light it.
-			ShowHiddenCallControlIndicator = !lastVoipState.IsSilent && !lastVoipState.InAlarm && lastVoipState.State != VoipState.InCall && !lastVoipState.IsVoipDialogVisible;
+			// The indicator means a call is active but its dialog is hidden; silent calls and
+			// alarms do not light it.
+			ShowHiddenCallControlIndicator = !lastVoipState.IsSilent && !lastVoipState.InAlarm && lastVoipState.State == VoipState.InCall && !lastVoipState.IsVoipDialogVisible;
 		}
 
 		private void AppState_InternetConnectionChanged(object sender, bool connected)
