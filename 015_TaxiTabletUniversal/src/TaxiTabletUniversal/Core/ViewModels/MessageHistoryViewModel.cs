@@ -615,7 +615,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
                                 var sendResponse = new MessageResponse(AppState.Language.Rank + ": " + "__", Color_Confirm,
                                 () =>
                                 {
-                                    if (AppState.ConfigModules.TryGetAreaVector(messageValue, out AreaVector vector) && vector.IsRank)
+                                    if (AppState.ConfigModules.TryGetAreaVector(messageValue, out AreaVector vector) && vector.IsArea)
                                     {
                                         AppState.CommsUdp.SendVehicleInitiatedMessage(vimNode, messageValue.ToString());
                                         IsNewMessageMenuVisisble = false;
