@@ -52,7 +52,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             // Picks up a message that became visible before this instance subscribed to
             // MessagesModified.
-            _Message = AppState.Messages.VisibleMessage;
+            MessageState_MessagesModified(null, AppState.Messages.VisibleMessage);
             // Subscribed before the timer events so a message change arriving during construction
             // is still handled.
             AppState.Messages.MessagesModified += MessageState_MessagesModified;
