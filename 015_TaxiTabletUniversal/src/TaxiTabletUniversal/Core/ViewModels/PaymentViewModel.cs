@@ -1004,7 +1004,7 @@ public class PaymentViewModel : BasePaymentViewModel
 
     public string ForeignPendingPaymentText => PendingPayment_Money?.ToStringNoCurrencySymbol() ?? "";
 
-    public string DomesticPendingPaymentText => Money.DecimalToCurrencyString(PendingPayment, AppState.CurrentCulture, false) + (PendingTip > 0 ? $"\n+ {Money.DecimalToCurrencyString(PendingTip, AppState.CurrentCulture, false)} {AppState.Language.Tip_Short}" : "");
+    public string DomesticPendingPaymentText => Money.DecimalToCurrencyString(PendingPayment - PendingTip, AppState.CurrentCulture, false) + (PendingTip > 0 ? $"\n+ {Money.DecimalToCurrencyString(PendingTip, AppState.CurrentCulture, false)} {AppState.Language.Tip_Short}" : "");
 
     public string CashText => AppState.Language.Cash;
 
