@@ -107,11 +107,11 @@ namespace TaxiTabletUniversal.Core.ViewModels
         {
             KeypadItems = KeypadObject.CreateIntegerKeypadArray(KeypadDecimalAction, KeypadBackspaceAction, KeypadClearAction);
 
-            // The phone keypad swaps the clear key for a backspace and a Continue key that goes
-            // straight to payment.
+            // The phone keypad swaps the clear key for a backspace and a Continue key that acts
+            // like the Continue button.
             var backspace = new KeypadObject("⇦", KeypadBackspaceAction, Color_DefaultButton);
             var continueButton = new KeypadObject(AppState.Language.Continue,
-                () => { AppState.PageNav.NavigateAsync<PaymentViewModel>(); }, Color_Confirm);
+                () => { ContinueToPaymentCommand.Execute(null); }, Color_Confirm);
             PhoneKeypadItems = KeypadObject.CreateIntegerKeypadArray(KeypadDecimalAction, backspace, continueButton);
         }
 
