@@ -115,10 +115,13 @@ namespace TaxiTabletUniversal.Core.ViewModels
 
                 AppState.PageNav.RemoveAllInstancesFromBackStackAsync(GetType());
             }
+            else if (activeJobWithAwaitingVerification == null)
+            {
+                AppState.PageNav.RemoveAllInstancesFromBackStackAsync(GetType());
+            }
             else
             {
-                // This branch is also reached when there is no current job; the job variable is
-                // then the default from TryGetCurrentJob.
+                // This branch is reached only with a current job whose code did not match.
                 RcciSecurityCode = "";
                 activeJobWithAwaitingVerification.RcciFailedVerificationAttempts++;
                 // The remaining count is not clamped here, so it can go negative once attempts
