@@ -1019,6 +1019,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             AppState.Vehicle.DriverPointsChanged -= VehicleState_DriverPointsChanged;
 
             _VehicleVoltageRefreshTimer.Stop();
+            _MeterDiagnosticsTimer.Stop();
 
             AppState.Vehicle.SetAlarmTestTimeRemaining(0); // Cancel alarm display and beeping (if counting down)
         }
