@@ -174,13 +174,11 @@ namespace TaxiTabletUniversal.Core.ViewModels
 					switch (CurrentSortColumn)
 					{
 						case SortByColumn.AreaNumber:
-							// Column0_A holds the area number as a string, so this sort is by
-							// text: "10" comes before "9".
-							return _AreaStats.Order(rd => rd.Column0_A, CurrentSortDirection == SortDirection.Ascending).ToList();
+							// Sorted by the integer area number, so 9 comes before 10.
+							return _AreaStats.Order(rd => rd.AreaNumber, CurrentSortDirection == SortDirection.Ascending).ToList();
 						case SortByColumn.AreaName:
-							// Area names are not numeric, so int.TryParse fails for every name row
-							// and each gets -1; sorting by name then keeps the original row order.
-							return _AreaStats.Order(rd => int.TryParse(rd.Column0_B, out var tmp) ? tmp : -1, CurrentSortDirection == SortDirection.Ascending).ToList();
+							// Area names are sorted as text.
+							return _AreaStats.Order(rd => rd.Column0_B, CurrentSortDirection == SortDirection.Ascending).ToList();
 						case SortByColumn.Column1:
 							// Cells that are not integers (the "x" placeholder for stale or
 							// missing stats, or empty text) sort as -1, so they land at the bottom
