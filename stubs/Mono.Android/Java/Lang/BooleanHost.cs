@@ -11,6 +11,9 @@ namespace Java.Lang
 
 		public bool Value { get; }
 
+		/// <summary>The class of the primitive boolean.</summary>
+		public static Class Type => Class.FromType (typeof (bool));
+
 		public override string ToString () => Value ? "true" : "false";
 	}
 }

@@ -10,5 +10,8 @@ namespace Java.Lang
 		public virtual Reflect.Constructor GetDeclaredConstructor (params Class[]? parameterTypes) => new Reflect.Constructor ();
 
 		public virtual Reflect.Method[] GetDeclaredMethods () => Array.Empty<Reflect.Method> ();
+
+		public virtual Reflect.Method GetDeclaredMethod (string name, params Class[]? parameterTypes) =>
+			GetDeclaredMethods ().FirstOrDefault (m => m.Name == name) ?? throw new NoSuchMethodException (name);
 	}
 }

@@ -435,7 +435,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 constructorBluetoothPan.Accessible = true;
 
                 var setBluetoothTetheringMethod =
-                    classBluetoothPan.GetDeclaredMethods().Single(m => m.Name == "setBluetoothTethering");
+                    classBluetoothPan.GetDeclaredMethod("setBluetoothTethering", Java.Lang.Boolean.Type);
 
                 setBluetoothTetheringMethod.Accessible = true;
 
