@@ -194,7 +194,12 @@ namespace TaxiTabletUniversal.Plugins.Droid
           // Padding only removes bytes, so the cypher text length is an upper bound for the plain
           // text.
           Byte[] plainText = new Byte[cypherText.Length];
-          Int32 decryptedCount = cryptoStream.Read(plainText, 0, cypherText.Length);
+          Int32 decryptedCount = 0;
+          Int32 readCount;
+          while ((readCount = cryptoStream.Read(plainText, decryptedCount, cypherText.Length - decryptedCount)) > 0)
+          {
+            decryptedCount += readCount;
+          }
           // Only the bytes actually read are kept, which drops the unused tail of the buffer.
           Byte[] results = new Byte[decryptedCount];
           Array.Copy(plainText, 0, results, 0, decryptedCount);
