@@ -115,10 +115,9 @@ namespace TaxiTabletUniversal.Plugins.Droid
                 {
                     Intent intent = new Intent();
                     intent.SetClassName("com.nordero.baxihandler", "com.nordero.baxihandler.CynoliaHandlerMessengerService");
-                    Android.App.Application.Context.BindService(intent, cynoliaServiceConnection, global::Android.Content.Bind.AutoCreate);
+                    waitingToConnect = Android.App.Application.Context.BindService(intent, cynoliaServiceConnection, global::Android.Content.Bind.AutoCreate);
                     // True only means the bind request was sent. The service interface becomes
                     // available later, so an immediate DoTransaction can still return false.
-                    waitingToConnect = true;
                 }
                 catch (Exception) { }
             }
