@@ -427,6 +427,10 @@ namespace TaxiTabletUniversal.Plugins.Droid
             }
 
             Android.Content.Intent launchIntent = _Context.PackageManager.GetLaunchIntentForPackage(packageName);
+            if (launchIntent == null)
+            {
+                return;
+            }
             launchIntent.SetAction(Android.Content.Intent.ActionView);
             launchIntent.SetFlags(Android.Content.ActivityFlags.NewTask);
             launchIntent.SetData(Android.Net.Uri.Parse(uriString));
