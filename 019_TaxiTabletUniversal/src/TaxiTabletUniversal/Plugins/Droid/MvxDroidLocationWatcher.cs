@@ -43,7 +43,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                     if (_LocationManager != null)
                     {
                         // Zero time and distance limits deliver every GPS fix. Errors, such as a
-                        // missing permission, are swallowed, so Start can fail silently.
+                        // missing permission, are passed on to the caller.
                         _LocationManager.RequestLocationUpdates(LocationManager.GpsProvider, 0, 0, this);
                     }
                     // Assigned after registering, so a fix arriving in between goes to the
@@ -51,8 +51,9 @@ namespace TaxiTabletUniversal.Plugins.Droid
                     _LocationUpdateAction = locationUpdateAction;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
+                throw;
             }
         }
 
