@@ -43,7 +43,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                     ConnectionLost?.Invoke(this, null);
                 }
             }
-            catch (Exception) { ConnectionLost?.Invoke(this, null); }
+            catch (Exception) { _client = null; ConnectionLost?.Invoke(this, null); }
         }
 
         private void _client_ConnectionClosed(object sender, EventArgs e)
