@@ -25,5 +25,11 @@ namespace Android.Locations
 		public float Bearing { get; set; }
 
 		public bool IsFromMockProvider { get; set; }
+
+		/// <summary>The same mock flag, as API 31 and later name it.</summary>
+		public bool IsMock {
+			get => IsFromMockProvider;
+			set => IsFromMockProvider = value;
+		}
 	}
 }

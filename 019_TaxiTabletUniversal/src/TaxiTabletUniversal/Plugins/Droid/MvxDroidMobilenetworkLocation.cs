@@ -59,7 +59,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                         Longitude = location.Longitude,
                         Speed_mps = location.Speed,
                         Bearing = location.Bearing,
-                        IsFromMockProvider = !OperatingSystem.IsAndroidVersionAtLeast((int)BuildVersionCodes.S) && location.IsFromMockProvider
+                        IsFromMockProvider = OperatingSystem.IsAndroidVersionAtLeast((int)BuildVersionCodes.S) ? location.IsMock : location.IsFromMockProvider
                     };
 
                     _locationUpdateAction?.Invoke(newLocation);
@@ -72,7 +72,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             if (IsNetworkProvider(provider))
             {
                 PluginLogger.LogWarning(EventName, "Mobile network positioning provider has been disabled");
-                Stop();
+                lock (_lock) { IsRunning = false; }
             }
         }
 
