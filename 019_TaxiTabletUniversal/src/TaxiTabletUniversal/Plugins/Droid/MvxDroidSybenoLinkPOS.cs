@@ -25,6 +25,11 @@ namespace TaxiTabletUniversal.Plugins.Droid
         {
             int bOK = 0;
 
+            if (_cynoliaCtr == null)
+            {
+                _cynoliaCtr = new EU.Nets.Cynolia.Client.CynoliaCtrl(Application.Context);
+            }
+
             if (_cynoliaCtr != null && _cynoliaCtr.IsOpen)
             {
                 return 0;
