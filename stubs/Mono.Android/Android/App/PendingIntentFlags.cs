@@ -7,5 +7,6 @@ namespace Android.App
 	{
 		UpdateCurrent = 134217728,
 		Immutable = 67108864,
+		Mutable = 33554432,
 	}
 }

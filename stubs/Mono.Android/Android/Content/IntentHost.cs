@@ -48,6 +48,12 @@ namespace Android.Content
 			return this;
 		}
 
+		public virtual Intent SetPackage (string? packageName)
+		{
+			Package = packageName;
+			return this;
+		}
+
 		public virtual Intent SetFlags (ActivityFlags flags)
 		{
 			Flags = flags;

@@ -84,7 +84,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                         && usbDevice.VendorId == usbIdentifier.VendorId
                         && usbDevice.ProductId == usbIdentifier.ProductId)
                     {
-                        PendingIntent permissionIntent = PendingIntent.GetBroadcast(_ApplicationContext, 0, new Intent(ACTION_USB_PERMISSION), 0);
+                        PendingIntent permissionIntent = PendingIntent.GetBroadcast(_ApplicationContext, 0, new Intent(ACTION_USB_PERMISSION).SetPackage(_ApplicationContext.PackageName), Build.VERSION.SdkInt >= BuildVersionCodes.S ? PendingIntentFlags.Mutable : (PendingIntentFlags)0);
                         _UsbManager.RequestPermission(usbDevice, permissionIntent);
 
                         returnData = (true, string.Empty);
