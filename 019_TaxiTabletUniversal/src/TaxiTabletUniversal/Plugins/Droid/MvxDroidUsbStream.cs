@@ -67,9 +67,15 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
                 try
                 {
-                    _UsbDeviceConnection.BulkTransfer(_EndpointOut, packet, size, _SendTimeoutMs);
+                    if (_UsbDeviceConnection.BulkTransfer(_EndpointOut, packet, size, _SendTimeoutMs) < size)
+                    {
+                        throw new IOException("USB bulk transfer failed");
+                    }
                 }
-                catch (Exception) { }
+                catch (Exception ex) when (!(ex is IOException))
+                {
+                    throw new IOException("USB bulk transfer failed", ex);
+                }
             }
         }
 
@@ -119,7 +125,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
                     bytesRead++;
                     count--;
                 }
-                if (_ReadBuffer.Count == 0)
+                if (_ReadBuffer.Count == 0 && !_IsDisposed)
                 {
                     _DataAvailable.Reset();
                 }
@@ -138,9 +144,24 @@ namespace TaxiTabletUniversal.Plugins.Droid
             throw new NotImplementedException();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (!_IsDisposed)
+            {
+                Dispose();
+                return;
+            }
+            base.Dispose(disposing);
+        }
+
         public new void Dispose()
         {
             _IsDisposed = true;
+
+            lock (_ReadBuffer)
+            {
+                _DataAvailable.Set();
+            }
 
             ConnectionHandler?.Invoke(this, IsConnected);
 
@@ -157,7 +178,14 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
         public void TxBytes(byte[] data, byte channel = 0)
         {
-            Write(data, 0, data.Length);
+            try
+            {
+                Write(data, 0, data.Length);
+            }
+            catch (IOException ex)
+            {
+                ErrorHandler?.Invoke(this, $"exception in {nameof(MvxDroidUsbStream)}.{nameof(TxBytes)}", ex);
+            }
         }
 
         public IOConnectionHandler ConnectionHandler { get; set; }
