@@ -562,7 +562,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
             {
                 State = currentState,
                 InAlarm = _InAlarm,
-                IsSilent = false,
+                IsSilent = _IsSilent,
                 IsQuery = _IsQuery,
                 IsCustomerCall = _IsCustomerCall,
                 IsVoipDialogVisible = IsDialogVisible,
@@ -576,11 +576,11 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
             VoipUpdate?.Invoke(this, CurrentState);
 
-            // Auto-hangup fires only when exactly zero seconds are left. Whole-second truncation
-            // and a one-second timer make zero the expected reading, and the state checks stop
+            // Auto-hangup fires once zero or fewer seconds are left, since timer drift can skip
+            // the zero reading, and the state checks stop
             // Hangup from running again once the client is already unregistering or idle.
             if (CurrentState.IsCustomerCall && CallEstablisshedTimeUTC != DateTime.MinValue && CurrentState.State != VoipState.LoggedIn && CurrentState.State != VoipState.RegistrationPendingUnregister && CurrentState.State != VoipState.NotInitialized &&
-                _CallDurationLeft == 0)
+                _CallDurationLeft <= 0)
             {
                 //If a driver call, hang up the call automatically even if they havent hung up - as max call time has been reached.
                 Hangup("DCC max call duration reached");
