@@ -453,6 +453,8 @@ namespace TaxiTabletUniversal.Plugins.Droid.ValteRel.Voip
         {
             lock (this)
             {
+                keepCpuRun(false);
+
                 // SIT-1361 - Dropping voips
                 if (instance?.mCallManager != null)
                 {
