@@ -18,14 +18,14 @@ namespace Sybeno.RBA.SDK.Message
             public List<decimal> OtherAmounts { get; set; } = new List<decimal>();
 
             /// <summary>
-            /// Read values are raw numbers; WriteTo converts to cents, so a round trip turns 12.34
-            /// into 1234.
+            /// Read values hold whole cents, as WriteTo sends them, so they are converted back to
+            /// currency units.
             /// </summary>
             protected override void ReadFrom(RBAByteReader reader)
             {
-                BalanceDue = reader.ReadDecimalField();
+                BalanceDue = reader.ReadDecimalField() / 100m;
                 while (reader.More)
-                    OtherAmounts.Add(reader.ReadDecimalField());
+                    OtherAmounts.Add(reader.ReadDecimalField() / 100m);
             }
 
             protected override void WriteTo(RBAByteWriter writer)
