@@ -15,12 +15,12 @@ namespace Sybeno.RBA.SDK.Workflow
 		private SybenoFileManager _fileManager;
 		private const double DegreesLongitudePerMetre = 8.98319245E-06;
 		/// <summary>
-		/// Map widths in degrees, using the per-metre factor times ten: 8.98319245e-05*1000 is
-		/// about 0.0898 degrees, so 1000 gives roughly ten kilometres of longitude across the map.
+		/// Map widths in degrees, using the per-metre factor: 8.98319245e-06*1000 is about
+		/// 0.00898 degrees, so 1000 gives roughly one kilometre of longitude across the map.
 		/// </summary>
-		private double[] _zoomMetres = new double[] { 8.98319245e-05*1000,
-                                                      8.98319245e-05*5000,
-                                                      8.98319245e-05*20000 };
+		private double[] _zoomMetres = new double[] { 8.98319245e-06*1000,
+                                                      8.98319245e-06*5000,
+                                                      8.98319245e-06*20000 };
 		/// <summary>
 		/// Minus one marks "never zoomed"; Show uses it to trigger the first zoom and render.
 		/// </summary>
