@@ -69,4 +69,35 @@ public class SybenoRbaFramingTests
         var config = response.Configs[0];
         Assert.Equal(("7", "0001", "1"), (config.GroupNumber, config.IndexNumber, config.Param));
     }
+
+    [Fact]
+    public async Task AnAckThatComesAfterTheResendLeavesTheNextMessageQueuedToBeSent()
+    {
+        var link = new TestLink();
+        using var terminal = new Terminal(link);
+        terminal.Queue(new x21_NumericInput.Request { DisplayCharacter = '*', MinimumInputLength = 0, MaximumInputLength = 6, Prompt = "262" });
+        string[] Sent() { lock (link.Sent) return link.Sent.Select(x => Encoding.ASCII.GetString(x[1..^2])).ToArray(); }
+
+        // The terminal acknowledges the status request only after the app's 4 s wait, so both sends of it are acknowledged.
+        for (var i = 0; i < 100 && Sent().Count(x => x.StartsWith("11.")) < 2; i++)
+            await Task.Delay(100);
+        link.Feed([0x06, 0x06]);
+        for (var i = 0; i < 30 && !Sent().Contains("21.*0006262"); i++)
+            await Task.Delay(100);
+
+        Assert.Contains("21.*0006262", Sent());
+    }
+
+    [Fact]
+    public async Task DisposingTheTerminalReleasesACallerWaitingToSendItsRequest()
+    {
+        var terminal = new Terminal(new TestLink());
+        // The terminal never acknowledges the status request sent at start, so the request waits for the queue to empty.
+        var waiting = Task.Run(() => { terminal.RequestAsync<x07_UnitData.Response>(new x07_UnitData.Request(), 1000); });
+        await Task.Delay(200);
+        Assert.False(waiting.IsCompleted);
+
+        terminal.Dispose();
+        await waiting.WaitAsync(TimeSpan.FromSeconds(5));
+    }
 }
