@@ -39,4 +39,19 @@ public class TextCompressionTests
         new StandardTextCompressionProvider(Codes()).CompressOne(0, "Rd", sent);
         Assert.Equal(new byte[] { 2, (byte)'R', (byte)'d' }, sent.ToArray());
     }
+
+    [Fact]
+    public void An_empty_text_leaves_the_next_field_readable()
+    {
+        var provider = new StandardTextCompressionProvider(Codes());
+        var sent = new MemoryStream();
+        provider.Compress(1, "", sent);
+        provider.Compress(1, "Ring Rd", sent);
+        byte[] bytes = sent.ToArray();
+        int index = 0;
+
+        Assert.Equal("", provider.Decompress(1, bytes, ref index));
+        Assert.Equal("Ring Rd", provider.Decompress(1, bytes, ref index));
+        Assert.Equal(bytes.Length, index);
+    }
 }
