@@ -32,4 +32,8 @@ public class ExpressionTests
     [Fact]
     public void UnbalancedParenthesisIsAParseError() =>
         Assert.Throws<Notation.NotationParseException>(() => Eval("1 + 2)"));
+
+    [Fact]
+    public void ExpressionEndingWithALineBreakEvaluates() =>
+        Assert.Equal(7, Convert.ToInt32(Eval("3 + 4\n")));
 }
