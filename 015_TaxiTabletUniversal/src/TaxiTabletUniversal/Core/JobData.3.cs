@@ -1877,7 +1877,7 @@ namespace TaxiTabletUniversal.Core
         }
 
         /// <summary>
-        /// The star for a slot is empty when the rating equals startRating, half when it is one
+        /// The star for a slot is empty when the rating is at or below startRating, half when it is one
         /// more, and full otherwise. For example, with a rating of 3, star 1 (slot 0) is full and
         /// star 2 (slot 2) is half.
         /// </summary>
@@ -1885,7 +1885,7 @@ namespace TaxiTabletUniversal.Core
         {
             if (JobPacket.HasCustomerRating)
             {
-                if (JobPacket.CustomerRating == startRating)
+                if (JobPacket.CustomerRating <= startRating)
                 {
                     return "res:gold_star_empty";
                 }
