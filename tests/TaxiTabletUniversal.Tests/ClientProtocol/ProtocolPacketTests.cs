@@ -77,6 +77,25 @@ public class ProtocolPacketTests
     }
 
     [Fact]
+    public void Meter_off_read_back_keeps_each_itemised_extra_and_toll_and_the_fields_after_them()
+    {
+        var sent = new MeterOffRequest
+        {
+            IndexNumber = 12,
+            ItemisedExtras = [new ExtraInfo { Name = "Airport", PriceCents = 350 }, new ExtraInfo { Name = "Luggage", PriceCents = 200 }],
+            ItemisedTolls = [new TollInfo { Name = "M1", PriceCents = 450 }, new TollInfo { Name = "Tunnel", PriceCents = 620 }],
+            MeterTripID = "trip-7",
+        };
+
+        var received = new MeterOffRequest();
+        received.Parse(sent.ToByte());
+
+        Assert.Equal([("Airport", 350u), ("Luggage", 200u)], received.ItemisedExtras.Select(x => (x.Name, x.PriceCents)));
+        Assert.Equal([("M1", 450u), ("Tunnel", 620u)], received.ItemisedTolls.Select(x => (x.Name, x.PriceCents)));
+        Assert.Equal("trip-7", received.MeterTripID);
+    }
+
+    [Fact]
     public void Gprs_frame_round_trips_and_a_bad_checksum_or_truncated_frame_is_refused()
     {
         var payload = new PlotRequest { AreaNumber = 5 }.ToByte();
