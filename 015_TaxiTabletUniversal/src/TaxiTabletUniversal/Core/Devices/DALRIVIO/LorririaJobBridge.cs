@@ -198,11 +198,11 @@ namespace TaxiTabletUniversal.Core.Devices.DALRIVIO
             base.SetConfigurationParameters(configParameters);
             try
             {
-                // Each entry is split on '=' and keyed by its upper-cased first piece, so keys
-                // match in any case. The value is the last piece. A repeated key makes
+                // Each entry is split at its first '=' and keyed by its upper-cased first piece, so keys
+                // match in any case. The value is the rest. A repeated key makes
                 // ToDictionary throw; the catch below logs it, and no setting from this call is
                 // applied.
-                var dp = configParameters?.Select(i => i.Split('=')).ToDictionary(i => i.First().ToUpper(), i => i.Last());
+                var dp = configParameters?.Select(i => i.Split('=', 2)).ToDictionary(i => i.First().ToUpper(), i => i.Last());
 
                 if (dp != null)
                 {
