@@ -87,6 +87,16 @@ public class MeterDriverTests : IDisposable
     }
 
     [Fact]
+    public async Task MitaxHiredStatusInTheDecimalFormPutsItsFareDistanceFlagfallAndExtrasInTheTrip()
+    {
+        using var meter = new MitaxMeter();
+        var link = await BindAsync(meter);
+
+        link.Feed(Mitax("MSHR2,3.30,3.7,2.50,E:0.50"));
+        Assert.Equal((330m, 3700m, 250m, 50m), (TripFare.TotalCents, TripFare.TotalDistanceMeters, TripFare.FlagFallCents, TripFare.ExtrasCents));
+    }
+
+    [Fact]
     public async Task CygnusEngageStartTurnsTheMeterOnAndEngageStopPutsItsFareInTheTrip()
     {
         using var meter = new CygnusMeter();
@@ -99,6 +109,21 @@ public class MeterDriverTests : IDisposable
         // Each frame is acknowledged: SOH STX ML 0xC6 and its checksum.
         Assert.All(link.Sent, ack => Assert.Equal(new byte[] { 0xF1, 0xF2, 0x02, 0xC6, 0xE3 }, ack));
         Assert.Equal(2, link.Sent.Count);
+    }
+
+    [Fact]
+    public async Task CygnusAnswersAStatusRequestWithTheCommandAheadOfTheStatusData()
+    {
+        using var meter = new CygnusMeter();
+        var link = await BindAsync(meter);
+
+        link.Feed(new byte[] { 0xF1, 0xF2, 0x02, 0xCE, unchecked((byte)-(0x55 + 0x02 + 0xCE)) });
+        // After the acknowledgement: SOH STX ML 0xCE, the status (1: logged on, waiting) and three
+        // zero bytes, then the checksum.
+        var status = new byte[] { 0xF1, 0xF2, 0x06, 0xCE, 0x01, 0x00, 0x00, 0x00 }.ToList();
+        status.Add((byte)-(0x55 + status.Skip(2).Sum(b => b)));
+        Assert.Equal(2, link.Sent.Count);
+        Assert.Equal(status.ToArray(), link.Sent[1]);
     }
 
     [Fact]
