@@ -50,4 +50,30 @@ public class MessageScreensTests(AppStartFixture app) : ScreenTests(app)
         Assert.False(history.HasUnreadMessages);
         await LogOffAsync(server);
     }
+
+    [Fact]
+    public async Task Area_number_message_typed_on_its_keypad_is_sent_to_the_base()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        try
+        {
+            AppState.ConfigModules.AreaManager.Parse(PlotScreensTests.AreaVectorFile());
+            AppState.ConfigModules.AreaManager.ConstructAreaVectorData(AppState.Location.RefLatLon, AppState.Location.MultLatLon);
+            var history = await ShowAsync<MessageHistoryViewModel>();
+
+            history.MessageCommand.Execute(new VIMNode { NodeID = 8, MessageText = "Waiting in area", ResponseType = VIMDataType.AreaNumber });
+            var message = Mvx.IoCProvider!.Resolve<MessageViewModel>();
+            // Area 1 (an area, not a rank) on the keypad, then Send.
+            message.KeypadItems!.Single(k => k.ButtonText == "1").ClickCommand.Execute(null);
+            message.MessageResponseCommand.Execute("1");
+
+            Assert.NotNull(await ReceiveAsync(server, MessageType.VEHICLE_INITIATED_MESSAGE));
+        }
+        finally
+        {
+            AppState.ConfigModules.AreaManager.Parse(PlotScreensTests.AreaVectorFile(empty: true));
+            await LogOffAsync(server);
+        }
+    }
 }
