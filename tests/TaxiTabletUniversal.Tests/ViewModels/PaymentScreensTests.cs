@@ -87,4 +87,36 @@ public class PaymentScreensTests(AppStartFixture app) : ScreenTests(app)
             await LeaveFleetAsync(web, 105, server);
         }
     }
+
+    [Fact]
+    public async Task Tip_added_on_the_payment_screen_is_shown_beside_the_fare_not_counted_in_it_twice()
+    {
+        using var server = await DispatchServerAsync();
+        await LogOnAsync(server);
+        await AcceptJobAsync(server, 19);
+
+        var job = await ShowAsync<JobViewModel>();
+        await UntilAsync(() => job.IsStartMeterButtonEnabled);
+        job.StartMeterCommand.Execute(null);
+        await SendAsync(server, MessageType.ACK, [], (await ReceiveAsync(server, MessageType.JOB_METER_ON))!.SequenceNumber);
+        await UntilAsync(() => job.IsStopMeterButtonEnabled);
+        var shown = ScreensShown;
+        job.StopMeterCommand.Execute(null);
+
+        var payment = Screen<PaymentViewModel>(shown);
+        AppState.Jobs.TryGetCurrentJob(out var trip);
+        var fare = trip.PendingPayment;
+        payment.PendingTip = 2m;
+        // The fare due, then the tip on its own line.
+        Assert.Equal(fare.DecimalToCurrencyString(AppState.CurrentCulture) + "\n+ " + 2m.DecimalToCurrencyString(AppState.CurrentCulture) + " " + AppState.Language.Tip_Short, payment.DomesticPendingPaymentText);
+
+        shown = ScreensShown;
+        payment.ShowCashEntryViewCommand.Execute(null);
+        payment.CompleteCashPaymentCommand.Execute(null);
+        await ((MvxAsyncCommand)payment.FinalizeCommand).ExecuteAsync();
+        Screen<PastJobViewModel>(shown);
+        await SendAsync(server, MessageType.ACK, [], (await ReceiveAsync(server, MessageType.JOB_METER_OFF))!.SequenceNumber);
+        await UntilAsync(() => !AppState.Jobs.OfflineJobs.Any());
+        await LogOffAsync(server);
+    }
 }
