@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Text;
 using Android.App;
 using Microsoft.Maui.ApplicationModel;
@@ -12,6 +13,7 @@ using TaxiTabletUniversal.Droid;
 using TaxiTabletUniversal.Droid.Views;
 using TaxiTabletUniversal.Plugins;
 using TaxiTabletUniversal.Plugins.Droid;
+using TaxiTabletUniversal.Plugins.Droid.ValteRel.Voip;
 using TaxiTabletUniversal.Tests.ViewModels;
 
 namespace TaxiTabletUniversal.Tests.Droid;
@@ -63,6 +65,8 @@ public class MainActivityTests(AppStartFixture app) : ScreenTests(app)
         await UntilAsync(() => voip.CurrentState.State == VoipState.CallDialing);
         Assert.True(voip.callManager.findProcessingCall()?.sessionID > 0);
         Assert.True(Mvx.IoCProvider.Resolve<MainViewModel>().IsCallControlsVisible);
+        // The VoIP service keeps the CPU awake while registered for calls.
+        Assert.True(VoipCpuLock()?.IsHeld);
 
         // The call controls are MainView's CallView overlay: its volume and mute are the client's.
         var call = Overlay<CallView>().ViewModel!;
@@ -73,8 +77,19 @@ public class MainActivityTests(AppStartFixture app) : ScreenTests(app)
 
         await UntilAsync(() => voip.CurrentState.State == VoipState.LoggedIn);
         Assert.Equal(VoipState.LoggedIn, voip.CurrentState.State);
-        Assert.False(Mvx.IoCProvider.Resolve<MainViewModel>().IsCallControlsVisible);
+        var main = Mvx.IoCProvider.Resolve<MainViewModel>();
+        Assert.False(main.IsCallControlsVisible);
+        // No hidden-call indicator is left lit, and unregistering lets the CPU sleep again.
+        Assert.False(main.ShowHiddenCallControlIndicator);
+        Assert.Equal(System.Drawing.Color.Transparent, main.TopMenuBackgroundColor);
+        await UntilAsync(() => VoipCpuLock()?.IsHeld == false);
         await LogOffAsync(server);
+    }
+
+    static Android.OS.PowerManager.WakeLock? VoipCpuLock()
+    {
+        var service = typeof(ValteRelService).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null);
+        return (Android.OS.PowerManager.WakeLock?)typeof(ValteRelService).GetField("mCpuLock", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(service);
     }
 
     [Fact]
