@@ -73,7 +73,7 @@ namespace TaxiTabletUniversal.Core
             // The check runs on the current value before the new one is used, so a wrapped result
             // is never stored. With maxValue 100 and digit 5, (100 - 5) / 10 = 9, so 9 becomes 95
             // but 10 would make 105 and is refused.
-            if (currentValue <= (maxValue - digit) / 10)
+            if (digit <= maxValue && currentValue <= (maxValue - digit) / 10)
             {
                 setter.Invoke(newValue);
             }
