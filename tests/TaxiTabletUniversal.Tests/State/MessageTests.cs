@@ -4,6 +4,7 @@ using TaxiTabletUniversal.Core;
 using TaxiTabletUniversal.Core.ClientProtocol;
 using TaxiTabletUniversal.Core.ClientProtocol.Compression;
 using TaxiTabletUniversal.Core.ClientProtocol.Payload;
+using TaxiTabletUniversal.Core.State;
 
 namespace TaxiTabletUniversal.Tests.State;
 
@@ -35,6 +36,40 @@ public class MessageTests
 
         AppState.Messages.MarkAllAsRead();
         Assert.True(AppState.Storage.RetrieveMessageHistory(AppState.Vehicle.DriverNumber.ToString())[0x01020304].IsRead);
+    }
+
+    [Fact]
+    public async Task Messages_stay_in_the_history_when_the_base_confirms_an_offline_logon_of_the_same_driver()
+    {
+        using var server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+        await LogonTests.ConnectToBaseAsync(server);
+        var logon = AppState.Vehicle.InitiateLogonAsync(43, 1234, true);
+        var (_, vehicle) = await LogonTests.ReceiveAsync(server, MessageType.LOGON);
+        await logon.WaitAsync(TimeSpan.FromSeconds(15));
+        try
+        {
+            Assert.True(AppState.Vehicle.IsOfflineLoggedOn);
+            var modified = new TaskCompletionSource<MessageData>();
+            AppState.Messages.MessagesModified += (_, e) => modified.TrySetResult(e);
+            LogonTests.Send(server, vehicle, MessageType.MESSAGE_PACKET, MessagePayload(0x01020305, "Rank full"));
+            Assert.Equal(0x01020305, (await modified.Task.WaitAsync(TimeSpan.FromSeconds(10))).MessageID);
+
+            // The base's answer comes late: the driver, already on offline, is now logged on to the base.
+            var answered = new TaskCompletionSource<(bool, string)>();
+            AppState.Vehicle.LoginResponseReceived += (_, e) => answered.TrySetResult(e);
+            LogonTests.Send(server, vehicle, MessageType.LOGON_CONFIRM, new LogonResponse
+            {
+                Result = LogonResponse.LogonResponseType.LogonSuccessful, SerialNumber = 4321, DriverNumber = 43, VehicleID = 220, CarNumber = "T123",
+            }.ToByte());
+            Assert.True((await answered.Task.WaitAsync(TimeSpan.FromSeconds(10))).Item1);
+
+            Assert.True(AppState.Vehicle.IsLoggedOnToBase);
+            Assert.Contains(AppState.Messages.MessageHistory, m => m.MessageID == 0x01020305);
+        }
+        finally
+        {
+            await AppState.Vehicle.TryInitiateLogOffAsync(VehicleState.LogoffReason.StandardLogoff);
+        }
     }
 
     /// <summary>A MESSAGE_PACKET as the base writes it: id, no field flags, display "store", folder, text, no responses.</summary>

@@ -57,4 +57,27 @@ public class AreaLookupTests
             modules.AreaManager.Parse(AreaVectorFile(empty: true));
         }
     }
+
+    [Fact]
+    public void Leaving_every_area_clears_an_area_held_for_gps_dispatch_only()
+    {
+        var modules = AppState.ConfigModules;
+        modules.AreaManager.Parse(AreaVectorFile());
+        modules.AreaSettings.Parse([0, 1, 3, 0, 1, 0x04]); // area 1: GPS dispatch only, so not plottable; it answers GPS rings
+        try
+        {
+            var location = new LocationData(new PointF(0, 0), new PointI(100, 100));
+
+            Assert.True(location.UpdateGpsLocation(new GPSLocation { Latitude = 1.25, Longitude = 1.25 }));
+            Assert.Equal((false, (short)1), (location.IsInARank, location.AreaNumber));
+
+            Assert.True(location.UpdateGpsLocation(new GPSLocation { Latitude = 2, Longitude = 0.5 }));
+            Assert.False(location.IsInAnArea);
+        }
+        finally
+        {
+            modules.AreaSettings.Parse([0, 1, 3, 0, 2, 0x00]);
+            modules.AreaManager.Parse(AreaVectorFile(empty: true));
+        }
+    }
 }
