@@ -844,11 +844,11 @@ namespace TaxiTabletUniversal.Core
 
             if (PendingCreditCard?.IsRcci ?? false)
             {
-                RemovePendingCardCard();
+                RemovePendingCreditCard();
             }
         }
 
-        public void RemovePendingCardCard()
+        public void RemovePendingCreditCard()
         {
             PendingCreditCard = null;
         }

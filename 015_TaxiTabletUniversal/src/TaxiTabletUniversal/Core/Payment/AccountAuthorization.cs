@@ -149,7 +149,7 @@ namespace TaxiTabletUniversal.Core.Payment
                 authorisationResult = await _VerificationTaskCompletion.Task; // wait for the response from the main screen.
 
                 // Remove the pending cards.
-                jobData.RemovePendingCardCard();
+                jobData.RemovePendingCreditCard();
             }
 
             return authorisationResult;

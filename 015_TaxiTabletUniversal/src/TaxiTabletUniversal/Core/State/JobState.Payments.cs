@@ -410,7 +410,7 @@ namespace TaxiTabletUniversal.Core.State
                             }
 
                             //by default we remove the card after authorization
-                            currentJob.RemovePendingCardCard();
+                            currentJob.RemovePendingCreditCard();
                         }
                         else
                         {
@@ -431,7 +431,7 @@ namespace TaxiTabletUniversal.Core.State
                                 await TryAuthorizeCreditCardAsync(currentJob, creditCard, new Action(() => TrySetApprovedCreditCardOnJob(creditCard, out _)));
                                 // The pending card is removed after every attempt, approved or
                                 // not, so a failed card is not retried automatically.
-                                currentJob.RemovePendingCardCard();
+                                currentJob.RemovePendingCreditCard();
                             }
                             else if (currentJob.IsNewPaymentOrCashOutAllowed)
                             {

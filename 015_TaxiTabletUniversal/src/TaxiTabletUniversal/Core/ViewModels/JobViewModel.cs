@@ -983,7 +983,7 @@ namespace TaxiTabletUniversal.Core.ViewModels
             {
                 if (currentJob.IsCreditCardPending)
                 {
-                    currentJob.RemovePendingCardCard();
+                    currentJob.RemovePendingCreditCard();
                     AppState.Devices.ResetPaymentScreen();
                 }
                 else

@@ -1880,7 +1880,7 @@ public class PaymentViewModel : BasePaymentViewModel
     public ICommand AddRemoveCardCommand => new MvxCommand(() =>
     {
         if (_Job != null && _Job.IsCreditCardPending)
-            _Job.RemovePendingCardCard();
+            _Job.RemovePendingCreditCard();
         else
             AppState.PageNav.NavigateAsync<CreditCardViewModel>(false);
 
