@@ -2286,7 +2286,7 @@ public sealed class DispatchUdpAPI
 
                         foreach (var pair in payload.FleetAreaStatsCollection.Values)
                         {
-                            AppState.Vehicle.SetProsepctInterval(pair.FleetSequenceNumber, pair.ProspectInterval);
+                            AppState.Vehicle.SetProspectInterval(pair.FleetSequenceNumber, pair.ProspectInterval);
                             AppState.Vehicle.FleetAreaStatistics.SetFleetAreaStats(pair);
 
                             var statsText = string.Concat(pair.AreaStatsCollection.Values);
@@ -2334,7 +2334,7 @@ public sealed class DispatchUdpAPI
                         var plotResponse = PacketFactory.Instance.CreatePacket<PlotResponse>();
                         plotResponse.Parse(outboundPacket.Payload);
 
-                        AppState.Vehicle.SetProsepctInterval(plotResponse.FleetSequenceNumber, plotResponse.ProspectInterval);
+                        AppState.Vehicle.SetProspectInterval(plotResponse.FleetSequenceNumber, plotResponse.ProspectInterval);
 
                         // Set the plot response only if the vehicle is not yet plotted or the plotted area matches the area we're talking about
 

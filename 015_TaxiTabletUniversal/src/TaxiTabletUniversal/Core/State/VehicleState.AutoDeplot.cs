@@ -270,19 +270,19 @@ public sealed partial class VehicleState
         return isSuppressed;
     }
 
-    public int GetProsepctInterval(int fleetSequenceNumnber)
+    public int GetProspectInterval(int fleetSequenceNumber)
     {
         // An index outside the array gives 0 instead of throwing.
-        return fleetSequenceNumnber < 0 || fleetSequenceNumnber >= _ProspectIntervals.Length ? 0 : _ProspectIntervals[fleetSequenceNumnber];
+        return fleetSequenceNumber < 0 || fleetSequenceNumber >= _ProspectIntervals.Length ? 0 : _ProspectIntervals[fleetSequenceNumber];
     }
 
-    public void SetProsepctInterval(int fleetSequenceNumnber, int prospectInterval)
+    public void SetProspectInterval(int fleetSequenceNumber, int prospectInterval)
     {
         // An index outside the array is ignored, but listeners are still told that something
         // changed and are handed the live array.
-        if (fleetSequenceNumnber >= 0 && fleetSequenceNumnber < _ProspectIntervals.Length)
+        if (fleetSequenceNumber >= 0 && fleetSequenceNumber < _ProspectIntervals.Length)
         {
-            _ProspectIntervals[fleetSequenceNumnber] = prospectInterval;
+            _ProspectIntervals[fleetSequenceNumber] = prospectInterval;
         }
 		ProspectIntervalsChanged?.Invoke(this, _ProspectIntervals);
 	}

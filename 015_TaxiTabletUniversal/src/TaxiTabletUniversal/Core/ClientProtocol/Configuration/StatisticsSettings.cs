@@ -119,7 +119,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
                     // Language.Prospects is a format string that takes the interval.
                     if (settings.TryGetConditionalProspectsIndex(out var conditionalProspectsIndex) && conditionalProspectsIndex == columnIndex)
                     {
-                        int interval = AppState.Vehicle.GetProsepctInterval(fleetSequenceNumber);
+                        int interval = AppState.Vehicle.GetProspectInterval(fleetSequenceNumber);
                         if (interval > 0 && AppState.Language is not LanguageDK)
                         {
                             abbrev[columnIndex] = string.Format(AppState.Language.Prospects, interval);
