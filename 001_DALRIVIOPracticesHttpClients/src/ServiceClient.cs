@@ -21,16 +21,14 @@ namespace DALRIVIO.Practices.HttpClients
         {
             var payload = JsonConvert.SerializeObject(body, customSerialiserSettings);
             // The request carries the Content-Type "application/json; charset=utf-8".
-            var content = new StringContent(payload, System.Text.Encoding.UTF8, "application/json");
-            return content;
+            return new StringContent(payload, System.Text.Encoding.UTF8, "application/json");
         }
 
         internal override async Task<T?> RawDeserialise<T>(HttpContent content) where T : default
         {
             // The whole body is buffered as one string before parsing starts.
             var contentText = await content.ReadAsStringAsync();
-            T? payload = JsonConvert.DeserializeObject<T>(contentText, customSerialiserSettings);
-            return payload;
+            return JsonConvert.DeserializeObject<T>(contentText, customSerialiserSettings);
         }
     }
 }

@@ -20,8 +20,7 @@ namespace DALRIVIO.Practices.HttpClients.V2
             var encodedObject = JsonConvert.SerializeObject(body, customSerialiserSettings);
             // The content type is set explicitly because StringContent would otherwise send
             // text/plain.
-            var content = new StringContent(encodedObject, Encoding.UTF8, "application/json");
-            return content;
+            return new StringContent(encodedObject, Encoding.UTF8, "application/json");
         }
 
         public async Task<T> RawDeserialise<T>(HttpContent content)
@@ -29,8 +28,7 @@ namespace DALRIVIO.Practices.HttpClients.V2
             // The whole body is buffered as a string before parsing.
             var contentText = await content.ReadAsStringAsync();
             // The custom settings are applied when reading as well as when writing.
-            var payload = JsonConvert.DeserializeObject<T>(contentText, customSerialiserSettings);
-            return payload;
+            return JsonConvert.DeserializeObject<T>(contentText, customSerialiserSettings);
         }
     }
 }

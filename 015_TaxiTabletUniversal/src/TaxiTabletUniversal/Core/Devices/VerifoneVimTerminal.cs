@@ -841,8 +841,7 @@ namespace TaxiTabletUniversal.Core.Devices
 
         public string GetSerialNumber(bool friendlyName = false)
         {
-            var sn = _TerminalInformation?.SerialNumber ?? "";
-            return sn;
+            return _TerminalInformation?.SerialNumber ?? "";
         }
 
 

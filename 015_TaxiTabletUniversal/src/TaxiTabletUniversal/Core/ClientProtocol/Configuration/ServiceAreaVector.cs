@@ -453,8 +453,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Configuration
             if (!rectTest)
                 return false;
 
-            bool vectorTest = Vector.IsInside(pt, _points.Length, this, VectorSupply);
-            return vectorTest;
+            return Vector.IsInside(pt, _points.Length, this, VectorSupply);
         }
 
         /// <summary>

@@ -141,8 +141,7 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Payload
                 {
                     // The 00% format multiplies by 100 and rounds to a whole number, so a ratio of
                     // 0.125 shows as "13%".
-                    var tipPercentageText = $"{(double)PercentageTipRatio:00%}";
-                    return tipPercentageText;
+                    return $"{(double)PercentageTipRatio:00%}";
                 }
 
                 return "";

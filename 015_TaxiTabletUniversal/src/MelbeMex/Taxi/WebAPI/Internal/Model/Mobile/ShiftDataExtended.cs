@@ -89,10 +89,9 @@ public class ShiftDataExtended : ShiftData
         {
             // Shows only the time when the shift ends on the same local day. Otherwise the date is
             // added so overnight shifts read clearly.
-            var endDate = ShiftEnd_local.Date == ShiftStart_local.Date
+            return ShiftEnd_local.Date == ShiftStart_local.Date
                 ? ShiftEnd_local.ToString("HH:mm")
                 : ShiftEnd_local.ToString("MMM dd, HH:mm");
-            return endDate;
         }
     }
 
@@ -100,9 +99,8 @@ public class ShiftDataExtended : ShiftData
     {
         get
         {
-            var result = $"{ShiftStart_local:ddd, MMM dd, HH:mm} " +
+            return $"{ShiftStart_local:ddd, MMM dd, HH:mm} " +
                          $"— {(IsComplete ? EndDateTimeString_local : AppState.Language.Present)}";
-            return result;
         }
     }
 
