@@ -594,7 +594,7 @@ namespace TaxiTabletUniversal.Core
                     char[] chrArray = this.CardNumber.ToCharArray();
                     // Zeroes every digit between the first 6 and last 4; a number of 10 digits or
                     // fewer comes back unchanged.
-                    for (int i = 6; i < ((int)chrArray.Length - 4); i++)
+                    for (int i = 6; i < chrArray.Length - 4; i++)
                     {
                         chrArray[i] = '0';
                     }
