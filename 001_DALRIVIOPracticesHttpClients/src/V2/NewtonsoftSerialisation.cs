@@ -20,18 +20,15 @@ namespace DALRIVIO.Practices.HttpClients.V2
             var encodedObject = JsonConvert.SerializeObject(body, customSerialiserSettings);
             // The content type is set explicitly because StringContent would otherwise send
             // text/plain.
-            var content = new StringContent(encodedObject, Encoding.UTF8, "application/json");
-            return content;
+            return new StringContent(encodedObject, Encoding.UTF8, "application/json");
         }
 
         public async Task<T> RawDeserialise<T>(HttpContent content)
         {
             // The whole body is buffered as a string before parsing.
             var contentText = await content.ReadAsStringAsync();
-            // The custom settings are applied only when writing, so reading always uses Newtonsoft
-            // defaults.
-            var payload = JsonConvert.DeserializeObject<T>(contentText);
-            return payload;
+            // The custom settings are applied when reading as well as when writing.
+            return JsonConvert.DeserializeObject<T>(contentText, customSerialiserSettings);
         }
     }
 }

@@ -841,8 +841,7 @@ namespace TaxiTabletUniversal.Core.Devices
 
         public string GetSerialNumber(bool friendlyName = false)
         {
-            var sn = _TerminalInformation?.SerialNumber ?? "";
-            return sn;
+            return _TerminalInformation?.SerialNumber ?? "";
         }
 
 
@@ -1360,7 +1359,7 @@ namespace TaxiTabletUniversal.Core.Devices
                                 JobNumber = job.JobNumber,
                                 SignatureRequired = signatureRequired,
                                 TransactionId = result.TerminalTransactionId.Id,
-                                AcquirerTransactionId = result.AcquirerTransactionId.Id,
+                                AcquirerTransactionId = result.AcquirerTransactionId?.Id,
                                 TransactedCardAmount = result.AuthorizedAmount,
                                 AuthorisationDate = result.TerminalTransactionId.Timestamp.ToString(AuthorisationDateFormat),
                                 AuthorisationCode = result.ApprovalCode,

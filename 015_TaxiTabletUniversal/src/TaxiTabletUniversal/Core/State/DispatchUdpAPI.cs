@@ -476,7 +476,7 @@ public sealed class DispatchUdpAPI
         }
 
         var odometer = AppState.Location.OdometerMeters;
-        var distanceSinceLastReport_meters = (byte)(odometer - _LastStatusReportOdometerReading);
+        var distanceSinceLastReport_meters = (byte)Math.Min(odometer - _LastStatusReportOdometerReading, byte.MaxValue);
 
         if (_LastStatusReportOdometerReading == 0 || distanceSinceLastReport_meters > 0)
         {
@@ -2107,6 +2107,7 @@ public sealed class DispatchUdpAPI
         {
             Logger.LogException(EventName, "Socket_MessageReceived: CryptographicException", cexc);
 
+            _AreEncryptionKeysSynced = false;
             await CheckSessionKeysAsync();
         }
         catch (Exception ex)
@@ -2285,7 +2286,7 @@ public sealed class DispatchUdpAPI
 
                         foreach (var pair in payload.FleetAreaStatsCollection.Values)
                         {
-                            AppState.Vehicle.SetProsepctInterval(pair.FleetSequenceNumber, pair.ProspectInterval);
+                            AppState.Vehicle.SetProspectInterval(pair.FleetSequenceNumber, pair.ProspectInterval);
                             AppState.Vehicle.FleetAreaStatistics.SetFleetAreaStats(pair);
 
                             var statsText = string.Concat(pair.AreaStatsCollection.Values);
@@ -2333,7 +2334,7 @@ public sealed class DispatchUdpAPI
                         var plotResponse = PacketFactory.Instance.CreatePacket<PlotResponse>();
                         plotResponse.Parse(outboundPacket.Payload);
 
-                        AppState.Vehicle.SetProsepctInterval(plotResponse.FleetSequenceNumber, plotResponse.ProspectInterval);
+                        AppState.Vehicle.SetProspectInterval(plotResponse.FleetSequenceNumber, plotResponse.ProspectInterval);
 
                         // Set the plot response only if the vehicle is not yet plotted or the plotted area matches the area we're talking about
 
