@@ -27,9 +27,6 @@ namespace Android.Locations
 		public bool IsFromMockProvider { get; set; }
 
 		/// <summary>The same mock flag, as API 31 and later name it.</summary>
-		public bool IsMock {
-			get => IsFromMockProvider;
-			set => IsFromMockProvider = value;
-		}
+		public bool IsMock => IsFromMockProvider;
 	}
 }
