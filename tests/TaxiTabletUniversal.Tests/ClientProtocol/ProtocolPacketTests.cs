@@ -112,6 +112,18 @@ public class ProtocolPacketTests
         Assert.False(new GPRSPacket().TryParse(frame[..1]));
     }
 
+    // Reads one field at index and gives the value with the index after it.
+    sealed class FieldReader : ByteConverter
+    {
+        public (uint, int) BigEndian3(byte[] data, int index) { Read3ByteBigEndian(data, ref index, out uint value); return (value, index); }
+    }
+
+    [Fact]
+    public void Three_byte_big_endian_field_in_the_last_three_bytes_is_read()
+    {
+        Assert.Equal((0x123456u, 4), new FieldReader().BigEndian3([0x00, 0x12, 0x34, 0x56], 1));
+    }
+
     [Fact]
     public void Closed_polygon_finds_points_inside_and_outside_a_concave_outline()
     {

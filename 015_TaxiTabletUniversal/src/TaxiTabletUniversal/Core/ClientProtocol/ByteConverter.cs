@@ -55,12 +55,12 @@ namespace TaxiTabletUniversal.Core.ClientProtocol
         }
 
         /// <summary>
-        /// The guard asks for four remaining bytes although only three are read, so a three-byte
-        /// value at the very end of the array reads as 0.
+        /// Three bytes must remain (byteIndex &lt;= Length - 3); otherwise value is 0 and the index
+        /// is left unchanged.
         /// </summary>
         protected internal virtual void Read3ByteBigEndian(byte[] data, ref int byteIndex, out UInt32 value)
         {
-            if (byteIndex < data.Length - 3)
+            if (byteIndex < data.Length - 2)
             {
                 value = ((uint)(data[byteIndex++] << 16) | (uint)(data[byteIndex++] << 8) | (uint)(data[byteIndex++]));
             }
