@@ -116,12 +116,19 @@ public class ProtocolPacketTests
     sealed class FieldReader : ByteConverter
     {
         public (uint, int) BigEndian3(byte[] data, int index) { Read3ByteBigEndian(data, ref index, out uint value); return (value, index); }
+        public (uint, int) LittleEndian3(byte[] data, int index) { Read3ByteLittleEndian(data, ref index, out uint value); return (value, index); }
     }
 
     [Fact]
     public void Three_byte_big_endian_field_in_the_last_three_bytes_is_read()
     {
         Assert.Equal((0x123456u, 4), new FieldReader().BigEndian3([0x00, 0x12, 0x34, 0x56], 1));
+    }
+
+    [Fact]
+    public void Three_byte_little_endian_field_in_the_last_three_bytes_is_read()
+    {
+        Assert.Equal((0x123456u, 4), new FieldReader().LittleEndian3([0x00, 0x56, 0x34, 0x12], 1));
     }
 
     [Fact]

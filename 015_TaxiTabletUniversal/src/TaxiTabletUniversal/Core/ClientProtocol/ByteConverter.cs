@@ -333,12 +333,12 @@ namespace TaxiTabletUniversal.Core.ClientProtocol
         }
 
         /// <summary>
-        /// The guard asks for four remaining bytes although three are read, as in
-        /// Read3ByteBigEndian.
+        /// Three bytes must remain, as in Read3ByteBigEndian; otherwise value is 0 and the index
+        /// is left unchanged.
         /// </summary>
         protected internal virtual void Read3ByteLittleEndian(byte[] data, ref int byteIndex, out UInt32 value)
         {
-            if (byteIndex < data.Length - 3)
+            if (byteIndex < data.Length - 2)
             {
                 value = (UInt32)data[byteIndex++] + ((UInt32)data[byteIndex++] << 8) + ((UInt32)data[byteIndex++] << 16);
             }
