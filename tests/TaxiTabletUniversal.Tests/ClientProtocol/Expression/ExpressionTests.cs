@@ -36,4 +36,8 @@ public class ExpressionTests
     [Fact]
     public void ExpressionEndingWithALineBreakEvaluates() =>
         Assert.Equal(7, Convert.ToInt32(Eval("3 + 4\n")));
+
+    [Fact]
+    public void UnsetArgumentStaysNullWhileTheOthersTakeTheirCommonType() =>
+        Assert.Equal([1.0, null, 2.5], Notation.ConvertToCommonType([1, null, 2.5]));
 }

@@ -340,12 +340,12 @@ namespace TaxiTabletUniversal.Core.ClientProtocol.Expression
         }
 
         /// <summary>
-        /// Null arguments stay null and are not converted. A null most-precise type makes
-        /// ChangeType fail for the non-null arguments.
+        /// Null arguments stay null and are not converted; the common type is taken from the
+        /// non-null arguments only, so (1, null, 2.5) gives (1.0, null, 2.5).
         /// </summary>
         public static Object[] ConvertToCommonType(Object[] arguments)
         {
-            Type type = FindMostPreciseType(arguments);
+            Type type = FindMostPreciseType(Array.FindAll(arguments, argument => argument != null));
             Object[] newArguments = new Object[arguments.Length];
             for (int i = 0; i < arguments.Length; ++i)
             {
