@@ -119,17 +119,16 @@ public class RecognisedCardSwipe : IEnumerable, Expression.IVariableProvider {
         get => _rulesXml;
         set {
             var xml = value.Replace("\n", "").Replace("\r", "").Replace("\t", "");
-            var xdoc = new XDocument();
             var doc = XDocument.Parse(xml);
             XElement extractNode = null;
-            // Only fields flagged Returned are written, each as an "F" element whose "n" attribute
-            // holds its id, under a single "F" wrapper. The wrapper is created only when the first
-            // such field is met.
+            // The rules are kept, and fields flagged Returned are added to them, each as an "F"
+            // element whose "n" attribute holds its id, under a single "F" wrapper appended to the
+            // rules element. The wrapper is created only when the first such field is met.
             foreach (Field @field in this) {
                 if (@field.Returned) {
                     if (extractNode == null) {
                         extractNode = new XElement("F");
-                        xdoc.Document.Add(extractNode);
+                        doc.Root.Add(extractNode);
                     }
                     var node = new XElement("F");
                     node.Value = @field.Value;
@@ -137,7 +136,7 @@ public class RecognisedCardSwipe : IEnumerable, Expression.IVariableProvider {
                     extractNode.Add(node);
                 }
             }
-            _rulesXml = xdoc.ToString();
+            _rulesXml = doc.ToString();
         }
     }
 
