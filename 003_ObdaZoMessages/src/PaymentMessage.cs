@@ -17,12 +17,13 @@ public record PaymentMessage
     /// <summary>Initializes a new instance of the <see cref="PaymentMessage" /> class.</summary>
     public PaymentMessage()
     {
-        // Job and the three strings start non-null. Status and Result stay at their enum default,
-        // underlying value zero.
+        // Job and the three strings start non-null. Status stays at its enum default, Undefined;
+        // Result starts Undefined, as its zero is Success.
         Job = new TripMessage();
         Message = "";
         Note = "";
         Remark = "";
+        Result = PaymentResult.Undefined;
     }
     #endregion
 }

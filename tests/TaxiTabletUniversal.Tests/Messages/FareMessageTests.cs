@@ -1,6 +1,7 @@
 using System.Collections.Immutable;
 using Newtonsoft.Json;
 using ObdaZo.Messages;
+using QuasaTo.Framework.Enums;
 
 namespace TaxiTabletUniversal.Tests.Messages;
 
@@ -20,5 +21,14 @@ public class FareMessageTests
         Assert.Equal(450M, back.Fare.Tariff.FlagfallAmountCents);
         Assert.Equal(1700M, back.Fare.TotalAmountCents);
         Assert.Equal(42UL, back.Trip.Number);
+    }
+
+    [Fact]
+    public void Payment_message_without_a_result_reads_as_undefined_not_success()
+    {
+        var back = JsonConvert.DeserializeObject<PaymentMessage>("{\"Message\":\"Card inserted\"}")!;
+
+        Assert.Equal(PaymentResult.Undefined, back.Result);
+        Assert.Equal(PaymentResult.Undefined, new PaymentMessage().Result);
     }
 }
