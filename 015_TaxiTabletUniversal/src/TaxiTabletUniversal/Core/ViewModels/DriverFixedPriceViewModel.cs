@@ -310,8 +310,8 @@ public class DriverFixedPriceViewModel : BasePageViewModel
     }
 
     /// <summary>
-    /// Setting any driver price first clears the vehicle's plot and GPS work availability,
-    /// whichever payment path follows.
+    /// Setting a driver price first clears the vehicle's plot and GPS work availability, unless
+    /// it is a prepaid fare of zero or less, which is refused.
     /// </summary>
     private void SetDriverPrice(decimal price, bool isPayLater)
     {
@@ -319,12 +319,12 @@ public class DriverFixedPriceViewModel : BasePageViewModel
 
         // A deplot request goes out only for a normal plot. The other plot kinds are cleared only
         // through ResetWorkAvailability.
-        if (AppState.Vehicle.IsPlotted)
+        if (AppState.Vehicle.IsPlotted && (isPayLater || price > 0))
         {
             AppState.CommsUdp.SendDeplotRequest(Core.ClientProtocol.DeplotType.DriverFixedPrice);
         }
 
-        AppState.Vehicle.ResetWorkAvailability(VehicleState.WorkResetType.ClearPlotAndGps, clearPlotReason);
+        if (isPayLater || price > 0) AppState.Vehicle.ResetWorkAvailability(VehicleState.WorkResetType.ClearPlotAndGps, clearPlotReason);
 
         if (isPayLater)
         {
@@ -333,8 +333,8 @@ public class DriverFixedPriceViewModel : BasePageViewModel
         }
         else
         {
-            // A prepaid fare of zero or less is refused, but by this point the vehicle has already
-            // been deplotted and made unavailable. Pay-later prices are stored even when zero.
+            // A prepaid fare of zero or less is refused, and the vehicle stays plotted and
+            // available. Pay-later prices are stored even when zero.
             if (price <= 0)
             {
                 AppState.Messages.DisplayImmediateNotification(string.Empty, AppState.Language.Cannot_process_a_payment_amount_of + FixedPriceAmountText, -1, PriorityMessageType.None);
