@@ -22,15 +22,15 @@ namespace TaxiTabletUniversal.Core.State
         // used when we are deallocated for cancel or no shows
         public async Task<(bool success, JobData removedJob)> TryDeallocateJobAsync(int jobIndex, JobStatusType jobStatusType)
         {
-            // Only a cancellation stops a running meter fare, and only on a meter the app can
-            // start. The current job's fares are zeroed before the meter job is cancelled.
+            // Only a cancellation of the current job stops a running meter fare, and only on a
+            // meter the app can start. Its fares are zeroed before the meter job is cancelled.
             if (jobStatusType == JobStatusType.Cancelled)
             {
                 if (AppState.Devices.IsMeterConnected)  // If meter connected, cancel meter fare
                 {
                     if (AppState.Devices.ConnectedMeters.Any(x => x is IMeter { CanStartFromApp: true }))
                     {
-                        if (AppState.Jobs.IsMeterOn)
+                        if (AppState.Jobs.IsMeterOn && TryGetCurrentJob(out var currentJob) && currentJob.JobIndex == jobIndex)
                         {
                             // Cancel job-in-meter for this meter
                             TrySetCurrentJobFaresFromMeter(new MeterFares { TotalDistanceMeters = 0, PickupTimeSeconds = 0, IsNullFareByDistance = false, FlagFallCents = 0, FareCents = 0, ExtrasCents = 0 });
