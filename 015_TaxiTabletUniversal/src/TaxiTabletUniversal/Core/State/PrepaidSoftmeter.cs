@@ -121,12 +121,12 @@ namespace TaxiTabletUniversal.Core.State
                                 else
                                 {
                                     //If no default tariff Id is set. Get the matched tariff
-                                    var selectTariff = AvailableTariffs.FirstOrDefault();
+                                    var selectTariff = AvailableTariffs.OrderBy(smt => smt.TariffNumber).FirstOrDefault();
                                     if (selectTariff != null)
                                     {
                                         tariff = selectTariff;
-                                        // The list is sorted only after the first entry is picked,
-                                        // so the tariff chosen comes from the unsorted order.
+                                        // The tariff chosen is the lowest-numbered one, first in
+                                        // the sorted list.
                                         AvailableTariffs = AvailableTariffs.OrderBy(smt => smt.TariffNumber).ToImmutableArray();
                                     }
                                     else

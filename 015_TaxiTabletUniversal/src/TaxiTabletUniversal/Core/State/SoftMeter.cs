@@ -802,7 +802,7 @@ namespace TaxiTabletUniversal.Core.State
                                 }
                                 else
                                 {
-                                    if (AvailableTariffs.FirstOrDefault() is SoftMeterTariff defaultTariff)
+                                    if (AvailableTariffs.OrderBy(smt => smt.TariffNumber).FirstOrDefault() is SoftMeterTariff defaultTariff)
                                     {
                                         tariff = defaultTariff;
 
