@@ -38,13 +38,13 @@ namespace TaxiTabletUniversal.Droid.Controls
 
         private void init()
         {
-            // TextSize here is the size from the layout or theme, in pixels; anything below 35 px
-            // is replaced by a fixed 30 px ceiling, so a small declared size is ignored.
+            // TextSize here is the size from the layout or theme, in pixels; anything below 35 dp
+            // is replaced by a fixed 30 dp ceiling, so a small declared size is ignored.
             maxTextSize = TextSize;
 
-            if (maxTextSize < 35)
+            if (maxTextSize < DpToPix(35))
             {
-                maxTextSize = 30F;
+                maxTextSize = DpToPix(30);
             }
 
             // The floor is 15 dp turned into pixels, e.g. 15 dp at density 2.0 gives 30.5 px.
