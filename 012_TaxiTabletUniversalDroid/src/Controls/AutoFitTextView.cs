@@ -73,13 +73,13 @@ namespace TaxiTabletUniversal.Droid.Controls
 
         private void init(int minSize)
         {
-            // TextSize here is the size from the layout or theme, in pixels; anything below 35 px
-            // is replaced by a fixed 30 px ceiling.
+            // TextSize here is the size from the layout or theme, in pixels; anything below 35 dp
+            // is replaced by a fixed 30 dp ceiling.
             maxTextSize = TextSize;
 
-            if (maxTextSize < 35)
+            if (maxTextSize < DpToPix(35))
             {
-                maxTextSize = 30F;
+                maxTextSize = DpToPix(30);
             }
 
             // For example, minSize 15 at density 1.5 gives 22.5 + 0.5 = 23 px.
