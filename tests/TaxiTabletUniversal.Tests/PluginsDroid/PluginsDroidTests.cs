@@ -42,4 +42,38 @@ public class PluginsDroidTests
             fileSystem.RetrieveBootstrapSettingsFile(); // none is left, as on a fresh device
         }
     }
+
+    [Fact]
+    public async Task FileSystem_keeps_the_apk_it_downloaded_though_another_app_writes_to_Downloads()
+    {
+        using var server = new HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:47410/");
+        server.Start();
+        var served = Task.Run(async () =>
+        {
+            var context = await server.GetContextAsync();
+            await context.Response.OutputStream.WriteAsync(new byte[] { 1, 2, 3 });
+            context.Response.Close();
+        });
+        var fileSystem = new MvxDroidFileSystem();
+        var sharedDownloads = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads).AbsolutePath;
+        try
+        {
+            Assert.True(await fileSystem.TryDownloadApkAsync("99.0.1", "http://127.0.0.1:47410/update.apk"));
+            await served;
+            File.WriteAllBytes(Path.Combine(sharedDownloads, "99.0.1.apk"), [6, 6, 6]);
+
+            using var apk = new MemoryStream();
+            using (var stream = fileSystem.GetApkStream("99.0.1"))
+            {
+                stream.CopyTo(apk);
+            }
+            Assert.Equal([1, 2, 3], apk.ToArray());
+        }
+        finally
+        {
+            fileSystem.DeleteApk("99.0.1");
+            File.Delete(Path.Combine(sharedDownloads, "99.0.1.apk"));
+        }
+    }
 }

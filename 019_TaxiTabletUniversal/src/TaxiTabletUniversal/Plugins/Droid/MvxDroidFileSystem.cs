@@ -67,8 +67,11 @@ namespace TaxiTabletUniversal.Plugins.Droid
             #region APK and Firmware Path
             Java.IO.File rootDownloadFile = Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDownloads);
             rootDownloadFile.Mkdirs();
-            _APKFilePath = Path.Combine(rootDownloadFile.AbsolutePath, "{0}.apk");
-            _LinuxFilePath = Path.Combine(rootDownloadFile.AbsolutePath, "LinuxFileDownload.tar.gz");
+            // The app's own folder, not the shared Downloads, where another app could replace a file after its check.
+            Java.IO.File appDownloadFile = _Context.GetExternalFilesDir(Android.OS.Environment.DirectoryDownloads);
+            appDownloadFile.Mkdirs();
+            _APKFilePath = Path.Combine(appDownloadFile.AbsolutePath, "{0}.apk");
+            _LinuxFilePath = Path.Combine(appDownloadFile.AbsolutePath, "LinuxFileDownload.tar.gz");
 
             #endregion
 
