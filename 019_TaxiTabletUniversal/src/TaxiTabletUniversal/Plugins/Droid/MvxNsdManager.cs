@@ -24,6 +24,7 @@ namespace TaxiTabletUniversal.Plugins.Droid
         private TcpClient _NetworkSocket;
         private readonly object _OutstandingDiscoveriesAccessLock = new object();
         private readonly List<string> _OutstandingDiscoveries = new List<string>();
+        private readonly List<NsdManager.IDiscoveryListener> _DiscoveryListeners = new List<NsdManager.IDiscoveryListener>();
         private NsdManager _NsdManager;
         public event EventHandler<NetworkAddressData> NetworkDeviceAttached;
         public event EventHandler<NetworkAddressData> NetworkDeviceDetached;
@@ -150,15 +151,18 @@ namespace TaxiTabletUniversal.Plugins.Droid
 
         /// <summary>
         /// The type is recorded so AddNewNetworkAddressData can tell when all requested types have
-        /// resolved; a type is stored once however often it is added.
+        /// resolved; a type is stored once however often it is added. Android takes a discovery
+        /// listener for one discovery only, so each type is discovered with a listener of its own.
         /// </summary>
         public void AddServiceTypeForDiscovery(string serviceType)
         {
             Core.AppState.Logger.Log(Constants.NSD, $"adding {serviceType} to the list of discovery services", true, Constants.NSD);
-            _NsdManager?.DiscoverServices(serviceType, Android.Net.Nsd.NsdProtocol.DnsSd, this);
+            var discoveryListener = new LorririaDiscoveryListener(this);
+            _NsdManager?.DiscoverServices(serviceType, Android.Net.Nsd.NsdProtocol.DnsSd, discoveryListener);
 
             lock (_OutstandingDiscoveriesAccessLock)
             {
+                _DiscoveryListeners.Add(discoveryListener);
                 if (!_OutstandingDiscoveries.Contains(serviceType))
                 {
                     _OutstandingDiscoveries.Add(serviceType);
@@ -193,18 +197,22 @@ namespace TaxiTabletUniversal.Plugins.Droid
                     _OutstandingDiscoveries.Remove(nad.ServiceType.TrimStart('.'));
                 }
 
-                try
+                // Discovery stops only after each recorded type has resolved at least one
+                // device. Android throws IllegalArgumentException when a listener is not
+                // registered; that is ignored.
+                if (_OutstandingDiscoveries.Count == 0)
                 {
-                    // Discovery stops only after each recorded type has resolved at least one
-                    // device. Android throws IllegalArgumentException when the listener is not
-                    // registered; that is ignored.
-                    if (_OutstandingDiscoveries.Count == 0)
+                    foreach (var discoveryListener in _DiscoveryListeners)
                     {
-                        _NsdManager?.StopServiceDiscovery(this);
+                        try
+                        {
+                            _NsdManager?.StopServiceDiscovery(discoveryListener);
+                        }
+                        catch (Java.Lang.IllegalArgumentException)
+                        {
+                        }
                     }
-                }
-                catch (Java.Lang.IllegalArgumentException)
-                {
+                    _DiscoveryListeners.Clear();
                 }
             }
 
@@ -245,6 +253,31 @@ namespace TaxiTabletUniversal.Plugins.Droid
         {
             Core.AppState.Logger.Log(Constants.NSD, "OnStopDiscoveryFailed " + serviceType + "Errorcode: " + errorCode.ToString(), true, Constants.NSD);
         }
+    }
+
+    /// <summary>
+    /// The listener of one service type's discovery: hands each of its calls to the manager.
+    /// </summary>
+    public class LorririaDiscoveryListener : Java.Lang.Object, Android.Net.Nsd.NsdManager.IDiscoveryListener
+    {
+        private MvxDroidNetworkConnectionManager _nwm;
+
+        public LorririaDiscoveryListener(MvxDroidNetworkConnectionManager nwm)
+        {
+            _nwm = nwm;
+        }
+
+        public void OnDiscoveryStarted(string serviceType) => _nwm.OnDiscoveryStarted(serviceType);
+
+        public void OnDiscoveryStopped(string serviceType) => _nwm.OnDiscoveryStopped(serviceType);
+
+        public void OnServiceFound(NsdServiceInfo serviceInfo) => _nwm.OnServiceFound(serviceInfo);
+
+        public void OnServiceLost(NsdServiceInfo serviceInfo) => _nwm.OnServiceLost(serviceInfo);
+
+        public void OnStartDiscoveryFailed(string serviceType, NsdFailure errorCode) => _nwm.OnStartDiscoveryFailed(serviceType, errorCode);
+
+        public void OnStopDiscoveryFailed(string serviceType, NsdFailure errorCode) => _nwm.OnStopDiscoveryFailed(serviceType, errorCode);
     }
 
     /// <summary>
